@@ -1,0 +1,2 @@
+using System;
+namespace RalroNo.DBPF.IO{public class UInt32Comparer:IComparable{public UInt32Comparer(uint value){m_value=value;}public int CompareTo(object obj){if(obj.GetType()==typeof(UInt32Comparer)){UInt32Comparer test=obj as UInt32Comparer;uint val2=test.m_value;return m_value.CompareTo(val2);}else if(obj.GetType()==typeof(uint)){uint val2=(uint)obj;return m_value.CompareTo(val2);}else throw new ArgumentException("The object being compared is not a System.UInt32.");}private uint m_value;}}

@@ -1,0 +1,230 @@
+using System;
+
+namespace RalroNo.Plugins.TS2
+{
+	partial class PDATViewer
+	{
+		private void cboRelPotentials_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}//function cboRelPotentials_SelectedIndexChanged
+
+		private void btnRelAdd_Click(object sender, EventArgs e)
+		{
+			if(cboRelPotentials.SelectedIndex > -1)
+			{
+			}//if
+		}//function btnRelAdd_Click
+
+		private void btnRelDelete_Click(object sender, EventArgs e)
+		{
+			if (lstRelations.SelectedIndex > -1)
+			{
+			}//if
+		}//function btnRelDelete_Click
+
+		private void nudRelDailyMe_ValueChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				srelMainData.DailyScore = (int)nudRelDailyMe.Value;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function nudRelDailyMe_ValueChanged
+
+		private void nudRelLifeMe_ValueChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				srelMainData.LifetimeScore = (int)nudRelLifeMe.Value;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function nudRelLifeMe_ValueChanged
+
+		private void chkRelKnownMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				FamMeBits[bit7] = chkRelKnownMe.Checked;
+				srelMainData.FamilyType = (byte)FamMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelKnownMe_CheckedChanged
+
+		private void chkRelEnemyMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit7] = chkRelEnemyMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelEnemyMe_CheckedChanged
+
+		private void chkRelFriendMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit4] = chkRelFriendMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelFriendMe_CheckedChanged
+
+		private void chkRelBestFriendMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit5] = chkRelBestFriendMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelBestFriendMe_CheckedChanged
+
+		private void chkRelCrushMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit0] = chkRelCrushMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelCrushMe_CheckedChanged
+
+		private void chkRelLoveMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit1] = chkRelLoveMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelLoveMe_CheckedChanged
+
+		private void chkRelSteadyMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit6] = chkRelSteadyMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelSteadyMe_CheckedChanged
+
+		private void chkRelEngagedMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit2] = chkRelEngagedMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelEngagedMe_CheckedChanged
+
+		private void chkRelMarriedMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelMeBits[bit3] = chkRelMarriedMe.Checked;
+				srelMainData.RelationType = (byte)RelMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelMarriedMe_CheckedChanged
+
+		private void chkRelFamilyMe_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				FamMeBits[bit6] = chkRelFamilyMe.Checked;
+				srelMainData.FamilyType = (byte)FamMeBits.Data;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function chkRelFamilyMe_CheckedChanged
+
+		private void cboRelFamTypeMe_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if ((false == flagChangeList) && (cboRelFamTypeMe.SelectedIndex > -1))
+			{
+				srelMainData.FamilyRelType = cboRelFamTypeMe.SelectedIndex+1;
+				srelMain.Data = srelMainData;
+			}//if
+		}//function cboRelFamTypeMe_SelectedIndexChanged
+
+		private void nudRelDailyThem_ValueChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				srelOtherData.DailyScore = (int)nudRelDailyThem.Value;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function nudRelDailyThem_ValueChanged
+
+		private void nudRelLifeThem_ValueChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				srelOtherData.LifetimeScore = (int)nudRelLifeThem.Value;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function nudRelLifThem_ValueChanged
+
+		private void chkRelKnownThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				FamThemBits[bit7] = chkRelKnownThem.Checked;
+				srelOtherData.FamilyType = (byte)FamThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelKnownThem_CheckedChanged
+
+		private void chkRelEnemyThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelThemBits[bit7] = chkRelEnemyThem.Checked;
+				srelOtherData.RelationType = (byte)RelThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelEnemyThem_CheckedChanged
+
+		private void chkRelFriendThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelThemBits[bit4] = chkRelFriendThem.Checked;
+				srelOtherData.RelationType = (byte)RelThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelFriendThem_CheckedChanged
+
+		private void chkRelBestFriendThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelThemBits[bit5] = chkRelBestFriendThem.Checked;
+				srelOtherData.RelationType = (byte)RelThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelBestFriendThem_CheckedChanged
+
+		private void chkRelCrushThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelThemBits[bit0] = chkRelCrushThem.Checked;
+				srelOtherData.RelationType = (byte)RelThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelCrushThem_CheckedChanged
+
+		private void chkRelLoveThem_CheckedChanged(object sender, EventArgs e)
+		{
+			if (false == flagChangeList)
+			{
+				RelThemBits[bit1] = chkRelLoveThem.Checked;
+				srelOtherData.RelationType = (byte)RelThemBits.Data;
+				srelOther.Data = srelOtherData;
+			}//if
+		}//function chkRelLoveThem_CheckedChanged
+	}
+}

@@ -1,0 +1,344 @@
+using System;
+using System.Collections;
+using System.IO;
+
+namespace RalroNo.Types.TS2
+{
+	/// <summary>
+	/// Array-backed list of Part14 records. The first m_count slots hold the items, and m_size is
+	/// the array length.
+	/// </summary>
+	public class Part14Collection : System.Collections.IList, System.ICloneable
+	{
+		Part14[] m_list;
+		internal event System.EventHandler CountChanged;
+		internal event System.EventHandler ItemChanged;
+		int m_count = 0;
+		int m_size = 0;
+
+		public Part14Collection()
+		{
+			m_list = new Part14[10];
+			m_size = 10;
+			m_count = 0;
+		}
+
+		public bool IsFixedSize
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public bool IsSynchronized
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public int Count
+		{
+			get
+			{
+				return m_count;
+			}
+		}
+		public int Capacity
+		{
+			get
+			{
+				return m_size;
+			}
+			set
+			{
+				return;
+			}
+		}
+
+		public bool IsReadOnly
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public object SyncRoot
+		{
+			get
+			{
+				return this;
+			}
+		}
+
+		object System.Collections.IList.this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				return (object)m_list[index];
+			}
+			set
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				m_list[index] = (Part14)value;
+			}
+		}
+
+		public Part14 this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				return m_list[index];
+			}
+			set
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				m_list[index] = value;
+				OnItemChanged();
+			}
+		}
+
+		#region IEnumerator & IEnumerable
+		/// <summary>
+		/// see <see cref="IEnumerable"/>
+		/// </summary>
+		/// <returns></returns>
+		public IEnumerator GetEnumerator()
+		{
+			return new Part14Collection.RecordEnumerator(this);
+		}
+
+		int System.Collections.IList.Add(object item)
+		{
+			return -1;
+		}
+
+		bool System.Collections.IList.Contains(object item)
+		{
+			return false;
+		}
+
+		int System.Collections.IList.IndexOf(object item)
+		{
+			return -1;
+		}
+
+		void System.Collections.IList.Remove(object item)
+		{
+		}
+
+		void System.Collections.IList.Insert(int index, object item)
+		{
+		}
+		#endregion
+
+		/// <summary>
+		/// Reads an Int32 count, then that many records, and appends them to any items already
+		/// held. CountChanged fires once per record.
+		/// </summary>
+		internal void Load(BinaryReader br)
+		{
+			int c;
+
+			c = br.ReadInt32();
+			for (int i=0;i<c;i++)
+			{
+				Part14 part14 = new Part14();
+				part14.Load(br);
+				this.Add(part14);
+			}
+		}
+
+		internal void Save(BinaryWriter bw)
+		{
+			// Mirrors Load: the Int32 count, then each record in list order.
+			bw.Write(m_count);
+			for (int i = 0; i < m_count; i++)
+				m_list[i].Save(bw);
+		}
+		public int Add(Part14 item)
+		{
+			if (m_count == m_size)
+				this.Expand();
+			m_list[m_count] = item;
+			m_count++;
+			OnCountChanged();
+			// Returns the new count, which is one more than the index the item landed at.
+			return m_count;
+		}
+
+		public bool Contains(Part14 item)
+		{
+			for (int i = 0; i < m_count; i++)
+				if (item.Equals(m_list[i]))
+					return true;
+
+			return false;
+		}
+
+		public int IndexOf(Part14 item)
+		{
+			// Searching only the first m_count slots keeps unused slots from matching. A result of
+			// -1 means absent.
+			int res = Array.IndexOf(m_list, item, 0, m_count);
+			return res;
+		}
+
+		public void Remove(Part14 item)
+		{
+			int idx = this.IndexOf(item);
+			this.RemoveAt(idx);
+		}
+
+		public void RemoveAt(int index)
+		{
+			if (index < 0 || index >= m_count)
+				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+			// With 5 items, removing index 2 copies 0–1, then copies 3–4 into 2–3, leaving 4.
+			Part14[] temp = new Part14[m_size];
+			Array.Copy(m_list, 0, temp, 0, index);
+			Array.Copy(m_list, index+1, temp, index, m_count - index-1);
+			m_list = temp;
+			m_count--;
+			m_list[m_count] = Part14.Blank;
+			OnCountChanged();
+		}
+
+		public void Insert(int index, Part14 item)
+		{
+			if (index < 0 || index >= m_count)
+				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+
+			// Grow first so the new array has room for the count plus one.
+			if (m_count == m_size)
+				this.Expand();
+			Part14[] temp = new Part14[m_size];
+			Array.Copy(m_list, 0, temp, 0, index);
+			// With 3 items, inserting at 1 keeps 0, puts the item at 1 and moves old 1–2 to 2–3.
+			temp[index] = item;
+			Array.Copy(m_list, index, temp, index + 1, m_count - index);
+			m_list = temp;
+			m_count++;
+			OnCountChanged();
+		}
+
+		public void CopyTo(Array array, int index)
+		{
+			throw new NotSupportedException("This feature is not supported on Part14Collection instances.");
+		}
+
+		public void Clear()
+		{
+			m_list = new Part14[m_size];
+			m_count = 0;
+		}
+
+		public void TrimToSize()
+		{
+			Collapse();
+		}
+		private void OnCountChanged()
+		{
+			if (CountChanged != null)
+				CountChanged(this, null);
+		}
+		private void OnItemChanged()
+		{
+			if (ItemChanged != null)
+				ItemChanged(this, null);
+		}
+
+		// Private helper functions
+		private void Expand()
+		{
+			// Doubles the capacity, e.g. 10 to 20, and keeps the first m_count items.
+			m_size <<= 1;
+			Part14[] temp = new Part14[m_size];
+			Array.Copy(m_list, 0, temp, 0, m_count);
+			m_list = temp;
+		}
+
+		private void Collapse()
+		{
+			m_size = m_count;
+			Part14[] temp = new Part14[m_size];
+			Array.Copy(m_list, 0, temp, 0, m_count);
+			m_list = temp;
+        }
+        /// <summary>
+        /// The ICloneable interface allows the developer to clone this array and all the items in it into a new object.
+        /// </summary>
+        /// <returns></returns>
+        public object Clone()
+        {
+            Part14Collection part14Col = new Part14Collection();
+            part14Col.m_count = this.m_count;
+            part14Col.m_size = this.m_size;
+            // The copy has the same count and capacity in a new array. Clone is not called on the
+            // entries, and event handlers are not carried over.
+            part14Col.m_list = new Part14[this.m_size];
+            Array.Copy(this.m_list, 0, part14Col.m_list, 0, this.m_count);
+            return part14Col;
+        }
+
+		/// <summary>
+		/// An enumerator to allow us to enumerate all the items in the collection.
+		/// </summary>
+		private class RecordEnumerator : IEnumerator
+		{
+			private Part14Collection currentRecord;
+			private int index;
+			private int count;
+			internal RecordEnumerator(Part14Collection currentRecord)
+			{
+				this.currentRecord = currentRecord;
+				// The count is captured here, and MoveNext and Reset throw if it later differs.
+				// Replacing an item in place is not detected.
+				this.count = currentRecord.m_count;
+				this.index = -1;
+			}
+
+			public bool MoveNext()
+			{
+				if (count != currentRecord.m_count)
+					throw new InvalidOperationException("collection count has changed");
+				else
+				{
+					this.index++;
+					if (this.index < currentRecord.m_count)
+						return true;
+					else
+						return false;
+				}
+			}
+
+			public void Reset()
+			{
+				if (count != currentRecord.m_count)
+					throw new InvalidOperationException("collection count has changed");
+				this.index = -1;
+			}
+
+			public object Current
+			{
+				get
+				{
+					// Throws before the first MoveNext. Past the end, the indexer throws
+					// ArgumentOutOfRangeException.
+					if (this.index == -1)
+						throw new InvalidOperationException("invalid index");
+					return currentRecord[index];
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,370 @@
+using System;
+using System.IO;
+using System.Collections;
+
+namespace RalroNo.Types.TS2
+{
+	/// <summary>
+	/// Growable list of ThreeFloat records kept in m_list. Only the first m_count slots hold items,
+	/// and m_size always equals m_list.Length.
+	/// </summary>
+	public class ThreeFloatCollection: IList, ICloneable
+	{
+		/// <summary>
+		/// Fails fast only when the item count changes. Replacing an item through the indexer
+		/// leaves a running enumeration valid.
+		/// </summary>
+		private class RecordEnumerator : IEnumerator 
+		{
+			private ThreeFloatCollection currentRecord;
+			private int index;
+			private int count;
+
+			internal RecordEnumerator(ThreeFloatCollection currentRecord)
+			{
+				this.currentRecord = currentRecord;
+				// Snapshot of the count, compared on every MoveNext and Reset.
+				count = currentRecord.m_count;
+				index = -1;
+			}
+
+			#region IEnumerator Members
+
+			public bool MoveNext()
+			{
+				if (count != currentRecord.m_count)
+					throw new InvalidOperationException("collection count has changed");
+				
+				index++;
+				if (index < currentRecord.m_count)
+					return true;
+				return false;
+			}
+
+			public void Reset()
+			{
+				if (count != currentRecord.m_count)
+					throw new InvalidOperationException("collection count has changed");
+
+				index = -1;
+			}
+
+			public object Current
+			{
+				get
+				{
+					if (index == -1)
+						throw new InvalidOperationException("invalid index");
+
+					// Goes through the checked indexer, so reading Current after MoveNext has
+					// returned false throws ArgumentOutOfRangeException.
+					return currentRecord[index];
+				}
+			}
+
+			#endregion
+		}
+
+		ThreeFloat[] m_list;
+		int m_count=0;
+		int m_size=0;
+		internal event EventHandler CountChanged;
+		internal event EventHandler ItemChanged;
+
+		public ThreeFloatCollection()
+		{
+			m_list = new ThreeFloat[10];
+			m_size = 10;
+			m_count = 0;
+		}
+
+		#region IList Members
+
+		//should return true if it is a fixed size collection
+		public bool IsFixedSize
+		{
+			get{return false;}
+		}
+
+		//should return true if threadsafe.  Not implemented.
+		public bool IsSynchronized
+		{
+			get{return false;}
+		}
+
+		//Number of items in the array.
+		public int Count
+		{
+			get{return m_count;}
+		}
+
+		public int Capacity
+		{
+			get{return m_size;}
+			// Assigned values are ignored; capacity changes only through Expand and TrimToSize.
+			set
+			{
+			}
+		}
+
+		//should return true if items in the collection cannot be deleted.  Usually false.
+		public bool IsReadOnly
+		{
+			get{return false;}
+		}
+
+		//object of the current array that should get locked when accessed by 
+		//threads that need it.  Return object = this.
+		public object SyncRoot
+		{
+			get
+			{
+				return this;
+			}
+		}
+
+		object System.Collections.IList.this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				return m_list[index];
+			}
+			// Setting through IList casts to ThreeFloat, throwing InvalidCastException for other
+			// types, and raises no ItemChanged event, unlike the typed indexer.
+			set
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				(m_list[index]) = (ThreeFloat)value;
+			}
+		}
+
+		public ThreeFloat this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				return m_list[index];
+			}
+			set
+			{
+				if (index < 0 || index >= m_count)
+					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+				m_list[index] = value;
+				OnItemChanged();
+			}
+		}
+
+		//returns an enumerator of the collection.
+		public IEnumerator	GetEnumerator()
+		{
+			return new ThreeFloatCollection.RecordEnumerator(this);
+		}
+
+		/// <summary>
+		/// Adding through IList stores nothing and returns -1; callers must use the typed Add.
+		/// </summary>
+		int System.Collections.IList.Add(object item)
+		{
+			return -1;
+		}
+
+		//not implemented.  use overloaded Contains instead.  Returns false.
+		bool System.Collections.IList.Contains(object item)
+		{
+			return false;
+		}
+
+		//not implemented.  user overloaded IndexOf instead.  Returns -1.
+		int System.Collections.IList.IndexOf(object item)
+		{
+			return -1;
+		}
+
+		void System.Collections.IList.Remove(object item){}
+
+		void System.Collections.IList.Insert(int index, object item){}
+
+		#endregion
+
+		#region object specific methods
+		internal void Load(BinaryReader br)
+		{
+			// The stream holds an Int32 count followed by that many records, the layout Save
+			// writes. Items are appended to any already present, and a count of zero or less reads
+			// nothing more.
+			int count = br.ReadInt32();
+			for (int i=0;i<count;i++)
+			{
+				ThreeFloat tf = new ThreeFloat();
+				tf.Load(br);
+				Add(tf);
+			}
+		}
+
+		internal void Save(BinaryWriter bw)
+		{
+			bw.Write(m_count);
+			for(int i=0;i<m_count;i++)
+			{
+				m_list[i].Save(bw);
+			}
+		}
+		#endregion
+
+		#region copy methods
+		
+		/// <summary>
+		/// Returns the new count, one past the item's index: adding to an empty list returns 1.
+		/// </summary>
+		public int Add(ThreeFloat item)
+		{
+			// Grows before writing so slot m_count always exists.
+			if (m_count == m_size)
+				Expand();
+			m_list[m_count] = item;
+			m_count ++;
+			OnCountChanged();
+			return m_count;
+		}
+
+		public bool Contains(ThreeFloat item)
+		{
+			for (int i=0;i<m_count;i++)
+			{
+				if (item.Equals(m_list[i]))
+					return true;
+			}
+			return false;
+		}
+
+		public int IndexOf(ThreeFloat item)
+		{
+			// Searches only the first m_count slots, so spare slots past the end never match.
+			return Array.IndexOf(m_list, item, 0, m_count);
+		}
+
+		public void Remove(ThreeFloat item)
+		{
+			// An item not in the list gives index -1, which RemoveAt rejects with
+			// ArgumentOutOfRangeException.
+			RemoveAt(IndexOf(item));
+		}
+
+		public void RemoveAt(int index)
+		{
+			if (index < 0 || index>=m_count)
+				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+
+			// Builds a fresh array of the same capacity without the removed slot. With 4 items,
+			// removing index 1 copies slot 0, then slots 2 and 3 into 1 and 2, leaving a count of
+			// 3.
+			ThreeFloat[] tempItems = new ThreeFloat[m_size];
+
+			Array.Copy(m_list,0,tempItems,0,index);
+			Array.Copy(m_list,index+1,tempItems, index,m_count-index-1);
+			
+			m_list = tempItems;
+			m_count = m_count - 1;
+			// The slot just past the last item is set to Blank.
+			m_list[m_count] = ThreeFloat.Blank; 
+			OnCountChanged();
+		}
+
+		public void Insert(int index, ThreeFloat item)
+		{
+			// index must name an existing item, so this never appends and always throws on an
+			// empty list; use Add to append.
+			if (index < 0 || index>=m_count)
+				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+			// Expand first so the new array has room for m_count + 1 items.
+			if (m_count == m_size)
+				Expand();
+
+			ThreeFloat[] tempItems = new ThreeFloat[m_size];
+			Array.Copy(m_list,0,tempItems,0,index);
+			tempItems[index] = item;
+			// With 3 items, inserting at 1 keeps slot 0, puts the item at 1 and moves old slots 1
+			// and 2 to 2 and 3.
+			Array.Copy(m_list,index,tempItems, index+1,m_count-index);
+
+			m_list = tempItems;
+			m_count ++;
+			OnCountChanged();
+		}
+
+		public void CopyTo(Array array, int index)
+		{
+			throw new NotSupportedException("This feature is not supported on ThreeFloatCollection instances.");
+		}
+
+		public void Clear()
+		{
+			// Keeps the current capacity and raises no CountChanged event.
+			m_list = new ThreeFloat[m_size];
+			m_count = 0;
+		}
+
+		public void TrimToSize()
+		{
+			Collapse();
+		}
+		#endregion
+
+		#region notification	
+		private void OnCountChanged()
+		{
+			// Handlers receive null event args.
+			if (CountChanged != null)
+				CountChanged(this, null);
+		}
+
+		private void OnItemChanged()
+		{
+			if (ItemChanged != null)
+				ItemChanged(this, null);
+		}
+		#endregion
+
+		#region internal list functions
+		private void Expand()
+		{
+			// Doubling gives 10, 20, 40. After TrimToSize on an empty list the size is 0, and
+			// doubling 0 stays 0, so it becomes 1.
+			m_size = m_size * 2;
+			if (m_size == 0)
+				m_size = 1;
+			ThreeFloat[] tempList = new ThreeFloat[m_size];
+			Array.Copy(m_list,0,tempList,0,m_count);
+			m_list = tempList;
+		}
+
+		private void Collapse()
+		{
+			// Capacity becomes exactly the count, so the next Add calls Expand.
+			m_size = m_count;
+			ThreeFloat[] tempList = new ThreeFloat[m_size];
+			Array.Copy(m_list,0,tempList,0,m_count);
+			m_list = tempList;
+		}
+		#endregion
+
+		#region ICloneable Members
+
+		public object Clone()
+		{
+			// Copies count, capacity and the used slots into a separate array; event subscribers
+			// are not carried over.
+			ThreeFloatCollection newList = new ThreeFloatCollection();
+			newList.m_count = m_count;
+			newList.m_size = m_size;
+			newList.m_list = new ThreeFloat[m_size];
+			Array.Copy(m_list,0,newList.m_list,0,m_count);
+			return newList;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Xml;
+namespace RalroNo.Types.TS2 {
+	/// <summary>
+	/// Relationship-score criterion, stored under the key "relationship".
+	/// </summary>
+	public class WTREEAdsSocialScore {
+		private int m_Weight;
+		private bool m_SuperZero;
+		private bool m_Locked;
+		private int m_Min;
+		private int m_Max;
+		public WTREEAdsSocialScore() {
+			m_Weight = 0;
+			m_SuperZero = false;
+			m_Locked = false;
+			m_Min = 0;
+			m_Max = 0;
+		}
+		public int Weight {
+			get {
+				return m_Weight;
+            }
+			set {
+				m_Weight = value;
+            }
+		}
+		public bool SuperZero {
+			get {
+				return m_SuperZero;
+            }
+			set {
+				m_SuperZero = value;
+            }
+		}
+		public bool Locked {
+			get {
+				return m_Locked;
+            }
+			set {
+				m_Locked = value;
+            }
+		}
+		public int Min {
+			get {
+				return m_Min;
+            }
+			set {
+				m_Min = value;
+            }
+		}
+		public int Max {
+			get {
+				return m_Max;
+            }
+			set {
+				m_Max = value;
+            }
+		}
+		/// <summary>
+		/// Any missing attribute or child node throws, and a non-numeric value makes Int32.Parse
+		/// throw FormatException. The key is not validated.
+		/// </summary>
+		internal void Load(XmlNode baseNode) {
+			XmlElement basenode = (XmlElement) baseNode;
+			m_Weight = Int32.Parse(basenode.Attributes["weight"].Value);
+			m_SuperZero = Boolean.Parse(basenode.Attributes["superZero"].Value);
+			m_Locked = Boolean.Parse(basenode.Attributes["locked"].Value);
+			// Reads the first child node, which must be the "range" element written by Save.
+			m_Min = Int32.Parse(basenode.ChildNodes[0].Attributes["min"].Value);
+			m_Max = Int32.Parse(basenode.ChildNodes[0].Attributes["max"].Value);
+        }
+		/// <summary>
+		/// This appends without replacing, so repeated saves duplicate the entry under the parent.
+		/// </summary>
+		internal void Save(ref XmlNode baseNode) {
+			XmlDocument doc = baseNode.OwnerDocument;
+			XmlElement ele;
+			XmlElement tmp;
+			XmlAttribute att;
+			ele = doc.CreateElement("ads");
+			att = doc.CreateAttribute("key");
+			// The same key is repeated on the "range" child, and both copies must change together.
+			att.Value = "relationship";
+			ele.Attributes.Append(att);
+			att = doc.CreateAttribute("weight");
+			att.Value = m_Weight.ToString();
+			ele.Attributes.Append(att);
+			att = doc.CreateAttribute("superZero");
+			att.Value = m_SuperZero.ToString();
+			ele.Attributes.Append(att);
+			att = doc.CreateAttribute("locked");
+			att.Value = m_Locked.ToString();
+			ele.Attributes.Append(att);
+			tmp = doc.CreateElement("range");
+			att = doc.CreateAttribute("key");
+			att.Value = "relationship";
+			tmp.Attributes.Append(att);
+			att = doc.CreateAttribute("min");
+			att.Value = m_Min.ToString();
+			tmp.Attributes.Append(att);
+			att = doc.CreateAttribute("max");
+			att.Value = m_Max.ToString();
+			tmp.Attributes.Append(att);
+			ele.AppendChild(tmp);
+            baseNode.AppendChild(ele);
+        }
+    }
+}

@@ -1,0 +1,236 @@
+using RalroNo.DBPF.IO;
+
+namespace RalroNo.Types.TS2
+{
+	/// <summary>
+	/// TSU6.cs
+	/// </summary>
+	public class TSU6: Unknown, ILoadable, ISavable, IRawData, IFileStats, System.ICloneable, System.IDisposable
+	{
+		#region Attributes
+		private TSU6EntryCollection m_entries;
+		private int m_typeid;
+		private int m_version;
+		private int m_entrycount;
+		#endregion
+		#region Constructors
+		public TSU6()
+		{
+			m_entries		= new TSU6EntryCollection();
+			m_typeid		= 0;
+			m_version		= 0;
+			m_entrycount	= 0;
+
+			// These handlers keep the stored count and dirty flag in step with changes made
+			// through Entries.
+			m_entries.CountChanged	+= new System.EventHandler(entries_CountChanged);
+			m_entries.ItemChanged	+= new System.EventHandler(entries_ItemChanged);
+		}
+		#endregion
+		#region Properties
+		public TSU6EntryCollection Entries
+		{
+			get {return m_entries;}
+		}
+		public int TypeID
+		{
+			get {return m_typeid;}
+			set 
+			{
+				m_typeid = value;
+				isDirty = true;
+			}
+		}
+		public int Version
+		{
+			get {return m_version;}
+			set 
+			{
+				m_version = value;
+				isDirty = true;
+			}
+		}
+		#endregion
+		#region Method overrides
+		private void entries_CountChanged(object sender, System.EventArgs e)
+		{
+			m_entrycount	= m_entries.Count;
+			isDirty			= true;
+		}
+		private void entries_ItemChanged(object sender, System.EventArgs e)
+		{
+			isDirty			= true;
+		}
+		#endregion
+		#region Interface implementations
+		#region IDisposable Members
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if( disposing )
+			{
+				// Clean up managed objects
+				m_entries.Clear();
+				m_entries = null;
+			}
+
+			// Base
+			base.Dispose (disposing);
+		}
+
+		#endregion
+		#region ICloneable Members
+
+		public object Clone()
+		{
+			TSU6 copy		= (TSU6)base.Clone ();
+			copy.m_typeid		= m_typeid;
+			copy.m_version		= m_version;
+			copy.m_entrycount	= m_entrycount;
+			// The entry list is cloned rather than shared with the original.
+			copy.m_entries		= (TSU6EntryCollection)m_entries.Clone ();
+			return copy;
+		}
+
+		#endregion
+		#region ILoadable Members
+
+		public bool IsDirty
+		{
+			get {return isDirty;}
+			set {base.IsDirty = value;}
+		}
+		public bool IsLoaded
+		{
+			get {return isLoaded;}
+		}
+		public bool IsNew
+		{
+			get {return isLoaded;}
+			set {isLoaded = value;}
+		}
+
+		#endregion
+		#region IRawData Members
+
+		public bool IsCompressed
+		{
+			get {return isCompressed;}
+			set {isCompressed = value;}
+		}
+
+		#endregion
+		#region ISavable Members
+
+
+		#endregion
+		#region Load/Save
+		public override byte[] RawData
+		{
+			get {return rawData;}
+			set 
+			{
+				rawData = value;
+				newRawData = true;
+				isDirty = true;
+			}
+		}
+
+		public override void Load(string filename)
+		{
+			suppressLoadEvent = true;
+			base.Load (filename);
+			// The loaded event fires only after Decode, so listeners see the decoded header and
+			// entries.
+			Decode ();
+			base.OnLoaded();
+		}
+		public override void Load(byte[] data)
+		{
+			suppressLoadEvent = true;
+			base.Load (data);
+			Decode ();
+			base.OnLoaded();
+		}
+		public override void Load(System.IO.Stream stream, uint size)
+		{
+			suppressLoadEvent = true;
+			base.Load (stream, size);
+			Decode ();
+			base.OnLoaded();
+		}
+		public override void Save (string filename)
+		{
+			// Encoding comes first so the base writes the current entries. Any bytes set through
+			// RawData are replaced.
+			Encode ();
+			base.OnSaved();
+			suppressSaveEvent = true;
+			base.Save (filename);
+		}
+		public override byte[] Save()
+		{
+			Encode ();
+			base.OnSaved();
+			suppressSaveEvent = true;
+			return base.Save ();
+		}
+		public override void Save(System.IO.Stream stream)
+		{
+			Encode ();
+			base.OnSaved();
+			suppressSaveEvent = true;
+			base.Save (stream);
+		}
+		private void Decode ()
+		{
+			// open a stream & reader
+			System.IO.MemoryStream ms		= new System.IO.MemoryStream (rawData);
+			System.IO.BinaryReader reader	= new System.IO.BinaryReader (ms);
+
+			// load the header
+			m_typeid				= reader.ReadInt32();
+			m_version		= reader.ReadInt32();
+			// The count is held in a local because the CountChanged handler rewrites m_entrycount
+			// on every Add in the loop.
+			int count = m_entrycount = reader.ReadInt32();
+
+			// load each entry
+			for (int i=0; i<count; i++)
+			{
+				TSU6Entry entry = new TSU6Entry ();
+				entry.Load (reader);
+				m_entries.Add (entry);
+			}
+			// reset flag
+			isDirty = false;
+		}
+		private void Encode ()
+		{
+			// RawData dump
+			System.IO.MemoryStream ms			= new System.IO.MemoryStream ();
+			System.IO.BinaryWriter writer		= new System.IO.BinaryWriter (ms);
+
+			// write the header
+			writer.Write (m_typeid);
+			writer.Write (m_version);
+			// m_entrycount tracks Entries.Count through CountChanged, and the loop indexes Entries
+			// up to it.
+			writer.Write (m_entrycount);
+
+			// write each entry
+			for (int i=0; i<m_entrycount; i++)
+				m_entries[i].Save (writer);
+
+			writer.Flush ();
+			rawData = ms.ToArray ();
+		}
+		#endregion
+		#endregion
+	}
+}

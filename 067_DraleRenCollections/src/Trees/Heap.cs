@@ -1,0 +1,9 @@
+namespace DraleRen.Collections.Trees
+{
+	public class Heap
+	{
+		public Heap()
+		{
+		}
+	}
+}
