@@ -6,7 +6,7 @@ dotnet build RalroNo.slnx -nologo -v q -clp:ErrorsOnly
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 LOG=$(mktemp)
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$RUNNER" tests/RalroNo.Tests/bin/RalroNo.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$LOG"
+MONO_IOMAP=all xvfb-run -a mono "$RUNNER" build/RalroNo.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$LOG"
 RC=$?
 set -e
 TOTAL=$(grep -o 'Total: [0-9]*' "$LOG" | tail -1 | grep -o '[0-9]*')
