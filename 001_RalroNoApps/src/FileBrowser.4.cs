@@ -18,51 +18,6 @@ namespace RalroNo.Apps
 {
 	public partial class FileBrowser : UserControl {
 
-        private TreeView treeNamespace;
-        private Label lblTGIInstance;
-        private Label lblTGIGroup;
-        private Label lblTGIType;
-        private ContextMenu mnuListHeader;
-        private MenuItem mnuListHeaderGroup;
-        private MenuItem mnuListHeaderSize;
-        private MenuItem mnuListHeaderLoc;
-        private MenuItem mnuListHeaderPos;
-        private MenuItem mnuListHeaderComp;
-        private MenuItem mnuListHeaderTID;
-        private MenuItem mnuListHeaderGID;
-        private MenuItem mnuListHeaderIID;
-        private MenuItem mnuListHeaderUID;
-        private HexEd hexEd;
-        private Label lblByteValue;
-        private Label lblWordValue;
-        private Label lblDWordValue;
-        private Label lblGUIDValue;
-        private Label lblFloatValue;
-        private Label lblDoubleValue;
-        private Label lblUWordValue;
-        private Label lblUDWordValue;
-        private Label lblUQWordValue;
-        private Label lblQWordValue;
-        private NumericUpDown numByteWidth;
-        private ExtendedListView listFiles2;
-        private Label lblTGIResource;
-        private Label lblBinaryValue;
-        private MenuItem mnuHexAddressing;
-
-        private ArrayList hexCheckpoints;
-        private int[] searchResults;
-        private ProgressEventHandler g;
-
-        private DatFile m_curDat;
-        private DatNamespace m_curSpace;
-        private DatSubFile m_curFile;
-        private TreeNode m_curTreeNode;
-
-        private ReFilterSettings m_reFilterSettings;
-        private ReSearchSettings m_reSearchSettings;
-
-        private int m_rowListCount;
-        private int iidOffset;
 
         public ArrayList InsertFilesInto(DatFile dat, InsertOpts opts) {
 

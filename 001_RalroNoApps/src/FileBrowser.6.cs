@@ -5,8 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using DraleRen.Forms;
-using DraleRen.Forms.Actions;
-using DraleRen.Forms.Themes;
 using RalroNo.Support;
 using RalroNo.Plugins;
 using RalroNo.DBPF.IO;

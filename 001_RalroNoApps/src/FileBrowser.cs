@@ -5,16 +5,10 @@ using System.Windows.Forms;
 
 using RalroNo.DBPF;
 using RalroNo.DBPF.IO;
-using RalroNo.Apps.Viewers;
-using RalroNo.Apps.Controls;
-using RalroNo.Scripting.Actions;
-using RalroNo.Support.Settings;
-using RalroNo.Support.ObjectHelp;
 
 using DraleRen;
 using DraleRen.Forms;
 using DraleRen.Collections;
-using DraleRen.FileSupport;
 
 namespace RalroNo.Apps
 {

@@ -15,9 +15,7 @@ namespace RalroNo.Apps
 	using DraleRen;
 	using DraleRen.Collections;
 	using DraleRen.Forms;
-	using DraleRen.Forms.HexEd;
 	using DraleRen.Forms.SideBar;
-	using DraleRen.Providers;
 	using Skybound.VisualStyles;
 
 	public partial class frmRalroNo : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using DraleRen;
 using DraleRen.Forms;
 using DraleRen.Forms.SideBar;
-using DraleRen.Forms.TaskPanel;
 
 using RalroNo.Apps.Configuration;
 using RalroNo.DBPF.IO;
@@ -492,7 +491,7 @@ namespace RalroNo.Apps
 						if(subres == DialogResult.Cancel)
 							return;
 						cfg.LoginFirst = login.First;
-						cfg.LoginLast = login.First;
+						cfg.LoginLast = login.Last;
 						cfg.Username = login.Username;
 						cfg.LoginKey = login.UserKey;
 					}

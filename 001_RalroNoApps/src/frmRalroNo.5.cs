@@ -8,17 +8,12 @@ using System.Windows.Forms;
 using BigBoost.Hasher;
 using RalroNo.Apps.Configuration;
 using RalroNo.Apps.Options;
-using RalroNo.DBPF.DML;
-using RalroNo.DBPF.DML.Database;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Scripting;
 using RalroNo.Services;
 using DraleRen.Forms;
-using DraleRen.Forms.HexEd;
 using DraleRen.Forms.SideBar;
-using DraleRen.IO;
-using DraleRen.Text.Search;
 
 namespace RalroNo.Apps
 {

@@ -3,23 +3,13 @@ using System.IO;
 using System.Collections;
 using System.Windows.Forms;
 
-using DraleRen.Collections.Generic;
 using DraleRen.Forms;
 
-using RalroNo.DBPF.UI;
 using RalroNo.DBPF.IO;
 using RalroNo.Apps.Configuration;
-using RalroNo.Plugins.Filtering;
-using RalroNo.Scripting.COM;
 
-using RalroNo.Apps.Searching;
-using DraleRen.Support;
 
-using RalroNo.Apps.UI;
-using RalroNo.Apps.Configuration.Command;
 
-using RalroNo.Commands;
-using RalroNo.Controllers.Commands;
 
 namespace RalroNo.Apps
 {

@@ -163,6 +163,49 @@ namespace RalroNo.Apps.Configuration
         }
 
         /// <summary>
+        /// Reads what Save writes: locallog[@path,@maxsize,@archive,@enable] and
+        /// reporting[@url,@enable,@autoreport] with its login[@first,@last,@username,@userKey];
+        /// an attribute that is absent keeps its default.
+        /// </summary>
+        private void ParseErrorHandleConfig(XmlElement root)
+        {
+            if(root!=null && root.Name=="exceptions")
+            {
+                XmlElement elem=(XmlElement)root.GetElementsByTagName("locallog")[0];
+                if(elem!=null)
+                {
+                    if(elem.HasAttribute("path"))
+                        m_localPath=elem.GetAttribute("path");
+                    if(elem.HasAttribute("maxsize"))
+                        m_maxLogSize=long.Parse(elem.GetAttribute("maxsize"));
+                    if(elem.HasAttribute("archive"))
+                        m_archive=bool.Parse(elem.GetAttribute("archive"));
+                    if(elem.HasAttribute("enable"))
+                        m_enable=bool.Parse(elem.GetAttribute("enable"));
+                }
+                XmlElement infoElem=(XmlElement)root.GetElementsByTagName("reporting")[0];
+                if(infoElem!=null)
+                {
+                    if(infoElem.HasAttribute("url"))
+                        m_reportUrl=infoElem.GetAttribute("url");
+                    if(infoElem.HasAttribute("enable"))
+                        m_reportEnable=bool.Parse(infoElem.GetAttribute("enable"));
+                    if(infoElem.HasAttribute("autoreport"))
+                        m_autoReport=bool.Parse(infoElem.GetAttribute("autoreport"));
+                    XmlElement loginElem=(XmlElement)infoElem.GetElementsByTagName("login")[0];
+                    if(loginElem!=null)
+                    {
+                        m_loginFirst=loginElem.GetAttribute("first");
+                        m_loginLast=loginElem.GetAttribute("last");
+                        m_loginUsername=loginElem.GetAttribute("username");
+                        if(loginElem.GetAttribute("userKey")!=string.Empty)
+                            m_loginKey=new Guid(loginElem.GetAttribute("userKey"));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Clears the exceptions element and writes it back in full, so any child or attribute not
         /// listed here is lost. An element with any other name is left untouched.
         /// </summary>
