@@ -67,6 +67,20 @@ namespace RalroNo.DBPF.IO
 
 		}
 
+		/// <summary>
+		/// Adds a filter mapping: the IDs whose flag is set in mask must equal tgi's, the others
+		/// match any ID. Once a filter is set, only entries some mapping contains are added.
+		/// </summary>
+		public void SetFilter(TGIEntry tgi, TGIMethodFlags mask)
+		{
+			TGIMapping map;
+			map.tidRange = ((mask & TGIMethodFlags.TypeID) != 0) ? new IDRange(tgi.TypeID, tgi.TypeID) : IDRange.Full;
+			map.gidRange = ((mask & TGIMethodFlags.GroupID) != 0) ? new IDRange(tgi.GroupID, tgi.GroupID) : IDRange.Full;
+			map.iidRange = ((mask & TGIMethodFlags.InstanceID) != 0) ? new IDRange(tgi.InstanceID, tgi.InstanceID) : IDRange.Full;
+			map.ridRange = ((mask & TGIMethodFlags.ResourceID) != 0) ? new IDRange(tgi.ResourceID, tgi.ResourceID) : IDRange.Full;
+			m_filter.Add(map);
+		}
+
 		public void RemoveFilter(TGIEntry tgi)
 		{
 		}

@@ -273,7 +273,7 @@ namespace RalroNo
                     if(asm2 != null)
                     {
                         string file = asm2.CodeBase;
-                        file = file.Replace("file:///", "");
+                        file = new Uri(file).LocalPath;
 
                         if (!File.Exists(file)) throw new AssemblyReferenceException("A required library is missing for assembly " + name.Name + ".", file);
                     }
