@@ -777,8 +777,8 @@ namespace RalroNo.Apps {
 					}
 				}
 				DatFindFileCriteria crit = DatFindFileCriteria.Empty;
-				crit.TGIMethod = TGIMethodFlags.TID_ALL | TGIMethodFlags.GID_ALL |
-					TGIMethodFlags.IID_ALL | TGIMethodFlags.RID_ALL;
+				crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID |
+					TGIMethodFlags.InstanceID | TGIMethodFlags.ResourceID;
 				DatIndexEntry loc = dat.FindFirst(crit);
 				// With Overwrite set, an existing entry is marked deleted and the new one is still
 				// added. Without it the insert returns and adds nothing.

@@ -201,10 +201,10 @@ namespace RalroNo.Apps
 				item.UseItemStyle = true;
 				// Subitems 10 to 13 hold type, group, instance and subinstance as text, and 15
 				// holds the internal tag.
-				string typeid = item.SubItems[10].Value;
-				string groupid = item.SubItems[11].Value;
-				string instanceid = item.SubItems[12].Value;
-				string subinstanceid = item.SubItems[13].Value;
+				string typeid = (string)item.SubItems[10].Value;
+				string groupid = (string)item.SubItems[11].Value;
+				string instanceid = (string)item.SubItems[12].Value;
+				string subinstanceid = (string)item.SubItems[13].Value;
 				RalroNo.DBPF.IO.TGIEntry tgi = RalroNo.DBPF.IO.TGIEntry.FromStrings(typeid, groupid, instanceid, subinstanceid);
 				RalroNo.DBPF.IO.DatFindFileCriteria find = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
 				find.TypeID = tgi.TypeID;
@@ -762,23 +762,23 @@ namespace RalroNo.Apps
 			{
 				IRalroNoExportFilter filter = (IRalroNoExportFilter)datfil.PluginInst;
 				FilterResult fr = filter.ConfigureFilter();
-				// Ignored and Cancelled drop the plug-in instance. Aborted returns but keeps it.
-				// DlgOmitted and Success go on to export, and any other result stops here.
-				if (fr == FilterResult.Ignored)
+				// Skipped and Canceled drop the plug-in instance. Failure returns but keeps it.
+				// Closed and Success go on to export, and any other result stops here.
+				if (fr == FilterResult.Skipped)
 				{
 					datfil.ClearInstance();
 					return;
 				}
-				else if (fr == FilterResult.Cancelled)
+				else if (fr == FilterResult.Canceled)
 				{
 					datfil.ClearInstance();
 					return;
 				}
-				else if (fr == FilterResult.Aborted)
+				else if (fr == FilterResult.Failure)
 				{
 					return;
 				}
-				else if (fr == FilterResult.DlgOmitted)
+				else if (fr == FilterResult.Closed)
 				{
 				}
 				else if (fr == FilterResult.Success)

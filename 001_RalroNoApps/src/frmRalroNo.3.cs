@@ -15,6 +15,7 @@ using System.Windows.Forms;
 
 using DraleRen;
 using DraleRen.Forms;
+using DraleRen.Forms.Helpers;
 using DraleRen.Forms.SideBar;
 
 using RalroNo.Apps.Configuration;

@@ -20,6 +20,7 @@ using Microsoft.Win32;
 using Skybound.VisualStyles;
 using DraleRen;
 using DraleRen.Forms;
+using DraleRen.Forms.Helpers;
 using DraleRen.Forms.SideBar;
 using MessageBox = System.Windows.Forms.MessageBox;
 
@@ -461,22 +462,22 @@ namespace RalroNo.Apps
             IRalroNoTool tool = (IRalroNoTool)dpi.PluginInst;
             bool execute = false;
             
-            // The loop repeats only after a Finished result, offering the tool again for another
-            // run; Error, Canceled or a configure step that is not Ready leaves execute false and
+            // The loop repeats only after a Repeat result, offering the tool again for another
+            // run; Failure, Canceled or a configure step that is not Success leaves execute false and
             // ends it.
             do
             {
-                if (tool.ConfigureTool() == ToolResult.Ready)
+                if (tool.ConfigureTool() == ToolResult.Success)
                 {
                     switch (tool.ExecuteTool())
                     {
-                        case ToolResult.Error:
+                        case ToolResult.Failure:
                             MessageBox.Show(this, "There was an error during processing.", "Tool Execution");
                             break;
                         case ToolResult.Canceled:
                             MessageBox.Show(this, "Processing was canceled.", "Tool Execution");
                             break;
-                        case ToolResult.Finished:
+                        case ToolResult.Repeat:
                             execute = true;
                             break;
                     }
@@ -550,21 +551,21 @@ namespace RalroNo.Apps
                 IRalroNoTool tool = (IRalroNoTool)dpi.PluginInst;
                 bool execute = false;
                 
-                // Same repeat rule as the menu path: only a Finished run loops back to
+                // Same repeat rule as the menu path: only a Repeat run loops back to
                 // ConfigureTool, anything else ends the loop.
                 do
                 {
-                    if (tool.ConfigureTool() == ToolResult.Ready)
+                    if (tool.ConfigureTool() == ToolResult.Success)
                     {
                         switch (tool.ExecuteTool())
                         {
-                            case ToolResult.Error:
+                            case ToolResult.Failure:
                                 MessageBox.Show(this, "There was an error during processing.", "Tool Execution");
                                 break;
                             case ToolResult.Canceled:
                                 MessageBox.Show(this, "Processing was canceled.", "Tool Execution");
                                 break;
-                            case ToolResult.Finished:
+                            case ToolResult.Repeat:
                                 execute = true;
                                 break;
                         }
@@ -839,7 +840,7 @@ namespace RalroNo.Apps
             
             // in this case, we are guaranteed an editor plugin
             IRalroNoEditor gci = (IRalroNoEditor)tpi.PluginInst;
-            if (gci.InitEditor() == EditorInitState.Failure)
+            if (gci.InitEditor() == EditorInitState.Errored)
             {
                 string error = "No extended error info.";
                 Type ttype = tpi.PluginInst.GetType();

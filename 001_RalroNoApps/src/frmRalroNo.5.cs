@@ -53,7 +53,7 @@ namespace RalroNo.Apps
 			iRalroNoPlugin.BasePath = this.basePath;
 
 			IRalroNoBrowser	iRalroNoBrowser = (IRalroNoBrowser)stub.PluginInst;
-			if (iRalroNoBrowser.InitBrowser() == BrowserInitState.Error)
+			if (iRalroNoBrowser.InitBrowser() == BrowserInitState.Errored)
 			{
 				string errorInfo = "No extended error info.";
 
