@@ -235,6 +235,12 @@ namespace RalroNo.Plugins {
 		/// </summary>
 		ToolResult			ExecuteTool();
 	}
+
+	/// <summary>
+	/// This interface represents a StandAlonePlugin.
+	/// </summary>
+	public interface IRalroNoStandAlone {
+	}
 	#endregion
 	#endregion
 }
