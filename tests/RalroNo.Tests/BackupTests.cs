@@ -12,9 +12,9 @@ namespace RalroNo.Tests
 {
 	public class BackupTests
 	{
-		static byte[] Stored(DatFile dat, uint tid, uint iid, uint rid)
+		static byte[] Stored(DatFile dat, uint tid, uint iid)
 		{
-			DatIndexEntry entry = dat.FindFirst(DatFindFileCriteria.ByTGIR(tid, 0, iid, rid));
+			DatIndexEntry entry = dat.FindFirst(DatFindFileCriteria.ByTGI(tid, 0, iid));
 			Assert.True(entry != DatIndexEntry.Empty);
 			DatSubFile sub = entry.GetSubFile();
 			sub.LoadUnknown();
@@ -39,16 +39,16 @@ namespace RalroNo.Tests
 
 			DatFile dat = new DatFile();
 			dat.Load(dir + "save1.dgbak");
-			Assert.Equal(first, Stored(dat, 0x6A5B7BF5, 1, 0));
-			Assert.Equal(second, Stored(dat, 0x6A5B7BF5, 2, 0));
+			Assert.Equal(first, Stored(dat, 0x6A5B7BF5, 1));
+			Assert.Equal(second, Stored(dat, 0x6A5B7BF5, 2));
 
 			STRT meta = new STRT();
-			meta.Load(Stored(dat, 0x53545223, 0, 0xFFFFFFFF));
+			meta.Load(Stored(dat, 0x53545223, 0));
 			Assert.Equal("RalroNo Backup Archive", meta.Languages[1].Items[0].Text);
 			Assert.Equal("RalroNo.Tests", meta.Languages[1].Items[1].Text);
 
 			STRT stub = new STRT();
-			stub.Load(Stored(dat, 0x53545223, 2, 0));
+			stub.Load(Stored(dat, 0x53545223, 2));
 			Assert.Equal(dir + "b.package", stub.Languages[0].Items[0].Text);
 			dat.Close();
 		}
