@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace RalroNo.Plugins {
@@ -54,13 +53,16 @@ namespace RalroNo.Plugins {
 		}
 
 		/// <summary>
-		/// Shows the progress; img may be null.
+		/// Shows the progress. img is an Image, the file name of an image embedded in this library
+		/// (e.g. "popup_search.png"), or null for none.
 		/// </summary>
-		public static void Display(string title, Image img, string step, string info, int max, int cur) {
+		public static void Display(string title, object img, string step, string info, int max, int cur) {
 			if (m_win == null)
 				m_win = new PopupProgress();
+			if (img is string)
+				img = new Bitmap(typeof(PopupProgress).Assembly.GetManifestResourceStream("RalroNo.Plugins." + (string)img));
 			m_win.Text = title;
-			m_win.picImage.Image = img;
+			m_win.picImage.Image = (Image)img;
 			m_win.lblStep.Text = step;
 			m_win.lblInfo.Text = info;
 			m_win.prgProgress.Maximum = max;
@@ -68,15 +70,6 @@ namespace RalroNo.Plugins {
 			m_win.Show();
 			// Lets the window paint while the caller keeps the UI thread busy.
 			Application.DoEvents();
-		}
-
-		/// <summary>
-		/// Shows the progress with one of the images embedded in this library, named by its file
-		/// name (e.g. "popup_search.png").
-		/// </summary>
-		public static void Display(string title, string imgName, string step, string info, int max, int cur) {
-			Stream stream = typeof(PopupProgress).Assembly.GetManifestResourceStream("RalroNo.Plugins." + imgName);
-			Display(title, new Bitmap(stream), step, info, max, cur);
 		}
 
 		public static void Remove() {
