@@ -15,7 +15,6 @@ namespace RalroNo.Apps
 	using DraleRen;
 	using DraleRen.Collections;
 	using DraleRen.Forms;
-	using DraleRen.Forms.HexEd;
 	using DraleRen.Forms.SideBar;
 	using DraleRen.Providers;
 	using Skybound.VisualStyles;

@@ -20,7 +20,6 @@ using Microsoft.Win32;
 using Skybound.VisualStyles;
 using DraleRen;
 using DraleRen.Forms;
-using DraleRen.Forms.HexEd;
 using DraleRen.Forms.SideBar;
 using MessageBox = System.Windows.Forms.MessageBox;
 

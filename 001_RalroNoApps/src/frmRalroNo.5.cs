@@ -15,7 +15,6 @@ using RalroNo.Plugins;
 using RalroNo.Scripting;
 using RalroNo.Services;
 using DraleRen.Forms;
-using DraleRen.Forms.HexEd;
 using DraleRen.Forms.SideBar;
 using DraleRen.IO;
 using DraleRen.Text.Search;

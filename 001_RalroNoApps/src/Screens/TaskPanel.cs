@@ -9,7 +9,6 @@ using System.Drawing.Text;
 using RalroNo.Plugins;
 using DraleRen.Forms;
 using DraleRen.Forms.Helpers;
-using DraleRen.Forms.HexEd;
 using RalroNo.Apps;
 using RalroNo.Scripting;
 
