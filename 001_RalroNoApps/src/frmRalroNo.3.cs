@@ -15,8 +15,8 @@ using System.Windows.Forms;
 
 using DraleRen;
 using DraleRen.Forms;
+using DraleRen.Forms.Helpers;
 using DraleRen.Forms.SideBar;
-using DraleRen.Forms.TaskPanel;
 
 using RalroNo.Apps.Configuration;
 using RalroNo.DBPF.IO;

@@ -20,6 +20,7 @@ using Microsoft.Win32;
 using Skybound.VisualStyles;
 using DraleRen;
 using DraleRen.Forms;
+using DraleRen.Forms.Helpers;
 using DraleRen.Forms.SideBar;
 using MessageBox = System.Windows.Forms.MessageBox;
 
