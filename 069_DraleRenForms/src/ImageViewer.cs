@@ -59,7 +59,7 @@ namespace DraleRen.Forms
 		/// <summary>
 		/// The scale the image is drawn at.
 		/// </summary>
-		private float Scale
+		private float DrawScale
 		{
 			get
 			{
@@ -97,7 +97,7 @@ namespace DraleRen.Forms
 				g.FillRectangle(back, ClientRectangle);
 			if (image == null)
 				return;
-			float scale = Scale;
+			float scale = DrawScale;
 			int w = Math.Max(1, (int) (image.Width * scale)), h = Math.Max(1, (int) (image.Height * scale));
 			Rectangle r = new Rectangle(Math.Max(0, (ClientSize.Width - w) / 2) + AutoScrollPosition.X,
 				Math.Max(0, (ClientSize.Height - h) / 2) + AutoScrollPosition.Y, w, h);
