@@ -48,12 +48,13 @@ namespace DraleRen.Forms.ListViews
 			ThumbListItem item = entry as ThumbListItem;
 			Rectangle r = e.Bounds;
 			int textLeft = r.Left + 2;
+			// In the edit part the thumbnail shrinks to the height there is.
+			int h = Math.Min(ThumbSize.Height, r.Height - 2);
+			int w = ThumbSize.Height > 0 ? ThumbSize.Width * h / ThumbSize.Height : 0;
 			if (item != null && item.Thumb != null)
-			{
-				e.Graphics.DrawImage(item.Thumb, new Rectangle(r.Left + 2, r.Top + (r.Height - ThumbSize.Height) / 2, ThumbSize.Width, ThumbSize.Height));
-			}
+				e.Graphics.DrawImage(item.Thumb, new Rectangle(r.Left + 2, r.Top + (r.Height - h) / 2, w, h));
 			if (item != null)
-				textLeft += ThumbSize.Width + 4;
+				textLeft += w + 4;
 			bool selected = (e.State & DrawItemState.Selected) != 0;
 			string text = entry != null ? entry.ToString() ?? "" : "";
 			int newline = text.IndexOf('\n');
