@@ -203,10 +203,10 @@ namespace RalroNo.Apps
 				item.UseItemStyle = true;
 				// Subitems 10 to 13 hold type, group, instance and subinstance as text, and 15
 				// holds the internal tag.
-				string typeid = item.SubItems[10].Value;
-				string groupid = item.SubItems[11].Value;
-				string instanceid = item.SubItems[12].Value;
-				string subinstanceid = item.SubItems[13].Value;
+				string typeid = (string)item.SubItems[10].Value;
+				string groupid = (string)item.SubItems[11].Value;
+				string instanceid = (string)item.SubItems[12].Value;
+				string subinstanceid = (string)item.SubItems[13].Value;
 				RalroNo.DBPF.IO.TGIEntry tgi = RalroNo.DBPF.IO.TGIEntry.FromStrings(typeid, groupid, instanceid, subinstanceid);
 				RalroNo.DBPF.IO.DatFindFileCriteria find = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
 				find.TypeID = tgi.TypeID;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Skybound.VisualStyles;
 using DraleRen.Forms;
 using DraleRen.Forms.Helpers;
+using DraleRen.Forms.ListViews;
 #endregion
 
 namespace RalroNo.Plugins.TS2.Charred {
