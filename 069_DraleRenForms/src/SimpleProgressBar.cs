@@ -39,16 +39,12 @@ namespace DraleRen.Forms
 		}
 
 		/// <summary>
-		/// The current position, kept within Minimum and Maximum.
+		/// The current position; it is drawn within Minimum and Maximum.
 		/// </summary>
 		public double Value
 		{
 			get { return value; }
-			set
-			{
-				this.value = Math.Max(minimum, Math.Min(maximum, value));
-				Invalidate();
-			}
+			set { this.value = value; Invalidate(); }
 		}
 
 		/// <summary>
@@ -103,7 +99,8 @@ namespace DraleRen.Forms
 				g.FillRectangle(back, r);
 
 			double span = maximum - minimum;
-			int barWidth = span > 0 ? (int) ((r.Width - 1) * (value - minimum) / span) : 0;
+			double shown = Math.Max(minimum, Math.Min(maximum, value));
+			int barWidth = span > 0 ? (int) ((r.Width - 1) * (shown - minimum) / span) : 0;
 			if (barWidth > 0)
 			{
 				Rectangle bar = new Rectangle(1, 1, barWidth, r.Height - 1);
@@ -125,9 +122,9 @@ namespace DraleRen.Forms
 			{
 				string text;
 				if (percentType)
-					text = (span > 0 ? (int) (100 * (value - minimum) / span) : 0) + "%";
+					text = (span > 0 ? (int) (100 * (shown - minimum) / span) : 0) + "%";
 				else
-					text = (int) value + " / " + maximum;
+					text = (int) shown + " / " + maximum;
 				TextRenderer.DrawText(g, text, Font, r, ForeColor,
 					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 			}
