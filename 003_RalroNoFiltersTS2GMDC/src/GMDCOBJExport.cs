@@ -61,9 +61,22 @@ namespace RalroNo.Filters.TS2.GMDC
         {
             get
             {
-                // ExportableTGIRs comes from the base class and decides which resource types this
-                // filter is offered for.
+                // ExportableTGIRs decides which resource types this filter is offered for.
                 return ExportableTGIRs;
+            }
+        }
+
+        public TGIMappingSet ExportableTGIRs
+        {
+            get
+            {
+                // Geometry Data Container (GMDC) resources only.
+                TGIMappingSet set = new TGIMappingSet();
+                TGIMapping map = new TGIMapping();
+                map.tidRange.start = 0xAC4F8687;
+                map.tidRange.end = 0xAC4F8687;
+                set.Add(map);
+                return set;
             }
         }
 
@@ -88,8 +101,10 @@ namespace RalroNo.Filters.TS2.GMDC
             sfd.FilterIndex = 1;
             sfd.DefaultExt = "obj";
 
-            // The dialog is set up but never shown, and this always returns Cancel.
-            return FilterResult.Cancel;
+            if (sfd.ShowDialog() != DialogResult.OK)
+                return FilterResult.Canceled;
+            m_filenames = new string[] { sfd.FileName };
+            return FilterResult.Success;
         }
 
         private Unknown[] m_filesToExport = null;
@@ -103,14 +118,12 @@ namespace RalroNo.Filters.TS2.GMDC
             if (m_filesToExport == null || (m_filesToExport != null && m_filesToExport.Length == 0))
             {
                 MessageBox.Show("You did not supply any GMDC files to export.", "Export Error");
-                return FilterResult.Cancel;
+                return FilterResult.Canceled;
             }
 
             ExportToOBJ();
 
-            // Export reports Cancel even after files were written, the same result as the empty
-            // case.
-            return FilterResult.Cancel;
+            return FilterResult.Success;
         }
 
         public Unknown[] FilesToExport
