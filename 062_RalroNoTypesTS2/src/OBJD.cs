@@ -11,6 +11,11 @@ namespace RalroNo.Types.TS2
 	/// </summary>
 	public class OBJD : Unknown, IDisposable, ICloneable, IFileTypeFilename, IFileStats, IRawData, ILoadable, ISavable
 	{
+		/// <summary>
+		/// Type ID of OBJD resources.
+		/// </summary>
+		public const uint TypeID = 0x4F424A44;
+
 		#region Private Members
 		/// <summary>
 		/// 64 byte internal filename
