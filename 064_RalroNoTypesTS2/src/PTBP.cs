@@ -5,7 +5,6 @@ namespace RalroNo.Types.TS2
 	using System.Runtime.CompilerServices;
 	using System.Text;
 	using RalroNo.DBPF.IO;
-	using RalroNo.DBPF.Utility;
 
 	/// <summary>
 	/// Name record whose raw data is the name's ASCII bytes alone, with no length prefix or

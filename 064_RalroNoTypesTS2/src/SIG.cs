@@ -5,7 +5,6 @@ namespace RalroNo.Types.TS2
 	using System.Runtime.CompilerServices;
 	using System.Text;
 	using RalroNo.DBPF.IO;
-	using RalroNo.DBPF.Utility;
 
 	/// <summary>
 	/// Signature record. The name is stored as raw bytes with no length prefix.

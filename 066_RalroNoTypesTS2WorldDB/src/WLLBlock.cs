@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.ComponentModel;
-using RalroNo.DBPF.Packedfile;
 
 namespace RalroNo.Types.TS2.WorldDB
 {

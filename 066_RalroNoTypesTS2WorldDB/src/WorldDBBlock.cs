@@ -1,6 +1,5 @@
 using System.IO;
 using System.ComponentModel;
-using RalroNo.DBPF.Packedfile;
 
 namespace RalroNo.Types.TS2.WorldDB
 {
