@@ -255,10 +255,10 @@ namespace RalroNo.Types.TS2
 				// The padding is not trimmed, so Filename keeps all 64 characters with the
 				// trailing NULs, and Encode then appends no padding.
 				this.m_fwavFilename = new ASCIIEncoding().GetString(fname);
-				// Everything after the filename field, including the terminating zero byte,
-				// becomes the sound name.
+				// Everything after the filename field, less the terminating zero byte that Encode
+				// writes back, becomes the sound name.
 				byte[] sname = reader.ReadBytes(rawData.Length-64);
-				this.m_fwavSoundName = new ASCIIEncoding().GetString(sname);
+				this.m_fwavSoundName = new ASCIIEncoding().GetString(sname).TrimEnd(new char[]{'\0'});
 				
 			}
 			// Dirty is cleared even when the data was too short to decode.

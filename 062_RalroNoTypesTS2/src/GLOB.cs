@@ -259,10 +259,10 @@ namespace RalroNo.Types.TS2
                     this.m_globGlobal = reader.ReadString();
                 else
                 {
-				    // For any other filename the rest of the buffer, including the terminating
-				    // zero byte, is read as ASCII.
+				    // For any other filename the rest of the buffer is read as ASCII, without the
+				    // terminating zero byte that Encode writes back.
 				    byte[] obj = reader.ReadBytes(this.rawData.Length-64);
-				    this.m_globGlobal = new ASCIIEncoding().GetString(obj);
+				    this.m_globGlobal = new ASCIIEncoding().GetString(obj).TrimEnd(new char[]{'\0'});
                 }
 			}
 			this.isDirty = false;
@@ -302,8 +302,7 @@ namespace RalroNo.Types.TS2
             }
             else
             {
-			    // Plain ASCII followed by one zero byte; Decode reads that byte back as part of
-			    // GlobalName.
+			    // Plain ASCII followed by one zero byte.
 			    bw.Write(new ASCIIEncoding().GetBytes(this.m_globGlobal));
 			
 			    byte tmp02 = 0;

@@ -125,13 +125,18 @@ namespace RalroNo.Tests
 			Assert.Equal("note", tree.Nodes[0].Name);
 			SavesBack(tree, d);
 
-			// The sound name keeps its terminating zero as read, so this one is checked on loading.
-			FWave fwav = (FWave)Open(0x46574156, "FWAV", B(N("wave"), A("snd"), (byte)0));
-			Assert.Equal("snd", fwav.SoundName.TrimEnd('\0'));
+			d = B(N("wave"), A("snd"), (byte)0);
+			FWave fwav = (FWave)Open(0x46574156, "FWAV", d);
+			Assert.Equal("snd", fwav.SoundName);
+			SavesBack(fwav, d);
 
+			// A semi-global file stores the global name length-prefixed, any other a zero-ended one.
 			d = B(N("semi global file"), "GlobalName");
 			GLOB glob = (GLOB)Open(0x474C4F42, "GLOB", d);
-			Assert.Equal("semi global file", glob.Filename);
+			Assert.Equal("GlobalName", glob.GlobalName);
+			SavesBack(glob, d);
+			d = B(N("glob"), A("GlobalName"), (byte)0);
+			glob = (GLOB)Open(0x474C4F42, "GLOB", d);
 			Assert.Equal("GlobalName", glob.GlobalName);
 			SavesBack(glob, d);
 
