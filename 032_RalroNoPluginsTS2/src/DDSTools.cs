@@ -384,7 +384,7 @@ namespace RalroNo.Plugins.TS2
 		public RalroNoPluginType PluginType {
 			get
 			{
-				return RalroNoPluginType.TOOL;
+				return RalroNoPluginType.Tool;
 			}
 		}
 
@@ -456,22 +456,22 @@ namespace RalroNo.Plugins.TS2
 				// Neither button sets DialogResult to OK, so closing the dialog normally returns
 				// CANCELLED.
 				if(this.ShowDialog() == DialogResult.OK)
-					return ToolResult.SUCCESS;
+					return ToolResult.Success;
 				else
-					return ToolResult.CANCELLED;
+					return ToolResult.Canceled;
 			}
 			catch(System.Runtime.InteropServices.SEHException exc)
 			{
 				MessageBox.Show(this, "Skin Fixer encountered a bug in the .NET Framework. Please try the task you were attempting again.", ".NET Bug!");
 				System.Diagnostics.Debug.WriteLine(exc.Message);
 				System.Diagnostics.Debug.WriteLine(exc.StackTrace);
-				return ToolResult.ERROR;
+				return ToolResult.Failure;
 			}
 		}
 
 		public ToolResult ConfigureTool()
 		{
-			return ToolResult.SUCCESS;
+			return ToolResult.Success;
 		}
 
 		#endregion
@@ -591,7 +591,7 @@ namespace RalroNo.Plugins.TS2
 		private void ListSkins(DatFile dat)
 		{
 			DatFindFileCriteria criteria = DatFindFileCriteria.Empty;
-			criteria.TGIMethod = TGIMethodFlags.TYPE;
+			criteria.TGIMethod = TGIMethodFlags.TypeID;
 			// Only subfiles of this type are examined. Inside the loop, anything that is not a
 			// BPSET or PSET leaves props null and is ignored.
 			criteria.TypeID = 0xEBCF3E27;

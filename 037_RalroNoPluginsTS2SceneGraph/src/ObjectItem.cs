@@ -1,6 +1,5 @@
 using RalroNo.Types.TS2;
 using RalroNo.DBPF.IO;
-using RalroNo.Types.TS2.Core;
 using System.Drawing;
 
 namespace RalroNo.Plugins.TS2.SceneGraph

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using DraleRen.Forms;
-using DraleRen.Util;
 using RalroNo.Types.TS2.SceneGraph;
 using RalroNo.Support;
 
