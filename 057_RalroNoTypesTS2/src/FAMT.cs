@@ -317,4 +317,133 @@ namespace RalroNo.Types.TS2
 			bw.Write(m_SimID);
 		}
 	}
+
+	/// <summary>
+	/// Family ties: an 8-byte FAMTHeader, then Header.Cnt FAMTEntry records.
+	/// </summary>
+	public class FAMT : RalroNo.DBPF.IO.Unknown
+	{
+		private FAMTHeader m_famtHeader;
+		private FAMTEntryCollection m_famtEntries;
+
+		public FAMT() : base()
+		{
+			m_famtHeader = new FAMTHeader();
+			m_famtEntries = new FAMTEntryCollection();
+			m_famtEntries.CountChanged += new EventHandler(entries_CountChanged);
+			m_famtEntries.ItemChanged += new EventHandler(entries_ItemChanged);
+		}
+
+		public FAMTHeader Header
+		{
+			get { return m_famtHeader; }
+			set { m_famtHeader = value; isDirty = true; }
+		}
+
+		public FAMTEntryCollection Entries
+		{
+			get { return m_famtEntries; }
+		}
+
+		public new bool IsDirty
+		{
+			get { return this.isDirty; }
+			set { base.IsDirty = value; }
+		}
+
+		private void entries_CountChanged(object sender, EventArgs e)
+		{
+			m_famtHeader.Cnt = m_famtEntries.Count;
+			this.isDirty = true;
+		}
+
+		private void entries_ItemChanged(object sender, EventArgs e)
+		{
+			this.isDirty = true;
+		}
+
+		public override void Load(string filename)
+		{
+			this.suppressLoadEvent = true;
+			base.Load(filename);
+			Decode();
+			this.suppressLoadEvent = false;
+			base.OnLoaded();
+		}
+
+		public override void Load(byte[] data)
+		{
+			this.suppressLoadEvent = true;
+			base.Load(data);
+			Decode();
+			this.suppressLoadEvent = false;
+			base.OnLoaded();
+		}
+
+		public override void Load(Stream stream, uint size)
+		{
+			this.suppressLoadEvent = true;
+			base.Load(stream, size);
+			Decode();
+			this.suppressLoadEvent = false;
+			base.OnLoaded();
+		}
+
+		public override void Save(string filename)
+		{
+			Encode();
+			base.OnSaved();
+			this.suppressSaveEvent = true;
+			base.Save(filename);
+		}
+
+		public override byte[] Save()
+		{
+			Encode();
+			base.OnSaved();
+			this.suppressSaveEvent = true;
+			return base.Save();
+		}
+
+		public override void Save(Stream stream)
+		{
+			Encode();
+			base.OnSaved();
+			this.suppressSaveEvent = true;
+			base.Save(stream);
+		}
+
+		private void Decode()
+		{
+			if ((rawData != null) && (rawData.Length >= 8))
+			{
+				BinaryReader br = new BinaryReader(new MemoryStream(rawData));
+
+				m_famtHeader.Load(br);
+
+				int cnt = m_famtHeader.Cnt;
+				for (int i = 0; i < cnt; i++)
+				{
+					FAMTEntry entry = new FAMTEntry(this);
+					entry.Load(br);
+					m_famtEntries.Add(entry);
+				}
+				isDirty = false;
+			}
+		}
+
+		private void Encode()
+		{
+			MemoryStream ms = new MemoryStream();
+			BinaryWriter bw = new BinaryWriter(ms);
+
+			m_famtHeader.Save(bw);
+
+			m_famtEntries.TrimToSize();
+			for (int i = 0; i < m_famtEntries.Count; i++)
+				m_famtEntries[i].Save(bw);
+
+			rawData = ms.ToArray();
+		}
+	}
 }

@@ -16,6 +16,15 @@ namespace RalroNo.Types.TS2
         PDATRelCollection	m_pdatRelations;
         byte				m_pdatLifeStatus;
 
+        /// <summary>
+        /// File classes of the header (Header.FileClass); the entry layout gains fields from EP1 on.
+        /// </summary>
+        public enum TYPE : uint
+        {
+            Game = 0x20,
+            EP1 = 0x22
+        }
+
         #region Constructor
         public PDAT() : base()
         {

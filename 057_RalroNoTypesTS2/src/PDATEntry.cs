@@ -11,6 +11,19 @@ namespace RalroNo.Types.TS2
     /// </summary>
     public class PDATEntry
     {
+        /// <summary>
+        /// Life stages as LifeStage.Current stores them.
+        /// </summary>
+        public enum AGE : ushort
+        {
+            Baby = 0x01,
+            Toddler = 0x02,
+            Child = 0x03,
+            Teen = 0x10,
+            YoungAdult = 0x13,
+            YoungMiddleAge = 0x33
+        }
+
         #region Private Members
 
         /// <summary>

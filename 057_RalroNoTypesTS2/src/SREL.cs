@@ -11,6 +11,8 @@ namespace RalroNo.Types.TS2
     /// </summary>
     public class SREL: Unknown
     {
+        public const uint TypeID = 0xCC364C2A;
+
         SRELdata m_srelData;
 
         public SREL():base()

@@ -247,12 +247,14 @@ namespace RalroNo.Types.TS2
 
 		public PropertyCollection() { }
 		public Property this[int index] { get { return List[index] as Property; } set { List[index] = value; } }
+		public Property this[string name] { get { return Find(name); } }
 		internal PropertyCollection(BasePSET parent) { m_parent = parent; }
 
 		public int Add(Property item) { DirtyUp(); item.parent = m_parent; return List.Add(item); }
 		public void Remove(Property item) { DirtyUp(); List.Remove(item); }
 		public int IndexOf(Property item) { DirtyUp(); return List.IndexOf(item); }
 		public bool Contains(Property item) { DirtyUp(); return List.Contains(item); }
+		public bool Contains(string name) { return Find(name) != null; }
 
 		/// <summary>
 		/// Returns the first exact, case-sensitive name match, or null when nothing matches.

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using RalroNo.Types.TS2.Utils;
-using RalroNo.DBPF.Utils;
 
 namespace RalroNo.Types.TS2
 {

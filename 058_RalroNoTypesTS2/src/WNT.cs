@@ -4,8 +4,6 @@ using System.IO;
 using System.Text;
 
 using RalroNo.DBPF.IO;
-using RalroNo.DBPF.Data;
-using RalroNo.DBPF.Files;
 
 namespace RalroNo.Types.TS2
 {

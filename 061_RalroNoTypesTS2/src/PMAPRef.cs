@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using RalroNo.DBPF.WinForms;
 
 namespace RalroNo.Types.TS2
 {

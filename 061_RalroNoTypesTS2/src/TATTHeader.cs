@@ -1,5 +1,4 @@
 using System.IO;
-using RalroNo.DBPF.WinForms;
 
 namespace RalroNo.Types.TS2
 {
