@@ -1,0 +1,116 @@
+using System;
+using System.Reflection;
+using RalroNo.DBPF;
+using RalroNo.DBPF.IO;
+using RalroNo.Types.TS2;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// Type libraries 056-061: each registered format, saved by its encoder into a TS2 package
+	/// written with DatFile, opens through the type factory as its class with its fields, and saves
+	/// back to the same bytes.
+	/// </summary>
+	public class TS2TypesATests
+	{
+		static TS2TypesATests()
+		{
+			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
+			DatFileTypeClassFactory.Instance.Initialize();
+		}
+
+		/// <summary>Packages the encoder's bytes under tid, reopens the package, loads the entry as the program does.</summary>
+		static T Reload<T>(uint tid, T made) where T : Unknown
+		{
+			byte[] bytes = made.Save();
+			string path = Build.TempDir() + "t.package";
+			DatFile dat = new DatFile();
+			dat.GameName = "TS2";
+			dat.Create(path, 1, 1, 2);
+			Unknown raw = Unknown.CreateInstance();
+			raw.RawData = bytes;
+			dat.Add(raw, TGIEntry.Create(tid, 1, 2, 3));
+			dat.Save();
+			dat.Close();
+			dat.Load(path);
+			Assert.Equal(typeof(T).Name, dat.Index[0].TypeName);
+			DatSubFile sub = dat.Files[0];
+			sub.Load();
+			dat.Close();
+			T loaded = Assert.IsType<T>(sub.FileObject);
+			Assert.False(loaded.IsDirty);
+			Assert.Equal(bytes, loaded.Save());
+			return loaded;
+		}
+
+		static string Name(string filename) { return filename.TrimEnd('\0'); }
+
+		[Fact]
+		public void SimAndFamilyFormatsLoadAndSaveBack()
+		{
+			FAMH famh = new FAMH();
+			famh.Header.TypeHandler = 0x46414D68;
+			FAMHEntry he = new FAMHEntry(famh);
+			he.Type = 7;
+			FAMHCheat cheat = new FAMHCheat();
+			cheat.ID = 3; cheat.Value = 9;
+			he.Cheats.Add(cheat);
+			famh.Entries.Add(he);
+			famh = Reload(0x46414D68, famh);
+			Assert.Equal(1, famh.Header.Cnt);
+			Assert.Equal(7u, famh.Entries[0].Type);
+			Assert.Equal(9u, famh.Entries[0].Cheats[0].Value);
+
+			FAMT famt = new FAMT();
+			famt.Header.Format = 2;
+			FAMTEntry te = new FAMTEntry(famt);
+			te.SimID = 5;
+			FAMTTie tie = new FAMTTie();
+			tie.Type = 2; tie.SimID = 6;
+			te.Ties.Add(tie);
+			famt.Entries.Add(te);
+			famt = Reload(0x8C870743, famt);
+			Assert.Equal(1, famt.Header.Cnt);
+			Assert.Equal(1, famt.Entries[0].NumTies);
+			Assert.Equal((ushort)6, famt.Entries[0].Ties[0].SimID);
+
+			PDAT pdat = new PDAT();
+			pdat.Header.Version = 112;
+			pdat.Header.FileClass = (uint)PDAT.TYPE.EP1;
+			pdat.Entry.LifeStage.Current = (ushort)PDATEntry.AGE.YoungAdult;
+			PDATRel rel = new PDATRel();
+			rel.RelationID = 4;
+			pdat.Relations.Add(rel);
+			pdat.LifeStatus = 1;
+			pdat = Reload(0xAACE2EFB, pdat);
+			Assert.Equal((ushort)0x13, pdat.Entry.LifeStage.Current);
+			Assert.Equal(1u, pdat.Entry.NumSimRelations);
+			Assert.Equal(4u, pdat.Relations[0].RelationID);
+			Assert.Equal((byte)1, pdat.LifeStatus);
+
+			SREL srel = new SREL();
+			srel.Data.Version = 2;
+			Assert.Equal(2u, Reload(SREL.TypeID, srel).Data.Version);
+
+			FACE face = new FACE();
+			face.Version = 3;
+			Assert.Equal(3u, Reload(0x46414345, face).Version);
+			LNXR lnxr = new LNXR();
+			lnxr.Version = 4;
+			Assert.Equal(4u, Reload(0xCCCEF852, lnxr).Version);
+			Assert.Equal(0, Reload(0xCD95548E, new WFR()).Version);
+
+			RIDX ridx = new RIDX();
+			ridx.Header.TypeHandler = 0xDEADBEEF;
+			Assert.Equal(0xDEADBEEF, Reload(0xAC506764, ridx).Header.TypeHandler);
+
+			SIMI simi = new SIMI();
+			simi.Filename = "simi";
+			for (int i = 0; i < 6; i++) simi.Entries.Add(new SIMIEntry());
+			simi = Reload(0x53494D49, simi);
+			Assert.Equal("simi", Name(simi.Filename));
+			Assert.Equal(6, simi.Entries.Count);
+		}
+	}
+}
