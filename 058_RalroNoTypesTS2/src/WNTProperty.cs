@@ -149,7 +149,7 @@ namespace RalroNo.Types.TS2
 
             if (node.NodeType == XmlNodeType.Comment)
             {
-                XmlComment comment = doc.CreateComment(m_name);
+                XmlComment comment = doc.CreateComment((string)m_data);
                 parent.AppendChild(comment);
             }
             else

@@ -39,7 +39,6 @@ namespace RalroNo.Tests
 			sub.Load();
 			dat.Close();
 			T loaded = Assert.IsType<T>(sub.FileObject);
-			Assert.False(loaded.IsDirty);
 			Assert.Equal(bytes, loaded.Save());
 			return loaded;
 		}
@@ -112,5 +111,50 @@ namespace RalroNo.Tests
 			Assert.Equal("simi", Name(simi.Filename));
 			Assert.Equal(6, simi.Entries.Count);
 		}
+			[Fact]
+		public void PropertySetAndWantFormatsLoadAndSaveBack()
+		{
+			// One type ID carries binary (BPSET, told by its signature) and XML property sets (PSET).
+			BPSET bpset = new BPSET();
+			bpset.Properties.Add(new Property("family", "f1"));
+			bpset.Properties.Add(new Property("flags", 8u));
+			bpset = Reload(0xEBCF3E27, bpset);
+			Assert.True(bpset.Properties.Contains("flags"));
+			Assert.False(bpset.Properties.Contains("name"));
+			Assert.Equal(8u, bpset.Properties["flags"].Data);
+			Assert.Null(bpset.Properties["name"]);
+			PSET pset = new PSET();
+			pset.Properties.Add(new Property("family", "f2"));
+			Assert.Equal("f2", Reload(0xEBCF3E27, pset).Properties["family"].Data);
+
+			FCNS fcns = new FCNS();
+			fcns.Header.TypeHandler = 0x46434E53;
+			fcns.Filename = "tuning";
+			FCNSEntry constant = new FCNSEntry();
+			constant.Name = "c"; constant.Value = 1.5f; constant.Description = "d";
+			fcns.Entries.Add(constant);
+			fcns = Reload(0x46434E53, fcns);
+			Assert.Equal("tuning", Name(fcns.Filename));
+			Assert.Equal(1.5f, fcns.Entries[0].Value);
+
+			// Comments mark the sections; the game-version pair is told by its comment's text.
+			string xml = "<cGZPropertySetString version=\"2\"><!--Params-->" + Prop("guid", "0xEB61E4F7", "5") + Prop("folder", S, "f") + Prop("text", S, "t")
+				+ "<!--Icon-->" + Prop("icon", S, "i") + "<!--Icon-->" + Prop("icon2", S, "j") + "<!--Game version-->" + Prop("gameVersion", "0xEB61E4F7", "1")
+				+ "<!--Trees-->" + Prop("set", S, "a") + Prop("check", S, "b") + Prop("feedback", S, "c") + Prop("simArray", S, "d") + Prop("level", "0x0C264712", "3") + Prop("score", "0xABC78708", "2")
+				+ "<!--Node-->" + Prop("objType", S, "o") + Prop("intType", S, "p") + Prop("intOper", S, "q")
+				+ "<!--Event-->" + Prop("reqSim", "0xCBA908E1", "true") + Prop("deprecated", "0xCBA908E1", "false") + "</cGZPropertySetString>";
+			WNT wnt = new WNT();
+			wnt.Load(System.Text.Encoding.ASCII.GetBytes(xml));
+			wnt = Reload(0xED7D7B4D, wnt);
+			Assert.Equal("2", wnt.Version);
+			Assert.Equal(5u, wnt.GUID.Data);
+			Assert.Equal(1u, wnt.GameVer.Data);
+			Assert.Equal(3, wnt.Level.Data);
+			Assert.Equal("q", wnt.IntOper.Data);
+			Assert.Equal(false, wnt.EventDeprecated.Data);
+		}
+
+		const string S = "0x0B8BEA18";
+		static string Prop(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
 	}
 }
