@@ -287,6 +287,7 @@ namespace RalroNo.Types.TS2
 			{
 				this.m_mobjtEntries[iIndex].Save(Save);
 			}
+			Save.Write((uint)0);
 			
 			//--- Save Encoded Data ---//
 			this.rawData = mem.ToArray();		

@@ -154,6 +154,97 @@ namespace RalroNo.Tests
 			Assert.Equal(false, wnt.EventDeprecated.Data);
 		}
 
+		[Fact]
+		public void ObjectSpriteFormatsLoadAndSaveBack()
+		{
+			CATS cats = new CATS();
+			cats.Filename = "cat"; cats.Text = "hello"; cats.Comment = "note";
+			cats = Reload(0x43415453, cats);
+			Assert.Equal("hello", cats.Text);
+			Assert.Equal("note", cats.Comment);
+
+			DGRP dgrp = new DGRP();
+			dgrp.Version = 0x4E24;
+			DGRPImage image = new DGRPImage(dgrp);
+			image.Zoom = 2;
+			image.Sprites.Add(new DGRPSprite());
+			dgrp.Images.Add(image);
+			dgrp = Reload(0x44475250, dgrp);
+			Assert.Equal(2, dgrp.Images[0].Zoom);
+			Assert.Equal(1, dgrp.Images[0].Sprites.Count);
+
+			PALT palt = new PALT();
+			palt.Header.ClassHandler = 1;
+			PALTEntry colour = new PALTEntry();
+			colour.Green = 200;
+			palt.Entries.Add(colour);
+			palt = Reload(0x50414C54, palt);
+			Assert.Equal(1, palt.Header.NumEntries);
+			Assert.Equal((byte)200, palt.Entries[0].Green);
+
+			POSI posi = new POSI();
+			posi.Filename = "stack";
+			Assert.Equal("stack", Name(Reload(0x504F5349, posi).Filename));
+
+			// One frame whose block follows the offset table and holds only the end row.
+			SPR2 spr2 = new SPR2();
+			spr2.Header.ClassHandler = 1000;
+			SPR2Frame frame = new SPR2Frame();
+			frame.BlockOffset = 16; frame.Width = 4; frame.Height = 3;
+			SPR2Row end = new SPR2Row();
+			end.Header = 0xA000;
+			frame.Rows.Add(end);
+			spr2.Frames.Add(frame);
+			spr2 = Reload(0x53505232, spr2);
+			Assert.Equal(1, spr2.Header.FrameCount);
+			Assert.Equal((ushort)3, spr2.Frames[0].Height);
+			Assert.Equal(1, spr2.Frames[0].Rows.Count);
+		}
+
+		[Fact]
+		public void LotFormatsLoadAndSaveBack()
+		{
+			GTAB gtab = new GTAB();
+			gtab.Header.TypeHandler = 0x47746162;
+			GTABEntry group = new GTABEntry();
+			group.Unk2 = 5;
+			gtab.Entries.Add(group);
+			Assert.Equal(5u, Reload(0x47746162, gtab).Entries[0].Unk2);
+
+			HOUS hous = new HOUS();
+			hous.Header.TypeHandler = 0x484F5553;
+			hous.Filename = "house";
+			Assert.Equal("house", Name(Reload(0x484F5553, hous).Filename));
+
+			// The object list ends with a zero GUID.
+			MOBJT mobjt = new MOBJT();
+			mobjt.Header.TypeHandler = 0xAB4BA572;
+			MOBJTEntry obj = new MOBJTEntry();
+			obj.GUID = 0x1234; obj.Name = "chair";
+			mobjt.Entries.Add(obj);
+			mobjt = Reload(0xAB4BA572, mobjt);
+			Assert.Equal(1, mobjt.Entries.Count);
+			Assert.Equal("chair", mobjt.Entries[0].Name);
+
+			OBMI obmi = new OBMI();
+			obmi.Version = 3;
+			Assert.Equal(3u, Reload(0x4F626A4D, obmi).Version);
+
+			STXR stxr = new STXR();
+			stxr.Filename = "surface";
+			Assert.Equal("surface", Name(Reload(0xACE46235, stxr).Filename));
+
+			TMAP tmap = new TMAP();
+			tmap.Header.TypeHandler = 0x4B58975B;
+			tmap.Header.GroupName = "lot";
+			TMAPEntry texture = new TMAPEntry();
+			texture.TextureName = "grass";
+			tmap.Entries.Add(texture);
+			tmap = Reload(0x4B58975B, tmap);
+			Assert.Equal(1, tmap.Header.NumTextures);
+			Assert.Equal("grass", tmap.Entries[0].TextureName);
+		}
+
 		const string S = "0x0B8BEA18";
 		static string Prop(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
 	}
