@@ -245,6 +245,38 @@ namespace RalroNo.Tests
 			Assert.Equal("grass", tmap.Entries[0].TextureName);
 		}
 
+		[Fact]
+		public void NeighborhoodFormatsLoadAndSaveBack()
+		{
+			NGBH ngbh = new NGBH();
+			ngbh.Header.TypeHandler = 0x4E474248;
+			ngbh.Header.ClassHandler = 0xBE;
+			ngbh.HasDowntown = 1;
+			ngbh = Reload(0x4E474248, ngbh);
+			Assert.Equal(0xBEu, ngbh.Header.ClassHandler);
+			Assert.Equal(1u, ngbh.HasDowntown);
+
+			NID nid = new NID();
+			nid.Version = 7; nid.BaseHood = "N001"; nid.ID = 2; nid.SubHood = "U"; nid.IsDowntown = 1;
+			nid = Reload(0xAC8A7A2E, nid);
+			Assert.Equal("N001", nid.BaseHood);
+			Assert.Equal("U", nid.SubHood);
+			Assert.Equal(1, nid.IsDowntown);
+
+			LSCP lscp = new LSCP();
+			lscp.Header.TypeHandler = 0xABCB5DA4;
+			Assert.Equal(0xABCB5DA4, Reload(0xABCB5DA4, lscp).Header.TypeHandler);
+
+			PMAP pmap = new PMAP();
+			pmap.Header.TypeHandler = 0x8CC0A14B;
+			Assert.Equal(0x8CC0A14B, Reload(0x8CC0A14B, pmap).Header.TypeHandler);
+
+			TATT tatt = new TATT();
+			tatt.Header.TypeHandler = 0x54415454;
+			tatt.Filename = "terrain";
+			Assert.Equal("terrain", Name(Reload(0x54415454, tatt).Filename));
+		}
+
 		const string S = "0x0B8BEA18";
 		static string Prop(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
 	}
