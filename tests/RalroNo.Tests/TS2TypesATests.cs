@@ -152,6 +152,21 @@ namespace RalroNo.Tests
 			Assert.Equal(3, wnt.Level.Data);
 			Assert.Equal("q", wnt.IntOper.Data);
 			Assert.Equal(false, wnt.EventDeprecated.Data);
+
+			FX fx = new FX();
+			fx.U2 = 6;
+			Assert.Equal((ushort)6, Again(fx).U2);
+			WANTSIM sim = new WANTSIM();
+			sim.Comment = "wants";
+			Assert.Equal("wants", Again(sim).Comment);
+			// Key-binding text: comment lines, then "keys = id data \"name\"" lines.
+			TAB tab = new TAB();
+			tab.Load(System.Text.Encoding.ASCII.GetBytes("; camera\nctrl A = 7 x \"Pause\"\n"));
+			tab = Again(tab);
+			Assert.Equal(2, tab.Items.Count);
+			KeyDefinition key = Assert.IsType<KeyDefinition>(tab.Items[1]);
+			Assert.Equal("A", key.Key2);
+			Assert.Equal("7", key.FunctID);
 		}
 
 		[Fact]
@@ -243,6 +258,25 @@ namespace RalroNo.Tests
 			tmap = Reload(0x4B58975B, tmap);
 			Assert.Equal(1, tmap.Header.NumTextures);
 			Assert.Equal("grass", tmap.Entries[0].TextureName);
+
+			LOT lot = new LOT();
+			lot.Filename = "lot";
+			Assert.Equal("lot", Name(Again(lot).Filename));
+			LDEF ldef = new LDEF();
+			ldef.Header.LotWidth = 3;
+			Assert.Equal(3, Again(ldef).Header.LotWidth);
+			DESC desc = new DESC();
+			desc.Header.Name1 = "name"; desc.Header.Name2 = ""; desc.Footer.Texture = "";
+			Assert.Equal("name", Again(desc).Header.Name1);
+			OBJM objm = new OBJM();
+			objm.IUnk2 = 8;
+			Assert.Equal(8u, Again(objm).IUnk2);
+			XOBJMT xobjmt = new XOBJMT();
+			for (int i = 0; i < 16; i++) xobjmt.BList1.Add((byte)i);
+			xobjmt.Filename = "mt";
+			xobjmt = Again(xobjmt);
+			Assert.Equal("mt", Name(xobjmt.Filename));
+			Assert.Equal((byte)15, xobjmt.BList1[15]);
 		}
 
 		[Fact]
@@ -275,6 +309,48 @@ namespace RalroNo.Tests
 			tatt.Header.TypeHandler = 0x54415454;
 			tatt.Filename = "terrain";
 			Assert.Equal("terrain", Name(Reload(0x54415454, tatt).Filename));
+		}
+
+		/// <summary>Formats without a type ID in the code (not registered): the class saves, loads its bytes back, and saves the same bytes.</summary>
+		static T Again<T>(T made) where T : Unknown, new()
+		{
+			byte[] bytes = made.Save();
+			T loaded = new T();
+			loaded.Load(bytes);
+			Assert.Equal(bytes, loaded.Save());
+			return loaded;
+		}
+
+		[Fact]
+		public void AudioFormatsLoad()
+		{
+			AUS aus = new AUS();
+			aus.ScriptType = "snd";
+			Assert.Equal("snd", Again(aus).ScriptType);
+
+			// FSC and HIT encoders leave the bytes as loaded: loading only.
+			FSC fsc = new FSC();
+			fsc.Load(System.Text.Encoding.ASCII.GetBytes("version 7\nhead\n\t1\t2\t3\t4\t5\t6\t120\t4\t9\t10\t11\t12\t13\t14\nhead2\n\t50\t1\t2\t3\t4\t5\t6\t7\t8\t9\t10\t11\t12\t13\t14\t15\t16\t17\t18\n"));
+			Assert.Equal(120, fsc.Tempo);
+			Assert.Equal(1, fsc.Entries.Count);
+			Assert.Equal(50, fsc.Entries[0].Volume);
+			Assert.Throws<DBPFException>(() => new FSC().Load(System.Text.Encoding.ASCII.GetBytes("version 6\n")));
+
+			// "HIT!", one section at 8, then the index between ENTP and EENT; entries start 16 bytes past their offset.
+			HIT hit = new HIT();
+			hit.Load(Bin(0x21544948u, 1, 8u, 0, 0x50544E45u, 0x11u, 16u, 0x544E4545u, (byte)1, (byte)8));
+			Assert.Equal(0x11u, hit.Indices[0].GUID);
+			Assert.Equal(2, hit.Entries[0].Instructions.Count);
+			Assert.Throws<DBPFException>(() => new HIT().Load(Bin(0x21544948u, 2, 8u)));
+		}
+
+		static byte[] Bin(params object[] values)
+		{
+			System.IO.MemoryStream ms = new System.IO.MemoryStream();
+			System.IO.BinaryWriter w = new System.IO.BinaryWriter(ms);
+			foreach (object v in values)
+				if (v is uint) w.Write((uint)v); else if (v is int) w.Write((int)v); else w.Write((byte)v);
+			return ms.ToArray();
 		}
 
 		const string S = "0x0B8BEA18";
