@@ -9,6 +9,7 @@ namespace RalroNo.Types.TS2
 	public class WTREEAdsAge
 	{
 		#region Attributes
+		private XmlDocument m_doc;	// the document Save builds, in which MakeNode creates its elements
 		private int		m_Weight;
 		private bool	m_SuperZero;
 		private bool	m_Locked;
@@ -72,6 +73,7 @@ namespace RalroNo.Types.TS2
 		internal void Save( ref XmlNode baseNode )
 		{
 			XmlDocument doc = baseNode.OwnerDocument;
+			m_doc = doc;
 			XmlElement node = doc.CreateElement( "ads" );
 
 			XmlAttribute attrib = doc.CreateAttribute( "key" );
@@ -111,7 +113,7 @@ namespace RalroNo.Types.TS2
 			XmlElement elem;
 			XmlAttribute id, attrib;
 
-			doc = new XmlDocument();
+			doc = m_doc;
 			elem = doc.CreateElement( "bool" );
 			id = doc.CreateAttribute( "key" );
 			attrib = doc.CreateAttribute( "value" );
@@ -134,6 +136,7 @@ namespace RalroNo.Types.TS2
 	public class WTREEAdsAspiration
 	{
 		#region Attributes
+		private XmlDocument m_doc;	// the document Save builds, in which MakeNode creates its elements
 		private int		m_Weight;
 		private bool	m_SuperZero;
 		private bool	m_Locked;
@@ -195,6 +198,7 @@ namespace RalroNo.Types.TS2
 		internal void Save( ref XmlNode baseNode )
 		{
 			XmlDocument doc = baseNode.OwnerDocument;
+			m_doc = doc;
 			XmlElement node = doc.CreateElement( "ads" );
 
 			XmlAttribute attrib = doc.CreateAttribute( "key" );
@@ -229,7 +233,7 @@ namespace RalroNo.Types.TS2
 			XmlElement elem;
 			XmlAttribute id, attrib;
 
-			doc = new XmlDocument();
+			doc = m_doc;
 			elem = doc.CreateElement( "bool" );
 			id = doc.CreateAttribute( "key" );
 			attrib = doc.CreateAttribute( "value" );

@@ -10,6 +10,7 @@ namespace RalroNo.Types.TS2
 	public class WTREEPropSet
 	{
 		#region Attributes
+		private XmlDocument m_doc;	// the document Save builds, in which MakeNode creates its elements
 		private string	m_Name;
 		private uint	m_GUID;
 		private uint	m_ID;
@@ -112,6 +113,7 @@ namespace RalroNo.Types.TS2
 		internal void Save( ref XmlNode baseNode )
 		{
 			XmlDocument doc = baseNode.OwnerDocument;
+			m_doc = doc;
 			XmlElement node = (XmlElement)doc.CreateElement( "cGZPropertySetString" );
 
 			XmlComment comment = doc.CreateComment( "Want name is " + this.m_Name );
@@ -204,8 +206,8 @@ namespace RalroNo.Types.TS2
 			XmlElement elem;
 			XmlAttribute id, val;
 
-			doc = new XmlDocument();
-			elem = doc.CreateElement( string.Empty );
+			doc = m_doc;
+			elem = null;
 			id = doc.CreateAttribute( "key" );
 			val = doc.CreateAttribute( "type" );
 

@@ -153,6 +153,12 @@ namespace RalroNo.Tests
 			Assert.Equal("q", wnt.IntOper.Data);
 			Assert.Equal(false, wnt.EventDeprecated.Data);
 
+			WANTTREE tree = new WANTTREE();
+			tree.Version = "8"; tree.ID = "1"; tree.Folder = "f";
+			tree.RootNode.PropertySet.Name = "want";
+			tree = Again(tree);
+			Assert.Equal("f", tree.Folder);
+			Assert.Equal("want", tree.RootNode.PropertySet.Name);
 			FX fx = new FX();
 			fx.U2 = 6;
 			Assert.Equal((ushort)6, Again(fx).U2);
