@@ -162,6 +162,7 @@ namespace RalroNo
         public void ReleaseDomain()
         {
             AppDomain.Unload(m_domain);
+            m_domain = null;
         }
 
         public AppDomain CreateDomain()
