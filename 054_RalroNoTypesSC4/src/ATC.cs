@@ -3,7 +3,6 @@ using System.IO;
 
 using RalroNo.DBPF;
 using RalroNo.DBPF.IO;
-using FSHLib;
 
 namespace RalroNo.Types.SC4
 {

@@ -1,5 +1,4 @@
 using System;
-using DraleRen.IO;
 using DraleRen.Collections;
 using RalroNo;
 using RalroNo.Support;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using DraleRen.IO;
 using DraleRen.Collections;
 using RalroNo;
 using RalroNo.Support;

@@ -291,19 +291,17 @@ namespace RalroNo.Types.SC4
 			//[LTEXT uses LittleEndian]
 			BinaryWriter bw = new BinaryWriter(ms);
 			
-			//write the length and header values
-			bw.Write(this.nLength);
-			// The header and trailing values are fixed and are written the same way on every save.
-			bw.Write(17);
+			//write the length and header values (16 bits each, as Decode reads them)
+			bw.Write((short)this.nLength);
+			// The header value is fixed and is written the same way on every save.
+			bw.Write((short)17);
 			
-			//write the sData string
-			bw.Write(this.sData);
-			
-			//write the trailing value
-			bw.Write(8960);
+			//write the sData string (two bytes per character)
+			bw.Write(System.Text.Encoding.Unicode.GetBytes(this.sData));
 			
 			//close the stream
 			bw.Close();
+			this.rawData = ms.ToArray();
 		}
 		#endregion
 	}
