@@ -200,11 +200,13 @@ namespace RalroNo.Types.SC4
 			len = br.ReadInt32(); b = br.ReadBytes(len); this.m_cityInfo.MayorName = Encoding.ASCII.GetString(b); // Mayor Name
 			this.m_cityInfo.UnkMayorCode = br.ReadUInt32();
 			
+			len = br.ReadInt32(); b = br.ReadBytes(len); this.m_cityInfo.UnusedCityName = Encoding.ASCII.GetString(b);
+			this.m_cityInfo.UnkUnusedCityCode = br.ReadUInt32();
 			len = br.ReadInt32(); b = br.ReadBytes(len); this.m_cityInfo.UnusedMayorName = Encoding.ASCII.GetString(b);
 			this.m_cityInfo.UnkUnusedMayorCode = br.ReadUInt32();
 
 			this.m_unks2.Unk1 = br.ReadUInt32(); this.m_unks2.Unk2 = br.ReadUInt32(); this.m_unks2.Unk3 = br.ReadUInt32(); // Unknown 1, 2 & 3
-			this.m_unks2.Unk4 = br.ReadUInt32(); this.m_unks2.Unk5 = br.ReadUInt32(); // Unknown 4 & 5
+			this.m_unks2.Unk4 = br.ReadUInt32(); this.m_unks2.Unk5 = br.ReadUInt32(); this.m_unks2.Unk6 = br.ReadUInt32(); // Unknown 4, 5 & 6
 
 			// Each group list is an Int32 count followed by pairs of UInt32 GroupID and
 			// Population, 8 bytes per entry. A count of 3 spans 4 + 24 = 28 bytes. A zero or
