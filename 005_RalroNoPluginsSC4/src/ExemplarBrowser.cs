@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using RalroNo.DBPF.IO;
 using RalroNo.Types.SC4;
-using RalroNo.DBPF.PluginSupport;
 #endregion
 
 namespace RalroNo.Plugins.SC4
@@ -355,7 +354,7 @@ namespace RalroNo.Plugins.SC4
     }
 
     /// <summary>
-    /// The return value is always BrowserInitState.Default.
+    /// The return value is always BrowserInitState.Success.
     /// </summary>
     public BrowserInitState InitBrowser()
     {
@@ -366,7 +365,7 @@ namespace RalroNo.Plugins.SC4
       if(treeCohorts.Nodes.Count == 0)
         PopulateCohortTree();
 
-      return BrowserInitState.Default;
+      return BrowserInitState.Success;
     }
 
     #endregion

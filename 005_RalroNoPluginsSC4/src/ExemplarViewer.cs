@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using Skybound.VisualStyles;
 using RalroNo.DBPF.IO;
 using RalroNo.Types.SC4;
-using DatCommonForms;
-using SE.Utility;
 
 namespace RalroNo.Plugins.SC4
 {
@@ -125,7 +123,7 @@ namespace RalroNo.Plugins.SC4
 
 		public RalroNoPluginType PluginType
 		{
-			get { return RalroNoPluginType.DataView; }
+			get { return RalroNoPluginType.Viewer; }
 		}
 
 		public string GameName
