@@ -714,9 +714,9 @@ namespace RalroNo.Plugins.SC4
             bool populated = false;
 
 						// Only subfiles whose type ID matches 0x6534284a are listed here; group
-						// and instance are ignored because of IncludeTypeOnly.
+						// and instance are ignored because only TypeID is matched.
 						DatIndex index = db.Find(DatFindFileCriteria.ByTGIRCombo(0x6534284a,0,0,0,
-              TGIMethodFlags.IncludeTypeOnly));
+              TGIMethodFlags.TypeID));
 
             if(index.Count == 0)
               continue;
@@ -1293,7 +1293,7 @@ namespace RalroNo.Plugins.SC4
             // The cohort tree uses the same type-only search as the exemplar tree, but with type
             // ID 0x05342861.
             DatIndex index = db.Find(DatFindFileCriteria.ByTGIRCombo(0x05342861,0,0,0,
-              TGIMethodFlags.IncludeTypeOnly));
+              TGIMethodFlags.TypeID));
 
             if(index.Count == 0)
               continue; 
