@@ -55,6 +55,9 @@ namespace RalroNo.Types.SC4
 				 
 				// Update length property
 				nLength = this.sData.Length;
+
+				// Mark the edit so that the package saves this resource
+				isDirty = true;
 			}
 		}
 		#endregion
