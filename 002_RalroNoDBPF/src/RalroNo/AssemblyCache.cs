@@ -162,6 +162,8 @@ namespace RalroNo
         public void ReleaseDomain()
         {
             AppDomain.Unload(m_domain);
+            // A later CreateDomain then makes a fresh domain instead of handing out the unloaded one.
+            m_domain = null;
         }
 
         public AppDomain CreateDomain()
