@@ -1,7 +1,11 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
+using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
 using RalroNo.Support.XML;
 using RalroNo.Types.SC4;
 using Xunit;
@@ -20,7 +24,7 @@ namespace RalroNo.Tests
 		}
 
 		/// <summary>An exemplar (or cohort) with a name (0x20, string) and a type (0x10, uint32).</summary>
-		internal static byte[] ExemplarBytes(bool cohort, string name, uint type)
+		static byte[] ExemplarBytes(bool cohort, string name, uint type)
 		{
 			return Bytes(bw =>
 			{
@@ -33,8 +37,9 @@ namespace RalroNo.Tests
 			});
 		}
 
-		/// <summary>An FSH file with one 8x4 DXT1 entry: left block red, right block blue over black.</summary>
-		internal static byte[] FshBytes()
+		/// <summary>An FSH file with one 8x4 DXT1 entry: left block red (four-colour block), right block a blue row over
+		/// transparent rows (three-colour block).</summary>
+		static byte[] FshBytes()
 		{
 			return Bytes(bw =>
 			{
@@ -42,11 +47,11 @@ namespace RalroNo.Tests
 				bw.Write(Encoding.ASCII.GetBytes("0000")); bw.Write(24);
 				bw.Write(0x60); bw.Write((ushort)8); bw.Write((ushort)4); bw.Write(new byte[8]);
 				bw.Write((ushort)0xF800); bw.Write((ushort)0x001F); bw.Write(0u);
-				bw.Write((ushort)0x001F); bw.Write((ushort)0x0000); bw.Write(0x55555500u);
+				bw.Write((ushort)0x0000); bw.Write((ushort)0x001F); bw.Write(0xFFFFFF55u);
 			});
 		}
 
-		internal static void LoadExemplarProperties()
+		static void LoadExemplarProperties()
 		{
 			ExemplarProps.Instance.Load(Build.Dir + "config/plugins/SC4ExemplarProperties.xml");
 		}
@@ -95,20 +100,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void LtextEditedSavesAndReadsBack()
-		{
-			LTEXT text = new LTEXT();
-			text.Load(Bytes(bw => { bw.Write((short)2); bw.Write((short)0x1000); bw.Write(Encoding.Unicode.GetBytes("Hi")); }));
-			Assert.Equal("Hi", text.Data);
-			text.Data = "Grüße";
-			LTEXT back = new LTEXT();
-			back.Load(text.Save());
-			Assert.Equal("Grüße", back.Data);
-			Assert.Equal(5, back.Length);
-		}
-
-		[Fact]
-		public void FshEntryDecodesToItsBitmapAndRoundTrips()
+		public void FshThreeColourDxt1BlockDecodesTransparentAndTheFileRoundTrips()
 		{
 			byte[] data = FshBytes();
 			FSH fsh = new FSH();
@@ -116,9 +108,8 @@ namespace RalroNo.Tests
 			FSHLib.BitmapItem item = (FSHLib.BitmapItem)fsh.BaseFSH.Bitmaps[0];
 			Assert.Equal(FSHLib.FSHBmpType.DXT1, item.BmpType);
 			Assert.Equal(new Size(8, 4), item.Bitmap.Size);
-			Assert.Equal(Color.FromArgb(255, 255, 0, 0).ToArgb(), item.Bitmap.GetPixel(1, 1).ToArgb());
-			Assert.Equal(Color.FromArgb(255, 0, 0, 0).ToArgb(), item.Bitmap.GetPixel(4, 1).ToArgb());
 			Assert.Equal(Color.FromArgb(255, 0, 0, 255).ToArgb(), item.Bitmap.GetPixel(4, 0).ToArgb());
+			Assert.Equal(0, item.Bitmap.GetPixel(5, 2).A);
 			Assert.Equal(data, fsh.Save());
 		}
 
@@ -136,6 +127,133 @@ namespace RalroNo.Tests
 			Assert.Equal("Beta", back.CityInfo.UnusedCityName);
 			Assert.Equal(500u, back.Populations2[0].Population);
 			Assert.Equal(data, back.Save());
+		}
+
+		/// <summary>The type factory and plug-in manager read build/config and load from build/types and build/plugins.</summary>
+		static void UseProgramFolder()
+		{
+			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
+			DatFileTypeClassFactory.Instance.Initialize();
+			if (!PluginManager.Instance.IsInitialized)
+			{
+				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
+				PluginManager.Instance.Initialize();
+			}
+			LoadExemplarProperties();
+		}
+
+		/// <summary>Writes an SC4 package with the given (type id, bytes) resources and opens it in a namespace, as the program does.</summary>
+		static DatNamespace Open(params object[] resources)
+		{
+			string path = Build.TempDir() + "city.sc4";
+			DatFile dat = new DatFile();
+			dat.GameName = "SC4";
+			dat.Create(path, 1, 0, 0);
+			for (int i = 0; i < resources.Length; i += 2)
+			{
+				Unknown u = Unknown.CreateInstance();
+				u.RawData = (byte[])resources[i + 1];
+				dat.Add(u, TGIEntry.Create((uint)resources[i], 0x1000, (uint)(i + 1), 0));
+			}
+			dat.Save();
+			dat.Close();
+			DatNamespace ns = new DatNamespace();
+			ns.Load(path, "SC4");
+			return ns;
+		}
+
+		/// <summary>The viewer tab the program builds for an entry: the viewer of that class, given the selected file.</summary>
+		static Control View(DatFile dat, int index, string className)
+		{
+			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers("SC4", dat.Index[index].TGI))
+				if (stub.PluginDesc.ClassName == className)
+				{
+					((IRalroNoViewer)stub.PluginInst).SelectedFile = dat.Files[dat.Index[index].SubFileID];
+					return (Control)stub.PluginInst;
+				}
+			throw new Exception("No viewer " + className);
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		[Fact]
+		public void SelectingAnExemplarShowsItsPropertiesInTheExemplarViewer()
+		{
+			UseProgramFolder();
+			DatNamespace ns = Open(0x6534284Au, ExemplarBytes(false, "R$_House", 2));
+			ListView props = Find<ListView>(View(ns.DatFiles[0], 0, "RalroNo.Plugins.SC4.ExemplarViewer"), "lstProps");
+			Assert.Equal(2, props.Items.Count);
+			Assert.Equal("Exemplar Name", props.Items[0].Text);
+			Assert.Equal("R$_House", props.Items[0].SubItems[3].Text);
+			Assert.Equal("0x00000010", props.Items[1].SubItems[1].Text);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void ExemplarBrowserListsExemplarsAndCohortsOfOpenPackagesAndShowsTheSelectedOne()
+		{
+			UseProgramFolder();
+			DatNamespace ns = Open(0x6534284Au, ExemplarBytes(false, "R$_House", 2), 0x05342861u, ExemplarBytes(true, "IR Farms", 0x30));
+			RalroNoPluginStub stub = null;
+			foreach (RalroNoPluginStub s in PluginManager.Instance.GetBrowsers())
+				if (s.PluginDesc.ClassName == "RalroNo.Plugins.SC4.ExemplarBrowser") stub = s;
+			IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+			DatNamespaceCollection spaces = new DatNamespaceCollection();
+			spaces.Add(ns);
+			plugin.AllNamespaces = spaces;
+			Assert.Equal(BrowserInitState.Success, ((IRalroNoBrowser)plugin).InitBrowser());
+
+			Control browser = (Control)plugin;
+			TreeView exemplars = Find<TreeView>(browser, "treeExemplars"), cohorts = Find<TreeView>(browser, "treeCohorts");
+			TreeNode buildings = exemplars.Nodes[0].Nodes[0].Nodes[1];
+			Assert.Equal("Buildings R$", buildings.Text);
+			Assert.Equal("R$_House", buildings.Nodes[0].Text);
+			TreeNode farms = cohorts.Nodes[0].Nodes[12];
+			Assert.Equal("Industry Resource", farms.Text);
+			Assert.Equal("IR Farms", farms.Nodes[0].Text);
+
+			exemplars.SelectedNode = buildings.Nodes[0];
+			Assert.Equal("R$_House", Find<ListView>(browser, "lstProps").Items[0].SubItems[3].Text);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void FshEntryShowsItsBitmapInTheFshViewer()
+		{
+			UseProgramFolder();
+			DatNamespace ns = Open(0x7AB50E44u, FshBytes());
+			Control viewer = View(ns.DatFiles[0], 0, "RalroNo.Plugins.SC4.FSHViewer");
+			Bitmap shown = (Bitmap)Find<DraleRen.Forms.ImageViewer>(viewer, "imgViewer").Image;
+			Assert.Equal(Color.FromArgb(255, 255, 0, 0).ToArgb(), shown.GetPixel(0, 0).ToArgb());
+			Assert.Equal("Image Type: DXT1", Find<Label>(viewer, "lblImageType").Text);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void LtextEditedInTheViewerIsSavedWithThePackageAndReadsBack()
+		{
+			UseProgramFolder();
+			byte[] text = Encoding.Unicode.GetBytes("Old");
+			byte[] data = new byte[4 + text.Length];
+			data[0] = 3; data[3] = 0x10; text.CopyTo(data, 4);
+			DatNamespace ns = Open(0x2026960Bu, data);
+			DatFile dat = ns.DatFiles[0];
+			Control viewer = View(dat, 0, "RalroNo.Plugins.SC4.LTEXTViewer");
+			Find<TextBox>(viewer, "txtData").Text = "New text";
+			Find<Button>(viewer, "btnSave").PerformClick();
+			dat.Save();
+			string path = dat.Path;
+			ns.CloseAll();
+
+			DatFile back = new DatFile();
+			back.GameName = "SC4";
+			back.Load(path);
+			back.Files[0].Load();
+			Assert.Equal("New text", ((LTEXT)back.Files[0].FileObject).Data);
+			back.Close();
 		}
 	}
 }
