@@ -1,5 +1,6 @@
-// Stands in for Skybound.VisualStyles.VisualStyleProvider, the component that turned on Windows XP
-// visual styles for the controls given to it; here it only records which controls asked for them.
+// Stands in for Skybound.VisualStyles (a Windows visual styles component that no package
+// registry serves). Windows Forms on Mono draws its own style, so the provider only records which
+// controls asked for visual style support.
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
