@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Globalization;
 using Microsoft.Win32;
-using QuartzTypeLib; // Quartz Directshow library
 
 namespace Melretra.Plugins
 {
