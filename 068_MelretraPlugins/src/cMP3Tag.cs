@@ -183,6 +183,7 @@ namespace Melretra.Plugins
 
 			//Move the seek position to the correct location and write the new info with
 			//Write method
+			_fs.SetLength(_fs.Length + 128);
 			_fs.Seek (-128, SeekOrigin.End);
 			_fs.Write (tag, 0, 3);
 			_fs.Seek (-125, SeekOrigin.End);
