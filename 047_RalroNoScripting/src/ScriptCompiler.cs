@@ -241,6 +241,8 @@ namespace RalroNo.Scripting
 						// working directory or its default search locations.
 						cp.ReferencedAssemblies.Add("RalroNo.Scripting.dll");
 						cp.ReferencedAssemblies.Add("RalroNo.Support.dll");
+						// ScriptBase implements IRalroNoPlugin, so every script needs its assembly too.
+						cp.ReferencedAssemblies.Add("RalroNo.Plugins.dll");
 
 						//Custom reference assemblies.
 						if (m_refAsm != null)
