@@ -1,7 +1,7 @@
 // Stands in for the exception-reporting web service that RalroNo.Services (part 048,
 // DGSExceptionReporting.ExceptionReporting) calls: a loopback HTTP server answering its four SOAP
 // operations (document/literal, wrapped) from what it has stored in memory.
-// Start: mono build/stubs/ExceptionReportingServer.exe [port]   (default 8080; any path on
+// Start: mono build/stubs/ExceptionReportingServer.exe [port]   (default 8731, as config.xml; any path on
 // http://127.0.0.1:<port>/ answers, e.g. /RalroNoServices/ExceptionReporting.asmx). Stop it with Ctrl+C.
 using System;
 using System.Collections.Generic;
@@ -32,7 +32,7 @@ namespace ExceptionReportingServer
 
 		static int Main(string[] args)
 		{
-			int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
+			int port = args.Length > 0 ? int.Parse(args[0]) : 8731;
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			listener.Start();
