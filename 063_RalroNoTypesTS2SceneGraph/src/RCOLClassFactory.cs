@@ -61,32 +61,32 @@ namespace RalroNo.Types.TS2.SceneGraph
 			// Each id may appear only once, because ListDictionary.Add throws on a duplicate key.
 			// The light and LIFO ids here are the same values their constructors pass to the base.
 			m_blockDict.Add(0xFB00791E, typeof(RalroNo.Types.TS2.SceneGraph.ANIMBlock));
-			m_blockDict.Add(0x4D51F042, typeof(RalroNo.Types.TS2.SceneGraph.CINEBlock));
+			m_blockDict.Add(0x4D51F042u, typeof(RalroNo.Types.TS2.SceneGraph.CINEBlock));
 			m_blockDict.Add(0xE519C933, typeof(RalroNo.Types.TS2.SceneGraph.CRESBlock));
 			m_blockDict.Add(0xAC4F8687, typeof(RalroNo.Types.TS2.SceneGraph.GMDCBlock));
-			m_blockDict.Add(0x7BA3838C, typeof(RalroNo.Types.TS2.SceneGraph.GMNDBlock));
+			m_blockDict.Add(0x7BA3838Cu, typeof(RalroNo.Types.TS2.SceneGraph.GMNDBlock));
 			m_blockDict.Add(0xC9C81B9B, typeof(RalroNo.Types.TS2.SceneGraph.LGHTABlock));
 			m_blockDict.Add(0xC9C81BA3, typeof(RalroNo.Types.TS2.SceneGraph.LGHTDBlock));
 			m_blockDict.Add(0xC9C81BA9, typeof(RalroNo.Types.TS2.SceneGraph.LGHTPBlock));
 			m_blockDict.Add(0xC9C81BAD, typeof(RalroNo.Types.TS2.SceneGraph.LGHTSBlock));
 			m_blockDict.Add(0xED534136, typeof(RalroNo.Types.TS2.SceneGraph.LIFOBlock));
 			m_blockDict.Add(0xFC6EB1F7, typeof(RalroNo.Types.TS2.SceneGraph.SHPEBlock));
-			m_blockDict.Add(0x49596978, typeof(RalroNo.Types.TS2.SceneGraph.TXMTBlock));
-			m_blockDict.Add(0x1C4A276C, typeof(RalroNo.Types.TS2.SceneGraph.TXTRBlock));
+			m_blockDict.Add(0x49596978u, typeof(RalroNo.Types.TS2.SceneGraph.TXMTBlock));
+			m_blockDict.Add(0x1C4A276Cu, typeof(RalroNo.Types.TS2.SceneGraph.TXTRBlock));
 			m_blockDict.Add(0xE9075BC5, typeof(RalroNo.Types.TS2.SceneGraph.BoneDataExtensionBlock));
-			m_blockDict.Add(0x1CFECEB8, typeof(RalroNo.Types.TS2.SceneGraph.BoundingVolumeBuilderBlock));
+			m_blockDict.Add(0x1CFECEB8u, typeof(RalroNo.Types.TS2.SceneGraph.BoundingVolumeBuilderBlock));
 			m_blockDict.Add(0xDCDDA078, typeof(RalroNo.Types.TS2.SceneGraph.CompactorBuilderBlock));
-			m_blockDict.Add(0x6A836D56, typeof(RalroNo.Types.TS2.SceneGraph.DataListExtensionBlock));
+			m_blockDict.Add(0x6A836D56u, typeof(RalroNo.Types.TS2.SceneGraph.DataListExtensionBlock));
 			m_blockDict.Add(0x9BFFC10D, typeof(RalroNo.Types.TS2.SceneGraph.IndexedMeshBuilderBlock));
-			m_blockDict.Add(0x253D2018, typeof(RalroNo.Types.TS2.SceneGraph.LightRefNodeBlock));
-			m_blockDict.Add(0x5CE7E026, typeof(RalroNo.Types.TS2.SceneGraph.ProcessDeformationsBuilderBlock));
-			m_blockDict.Add(0x65245517, typeof(RalroNo.Types.TS2.SceneGraph.ShapeRefNodeBlock));
+			m_blockDict.Add(0x253D2018u, typeof(RalroNo.Types.TS2.SceneGraph.LightRefNodeBlock));
+			m_blockDict.Add(0x5CE7E026u, typeof(RalroNo.Types.TS2.SceneGraph.ProcessDeformationsBuilderBlock));
+			m_blockDict.Add(0x65245517u, typeof(RalroNo.Types.TS2.SceneGraph.ShapeRefNodeBlock));
 			m_blockDict.Add(0x9A809646, typeof(RalroNo.Types.TS2.SceneGraph.TagExtensionBlock));
-			m_blockDict.Add(0x5D054225, typeof(RalroNo.Types.TS2.SceneGraph.TangentSpaceBuilderBlock));
-			m_blockDict.Add(0x65246462, typeof(RalroNo.Types.TS2.SceneGraph.TransformNodeBlock));
-			m_blockDict.Add(0x2B70B86E, typeof(RalroNo.Types.TS2.SceneGraph.TSFaceGeometryBuilderBlock));
+			m_blockDict.Add(0x5D054225u, typeof(RalroNo.Types.TS2.SceneGraph.TangentSpaceBuilderBlock));
+			m_blockDict.Add(0x65246462u, typeof(RalroNo.Types.TS2.SceneGraph.TransformNodeBlock));
+			m_blockDict.Add(0x2B70B86Eu, typeof(RalroNo.Types.TS2.SceneGraph.TSFaceGeometryBuilderBlock));
 			m_blockDict.Add(0xDCA76DBB, typeof(RalroNo.Types.TS2.SceneGraph.ViewerRefNodeBlock));
-			m_blockDict.Add(0x0C152B8E, typeof(RalroNo.Types.TS2.SceneGraph.ViewerRefNodeRecursiveBlock));
+			m_blockDict.Add(0x0C152B8Eu, typeof(RalroNo.Types.TS2.SceneGraph.ViewerRefNodeRecursiveBlock));
 		}
 
 		/// <summary>
