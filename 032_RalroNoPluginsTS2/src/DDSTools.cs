@@ -454,7 +454,7 @@ namespace RalroNo.Plugins.TS2
 			try
 			{
 				// Neither button sets DialogResult to OK, so closing the dialog normally returns
-				// CANCELLED.
+				// Canceled.
 				if(this.ShowDialog() == DialogResult.OK)
 					return ToolResult.Success;
 				else
