@@ -207,7 +207,7 @@ namespace Ralrono.Plugins.TS2
 
 		public RalroNoPluginType PluginType
 		{
-			get{ return RalroNoPluginType.DBPF; }
+			get{ return RalroNoPluginType.Viewer; }
 		}
 
 		public string GameName{

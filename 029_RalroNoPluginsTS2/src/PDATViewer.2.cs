@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using RalroNo.DBPF;
 using RalroNo.Plugins;
-using RalroNo.Types.TS2.Character;
 
 namespace RalroNo.Plugins.TS2
 {

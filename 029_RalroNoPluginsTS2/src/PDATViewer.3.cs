@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using RalroNo.DBPF;
 using RalroNo.Plugins;
 using RalroNo.Types;
-using RalroNo.Types.TS2.Character;
-using RalroNo.Types.TS2.Object;
 
 namespace RalroNo.Plugins.TS2
 {

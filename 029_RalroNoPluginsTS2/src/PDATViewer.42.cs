@@ -1,9 +1,93 @@
 using System;
+using System.Collections.Specialized;
+using RalroNo.DBPF.IO;
+using RalroNo.Types.TS2;
 
 namespace RalroNo.Plugins.TS2
 {
 	partial class PDATViewer
 	{
+		/// <summary>
+		/// Loads the two relationship records between this sim and the selected one: srelMain
+		/// (this sim's feelings, instance me*0x10000+them) and srelOther (the reverse), and shows
+		/// them in the two groups. A group whose record is missing is disabled.
+		/// </summary>
+		private void lstRelations_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (lstRelations.SelectedIndex > -1)
+			{
+				flagChangeList = true;
+				curRel = lstRelations.SelectedIndex;
+				uint iidMe = m_curDBPF.Index[m_file.IndexID].TGI.InstanceID;
+				uint iidThem = pdat.Relations[curRel].RelationID;
+
+				DatFindFileCriteria find = DatFindFileCriteria.Empty;
+				find.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
+				find.TypeID = SREL.TypeID;
+				find.InstanceID = (iidMe * 0x00010000) + iidThem;
+				DatIndexEntry found = m_curDBPF.FindFirst(find);
+				srelMain = null;
+				if (found != DatIndexEntry.Empty)
+				{
+					DatSubFile sub = m_curDBPF.Files[found.SubFileID];
+					if (!sub.IsLoaded) sub.Load();
+					srelMain = (SREL)sub.FileObject;
+				}
+				find.InstanceID = (iidThem * 0x00010000) + iidMe;
+				found = m_curDBPF.FindFirst(find);
+				srelOther = null;
+				if (found != DatIndexEntry.Empty)
+				{
+					DatSubFile sub = m_curDBPF.Files[found.SubFileID];
+					if (!sub.IsLoaded) sub.Load();
+					srelOther = (SREL)sub.FileObject;
+				}
+
+				// The bits are the ones the check box handlers below write back.
+				grpRelMe.Enabled = (srelMain != null);
+				if (srelMain != null)
+				{
+					srelMainData = srelMain.Data;
+					RelMeBits = new BitVector32(srelMainData.RelationType);
+					FamMeBits = new BitVector32(srelMainData.FamilyType);
+					nudRelDailyMe.Value = srelMainData.DailyScore;
+					nudRelLifeMe.Value = srelMainData.LifetimeScore;
+					chkRelCrushMe.Checked = RelMeBits[bit0];
+					chkRelLoveMe.Checked = RelMeBits[bit1];
+					chkRelEngagedMe.Checked = RelMeBits[bit2];
+					chkRelMarriedMe.Checked = RelMeBits[bit3];
+					chkRelFriendMe.Checked = RelMeBits[bit4];
+					chkRelBestFriendMe.Checked = RelMeBits[bit5];
+					chkRelSteadyMe.Checked = RelMeBits[bit6];
+					chkRelEnemyMe.Checked = RelMeBits[bit7];
+					chkRelFamilyMe.Checked = FamMeBits[bit6];
+					chkRelKnownMe.Checked = FamMeBits[bit7];
+					cboRelFamTypeMe.SelectedIndex = srelMainData.FamilyRelType - 1;
+				}
+				grpRelThem.Enabled = (srelOther != null);
+				if (srelOther != null)
+				{
+					srelOtherData = srelOther.Data;
+					RelThemBits = new BitVector32(srelOtherData.RelationType);
+					FamThemBits = new BitVector32(srelOtherData.FamilyType);
+					nudRelDailyThem.Value = srelOtherData.DailyScore;
+					nudRelLifeThem.Value = srelOtherData.LifetimeScore;
+					chkRelCrushThem.Checked = RelThemBits[bit0];
+					chkRelLoveThem.Checked = RelThemBits[bit1];
+					chkRelEngagedThem.Checked = RelThemBits[bit2];
+					chkRelMarriedThem.Checked = RelThemBits[bit3];
+					chkRelFriendThem.Checked = RelThemBits[bit4];
+					chkRelBestFriendThem.Checked = RelThemBits[bit5];
+					chkRelSteadyThem.Checked = RelThemBits[bit6];
+					chkRelEnemyThem.Checked = RelThemBits[bit7];
+					chkRelFamilyThem.Checked = FamThemBits[bit6];
+					chkRelKnownThem.Checked = FamThemBits[bit7];
+					cboRelFamTypeThem.SelectedIndex = srelOtherData.FamilyRelType - 1;
+				}
+				flagChangeList = false;
+			}
+		}//function lstRelations_SelectedIndexChanged
+
 		private void cboRelPotentials_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}//function cboRelPotentials_SelectedIndexChanged

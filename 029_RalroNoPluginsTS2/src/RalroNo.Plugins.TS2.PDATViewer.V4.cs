@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using RalroNo.DBPF;
 using RalroNo.Types.TS2;
-using RalroNo.Types.TS2.Character;
 
 namespace RalroNo.Plugins.TS2
 {
@@ -143,11 +142,11 @@ namespace RalroNo.Plugins.TS2
                 RalroNo.DBPF.IO.DatFile tempDat = new RalroNo.DBPF.IO.DatFile();
                 tempDat.GameName = "TS2";
                 tempDat.Load(pItem.FullName);
-                while (!tempDat.IsLoaded && tempDat.State != RalroNo.DBPF.IO.DatFileStates.Error) System.Threading.Thread.Sleep(10);
-                if (tempDat.State == RalroNo.DBPF.IO.DatFileStates.Error) continue;
+                while (!tempDat.IsLoaded && tempDat.State != RalroNo.DBPF.IO.DatFileStates.Errored) System.Threading.Thread.Sleep(10);
+                if (tempDat.State == RalroNo.DBPF.IO.DatFileStates.Errored) continue;
 
                 RalroNo.DBPF.IO.DatFindFileCriteria objdCrit = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-                objdCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.Type;
+                objdCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID;
                 objdCrit.TypeID = 0x4F424A44u;
 
                 RalroNo.DBPF.IO.DatIndexEntry pObjd = tempDat.FindFirst(objdCrit);
@@ -163,7 +162,7 @@ namespace RalroNo.Plugins.TS2
                 }
 
                 RalroNo.DBPF.IO.DatFindFileCriteria strtCrit = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-                strtCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.Type;
+                strtCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID;
                 strtCrit.TypeID = 0x43545353u;
 
                 RalroNo.DBPF.IO.DatIndexEntry pSTRT = tempDat.FindFirst(strtCrit);
@@ -213,7 +212,7 @@ namespace RalroNo.Plugins.TS2
             RalroNo.DBPF.IO.DatIndexEntry currEntry = m_curDBPF.Index[m_file.IndexID];
             
             RalroNo.DBPF.IO.DatFindFileCriteria pdatCrit = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-            pdatCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.Type;
+            pdatCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID;
             // Selects every PDAT record in the current package, including the one being viewed.
             pdatCrit.TypeID = 0xAACE2EFBu;
             
@@ -300,6 +299,66 @@ namespace RalroNo.Plugins.TS2
             PopulateDataMisc();
 
             flagInitialize = false;
+        }
+        private void PopulateDataBasic()
+        {
+            // The Basic tab: sim class, gender, life stage, body and ghost flags, and the
+            // read-only person fields, shown in hex like PopulateDataMisc.
+            txtSimClass.Text = "0x" + entry.MajorSimClass.ToString("X4");
+            cboGender.SelectedIndex = entry.Gender;
+            txtDeadness.Text = "0x" + pdat.LifeStatus.ToString("X2");
+
+            // The reverse of the AGE mapping in cboAge_SelectedIndexChanged.
+            switch (entry.LifeStage.Current)
+            {
+                case (ushort)PDATEntry.AGE.Baby: cboAge.SelectedIndex = 0; break;
+                case (ushort)PDATEntry.AGE.Toddler: cboAge.SelectedIndex = 1; break;
+                case (ushort)PDATEntry.AGE.Child: cboAge.SelectedIndex = 2; break;
+                case (ushort)PDATEntry.AGE.Teen: cboAge.SelectedIndex = 3; break;
+                case (ushort)PDATEntry.AGE.YoungAdult: cboAge.SelectedIndex = 4; break;
+                case (ushort)PDATEntry.AGE.YoungMiddleAge: cboAge.SelectedIndex = 5; break;
+                default: cboAge.SelectedIndex = -1; break;
+            }
+            if (head.FileClass == (uint)PDAT.TYPE.EP1 && entry.LifeStage.Current == (ushort)PDATEntry.AGE.YoungAdult)
+            {
+                chkEP1IsYA.Enabled = true;
+                chkEP1IsYA.Checked = (entry.LifeStage.EP1_IsYoungAdult == 1);
+            }
+            else
+            {
+                chkEP1IsYA.Enabled = false;
+                chkEP1IsYA.Checked = false;
+            }
+            txtAgeDaysLeft.Text = entry.LifeStage.DaysRemaining.ToString();
+            txtAgeDuration.Text = entry.LifeStage.Duration.ToString();
+            txtAgePrevious.Text = entry.LifeStage.DaysInPrevious.ToString();
+
+            nudFatness.Value = entry.Fatness;
+            nudGenderPrefM.Value = entry.GenderPref_M;
+            nudGenderPrefF.Value = entry.GenderPref_F;
+            txtFitnessPref.Text = "0x" + entry.FitnessPreference.ToString("X4");
+            txtOutfitSource.Text = "0x" + entry.ClothingOffLotGUID.ToString("X8");
+            txtVoiceType.Text = "0x" + entry.VoiceType.ToString("X4");
+            txtPersonType.Text = "0x" + entry.PersonType.ToString("X4");
+            txtNPCType.Text = "0x" + entry.NPCType.ToString("X4");
+            txtUnselectable.Text = "0x" + entry.UnselectableSim.ToString("X4");
+            txtSelectionFlags.Text = "0x" + entry.SelectionFlags.ToString("X4");
+            txtCensor.Text = "0x" + entry.CensorFlags.ToString("X4");
+            txtPersonFlags.Text = "0x" + entry.PersonFlags.ToString("X4");
+
+            // Same bits as rdoBody_CheckedChanged and the ghost handlers write back.
+            BodyBits = new BitVector32(entry.BodyFlags);
+            rdoBodyFat.Checked = BodyBits[bit0];
+            rdoBodyPregFull.Checked = BodyBits[bit1];
+            rdoBodyPregHalf.Checked = BodyBits[bit2];
+            rdoBodyPregNo.Checked = BodyBits[bit3];
+            rdoBodyFit.Checked = BodyBits[bit4];
+            GhostBits = new BitVector32(entry.GhostFlags);
+            chkGhostIs.Checked = GhostBits[bit0];
+            chkGhostObjects.Checked = GhostBits[bit1];
+            chkGhostWalls.Checked = GhostBits[bit2];
+            chkGhostPeople.Checked = GhostBits[bit3];
+            chkGhostTraversal.Checked = GhostBits[bit4];
         }
         private void PopulateDataPersonality()
         {

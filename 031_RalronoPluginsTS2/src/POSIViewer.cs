@@ -664,7 +664,7 @@ namespace Ralrono.Plugins.TS2
 		{
 			get
 			{
-				return RalroNoPluginType.View;
+				return RalroNoPluginType.Viewer;
 			}
 		}
 

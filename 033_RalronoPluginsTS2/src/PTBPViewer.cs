@@ -142,7 +142,7 @@ namespace Ralrono.Plugins.TS2
 		/// <summary>
 		/// Gets the type of the custom plugin
 		/// </summary>
-		public RalroNoPluginType PluginType{ get{ return RalroNoPluginType.TypeSpecific; }}
+		public RalroNoPluginType PluginType{ get{ return RalroNoPluginType.Viewer; }}
 		/// <summary>
 		/// Gets the appropriate game name string for this plugin
 		/// </summary>

@@ -220,6 +220,15 @@ namespace RalroNo.Plugins.TS2
 		public SLOTViewer()
 		{
 			InitializeComponent();
+			// Each mask is the next bit above the one before, bit0 to bit31 over ControlFlags.
+			bit0 = BitVector32.CreateMask(); bit1 = BitVector32.CreateMask(bit0); bit2 = BitVector32.CreateMask(bit1); bit3 = BitVector32.CreateMask(bit2);
+			bit4 = BitVector32.CreateMask(bit3); bit5 = BitVector32.CreateMask(bit4); bit6 = BitVector32.CreateMask(bit5); bit7 = BitVector32.CreateMask(bit6);
+			bit8 = BitVector32.CreateMask(bit7); bit9 = BitVector32.CreateMask(bit8); bit10 = BitVector32.CreateMask(bit9); bit11 = BitVector32.CreateMask(bit10);
+			bit12 = BitVector32.CreateMask(bit11); bit13 = BitVector32.CreateMask(bit12); bit14 = BitVector32.CreateMask(bit13); bit15 = BitVector32.CreateMask(bit14);
+			bit16 = BitVector32.CreateMask(bit15); bit17 = BitVector32.CreateMask(bit16); bit18 = BitVector32.CreateMask(bit17); bit19 = BitVector32.CreateMask(bit18);
+			bit20 = BitVector32.CreateMask(bit19); bit21 = BitVector32.CreateMask(bit20); bit22 = BitVector32.CreateMask(bit21); bit23 = BitVector32.CreateMask(bit22);
+			bit24 = BitVector32.CreateMask(bit23); bit25 = BitVector32.CreateMask(bit24); bit26 = BitVector32.CreateMask(bit25); bit27 = BitVector32.CreateMask(bit26);
+			bit28 = BitVector32.CreateMask(bit27); bit29 = BitVector32.CreateMask(bit28); bit30 = BitVector32.CreateMask(bit29); bit31 = BitVector32.CreateMask(bit30);
 		}
 		#endregion constructors
 
@@ -1264,7 +1273,7 @@ namespace RalroNo.Plugins.TS2
 
 			DatIndexEntry ent = m_curDBPF.Index[m_file.IndexID];
 			DatFindFileCriteria crit = DatFindFileCriteria.Empty;
-			crit.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Group | TGIMethodFlags.Instance;
+			crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 			crit.TypeID = 0x53545223;
 			crit.GroupID = ent.TGI.GroupID;
 			crit.InstanceID = 0x101;
@@ -1329,7 +1338,7 @@ namespace RalroNo.Plugins.TS2
 
 			ent = m_curDBPF.Index[m_file.IndexID];
 			crit = DatFindFileCriteria.Empty;;
-			crit.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Group | TGIMethodFlags.Instance;
+			crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 			crit.TypeID = 0x53545223;
 			crit.GroupID = ent.TGI.GroupID;
 			crit.InstanceID = 0x90;
@@ -1445,6 +1454,60 @@ namespace RalroNo.Plugins.TS2
 			lstSlots.SelectedIndex = -1;
 
 			flagInitialize = false;
+		}
+
+		/// <summary>
+		/// Shows the group that belongs to the current entry's type (0 Container, 3 Routing, the
+		/// others the Target note) and fills it from the entry. The write-back handlers are held
+		/// off while the controls are filled.
+		/// </summary>
+		private void ShowTypeGroup()
+		{
+			bool flagOld = flagChangeList;
+			flagChangeList = true;
+			grpContainer.Visible = (entry.Type == 0);
+			grpRoute.Visible = (entry.Type == 3);
+			grpTarget.Visible = (entry.Type != 0 && entry.Type != 3);
+			if (entry.Type == 0)
+			{
+				txtMaxSize.Text = entry.MaxSize.ToString();
+				cboHeightType.SelectedIndex = entry.HeightType;
+			}
+			else if (entry.Type == 3)
+			{
+				txtStandMult.Text = entry.StandMult.ToString();
+				txtSitMult.Text = entry.SitMult.ToString();
+				txtGroundMult.Text = entry.GroundMult.ToString();
+				// The reverse of cboFacing_SelectedIndexChanged: stored -3 is list entry 0.
+				cboFacing.SelectedIndex = entry.Facing + 3;
+				txtSlotTarget.Text = entry.SlotTarget.ToString();
+				txtSearchMin.Text = entry.SearchMin.ToString("F");
+				txtSearchMax.Text = entry.SearchMax.ToString("F");
+				txtSearchOptimal.Text = entry.SearchOptimal.ToString("F");
+				txtSearchGradient.Text = entry.SearchGradient.ToString("F");
+				txtSearchSpacing.Text = entry.SearchSpacing.ToString("F");
+				txtSpacing.Text = "0x" + ((uint)entry.SearchSpacing).ToString();
+				// The same bits UpdateSlotFlags writes back.
+				FlagBits = new BitVector32(entry.ControlFlags);
+				chkDirN.Checked = FlagBits[bit0];
+				chkDirNE.Checked = FlagBits[bit1];
+				chkDirE.Checked = FlagBits[bit2];
+				chkDirSE.Checked = FlagBits[bit3];
+				chkDirS.Checked = FlagBits[bit4];
+				chkDirSW.Checked = FlagBits[bit5];
+				chkDirW.Checked = FlagBits[bit6];
+				chkDirNW.Checked = FlagBits[bit7];
+				chkAbsDirs.Checked = FlagBits[bit8];
+				chkTS1.Checked = FlagBits[bit9];
+				chkStationaryScore.Checked = !FlagBits[bit11];
+				chkSnapDir.Checked = FlagBits[bit12];
+				chkNoAlt.Checked = FlagBits[bit13];
+				chkAvgObjLoc.Checked = FlagBits[bit15];
+				chkRandomScoring.Checked = FlagBits[bit16];
+				chkIgnoreRooms.Checked = FlagBits[bit18];
+				chkIgnoreWalls.Checked = FlagBits[bit19];
+			}
+			flagChangeList = flagOld;
 		}
 		#endregion methods
 

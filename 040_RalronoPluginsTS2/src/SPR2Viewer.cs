@@ -620,7 +620,7 @@ namespace Ralrono.Plugins.TS2
 
 		public RalroNo.Plugins.RalroNoPluginType PluginType
 		{
-			get { return RalroNo.Plugins.RalroNoPluginType.PackageViewer; }
+			get { return RalroNo.Plugins.RalroNoPluginType.Viewer; }
 		}
 
 		public string GameName

@@ -10,7 +10,7 @@ namespace RalroNo.Plugins.TS2 {
   using RalroNo.DBPF.IO;
   using RalroNo.Types.TS2;
 
-  public class SRELViewer : RalroNo.DBPF.IO.RalroNoControl, IRalroNoPlugin, IRalroNoViewer {
+  public class SRELViewer : RalroNo.Plugins.RalroNoControl, IRalroNoPlugin, IRalroNoViewer {
     #region Controls
     private System.Windows.Forms.GroupBox grpRelMe;
     private System.Windows.Forms.CheckBox chkRelKnownMe;
@@ -888,8 +888,8 @@ namespace RalroNo.Plugins.TS2 {
         DatFile cpfDBPF = new DatFile();
         cpfDBPF.GameName = "TS2";
         cpfDBPF.Load(fi.FullName);
-        while (!cpfDBPF.IsLoaded && cpfDBPF.State != DatFileStates.Error) Thread.Sleep(10);
-        if (cpfDBPF.State != DatFileStates.Error) {
+        while (!cpfDBPF.IsLoaded && cpfDBPF.State != DatFileStates.Errored) Thread.Sleep(10);
+        if (cpfDBPF.State != DatFileStates.Errored) {
           DatFindFileCriteria find = DatFindFileCriteria.Empty;
           find.TGIMethod = TGIMethodFlags.TypeID;
           find.TypeID = (uint)OBJD.TypeID;

@@ -764,7 +764,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			get
 			{
-				return RalroNoPluginType.FILEVIEWER;
+				return RalroNoPluginType.Viewer;
 			}
 		}
 
