@@ -504,6 +504,7 @@ namespace RalroNo.Plugins.TS2
 				// This assigns into objf.Entries, the object held by m_file, so the edit applies
 				// to the loaded file object.
 				entry.ActionID = value;
+				objf.Entries[ curEntry ] = entry;
 				// The Action ID column is refreshed from the stored value, so the table shows what
 				// was kept, not the raw text.
 				lvOBJF.Items[curEntry].SubItems[1].Text = entry.ActionID.ToString();
@@ -519,6 +520,7 @@ namespace RalroNo.Plugins.TS2
 				curEntry = lvOBJF.SelectedIndices[0];
 				OBJFEntry entry = objf.Entries[ curEntry ];
 				entry.GuardID = value;
+				objf.Entries[ curEntry ] = entry;
 				// Column 2 is Guard ID, matching the sub-item order set in PopulateViewer.
 				lvOBJF.Items[curEntry].SubItems[2].Text = entry.GuardID.ToString();
 			}

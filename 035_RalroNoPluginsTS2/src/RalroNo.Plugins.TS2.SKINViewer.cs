@@ -496,7 +496,7 @@ namespace RalroNo.Plugins.TS2
 			string appBase = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
 			doc.Load(appBase + "\\config\\filetypes.factory.xml");
 			XmlElement config = doc.DocumentElement;
-			XmlElement fts = (XmlElement)config.GetElementsByTagName("filetypeset")[2];
+			XmlElement fts = (XmlElement)config.GetElementsByTagName("filetypeset")[0];
 			XmlNodeList typesets = fts.GetElementsByTagName("filetype");
 			
 			foreach (XmlElement typeset in typesets) 

@@ -860,6 +860,8 @@ namespace RalroNo.Plugins.TS2
 				// entry. The assignment below writes it back to the same slot.
 				item.Text = txtText.Text;
 				strt.Languages[curLang].Items[curItem] = item;
+				// Setting the language back marks the table changed, so the package saves it.
+				strt.Languages[curLang] = strt.Languages[curLang];
 
 				lvStrings.Items[curItem].Text = item.Text;
 			}
@@ -874,6 +876,7 @@ namespace RalroNo.Plugins.TS2
 			{
 				item.Comment = txtComment.Text;
 				strt.Languages[curLang].Items[curItem] = item;
+				strt.Languages[curLang] = strt.Languages[curLang];
 
 				lvStrings.Items[curItem].SubItems[1].Text = item.Comment;
 			}

@@ -31,7 +31,7 @@ namespace RalroNo.Types.TS2
 		public WFRWantRecord this[int index]
 		{
 			get{return (List[index] as WFRWantRecord);}
-			set{List[index]=value;}
+			set{List[index]=value; this.OnItemChanged();}
 		}
 		/// <summary>
 		/// Add a record to the database.
@@ -126,7 +126,7 @@ namespace RalroNo.Types.TS2
 		public WFRPreviousEntry this[int index]
 		{
 			get{return (List[index] as WFRPreviousEntry);}
-			set{List[index]=value;}
+			set{List[index]=value; this.OnItemChanged();}
 		}
 		/// <summary>
 		/// Add a record to the database.

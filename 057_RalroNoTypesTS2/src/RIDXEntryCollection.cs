@@ -28,9 +28,9 @@ namespace RalroNo.Types.TS2
 			// The as cast yields null instead of throwing when the slot holds something other than
 			// an RIDXEntry.
 			get { return this.List[index] as RIDXEntry; }
-			// Replacing an item keeps the count, so CountChanged is not raised. CollectionBase
-			// rejects a null value here.
-			set { this.List[index] = value; }
+			// Replacing an item keeps the count, so CountChanged is not raised, ItemChanged is.
+			// CollectionBase rejects a null value here.
+			set { this.List[index] = value; OnItemChanged(); }
 		}
 
 		/// <summary>

@@ -704,8 +704,9 @@ namespace RalroNo.Types.TS2
 			}
 			set
 			{
-				// Replacing an item raises neither CountChanged nor ItemChanged.
+				// Replacing an item raises ItemChanged (not CountChanged).
 				this.List[index] = value;
+				OnItemChanged();
 			}
 		}
 

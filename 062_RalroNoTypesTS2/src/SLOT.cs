@@ -624,7 +624,7 @@ namespace RalroNo.Types.TS2
 		public STRTLang this[int index]
 		{
 			get { return (STRTLang)List[index]; }
-			set { List[index] = value; }
+			set { List[index] = value; OnItemChanged(); }
 		}
 		public int Add(STRTLang item)
 		{
@@ -635,7 +635,7 @@ namespace RalroNo.Types.TS2
 		public bool Contains(STRTLang item)				{ return List.Contains(item); }
 		public int  IndexOf(STRTLang item)				{ return List.IndexOf(item);  }
 		/// <summary>
-		/// Insert and Remove raise CountChanged like Add; assigning through the indexer does not.
+		/// Insert and Remove raise CountChanged like Add; assigning through the indexer raises ItemChanged.
 		/// </summary>
 		public void Insert(int index, STRTLang item)	{ List.Insert(index, item); OnCountChanged(); }
 		public void Remove(STRTLang item)				{ List.Remove(item); OnCountChanged(); }

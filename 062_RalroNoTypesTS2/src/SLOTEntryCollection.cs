@@ -16,7 +16,7 @@ namespace RalroNo.Types.TS2 {
 
         public SLOTEntry this[int index] {
             get { return this.List[index] as SLOTEntry; }
-            set { this.List[index] = value; }
+            set { this.List[index] = value; OnItemChanged(); }
         }
 
         public int Add(SLOTEntry item) {

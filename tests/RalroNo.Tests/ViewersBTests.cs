@@ -1,0 +1,314 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
+using RalroNo.Types.TS2;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// The TS2 viewers 027-046: a package made with DatFile holds the resource, the program hands
+	/// the entry to the viewer registered for it (as FileBrowser does), the viewer shows the
+	/// resource's fields; for editing viewers an edit survives saving and reopening the package.
+	/// </summary>
+	public class ViewersBTests : PackageTypeTests
+	{
+		DatNamespace ns;
+		DatFile dat;
+
+		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes; group 1),
+		/// opens it in a namespace and hands entry 0 to the registered viewer of that class.</summary>
+		Control View(string className, params object[] resources)
+		{
+			if (!PluginManager.Instance.IsInitialized)
+			{
+				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
+				PluginManager.Instance.Initialize();
+			}
+			string path = Build.TempDir() + "viewers.package";
+			DatFile made = new DatFile();
+			made.GameName = "TS2";
+			made.Create(path, 1, 1, 2);
+			for (int i = 0; i < resources.Length; i += 3)
+			{
+				Unknown u = Unknown.CreateInstance();
+				u.RawData = resources[i + 2] as byte[] ?? ((Unknown)resources[i + 2]).Save();
+				made.Add(u, TGIEntry.Create((uint)resources[i], 1, (uint)resources[i + 1], 0));
+			}
+			made.Save();
+			made.Close();
+
+			ns = new DatNamespace();
+			ns.Load(path, "TS2");
+			dat = ns.DatFiles[0];
+			DatSubFile file = dat.Files[dat.Index[0].SubFileID];
+			file.Load();
+			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers(dat.GameName, dat.Index[0].TGI))
+				if (stub.PluginDesc.ClassName == className)
+				{
+					IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+					plugin.CurrentDBPF = dat;
+					plugin.CurrentNamespace = ns;
+					plugin.AllNamespaces = new DatNamespaceCollection();
+					plugin.BasePath = Build.Dir;
+					((IRalroNoViewer)plugin).SelectedFile = file;
+					// The program shows it in a tab of its window.
+					Form window = new Form();
+					UserControl ctl = (UserControl)plugin;
+					ctl.Dock = DockStyle.Fill;
+					window.Controls.Add(ctl);
+					window.Show();
+					return ctl;
+				}
+			throw new Exception("No viewer " + className);
+		}
+
+		/// <summary>Saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
+		T Saved<T>(int n = 0)
+		{
+			dat.Save();
+			string path = dat.Path;
+			ns.CloseAll();
+			DatFile back = new DatFile();
+			back.GameName = "TS2";
+			back.Load(path);
+			DatSubFile sub = back.Files[back.Index[n].SubFileID];
+			sub.Load();
+			back.Close();
+			return (T)sub.FileObject;
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Presses the OK button of the message box the next action opens.</summary>
+		static void AnswerOk()
+		{
+			Timer t = new Timer();
+			t.Interval = 100;
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					foreach (Control c in f.Controls)
+						if (c is Button && c.Text == "OK") { t.Stop(); t.Dispose(); ((Button)c).PerformClick(); return; }
+			};
+			t.Start();
+		}
+
+		[Fact]
+		public void ObjfGuardIdEditedIsSavedWithThePackage()
+		{
+			byte[] d = B(N("functions"), 0u, 0u, 0x4F424A66u, 2, (ushort)0x1001, (ushort)0x1002, (ushort)0, (ushort)0x1003);
+			Control v = View("RalroNo.Plugins.TS2.OBJFviewer", 0x4F424A66u, 3u, d);
+			ListView rows = Find<ListView>(v, "lvOBJF");
+			Assert.Equal("Main", rows.Items[1].Text);
+			Assert.Equal(4099.ToString(), rows.Items[1].SubItems[1].Text);
+			rows.Items[0].Selected = false;
+			rows.Items[1].Selected = true;
+			Find<TextBox>(v, "txtGuardID").Text = "77";
+			Assert.Equal(77, Saved<OBJF>().Entries[1].GuardID);
+		}
+
+		[Fact]
+		public void ObmiViewerShowsVersionAndEntries()
+		{
+			OBMI obmi = new OBMI();
+			obmi.Version = 3;
+			Control v = View("Ralrono.Plugins.TS2.OBMIViewer", 0x4F626A4Du, 2u, obmi);
+			Assert.Equal("3", Find<TextBox>(v, "txtversion").Text);
+		}
+
+		[Fact]
+		public void PdatShowsBasicDataAndTheSelectedRelationAndSavesAPersonalityEdit()
+		{
+			PDAT pdat = new PDAT();
+			pdat.Header.Version = 112;
+			pdat.Entry.SimGUID = 0x1234ABCD;
+			pdat.Entry.LifeStage.Current = (ushort)PDATEntry.AGE.YoungAdult;
+			pdat.Entry.GhostFlags = 1;
+			PDATRel rel = new PDATRel();
+			rel.RelationID = 5;
+			pdat.Relations.Add(rel);
+			SREL mine = new SREL(), theirs = new SREL();
+			mine.Data.DailyScore = 40;
+			mine.Data.RelationType = 0x10;
+			theirs.Data.DailyScore = -20;
+			Control v = View("RalroNo.Plugins.TS2.PDATViewer", 0xAACE2EFBu, 3u, pdat, SREL.TypeID, 0x00030005u, mine, SREL.TypeID, 0x00050003u, theirs);
+			Assert.Equal("0x1234ABCD", Find<TextBox>(v, "txtSimGUID").Text);
+			Assert.Equal("Adult", Find<ComboBox>(v, "cboAge").Text);
+			Assert.True(Find<CheckBox>(v, "chkGhostIs").Checked);
+
+			Find<ListBox>(v, "lstRelations").SelectedIndex = 0;
+			Assert.Equal(40, Find<NumericUpDown>(v, "nudRelDailyMe").Value);
+			Assert.True(Find<CheckBox>(v, "chkRelFriendMe").Checked);
+			Assert.Equal(-20, Find<NumericUpDown>(v, "nudRelDailyThem").Value);
+
+			Find<NumericUpDown>(v, "nudNeatCurr").Value = 7;
+			Assert.Equal(700, Saved<PDAT>().Entry.Personality.Current.Neat);
+		}
+
+		[Fact]
+		public void PmapViewerShowsItsVersion()
+		{
+			PMAP pmap = new PMAP();
+			pmap.Header.TypeHandler = 0x8CC0A14B;
+			pmap.Header.ClassHandler = 2;
+			Assert.Equal("2", Find<TextBox>(View("Ralrono.Plugins.TS2.PMAPViewer", 0x8CC0A14Bu, 1u, pmap), "txtversion").Text);
+		}
+
+		[Fact]
+		public void PosiViewerShowsItsFilename()
+		{
+			POSI posi = new POSI();
+			posi.Filename = "stack";
+			Assert.Equal("stack", Find<TextBox>(View("Ralrono.Plugins.TS2.POSIViewer", 0x504F5349u, 1u, posi), "txtfilename").Text.TrimEnd('\0'));
+		}
+
+		[Fact]
+		public void PtbpViewerShowsItsName()
+		{
+			Assert.Equal("property table", Find<TextBox>(View("Ralrono.Plugins.TS2.PTBPViewer", 0x50544250u, 1u, A("property table")), "txtunknown").Text);
+		}
+
+		[Fact]
+		public void Spr2ViewerListsTheSprites()
+		{
+			SPR2 spr2 = new SPR2();
+			spr2.Header.ClassHandler = 1000;
+			SPR2Frame frame = new SPR2Frame();
+			frame.BlockOffset = 16; frame.Width = 4; frame.Height = 3;
+			SPR2Row end = new SPR2Row();
+			end.Header = 0xA000;
+			frame.Rows.Add(end);
+			spr2.Frames.Add(frame);
+			Control v = View("Ralrono.Plugins.TS2.SPR2Viewer", 0x53505232u, 1u, spr2);
+			Assert.Equal("1", Find<TextBox>(v, "txtspritecount").Text);
+			Assert.Equal(1, Find<ListBox>(v, "lstentries").Items.Count);
+		}
+
+		[Fact]
+		public void StxrViewerShowsTheTextureKind()
+		{
+			STXR stxr = new STXR();
+			stxr.Filename = "surface";
+			Assert.Equal("Road", Find<TextBox>(View("Ralrono.Plugins.TS2.STXRViewer", 0xACE46235u, 1u, stxr), "txttype").Text);
+		}
+
+		[Fact]
+		public void TprpViewerListsTheLabels()
+		{
+			Control v = View("Ralrono.Plugins.TS2.TPRPViewer", 0x54505250u, 1u, B(N("params"), 0x54505250u, 0u, 0u, 1, 0, "arg", 0u, (byte)1, 0u, 0u));
+			Assert.Equal("1", Find<TextBox>(v, "txtparamcount").Text);
+			Assert.Equal("0: Param", Find<ListBox>(v, "lstlabels").Items[0]);
+		}
+
+		[Fact]
+		public void ResourceIndexRowEditedIsSavedWithThePackage()
+		{
+			RIDX ridx = new RIDX();
+			ridx.Header.TypeHandler = 0xDEADBEEF;
+			ridx.Header.ClassHandler = 2;
+			RIDXEntry row = new RIDXEntry();
+			row.TID = 0x4F424A44; row.GID = 7; row.IID = 9;
+			ridx.Entries.Add(row);
+			Control v = View("RalroNo.Plugins.TS2.SKINViewer", 0xAC506764u, 1u, ridx);
+			ListView rows = Find<ListView>(v, "listView1");
+			Assert.Equal("4F424A44", rows.Items[0].Text);
+			Assert.Equal("00000007", rows.Items[0].SubItems[1].Text);
+
+			rows.Items[0].Selected = true;
+			rows.Items[0].Focused = true;
+			Form window = v.FindForm();
+			TextBox gid = Find<TextBox>(v, "tb_gid");
+			window.ActiveControl = gid;
+			gid.Text = "0000000B";
+			window.ActiveControl = Find<TextBox>(v, "tb_iid");
+			Assert.Equal(0x0Bu, Saved<RIDX>().Entries[0].GID);
+		}
+
+		[Fact]
+		public void SlotShowsTheRoutingGroupOfTheSelectedEntryAndSavesAFlagEdit()
+		{
+			Control v = View("RalroNo.Plugins.TS2.SLOTViewer", 0x534C4F54u, 1u, B(N("slots"), 0x534C4F54u, 4u, 0u, 1, (short)3, 1f, 2f, 3f, 0, 0, 0, 2, 7));
+			Find<ListBox>(v, "lstSlots").SelectedIndex = 0;
+			Assert.True(Find<GroupBox>(v, "grpRoute").Visible);
+			Assert.False(Find<GroupBox>(v, "grpContainer").Visible);
+			Assert.Equal("7", Find<TextBox>(v, "txtSlotTarget").Text);
+			Assert.True(Find<CheckBox>(v, "chkDirNE").Checked);
+
+			Find<CheckBox>(v, "chkDirN").Checked = true;
+			Assert.Equal(3, Saved<SLOT>().Entries[0].ControlFlags & 3);
+		}
+
+		[Fact]
+		public void SrelShowsBothDirectionsAndSavesAnEdit()
+		{
+			SREL mine = new SREL(), theirs = new SREL();
+			mine.Data.DailyScore = 40;
+			theirs.Data.DailyScore = -20;
+			Control v = View("RalroNo.Plugins.TS2.SRELViewer", SREL.TypeID, 0x00030005u, mine, SREL.TypeID, 0x00050003u, theirs);
+			Assert.Equal(40, Find<NumericUpDown>(v, "nudRelDailyMe").Value);
+			Assert.Equal(-20, Find<NumericUpDown>(v, "nudRelDailyThem").Value);
+
+			Find<CheckBox>(v, "chkRelFriendMe").Checked = true;
+			Find<NumericUpDown>(v, "nudRelDailyThem").Value = 15;
+			AnswerOk();
+			Find<Button>(v, "btnSave").PerformClick();
+			Assert.Equal((byte)0x10, Saved<SREL>(0).Data.RelationType);
+		}
+
+		[Fact]
+		public void StringTextEditedInItsLanguageIsSavedWithThePackage()
+		{
+			byte[] d = B(N("strings"), (ushort)0xFFFD, (ushort)2, (byte)1, A("Hi"), (byte)0, A("c"), (byte)0, (byte)1, A("Yo"), (byte)0, (byte)0);
+			Control v = View("RalroNo.Plugins.TS2.STRTViewer", 0x53545223u, 1u, d);
+			ListView strings = Find<ListView>(v, "lvStrings");
+			Assert.Equal("Yo", strings.Items[1].Text);
+			Assert.Equal("c", strings.Items[0].SubItems[1].Text);
+
+			strings.Items[1].Selected = true;
+			Find<TextBox>(v, "txtText").Text = "Hello";
+			Assert.Equal("Hello", Saved<STRT>().Languages[1].Items[1].Text);
+		}
+
+		[Fact]
+		public void WantRecordEditedIsSavedWithThePackage()
+		{
+			WFR wfr = new WFR();
+			WFRWantRecord want = new WFRWantRecord();
+			want.Version = 7;
+			want.WantID = 0x1234;
+			wfr.CurrWants.Add(want);
+			Control v = View("RalroNo.Plugins.TS2.WFRViewer", 0xCD95548Eu, 1u, wfr);
+			ListBox wants = Find<ListBox>(v, "lstWants");
+			Assert.Equal("0: 0x00001234", wants.Items[0]);
+
+			wants.SelectedIndex = 0;
+			Assert.Equal("0x00001234", Find<TextBox>(v, "txtWantID").Text);
+			Find<TextBox>(v, "txtWantID").Text = "0x00005678";
+			Assert.Equal(0x5678u, Saved<WFR>().CurrWants[0].WantID);
+		}
+
+		[Fact]
+		public void WantViewerShowsTheWantsProperties()
+		{
+			const string S = "0x0B8BEA18", U = "0xEB61E4F7", I = "0x0C264712";
+			string xml = "<cGZPropertySetString version=\"2\"><!--Params-->" + P("guid", U, "5") + P("folder", S, "f") + P("text", S, "Eat")
+				+ "<!--Icon-->" + P("icon", U, "1") + "<!--Icon-->" + P("icon2", U, "2") 
+				+ "<!--Trees-->" + P("set", U, "3") + P("check", S, "b") + P("feedback", S, "c") + P("simArray", S, "d") + P("level", S, "3") + P("score", I, "2")
+				+ "<!--Node-->" + P("objType", S, "o") + P("intType", S, "p") + P("intOper", S, "q")
+				+ "<!--Event-->" + P("reqSim", "0xCBA908E1", "true") + P("deprecated", "0xCBA908E1", "false") + "</cGZPropertySetString>";
+			Control v = View("RalroNo.Plugins.TS2.WNTViewer", 0xED7D7B4Du, 1u, System.Text.Encoding.ASCII.GetBytes(xml));
+			Assert.Equal("00000005", Find<TextBox>(v, "txtGUID").Text);
+			Assert.Equal("Eat", Find<TextBox>(v, "txtText").Text);
+			Assert.Equal("2", Find<TextBox>(v, "txtScore").Text);
+			Assert.True(Find<CheckBox>(v, "chkEventSim").Checked);
+		}
+
+		static string P(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
+	}
+}
