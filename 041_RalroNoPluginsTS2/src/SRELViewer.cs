@@ -875,7 +875,7 @@ namespace RalroNo.Plugins.TS2 {
       PopupStatus.Display("Reading CPFs", progVal);
       // The character files are read from the "Characters" folder beside the current package, and
       // only files matching N*.package are used.
-      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOf("\\") + 1);
+      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
       path += "Characters";
       DirectoryInfo dir = new DirectoryInfo(path);
       FileInfo[] fInfo = dir.GetFiles("N*.package");

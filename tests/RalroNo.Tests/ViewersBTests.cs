@@ -27,19 +27,7 @@ namespace RalroNo.Tests
 				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
 				PluginManager.Instance.Initialize();
 			}
-			string path = Build.TempDir() + "viewers.package";
-			DatFile made = new DatFile();
-			made.GameName = "TS2";
-			made.Create(path, 1, 1, 2);
-			for (int i = 0; i < resources.Length; i += 3)
-			{
-				Unknown u = Unknown.CreateInstance();
-				u.RawData = resources[i + 2] as byte[] ?? ((Unknown)resources[i + 2]).Save();
-				made.Add(u, TGIEntry.Create((uint)resources[i], 1, (uint)resources[i + 1], 0));
-			}
-			made.Save();
-			made.Close();
-
+			string path = Package(Build.TempDir() + "viewers.package", resources);
 			ns = new DatNamespace();
 			ns.Load(path, "TS2");
 			dat = ns.DatFiles[0];
@@ -63,6 +51,23 @@ namespace RalroNo.Tests
 					return ctl;
 				}
 			throw new Exception("No viewer " + className);
+		}
+
+		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes; group 1).</summary>
+		static string Package(string path, params object[] resources)
+		{
+			DatFile made = new DatFile();
+			made.GameName = "TS2";
+			made.Create(path, 1, 1, 2);
+			for (int i = 0; i < resources.Length; i += 3)
+			{
+				Unknown u = Unknown.CreateInstance();
+				u.RawData = resources[i + 2] as byte[] ?? ((Unknown)resources[i + 2]).Save();
+				made.Add(u, TGIEntry.Create((uint)resources[i], 1, (uint)resources[i + 1], 0));
+			}
+			made.Save();
+			made.Close();
+			return path;
 		}
 
 		/// <summary>Saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
@@ -149,6 +154,43 @@ namespace RalroNo.Tests
 
 			Find<NumericUpDown>(v, "nudNeatCurr").Value = 7;
 			Assert.Equal(700, Saved<PDAT>().Entry.Personality.Current.Neat);
+		}
+
+		/// <summary>A PDAT of instance iid for the sim with that GUID, related to the sims of the given instances.</summary>
+		static PDAT Sim(uint guid, params uint[] relations)
+		{
+			PDAT pdat = new PDAT();
+			pdat.Header.Version = 112;
+			pdat.Entry.SimGUID = guid;
+			foreach (uint r in relations)
+			{
+				PDATRel rel = new PDATRel();
+				rel.RelationID = r;
+				pdat.Relations.Add(rel);
+			}
+			return pdat;
+		}
+
+		/// <summary>A character file: its object GUID (OBJD) and its names (CTSS items 0 and 2 of language 1).</summary>
+		static void Character(string path, uint guid, string first, string last)
+		{
+			OBJD objd = new OBJD();
+			objd.Data.GUID = guid;
+			byte[] names = B(N("names"), (ushort)0xFFFD, (ushort)3, (byte)1, A(first), (byte)0, (byte)0, (byte)1, A("x"), (byte)0, (byte)0, (byte)1, A(last), (byte)0, (byte)0);
+			Package(path, OBJD.TypeID, 1u, objd, 0x43545353u, 1u, names);
+		}
+
+		[Fact]
+		public void PdatMoreInfoNamesTheSimAndItsRelationsFromTheCharactersFolder()
+		{
+			Control v = View("RalroNo.Plugins.TS2.PDATViewer", 0xAACE2EFBu, 3u, Sim(0xA1, 5), 0xAACE2EFBu, 5u, Sim(0xB2, 3));
+			string characters = System.IO.Path.GetDirectoryName(dat.Path) + "/Characters/";
+			System.IO.Directory.CreateDirectory(characters);
+			Character(characters + "N001_User00001.package", 0xA1, "Ann", "Lee");
+			Character(characters + "N001_User00002.package", 0xB2, "Bob", "Ray");
+			Find<Button>(v, "btnMoreInfo").PerformClick();
+			Assert.Equal("Ann Lee", Find<TextBox>(v, "txtName").Text);
+			Assert.Equal("0x00000005: Bob Ray", Find<ListBox>(v, "lstRelations").Items[0]);
 		}
 
 		[Fact]
