@@ -821,8 +821,10 @@ namespace RalroNo.Plugins.TS2
 		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
 			STRTItem item = new STRTItem();
+			item.Language = (byte)curLang;
 
 			strt.Languages[curLang].Items.Add(item);
+			strt.Languages[curLang] = strt.Languages[curLang];
 
 			ListViewItem lsvItem = new ListViewItem();
 			lsvItem.Text = item.Text;
@@ -845,6 +847,7 @@ namespace RalroNo.Plugins.TS2
 				// stay in step only while curItem matches the selected row. The data boxes and
 				// item still hold the removed entry afterwards.
 				strt.Languages[curLang].Items.RemoveAt(curItem);
+				strt.Languages[curLang] = strt.Languages[curLang];
 				lvStrings.Items.RemoveAt(curItem);
 			}
 		}

@@ -73,12 +73,15 @@ namespace RalroNo.Tests
 		/// <summary>Saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
 		T Saved<T>(int n = 0)
 		{
-			dat.Save();
-			string path = dat.Path;
-			ns.CloseAll();
+			if (ns != null)
+			{
+				dat.Save();
+				ns.CloseAll();
+				ns = null;
+			}
 			DatFile back = new DatFile();
 			back.GameName = "TS2";
-			back.Load(path);
+			back.Load(dat.Path);
 			DatSubFile sub = back.Files[back.Index[n].SubFileID];
 			sub.Load();
 			back.Close();
@@ -128,7 +131,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void PdatShowsBasicDataAndTheSelectedRelationAndSavesAPersonalityEdit()
+		public void PdatShowsBasicDataAndTheSelectedRelationAndSavesPersonalityAndRelationEdits()
 		{
 			PDAT pdat = new PDAT();
 			pdat.Header.Version = 112;
@@ -152,8 +155,10 @@ namespace RalroNo.Tests
 			Assert.True(Find<CheckBox>(v, "chkRelFriendMe").Checked);
 			Assert.Equal(-20, Find<NumericUpDown>(v, "nudRelDailyThem").Value);
 
+			Find<NumericUpDown>(v, "nudRelDailyMe").Value = 55;
 			Find<NumericUpDown>(v, "nudNeatCurr").Value = 7;
 			Assert.Equal(700, Saved<PDAT>().Entry.Personality.Current.Neat);
+			Assert.Equal(55, Saved<SREL>(1).Data.DailyScore);
 		}
 
 		/// <summary>A PDAT of instance iid for the sim with that GUID, related to the sims of the given instances.</summary>
@@ -304,7 +309,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void StringTextEditedInItsLanguageIsSavedWithThePackage()
+		public void StringEditedAndAddedInItsLanguageIsSavedWithThePackage()
 		{
 			byte[] d = B(N("strings"), (ushort)0xFFFD, (ushort)2, (byte)1, A("Hi"), (byte)0, A("c"), (byte)0, (byte)1, A("Yo"), (byte)0, (byte)0);
 			Control v = View("RalroNo.Plugins.TS2.STRTViewer", 0x53545223u, 1u, d);
@@ -314,7 +319,10 @@ namespace RalroNo.Tests
 
 			strings.Items[1].Selected = true;
 			Find<TextBox>(v, "txtText").Text = "Hello";
-			Assert.Equal("Hello", Saved<STRT>().Languages[1].Items[1].Text);
+			Find<Button>(v, "btnAdd").PerformClick();
+			STRT saved = Saved<STRT>();
+			Assert.Equal("Hello", saved.Languages[1].Items[1].Text);
+			Assert.Equal(3, saved.Languages[1].Items.Count);
 		}
 
 		[Fact]
