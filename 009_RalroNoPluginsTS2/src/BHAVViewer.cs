@@ -897,7 +897,7 @@ namespace RalroNo.Plugins.TS2
 
 		public RalroNoPluginType PluginType
 		{
-			get{return RalroNoPluginType.TS2;}
+			get{return RalroNoPluginType.Viewer;}
 		}
 
 		public string PluginName

@@ -101,7 +101,7 @@ namespace Ralrono.Plugins.TS2
 
         public RalroNo.Plugins.RalroNoPluginType PluginType
 		{
-            get { return RalroNo.Plugins.RalroNoPluginType.View; }
+            get { return RalroNo.Plugins.RalroNoPluginType.Viewer; }
 		}	
 
 		public string GameName

@@ -398,7 +398,7 @@ namespace RalroNo.Plugins.TS2
 
 		public RalroNoPluginType PluginType
 		{
-			get { return RalroNoPluginType.DBPF_VIEWER; }
+			get { return RalroNoPluginType.Viewer; }
 		}
 
 		public string PluginName

@@ -9,7 +9,7 @@ using RalroNo.Types.TS2;
 
 namespace RalroNo.Plugins.TS2
 {
-    public partial class FWaveViewer : RalroNoControl
+    public partial class FWaveViewer : RalroNoControl, IRalroNoPlugin, IRalroNoViewer
     {
         
         #region Constructors
@@ -26,6 +26,14 @@ namespace RalroNo.Plugins.TS2
         
         
         #region Fields
+        
+        private string m_basePath;
+        private DatFile m_curDBPF;
+        private DatNamespace m_curNSpace;
+        private DatNamespaceCollection m_allNSpaces;
+        private DatSubFile m_file;
+        private FWave fwav;
+        private bool flagInitialize = false;
         
         #endregion
         
@@ -54,7 +62,7 @@ namespace RalroNo.Plugins.TS2
         {
             get
             {
-                return "Provides a simple viewer and editor for the TS2 FCNS filetype.";
+                return "Provides a simple viewer and editor for the TS2 FWAV filetype.";
             }
         }
         
@@ -90,7 +98,7 @@ namespace RalroNo.Plugins.TS2
         {
             get
             {
-                return RalroNoPluginType.FILE_VIEWER;
+                return RalroNoPluginType.Viewer;
             }
         }
 
@@ -99,7 +107,7 @@ namespace RalroNo.Plugins.TS2
         {
             get
             {
-                return "FCNS Viewer";
+                return "FWAV Viewer";
             }
         }
 

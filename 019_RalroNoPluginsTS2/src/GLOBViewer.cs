@@ -103,7 +103,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			get
 			{
-				return RalroNoPluginType.pluginViewer;
+				return RalroNoPluginType.Viewer;
 			}
 		}
 

@@ -7,12 +7,11 @@ using System.IO;
 using System.Threading;
 using RalroNo.DBPF.IO;
 using RalroNo.Types.TS2;
-using RalroNo.Support.WinForm;
 using RalroNo.Support.XML;
 
 namespace RalroNo.Plugins.TS2
 {
-	public class NGBHViewer : RalroNo.Support.WinForm.RalroNoControl, IRalroNoPlugin, IRalroNoViewer
+	public class NGBHViewer : RalroNo.Plugins.RalroNoControl, IRalroNoPlugin, IRalroNoViewer
 	{
 		private System.Windows.Forms.Label lblVersion;
 		private System.Windows.Forms.Button btnRevert;
@@ -801,7 +800,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			get
 			{
-				return RalroNoPluginType.VIEWER;
+				return RalroNoPluginType.Viewer;
 			}
 		}
 
@@ -1337,13 +1336,13 @@ namespace RalroNo.Plugins.TS2
 				charFile.Load(fi.FullName);
 				// Loading may finish in the background, so this polls until the package is loaded
 				// or reports an error. Files that error are skipped entirely and add no entry.
-				while (!charFile.IsLoaded && charFile.State != DatFileStates.ERROR)
+				while (!charFile.IsLoaded && charFile.State != DatFileStates.Errored)
 					Thread.Sleep(10);
-				if (charFile.State != DatFileStates.ERROR)
+				if (charFile.State != DatFileStates.Errored)
 				{
 					//Read OBJDdata GUID
 					DatFindFileCriteria criteria = DatFindFileCriteria.Empty;
-					criteria.TGIMethod = TGIMethodFlags.TID;
+					criteria.TGIMethod = TGIMethodFlags.TypeID;
 					criteria.TypeID = 0x4F424A44;
 					DatIndexEntry tyn = charFile.FindFirst(criteria);
 					if (tyn != DatIndexEntry.Empty)
@@ -1360,7 +1359,7 @@ namespace RalroNo.Plugins.TS2
 
 					//Read STRT Item02
 					DatFindFileCriteria criteria2 = DatFindFileCriteria.Empty;
-					criteria2.TGIMethod = TGIMethodFlags.TID;
+					criteria2.TGIMethod = TGIMethodFlags.TypeID;
 					criteria2.TypeID = 0x43545353;
 					DatIndexEntry tynstrt = charFile.FindFirst(criteria2);
 					if (tynstrt != DatIndexEntry.Empty)
@@ -1408,7 +1407,7 @@ namespace RalroNo.Plugins.TS2
 			DatIndexEntry fileIndex = m_curDBPF.Index[m_file.IndexID];
 
 			DatFindFileCriteria lut_crit = DatFindFileCriteria.Empty;
-			lut_crit.TGIMethod = TGIMethodFlags.TID;
+			lut_crit.TGIMethod = TGIMethodFlags.TypeID;
 			lut_crit.TypeID = 0xAACE2EFB;
 			DatIndex lut_index = m_curDBPF.Find(lut_crit);
 			int index_count = lut_index.Count;
@@ -1450,7 +1449,7 @@ namespace RalroNo.Plugins.TS2
 			DatIndexEntry fileIndex = m_curDBPF.Index[m_file.IndexID];
 
 			DatFindFileCriteria strt_crit = DatFindFileCriteria.Empty;
-			strt_crit.TGIMethod = TGIMethodFlags.TID;
+			strt_crit.TGIMethod = TGIMethodFlags.TypeID;
 			strt_crit.TypeID = 0x53545223;
 			DatIndex strt_index = m_curDBPF.Find(strt_crit);
 			int index_count = strt_index.Count;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RalroNo.DBPF;
-using RalroNo.DBPF.Types;
 using RalroNo.DBPF.IO;
 
 

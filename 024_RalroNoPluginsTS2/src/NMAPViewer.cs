@@ -328,7 +328,7 @@ namespace RalroNo.Plugins.TS2
 		/// </summary>
 		public RalroNoPluginType PluginType 
 		{
-			get { return RalroNoPluginType.ViewerPlugin; }
+			get { return RalroNoPluginType.Viewer; }
 		}
 
 		/// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using RalroNo;
 using RalroNo.DBPF;
-using RalroNo.Types.TS2.Object;
 #endregion
 
 namespace RalroNo.Plugins.TS2 {

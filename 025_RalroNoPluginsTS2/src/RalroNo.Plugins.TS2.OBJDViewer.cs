@@ -7,14 +7,6 @@ using System.ComponentModel;
 
 using RalroNo.DBPF;
 using RalroNo.Plugins;
-using RalroNo.Types.TS2.Object.Behavior;
-using RalroNo.Types.TS2.Object.Binary.Behavior.Functions;
-using RalroNo.Types.TS2.Object.Raw.Binary;
-using RalroNo.Types.TS2.Object.Raw.Binary.Component;
-using RalroNo.Types.TS2.Object.Raw.Binary.Object;
-using RalroNo.Types.TS2.Object.Raw.Motives;
-using RalroNo.Types.TS2.Object.Motives;
-using RalroNo.Types.TS2.Object.Raw.Behavior.Binary;
 
 namespace RalroNo.Plugins.TS2
 {
