@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using RalroNo.DBPF.IO;
 using RalroNo.Types.SC4;
-using RalroNo.DBPF.PluginSupport;
 #endregion
 
 namespace RalroNo.Plugins.SC4
@@ -355,7 +354,7 @@ namespace RalroNo.Plugins.SC4
     }
 
     /// <summary>
-    /// The return value is always BrowserInitState.Default.
+    /// The return value is always BrowserInitState.Success.
     /// </summary>
     public BrowserInitState InitBrowser()
     {
@@ -366,7 +365,7 @@ namespace RalroNo.Plugins.SC4
       if(treeCohorts.Nodes.Count == 0)
         PopulateCohortTree();
 
-      return BrowserInitState.Default;
+      return BrowserInitState.Success;
     }
 
     #endregion
@@ -715,9 +714,9 @@ namespace RalroNo.Plugins.SC4
             bool populated = false;
 
 						// Only subfiles whose type ID matches 0x6534284a are listed here; group
-						// and instance are ignored because of IncludeTypeOnly.
+						// and instance are ignored because only TypeID is matched.
 						DatIndex index = db.Find(DatFindFileCriteria.ByTGIRCombo(0x6534284a,0,0,0,
-              TGIMethodFlags.IncludeTypeOnly));
+              TGIMethodFlags.TypeID));
 
             if(index.Count == 0)
               continue;
@@ -1294,7 +1293,7 @@ namespace RalroNo.Plugins.SC4
             // The cohort tree uses the same type-only search as the exemplar tree, but with type
             // ID 0x05342861.
             DatIndex index = db.Find(DatFindFileCriteria.ByTGIRCombo(0x05342861,0,0,0,
-              TGIMethodFlags.IncludeTypeOnly));
+              TGIMethodFlags.TypeID));
 
             if(index.Count == 0)
               continue; 
