@@ -1310,8 +1310,8 @@ namespace RalroNo.Plugins.TS2
 			int counter = 0;
 			PopupStatus.Display("Reading CPFs", counter);
 			// The Characters folder is taken to sit next to the open package. Its path is built
-			// from the text up to and including the last backslash.
-			string path = m_curDBPF.Path.Substring(0, m_curDBPF.Path.LastIndexOf(@"\")+1);
+			// from the text up to and including the last path separator.
+			string path = m_curDBPF.Path.Substring(0, m_curDBPF.Path.LastIndexOfAny(new char[] {'\\', '/'})+1);
 			path += @"Characters";
 			DirectoryInfo di = new DirectoryInfo(path);
 			FileInfo[] fileList = di.GetFiles("*.package");

@@ -26,7 +26,7 @@ namespace RalroNo.Support.XML
 			{
 				// Takes the eight hex digits after a two-character prefix, e.g. "0x0000012A" gives
 				// 298. This runs before the attribute check, so an entry without "id" throws here.
-				x = UInt32.Parse((e.Attributes["id"]).Value.Substring(2,8), System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowHexSpecifier);
+				x = UInt32.Parse((e.Attributes["id"]).Value.Substring(2,8), System.Globalization.NumberStyles.HexNumber);
 				if (e.HasAttribute("id") && e.HasAttribute("name"))
 				{
 					// ListDictionary.Add throws on a repeated id, so duplicate entries abort

@@ -37,7 +37,7 @@ namespace RalroNo.Support.XML
 			if (opcode != null)
 			{
 				// The literal is parsed as hex, so "10" means 16.
-				m_literal = UInt16.Parse(opcode.Attributes["literal"].Value, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowHexSpecifier);
+				m_literal = UInt16.Parse(opcode.Attributes["literal"].Value, System.Globalization.NumberStyles.HexNumber);
 				if (opcode.HasChildNodes)
 				{
 					// Only the first info element is read; name, desc and test are taken only when

@@ -1,0 +1,228 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
+using RalroNo.Types.TS2;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// The TS2 viewers 008-025: a package holding one resource of the viewer's type is opened, its
+	/// entry is handed to the viewer that plugins.factory.xml maps to the type, as the file browser
+	/// does, and the viewer shows the resource's fields; an edit made in an editing viewer is saved
+	/// with the package and reads back.
+	/// </summary>
+	public class ViewersATests : PackageTypeTests
+	{
+		const uint Group = 0x7F000001, Instance = 0x1000;
+
+		public ViewersATests()
+		{
+			if (!PluginManager.Instance.IsInitialized)
+			{
+				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
+				PluginManager.Instance.Initialize();
+			}
+		}
+
+		/// <summary>Writes a TS2 package with the (type id, bytes or object) resources (compressed where they are large enough) under one group and instance, and opens it in a namespace.</summary>
+		static DatNamespace Package(params object[] resources)
+		{
+			string path = Build.TempDir() + "viewers.package";
+			DatFile dat = new DatFile();
+			dat.GameName = "TS2";
+			dat.Create(path, 1, 1, 2);
+			for (int i = 0; i < resources.Length; i += 2)
+			{
+				Unknown u = Unknown.CreateInstance();
+				u.RawData = resources[i + 1] is Unknown ? ((Unknown)resources[i + 1]).Save() : (byte[])resources[i + 1];
+				u.IsCompressed = true;
+				dat.Add(u, TGIEntry.Create((uint)resources[i], Group, Instance, 0));
+			}
+			dat.Save();
+			dat.Close();
+			DatNamespace ns = new DatNamespace();
+			ns.Load(path, "TS2");
+			return ns;
+		}
+
+		/// <summary>The viewer tab the file browser builds for the entry of type <paramref name="tid"/>.</summary>
+		static Control View(DatNamespace ns, uint tid, string className)
+		{
+			DatFile dat = ns.DatFiles[0];
+			DatIndexEntry entry = dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(tid, 0, 0, 0, TGIMethodFlags.TypeID));
+			DatSubFile file = dat.Files[entry.SubFileID];
+			file.Load();
+			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers("TS2", entry.TGI))
+				if (stub.PluginDesc.ClassName == className)
+				{
+					IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+					plugin.CurrentDBPF = dat;
+					plugin.CurrentNamespace = ns;
+					plugin.AllNamespaces = null;
+					plugin.BasePath = Build.Dir;
+					((IRalroNoViewer)plugin).SelectedFile = file;
+					Form tab = new Form();
+					tab.Controls.Add((Control)plugin);
+					tab.Show();
+					return (Control)plugin;
+				}
+			throw new Exception("No viewer " + className);
+		}
+
+		/// <summary>Saves the package, closes it, reopens it and loads the resources of the given types.</summary>
+		static object[] SaveAndReopen(DatNamespace ns, params uint[] tids)
+		{
+			DatFile dat = ns.DatFiles[0];
+			dat.Save();
+			string path = dat.Path;
+			ns.CloseAll();
+			DatFile back = new DatFile();
+			back.GameName = "TS2";
+			back.Load(path);
+			object[] found = new object[tids.Length];
+			for (int i = 0; i < tids.Length; i++)
+			{
+				DatSubFile sub = back.Files[back.FindFirst(DatFindFileCriteria.ByTGIRCombo(tids[i], 0, 0, 0, TGIMethodFlags.TypeID)).SubFileID];
+				sub.Load();
+				found[i] = sub.FileObject;
+			}
+			back.Close();
+			return found;
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Raises a control's event as the user's action does (a click, a box losing focus).</summary>
+		static void Raise(Control c, string onEvent)
+		{
+			c.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
+		}
+
+		[Fact]
+		public void BconValueAndLabelEditedInTheViewerAreSavedWithThePackage()
+		{
+			DatNamespace ns = Package(0x42434F4Eu, B(N("consts"), (byte)2, (byte)0x80, (short)7, (short)-1),
+				0x5452434Eu, B(N("labels"), 0x5452434Eu, 0u, 0u, 2, 1u, 0u, "Low", (ushort)0, (ushort)0, (ushort)9, 1u, 1u, "High", (ushort)0, (ushort)0, (ushort)9));
+			Control viewer = View(ns, 0x42434F4E, "RalroNo.Plugins.TS2.BCONViewer");
+			ListView list = Find<ListView>(viewer, "lvConstants");
+			Assert.Equal("consts", Find<TextBox>(viewer, "txtFilename").Text.TrimEnd('\0'));
+			Assert.Equal(2, list.Items.Count);
+			Assert.Equal("-1", list.Items[1].SubItems[1].Text);
+			Assert.Equal("High", list.Items[1].SubItems[2].Text);
+
+			list.Items[1].Selected = true;
+			Find<TextBox>(viewer, "txtValue").Text = "42";
+			Find<TextBox>(viewer, "txtLabel").Text = "Top";
+			object[] back = SaveAndReopen(ns, 0x42434F4E, 0x5452434E);
+			Assert.Equal(42, ((BCON)back[0]).Entries[1].Value);
+			Assert.Equal("Top", ((TRCN)back[1]).Labels[1].Label);
+		}
+
+		[Fact]
+		public void BhavInstructionShowsItsSimAnticsTranslationAndAnOperandEditIsSaved()
+		{
+			byte[] operands = new byte[16];
+			operands[0] = 1; operands[2] = 5;
+			DatNamespace ns = Package(0x42484156u, B(N("behaviour"), (ushort)0x8007, (ushort)1, (byte)0, (byte)2, (byte)1, (byte)0, 5,
+				(ushort)0x0002, (short)-3, (short)-2, (byte)0, operands));
+			Control viewer = View(ns, 0x42484156, "RalroNo.Plugins.TS2.BHAVViewer");
+			ListView list = Find<ListView>(viewer, "lvInstructions");
+			Assert.Equal("(Prim): 0x0002 (01 00 05 00 00 00 00 00 00 00 00 00 00 00 00 00)", list.Items[0].SubItems[1].Text);
+			Assert.Equal("True", list.Items[0].SubItems[2].Text);
+
+			list.Items[0].Selected = true;
+			Assert.Equal("Expression: 1 5", Find<TextBox>(viewer, "txtTranslation").Text);
+			Find<TextBox>(viewer, "txtOp1").Text = "07";
+			Assert.Equal(7, ((BHAV)SaveAndReopen(ns, 0x42484156)[0]).Instructions[0].Operands[0]);
+		}
+
+		[Fact]
+		public void CregViewerListsTheRoutes()
+		{
+			DatNamespace ns = Package(0xCDB467B8u, B(1u, 1, 1u, 2u, 3u, 4u, 4, A("rout")));
+			Control viewer = View(ns, 0xCDB467B8, "Ralrono.Plugins.TS2.CREGViewer");
+			ListBox routes = Find<ListBox>(viewer, "lstentries");
+			Assert.Equal("0: rout", routes.Items[0]);
+			routes.SelectedIndex = 0;
+			Assert.Equal("3", Find<TextBox>(viewer, "txtcrc3").Text);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void DirViewerListsTheCompressedResourcesOfThePackage()
+		{
+			DatNamespace ns = Package(0x11u, new byte[400]);
+			Control viewer = View(ns, 0xE86B1EEF, "Ralrono.Plugins.TS2.DIRViewer");
+			Assert.Equal("0: TGI(R) : 00000011,7F000001,00001000,00000000: Size : 400", Find<ListBox>(viewer, "lstdir").Items[0]);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void EtreeViewerListsTheNodes()
+		{
+			DatNamespace ns = Package(0x54524545u, B(N("tree"), 0u, 0u, 0x54524545u, 0u, 0u, 100u, 50u, 1, 0x1234u,
+				BlockType.Comment, (ushort)10, (ushort)10, (ushort)1, (ushort)2, (ushort)5, 0u, 0u, "note", 0u));
+			Control viewer = View(ns, 0x54524545, "Ralrono.Plugins.TS2.ETREEViewer");
+			Assert.Equal("00001234", Find<TextBox>(viewer, "txtobjectguid").Text);
+			Assert.Equal("0: Comment", Find<ListBox>(viewer, "lstETREEnodes").Items[0]);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void FwavSoundNameEditedInTheViewerIsSavedWithThePackage()
+		{
+			DatNamespace ns = Package(0x46574156u, B(N("wave"), A("snd"), (byte)0));
+			Control viewer = View(ns, 0x46574156, "RalroNo.Plugins.TS2.FWaveViewer");
+			TextBox name = Find<TextBox>(viewer, "txtName");
+			Assert.Equal("snd", name.Text);
+			name.Text = "boom";
+			Assert.Equal("boom", ((FWave)SaveAndReopen(ns, 0x46574156)[0]).SoundName);
+		}
+
+		[Fact]
+		public void GlobSemiGlobalNameEditedInTheViewerIsSavedWithThePackage()
+		{
+			DatNamespace ns = Package(0x474C4F42u, B(N("glob"), A("MyGlobal"), (byte)0));
+			Control viewer = View(ns, 0x474C4F42, "RalroNo.Plugins.TS2.GLOBViewer");
+			TextBox custom = Find<TextBox>(viewer, "txtCustom");
+			Assert.Equal("MyGlobal", custom.Text);
+			custom.Text = "OtherGlobal";
+			Assert.Equal("OtherGlobal", ((GLOB)SaveAndReopen(ns, 0x474C4F42)[0]).GlobalName);
+		}
+
+		[Fact]
+		public void NmapNameEditedInTheViewerIsSavedWithThePackage()
+		{
+			DatNamespace ns = Package(0x4E6D6150u, B(1, 1u, 2u, 4, A("name")));
+			Control viewer = View(ns, 0x4E6D6150, "RalroNo.Plugins.TS2.NMAPViewer");
+			ListView maps = Find<ListView>(viewer, "lvMaps");
+			Assert.Equal("0x00000002", maps.Items[0].SubItems[1].Text);
+			Assert.Equal("name", maps.Items[0].SubItems[2].Text);
+			maps.Items[0].Selected = true;
+			Find<TextBox>(viewer, "txtName").Text = "renamed";
+			Assert.Equal("renamed", ((NMAP)SaveAndReopen(ns, 0x4E6D6150)[0]).Entries[0].Name);
+		}
+
+		[Fact]
+		public void ObjdFieldsEditedInTheViewerAreSavedWithThePackage()
+		{
+			OBJD made = new OBJD();
+			made.Filename = "chair";
+			made.Data.GUID = 0x12345678;
+			DatNamespace ns = Package(OBJD.TypeID, made);
+			Control viewer = View(ns, OBJD.TypeID, "RalroNo.Plugins.TS2.OBJDViewer");
+			Assert.Equal("0x12345678", Find<TextBox>(viewer, "txtGUID").Text);
+			TextBox name = Find<TextBox>(viewer, "txtFilename");
+			Assert.Equal("chair", name.Text.TrimEnd('\0'));
+			name.Text = "sofa";
+			Raise(name, "OnLostFocus");
+			Assert.Equal("sofa", ((OBJD)SaveAndReopen(ns, OBJD.TypeID)[0]).Filename.TrimEnd('\0'));
+		}
+	}
+}
