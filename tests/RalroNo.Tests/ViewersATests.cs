@@ -125,6 +125,20 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
+		public void BconWithoutLabelsLeavesTheLabelBoxOffAndAViewerRefusesAnEntryOfAnotherType()
+		{
+			DatNamespace ns = Package(0x42434F4Eu, B(N("consts"), (byte)1, (byte)0, (short)3), 0x474C4F42u, B(N("glob"), A("G"), (byte)0));
+			Control viewer = View(ns, 0x42434F4E, "RalroNo.Plugins.TS2.BCONViewer");
+			Assert.Equal("3", Find<ListView>(viewer, "lvConstants").Items[0].SubItems[1].Text);
+			Assert.False(Find<TextBox>(viewer, "txtLabel").Enabled);
+			DatFile dat = ns.DatFiles[0];
+			DatSubFile glob = dat.Files[dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(0x474C4F42, 0, 0, 0, TGIMethodFlags.TypeID)).SubFileID];
+			glob.Load();
+			Assert.Equal("Invalid file type.", Assert.Throws<PluginException>(() => ((IRalroNoViewer)viewer).SelectedFile = glob).Message);
+			ns.CloseAll();
+		}
+
+		[Fact]
 		public void BhavInstructionShowsItsSimAnticsTranslationAndAnOperandEditIsSaved()
 		{
 			byte[] operands = new byte[16];
