@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using RalroNo.DBPF.IO;
@@ -237,6 +238,108 @@ namespace RalroNo.Tests
 			name.Text = "sofa";
 			Raise(name, "OnLostFocus");
 			Assert.Equal("sofa", ((OBJD)SaveAndReopen(ns, OBJD.TypeID)[0]).Filename.TrimEnd('\0'));
+		}
+
+		[Fact]
+		public void DgrpViewerListsTheImagesAndTheirSprites()
+		{
+			DGRP dgrp = new DGRP();
+			dgrp.Version = 0x4E24;
+			DGRPImage image = new DGRPImage(dgrp);
+			image.Zoom = 2;
+			DGRPSprite sprite = new DGRPSprite();
+			sprite.SpriteID = 9;
+			image.Sprites.Add(sprite);
+			dgrp.Images.Add(image);
+			DatNamespace ns = Package(0x44475250u, dgrp);
+			Control viewer = View(ns, 0x44475250, "Ralrono.Plugins.TS2.DGRPViewer");
+			ListBox images = Find<ListBox>(viewer, "lstentries");
+			Assert.Equal("D: " + image.Direction + ", Z: 2, S: 1", images.Items[0]);
+			images.SelectedIndex = 0;
+			Assert.Equal("Sprite #0, 9", Find<ListBox>(viewer, "lstsprites").Items[0]);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void FamtViewerListsTheSimsAndTheirTies()
+		{
+			FAMT famt = new FAMT();
+			famt.Header.Format = 2;
+			FAMTEntry sim = new FAMTEntry(famt);
+			sim.SimID = 5;
+			FAMTTie tie = new FAMTTie();
+			tie.Type = 2; tie.SimID = 6;
+			sim.Ties.Add(tie);
+			famt.Entries.Add(sim);
+			DatNamespace ns = Package(0x8C870743u, famt);
+			Control viewer = View(ns, 0x8C870743, "Ralrono.Plugins.TS2.FAMTViewer");
+			ListBox sims = Find<ListBox>(viewer, "lstentries");
+			Assert.Equal("Names N/A : 5", sims.Items[0]);
+			sims.SelectedIndex = 0;
+			Assert.Equal("Spouse: 6", Find<ListBox>(viewer, "lstties").Items[0]);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void FcnsValueEditedInTheViewerIsSavedWithThePackage()
+		{
+			FCNS fcns = new FCNS();
+			fcns.Header.TypeHandler = 0x46434E53;
+			fcns.Filename = "tuning";
+			FCNSEntry constant = new FCNSEntry();
+			constant.Name = "c"; constant.Value = 1.5f; constant.Description = "d";
+			fcns.Entries.Add(constant);
+			DatNamespace ns = Package(0x46434E53u, fcns);
+			Control viewer = View(ns, 0x46434E53, "RalroNo.Plugins.TS2.FCNSViewer");
+			ListView list = Find<ListView>(viewer, "lvEntries");
+			Assert.Equal("c", list.Items[0].Text);
+			Assert.Equal(1.5f.ToString("F"), list.Items[0].SubItems[1].Text);
+			Assert.Equal("d", list.Items[0].SubItems[2].Text);
+			list.Items[0].Selected = true;
+			Find<TextBox>(viewer, "txtValue").Text = 2.25f.ToString();
+			Assert.Equal(2.25f, ((FCNS)SaveAndReopen(ns, 0x46434E53)[0]).Entries[0].Value);
+		}
+
+		[Fact]
+		public void HousLnxrAndNidViewersShowTheirHeaders()
+		{
+			HOUS hous = new HOUS();
+			hous.Header.TypeHandler = 0x484F5553;
+			hous.Header.ClassHandler = 3;
+			LNXR lnxr = new LNXR();
+			lnxr.Version = 4;
+			NID nid = new NID();
+			nid.Version = 7; nid.BaseHood = "N001"; nid.SubHood = "U";
+			DatNamespace ns = Package(0x484F5553u, hous, 0xCCCEF852u, lnxr, 0xAC8A7A2Eu, nid);
+			Assert.Equal("3", Find<TextBox>(View(ns, 0x484F5553, "Ralrono.Plugins.TS2.HOUSViewer"), "txtversion").Text);
+			Assert.Equal("4", Find<TextBox>(View(ns, 0xCCCEF852, "Ralrono.Plugins.TS2.LNXRViewer"), "txtvers").Text);
+			Assert.Equal("7", Find<TextBox>(View(ns, 0xAC8A7A2E, "RalroNo.Plugins.TS2.NIDviewer"), "txtVersion").Text);
+			ns.CloseAll();
+		}
+
+		[Fact]
+		public void NgbhViewerShowsTheNeighborhoodHeader()
+		{
+			// The viewer reads config\plugins\GUID.xml beside the program's exe (Application.StartupPath),
+			// which under the test runner is the runner's folder: the shipped file is put there for the test.
+			string config = Application.StartupPath + "/config/", guid = config + "plugins/GUID.xml";
+			bool made = !Directory.Exists(config);
+			Directory.CreateDirectory(config + "plugins");
+			File.Copy(Build.Dir + "config/plugins/GUID.xml", guid, true);
+			try
+			{
+				NGBH ngbh = new NGBH();
+				ngbh.Header.TypeHandler = 0x4E474248;
+				ngbh.Header.ClassHandler = 0xBE;
+				DatNamespace ns = Package(0x4E474248u, ngbh);
+				Control viewer = View(ns, 0x4E474248, "RalroNo.Plugins.TS2.NGBHViewer");
+				Assert.Equal("0x000000BE", Find<TextBox>(viewer, "txtVersion").Text);
+				ns.CloseAll();
+			}
+			finally
+			{
+				if (made) Directory.Delete(config, true); else File.Delete(guid);
+			}
 		}
 	}
 }
