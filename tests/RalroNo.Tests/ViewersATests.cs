@@ -99,6 +99,15 @@ namespace RalroNo.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		/// <summary>A string table whose strings are all in language 1.</summary>
+		static byte[] Strings(params string[] texts)
+		{
+			byte[] table = B(N("strings"), (ushort)0xFFFD, (ushort)texts.Length);
+			foreach (string text in texts)
+				table = B(table, (byte)1, A(text), (byte)0, (byte)0);
+			return table;
+		}
+
 		/// <summary>Raises a control's event as the user's action does (a click, a box losing focus).</summary>
 		static void Raise(Control c, string onEvent)
 		{
@@ -318,7 +327,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void NgbhViewerShowsTheNeighborhoodHeader()
+		public void NgbhViewerShowsTheNeighborhoodAndItsNamesFromTheCharacterFiles()
 		{
 			// The viewer reads config\plugins\GUID.xml beside the program's exe (Application.StartupPath),
 			// which under the test runner is the runner's folder: the shipped file is put there for the test.
@@ -331,9 +340,29 @@ namespace RalroNo.Tests
 				NGBH ngbh = new NGBH();
 				ngbh.Header.TypeHandler = 0x4E474248;
 				ngbh.Header.ClassHandler = 0xBE;
-				DatNamespace ns = Package(0x4E474248u, ngbh);
+				NGBHGroup sim = new NGBHGroup(0xBE), family = new NGBHGroup(0xBE);
+				sim.InstanceID = family.InstanceID = Instance;
+				ngbh.Sims.Groups.Add(sim);
+				ngbh.Families.Groups.Add(family);
+				PDAT person = new PDAT();
+				person.Header.Version = 112;
+				person.Entry.SimGUID = 0xABC;
+				DatNamespace ns = Package(0x4E474248u, ngbh, 0xAACE2EFBu, person, 0x53545223u, Strings("Goths"));
 				Control viewer = View(ns, 0x4E474248, "RalroNo.Plugins.TS2.NGBHViewer");
 				Assert.Equal("0x000000BE", Find<TextBox>(viewer, "txtVersion").Text);
+				Assert.Equal("0x00001000", Find<ListBox>(viewer, "lstSim").Items[0]);
+
+				// A character file in the Characters folder beside the package: its OBJD GUID and its names.
+				OBJD character = new OBJD();
+				character.Data.GUID = 0xABC;
+				DatNamespace chars = Package(OBJD.TypeID, character, 0x43545353u, Strings("Bella", "", "Goth"));
+				string charPath = chars.DatFiles[0].Path, folder = Path.GetDirectoryName(ns.DatFiles[0].Path) + "/Characters/";
+				chars.CloseAll();
+				Directory.CreateDirectory(folder);
+				File.Move(charPath, folder + "N001_User00000.package");
+				Find<Button>(viewer, "btnNames").PerformClick();
+				Assert.Equal("1000: Bella Goth", Find<ListBox>(viewer, "lstSim").Items[0]);
+				Assert.Equal("0x1000: Goths", Find<ListBox>(viewer, "lstFam").Items[0]);
 				ns.CloseAll();
 			}
 			finally
