@@ -624,7 +624,7 @@ namespace RalroNo.Plugins.TS2.Charred
 		{
 			DatFindFileCriteria fCriteria = DatFindFileCriteria.Empty;
 
-			fCriteria.TGIMethod = TGIMethodFlags.MatchTypeID | TGIMethodFlags.MatchGroupID | TGIMethodFlags.MatchInstanceID;
+			fCriteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 			// The string table for an aspiration is found by its group plus this fixed type and
 			// instance; the GUID is not used in either lookup.
 			fCriteria.TypeID = 0x43545353;
@@ -648,7 +648,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 			fCriteria = DatFindFileCriteria.Empty;
 
-			fCriteria.TGIMethod = TGIMethodFlags.MatchTypeID | TGIMethodFlags.MatchGroupID | TGIMethodFlags.MatchInstanceID;
+			fCriteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 			fCriteria.TypeID = 0x856DDBAC;
 			// Icons are looked up under a fixed type and group, by the per-aspiration instance id.
 			fCriteria.GroupID = 0x499DB772;

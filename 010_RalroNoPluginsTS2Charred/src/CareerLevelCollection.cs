@@ -4,8 +4,6 @@ using System.Collections;
 using RalroNo.DBPF;
 using RalroNo.Support;
 using RalroNo.Types.TS2;
-using RalroNo.Types.TS2.Character;
-using RalroNo.Types.TS2.Neighborhood;
 
 namespace RalroNo.Plugins.TS2.Charred
 {

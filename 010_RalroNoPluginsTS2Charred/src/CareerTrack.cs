@@ -90,9 +90,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // First we load the track name
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x43545353; // 'CTSS'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 2000;
@@ -109,9 +109,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Now we load and generate the thumbnail
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x856DDBAC; // 'PNG'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 1;
@@ -129,9 +129,9 @@ namespace RalroNo.Plugins.TS2.Charred
  
       // Get the number of levels
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4121;
@@ -149,9 +149,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Check to see if it is a graduate career or not
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4182;
@@ -176,9 +176,9 @@ namespace RalroNo.Plugins.TS2.Charred
   
       // Now we get the level names
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x53545223; // 'STR#'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 147;
@@ -202,9 +202,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Get Days for Level
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4122;
@@ -221,9 +221,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Get Starting Hour for Level
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4097;
@@ -240,9 +240,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Get Ending Hour for Level
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4098;
@@ -265,9 +265,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Get Salary for Level
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4096;
@@ -284,9 +284,9 @@ namespace RalroNo.Plugins.TS2.Charred
 
       // Get PTO tuning for Level
       objCritera = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
-      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeFlag 
-        | RalroNo.DBPF.IO.TGIMethodFlags.GroupFlag
-        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceFlag; 
+      objCritera.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID 
+        | RalroNo.DBPF.IO.TGIMethodFlags.GroupID
+        | RalroNo.DBPF.IO.TGIMethodFlags.InstanceID; 
       objCritera.TypeID = 0x42434F4E; // 'BCON'
       objCritera.GroupID = m_group;
       objCritera.InstanceID = 4180;

@@ -8,7 +8,6 @@ using RalroNo.DBPF.IO;
 using RalroNo.Support;
 using RalroNo.Types.TS2;
 
-using RalroNo.Types.TS2.Neighborhood;
 
 using RalroNo.Types.Global;
 

@@ -455,7 +455,7 @@ namespace RalroNo.Plugins.TS2.Charred {
                 // indices 1 to 6, and anything else becomes 0. This assumes the aspiration
                 // collection is in that order. SaveTab applies the reverse mapping, so the two
                 // switches must change together.
-                byte aspiration = aspirationInfo.Type;
+                ushort aspiration = aspirationInfo.Type;
                 switch (aspiration) {
                     case 1:
                         this.m_curAspiration = 1;

@@ -58,7 +58,7 @@ namespace RalroNo.Plugins.TS2.Charred {
 		private Label label43;
 		private ComboBox comboBox10;
 		private Label label42;
-		private ThumbListBox thumbListBox1;
+		private DraleRen.Forms.ListViews.ThumbListBox thumbListBox1;
 		private Label label41;
 		private RadioButton radioButton6;
 		private RadioButton radioButton5;

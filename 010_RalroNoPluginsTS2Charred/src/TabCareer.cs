@@ -8,7 +8,6 @@ namespace RalroNo.Plugins.TS2.Charred
 	using DraleRen.Forms;
 	using DraleRen.Forms.ListViews;
 	using DraleRen.Forms.Helpers;
-	using RalroNo.Types.TS2.Neighborhood;
 
 	/// <summary>
 	///    Career tab class

@@ -3,11 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DraleRen.Forms;
-using DraleRen.Drawing;
-using DraleRen.GlobalUtilities;
 using Skybound.VisualStyles;
 
-using BCP = RalroNo.Support.BinConvPrims;
 
 namespace RalroNo.Plugins.TS2.Charred
 {

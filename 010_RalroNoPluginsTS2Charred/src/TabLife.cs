@@ -556,7 +556,7 @@ namespace RalroNo.Plugins.TS2.Charred
 		/// </summary>
 		internal void LoadTab()
 		{
-			RalroNo.Types.TS2.Object.LifeInfo lifeInfo = m_owner.m_simObj.LifeInfo;
+			LifeInfo lifeInfo = m_owner.m_simObj.LifeInfo;
 
 			if (lifeInfo.IsAlive)
 				cboLifeIAm.SelectedIndex = 0;
@@ -640,7 +640,7 @@ namespace RalroNo.Plugins.TS2.Charred
 		{
 			if (m_isDirty)
 			{
-				RalroNo.Types.TS2.Object.LifeInfo myLife = m_owner.m_simObj.LifeInfo;
+				LifeInfo myLife = m_owner.m_simObj.LifeInfo;
 				myLife.IsGhost = rdoLifeGhostYes.Checked;
 				myLife.PassThroughObjects = chkLifePassObjects.Checked;
 				myLife.PassThroughWalls = chkLifePassWalls.Checked;

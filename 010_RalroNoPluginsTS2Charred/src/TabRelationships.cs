@@ -5,8 +5,6 @@ using RalroNo.Support;
 using RalroNo.Plugins;
 using RalroNo.Types.Global;
 using RalroNo.Types.TS2;
-using RalroNo.Types.TS2.Character;
-using RalroNo.Types.TS2.Neighborhood;
 using RalroNo.DBPF.IO;
 using DraleRen.Forms;
 using DraleRen.Forms.Helpers;
@@ -902,7 +900,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					if (rels[x].IsNew)
 					{
 						criteria = DatFindFileCriteria.Empty;
-						criteria.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Instance;
+						criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 						criteria.TypeID = 0xAACE2EFB;
 						criteria.InstanceID = (uint)rels[x].TargetIID;
 						// If the target's PDAT is not found, no back-reference is added. Both
@@ -945,7 +943,7 @@ namespace RalroNo.Plugins.TS2.Charred
 				for (int x = 0; x < deletedRels.Count; x++)
 				{
 					criteria = DatFindFileCriteria.Empty;
-					criteria.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Instance;
+					criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 					criteria.TypeID = 0xAACE2EFB;
 					criteria.InstanceID = (uint)deletedRels[x].TargetIID;
 					result = m_owner.m_curHood.FindFirst(criteria);
@@ -1306,7 +1304,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 				DatFindFileCriteria criteria;
 				criteria = DatFindFileCriteria.Empty;
-				criteria.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Instance;
+				criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 				criteria.TypeID = 0xCC364C2A;
 				// The instance packs both sides into one number: this character's IID in the high
 				// 16 bits and the target's in the low 16. For example, IID 0x0003 and target
@@ -1331,7 +1329,7 @@ namespace RalroNo.Plugins.TS2.Charred
 				}
 
 				criteria = DatFindFileCriteria.Empty;
-				criteria.TGIMethod = TGIMethodFlags.Type | TGIMethodFlags.Instance;
+				criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 				criteria.TypeID = 0xCC364C2A;
 				// This is the same packing with the sides swapped, giving the target's feelings
 				// toward this character. Using the example above, it yields 0x00120003.

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using RalroNo.Plugins;
 using RalroNo.Types.Global;
-using RalroNo.Types.TS2.Object;
-using RalroNo.Types.TS2.Character;
-using RalroNo.Types.TS2.Neighborhood;
 
 using DraleRen.Forms.ListViews;
 
@@ -815,7 +812,7 @@ namespace RalroNo.Plugins.TS2.Charred
 			if (thumbSchoolPrimary.SelectedIndex > -1) 
 			{
 				DraleRen.Forms.ListViews.ThumbListItem item = (DraleRen.Forms.ListViews.ThumbListItem)thumbSchoolPrimary.SelectedItem;
-				RalroNo.Types.TS2.Object.Primary p = (RalroNo.Types.TS2.Object.Primary)item.Tag;
+				Primary p = (Primary)item.Tag;
 
 				short workDays = 0;
 				int startHour = 0;

@@ -400,7 +400,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
                 DatFindFileCriteria criteria;
                 criteria = DatFindFileCriteria.Empty;
-                criteria.TGIMethod = TGIMethodFlags.Type;
+                criteria.TGIMethod = TGIMethodFlags.TypeID;
                 criteria.TypeID = 0xAACE2EFB;
                 DatIndex finds;
                 finds = m_owner.m_curHood.Find(criteria);
@@ -432,7 +432,7 @@ namespace RalroNo.Plugins.TS2.Charred
                         Thread.Sleep(1);
 
                     criteria = DatFindFileCriteria.Empty;
-                    criteria.TGIMethod = TGIMethodFlags.Type;
+                    criteria.TGIMethod = TGIMethodFlags.TypeID;
                     criteria.TypeID = 0x4F424A44;
                     DatIndexEntry entry;
                     entry = datFile.FindFirst(criteria);
@@ -478,7 +478,7 @@ namespace RalroNo.Plugins.TS2.Charred
                             attSim.m_simDat = null;
                             parentFile = m_owner.m_objectsPkg;
                             criteria = DatFindFileCriteria.Empty;
-                            criteria.TGIMethod = TGIMethodFlags.Type;
+                            criteria.TGIMethod = TGIMethodFlags.TypeID;
                             criteria.TypeID = 0x4F424A44;
                             DatIndex objFinds = parentFile.Find(criteria);
                             foreach (DatIndexEntry objEntry in objFinds)
@@ -496,9 +496,9 @@ namespace RalroNo.Plugins.TS2.Charred
                         }
                         // grab names
                         criteria = DatFindFileCriteria.Empty;
-                        criteria.TGIMethod = TGIMethodFlags.Type |
-                                                TGIMethodFlags.InstanceLow |
-                                                TGIMethodFlags.Group;
+                        criteria.TGIMethod = TGIMethodFlags.TypeID |
+                                                TGIMethodFlags.InstanceID |
+                                                TGIMethodFlags.GroupID;
                         criteria.TypeID = 0x43545353;
                         criteria.GroupID = attSim.GroupID;
                         criteria.InstanceID = 2000;
@@ -516,8 +516,8 @@ namespace RalroNo.Plugins.TS2.Charred
 
                         // find thumbnail
                         criteria = DatFindFileCriteria.Empty;
-                        criteria.TGIMethod = TGIMethodFlags.Type |
-                                                TGIMethodFlags.Group;                                               
+                        criteria.TGIMethod = TGIMethodFlags.TypeID |
+                                                TGIMethodFlags.GroupID;                                               
                         criteria.TypeID = 0x856DDBAC;
                         criteria.GroupID = attSim.GroupID;
                         DatIndex finds5;
@@ -552,8 +552,8 @@ namespace RalroNo.Plugins.TS2.Charred
                         
                         // grab family name while we're at it
                         criteria = DatFindFileCriteria.Empty;
-                        criteria.TGIMethod = TGIMethodFlags.Type
-                                                | TGIMethodFlags.InstanceLow;
+                        criteria.TGIMethod = TGIMethodFlags.TypeID
+                                                | TGIMethodFlags.InstanceID;
                         criteria.TypeID = 0x53545223;
                         criteria.InstanceID = pdatObj.Entry.FamilyID;
                         entry = m_owner.m_curHood.FindFirst(criteria);

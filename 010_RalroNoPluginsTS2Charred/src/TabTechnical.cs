@@ -2,13 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SynSoft.SynForms;
 using Skybound.VisualStyles;
 
-using RalroNo.Support.WinForms;
 using RalroNo.Support;
 
-using BCON = RalroNo.Support.BitConverterLE;
 
 
 namespace RalroNo.Plugins.TS2.Charred

@@ -43,7 +43,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 			DatFindFileCriteria fCriteria = DatFindFileCriteria.Empty;
 
-			fCriteria.TGIMethod = TGIMethodFlags.MatchTypeID | TGIMethodFlags.MatchGroupID | TGIMethodFlags.MatchInstanceID;
+			fCriteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 			fCriteria.TypeID = 0x53545223;
 			fCriteria.GroupID = 0xFFFFFFFF;
 			fCriteria.InstanceID = 0x090;
@@ -78,7 +78,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 					fCriteria = DatFindFileCriteria.Empty;
 
-					fCriteria.TGIMethod = TGIMethodFlags.MatchTypeID | TGIMethodFlags.MatchGroupID | TGIMethodFlags.MatchInstanceID;
+					fCriteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 					fCriteria.TypeID = 0x856DDBAC;
 					fCriteria.GroupID = 0x499DB772;
 					fCriteria.InstanceID = icoIID;
