@@ -209,6 +209,7 @@ namespace RalroNo.Plugins.TS2.Charred
             m_flagSimLoaded = false;
             m_simObj = null;
             m_tabSim.ResetTab();
+            m_tabSim.LoadTab();
             ResetTabs();
             tabControl1.SelectedIndex = 0;
             this.ShowDialog();

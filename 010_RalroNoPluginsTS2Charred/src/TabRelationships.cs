@@ -954,11 +954,15 @@ namespace RalroNo.Plugins.TS2.Charred
 						PDAT newsim = (PDAT)file.FileObject;
 						PDATRel s = new PDATRel();
 						s.RelationID = m_owner.m_simObj.IID;
-						// The entry is looked up with a new PDATRel carrying only RelationID. If
-						// no match is found, the target's list is left unchanged.
-						int index = newsim.Relations.IndexOf(s);
+						// The entry is looked up by the RelationID of s (IndexOf would compare the
+						// objects themselves). If no match is found, the target's list is left unchanged.
+						// Remove (unlike RemoveAt) marks the target's PDAT changed, so it is saved.
+						int index = -1;
+						for (int r = 0; r < newsim.Relations.Count; r++)
+							if (newsim.Relations[r].RelationID == s.RelationID)
+								index = r;
 						if (index > -1)
-							newsim.Relations.RemoveAt(index);
+							newsim.Relations.Remove(newsim.Relations[index]);
 					}
 
 					m_owner.m_curHood.Remove(deletedRels[x].MeTGI);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Plugins.TS2.Charred;
@@ -72,17 +73,21 @@ namespace RalroNo.Tests
 			pdat.Entry.FamilyID = (ushort)family;
 			pdat.Entry.LifeStage.Current = 0x13;
 			pdat.Entry.Personality.Current.Neat = 300;
-			PDATRel rel = new PDATRel();
-			rel.RelationID = relation;
-			pdat.Relations.Add(rel);
+			if (relation != 0)
+			{
+				PDATRel rel = new PDATRel();
+				rel.RelationID = relation;
+				pdat.Relations.Add(rel);
+			}
 			pdat.LifeStatus = 1;
 			return pdat.Save();
 		}
 
-		static byte[] Srel(int daily)
+		static byte[] Srel(int daily, byte relationType)
 		{
 			SREL srel = new SREL();
 			srel.Data.DailyScore = daily;
+			srel.Data.RelationType = relationType;
 			return srel.Save();
 		}
 
@@ -104,31 +109,38 @@ namespace RalroNo.Tests
 			dat.Close();
 		}
 
-		/// <summary>Two Sims (instances 1 and 2) of family 7, each with its side of their relationship.</summary>
+		/// <summary>
+		/// Sims 1 (Ann) and 2 (Bob) of family 7, each with its side of their relationship (Ann
+		/// counts Bob a friend), Sim 3 (Cat) without relationships, and Sim 4 without a character
+		/// package.
+		/// </summary>
 		static string Neighbourhood()
 		{
 			string dir = Build.TempDir();
 			Directory.CreateDirectory(dir + "Characters");
 			Character(dir + "Characters/N001_User00001.package", 0xA1, "Ann", "Smith");
 			Character(dir + "Characters/N001_User00002.package", 0xA2, "Bob", "Smith");
+			Character(dir + "Characters/N001_User00003.package", 0xA3, "Cat", "Smith");
 			DatFile hood = new DatFile();
 			hood.GameName = "TS2";
 			hood.Create(dir + "N001_Neighborhood.package", 1, 1, 2);
 			Add(hood, PDATType, 0, 1, Pdat(0xA1, 7, 2));
 			Add(hood, PDATType, 0, 2, Pdat(0xA2, 7, 1));
-			Add(hood, SREL.TypeID, 0, 0x00010002, Srel(10));
-			Add(hood, SREL.TypeID, 0, 0x00020001, Srel(20));
+			Add(hood, PDATType, 0, 3, Pdat(0xA3, 7, 0));
+			Add(hood, PDATType, 0, 4, Pdat(0xA4, 7, 0));
+			Add(hood, SREL.TypeID, 0, 0x00010002, Srel(10, 0x10));
+			Add(hood, SREL.TypeID, 0, 0x00020001, Srel(20, 0));
 			Add(hood, STRType, 0, 7, Strings("Smith"));
 			NGBH ngbh = new NGBH();
 			ngbh.Header.TypeHandler = 0x4E474248;
 			ngbh.Header.ClassHandler = 0xBE;
-			for (uint iid = 1; iid <= 2; iid++)
+			for (uint iid = 1; iid <= 4; iid++)
 			{
 				NGBHGroup group = new NGBHGroup(0xBE);
 				group.InstanceID = iid;
 				ngbh.Sims.Groups.Add(group);
 			}
-			ngbh.Sims.GroupCnt = 2;
+			ngbh.Sims.GroupCnt = 4;
 			Add(hood, 0x4E474248, 0, 1, ngbh.Save());
 			hood.Save();
 			hood.Close();
@@ -146,54 +158,78 @@ namespace RalroNo.Tests
 			return (T)sub.FileObject;
 		}
 
+		/// <summary>
+		/// Starts Charred as the program starts a tool plug-in (the class its plugins.factory.xml
+		/// entry names, the current package and namespace set, ConfigureTool, ExecuteTool) and
+		/// runs work in its window, which is closed then.
+		/// </summary>
+		static void RunTool(string hoodPath, Action<Charred> work)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Build.Dir + "config/plugins.factory.xml");
+			XmlElement entry = (XmlElement)doc.SelectSingleNode("//pluginset[@game='TS2']/plugin[@name='CHARRED']");
+			RalroNoPlugin desc = new RalroNoPlugin(entry);
+			Assert.Equal("Tool", desc.Type);
+			Assert.True(File.Exists(Build.Dir + "plugins/" + desc.LibraryPath));
+			Assert.Equal(desc.LibraryPath, Path.GetFileName(typeof(Charred).Assembly.Location));
+			IRalroNoPlugin plugin = (IRalroNoPlugin)Activator.CreateInstance(typeof(Charred).Assembly.GetType(desc.ClassName));
+			Assert.Equal(desc.Name, plugin.PluginName);
+
+			DatNamespace space = new DatNamespace();
+			Charred charred = (Charred)plugin;
+			Exception failure = null;
+			charred.Shown += delegate
+			{
+				try { work(charred); }
+				catch (Exception ex) { failure = ex; }
+				charred.Close();
+			};
+			plugin.CurrentDBPF = space.Load(hoodPath, "TS2");
+			plugin.CurrentNamespace = space;
+			plugin.BasePath = Build.Dir;
+			IRalroNoTool tool = (IRalroNoTool)plugin;
+			Assert.Equal(ToolResult.Success, tool.ConfigureTool());
+			Assert.Equal(ToolResult.Closed, tool.ExecuteTool());
+			space.CloseAll();
+			if (failure != null)
+				throw new Exception("In the editor window", failure);
+		}
+
+		/// <summary>Lists the neighbourhood's Sims on the Sims tab, picks one and loads it.</summary>
+		static DraleRen.Forms.ThumbList LoadSim(Charred charred, int index)
+		{
+			TabSim tabSim = (TabSim)F(charred, "m_tabSim");
+			Call(tabSim, "btnSimPopulate_Click", null, EventArgs.Empty);
+			DraleRen.Forms.ThumbList sims = (DraleRen.Forms.ThumbList)F(tabSim, "thumbSims");
+			sims.SelectedIndex = index;
+			Call(tabSim, "btnSimLoad_Click", null, EventArgs.Empty);
+			return sims;
+		}
+
+		static TabRelationships ShowRelationship(Charred charred, int index)
+		{
+			((TabControl)F(charred, "tabControl1")).SelectedIndex = 7;
+			TabRelationships tabRel = (TabRelationships)F(charred, "m_tabRelationships");
+			((DraleRen.Forms.ThumbList)F(tabRel, "thumbRelationshipsCurrent")).SelectedIndex = index;
+			return tabRel;
+		}
+
 		[Fact]
 		public void ChangedPersonalityAndRelationshipAreSavedIntoTheNeighbourhood()
 		{
 			string path = Neighbourhood();
-			DatNamespace space = new DatNamespace();
-			DatFile hood = space.Load(path, "TS2");
-			Charred charred = new Charred();
-			Exception failure = null;
-			charred.Shown += delegate
+			RunTool(path, delegate(Charred charred)
 			{
-				try
-				{
-					TabSim tabSim = (TabSim)F(charred, "m_tabSim");
-					Call(tabSim, "btnSimPopulate_Click", null, EventArgs.Empty);
-					DraleRen.Forms.ThumbList sims = (DraleRen.Forms.ThumbList)F(tabSim, "thumbSims");
-					Assert.Equal(2, sims.Items.Count);
-					Assert.Equal("Smith, Ann", sims.Items[0].Text);
-					sims.SelectedIndex = 0;
-					Call(tabSim, "btnSimLoad_Click", null, EventArgs.Empty);
-
-					SimObject sim = (SimObject)F(charred, "m_simObj");
-					Assert.Equal(1u, sim.IID);
-					sim.PersonalityInfo.NeatCurrent = 700;
-					((TabControl)F(charred, "tabControl1")).SelectedIndex = 7;
-					TabRelationships tabRel = (TabRelationships)F(charred, "m_tabRelationships");
-					((DraleRen.Forms.ThumbList)F(tabRel, "thumbRelationshipsCurrent")).SelectedIndex = 0;
-					((NumericUpDown)F(tabRel, "numRelationMeDaily")).Value = 42;
-					Assert.True((bool)Call(charred, "SimHasChanged"));
-					Call(charred, "SaveChangedSim");
-					Assert.False((bool)Call(charred, "SimHasChanged"));
-				}
-				catch (Exception ex)
-				{
-					failure = ex;
-				}
-				charred.Close();
-			};
-
-			IRalroNoPlugin plugin = charred;
-			plugin.CurrentDBPF = hood;
-			plugin.CurrentNamespace = space;
-			plugin.BasePath = Build.Dir;
-			IRalroNoTool tool = charred;
-			Assert.Equal(ToolResult.Success, tool.ConfigureTool());
-			Assert.Equal(ToolResult.Closed, tool.ExecuteTool());
-			if (failure != null)
-				throw new Exception("In the editor window", failure);
-			space.CloseAll();
+				LoadSim(charred, 0);
+				SimObject sim = (SimObject)F(charred, "m_simObj");
+				Assert.Equal("Ann", sim.FirstName);
+				sim.PersonalityInfo.NeatCurrent = 700;
+				TabRelationships tabRel = ShowRelationship(charred, 0);
+				((NumericUpDown)F(tabRel, "numRelationMeDaily")).Value = 42;
+				Assert.True((bool)Call(charred, "SimHasChanged"));
+				Call(charred, "SaveChangedSim");
+				Assert.False((bool)Call(charred, "SimHasChanged"));
+			});
 
 			DatFile saved = new DatFile();
 			saved.GameName = "TS2";
@@ -201,6 +237,56 @@ namespace RalroNo.Tests
 			Assert.Equal((ushort)700, Load<PDAT>(saved, PDATType, 1).Entry.Personality.Current.Neat);
 			Assert.Equal(42, Load<SREL>(saved, SREL.TypeID, 0x00010002).Data.DailyScore);
 			Assert.Equal(20, Load<SREL>(saved, SREL.TypeID, 0x00020001).Data.DailyScore);
+			saved.Close();
+		}
+
+		/// <summary>
+		/// Listing skips a Sim without a picture; a loaded Sim's life stage, data version and friend
+		/// count follow its data; a new relationship is offered only with Sims not yet related; a
+		/// deleted relationship leaves the neighbourhood (both records and the other Sim's
+		/// reference) and a new name goes into the Sim's character package.
+		/// </summary>
+		[Fact]
+		public void LoadedSimFollowsItsDataAndSavesDeletionsAndNames()
+		{
+			string path = Neighbourhood();
+			string dir = Path.GetDirectoryName(path) + "/";
+			RunTool(path, delegate(Charred charred)
+			{
+				DraleRen.Forms.ThumbList sims = LoadSim(charred, 0);
+				Assert.Equal(3, sims.Items.Count);
+				Assert.Equal("0x00000003", sims.Items[2].Info1);
+				Assert.False((bool)F(charred, "m_EP1"));
+				Assert.Equal(SimLifeStage.Adult, (int)F(charred, "m_curLifeStage"));
+				SimObject sim = (SimObject)F(charred, "m_simObj");
+				Assert.Equal(1, sim.NumFriends);
+
+				frmRelAdd add = new frmRelAdd(sim, (Hashtable)F(charred, "m_thumbHash"));
+				ListBox offered = (ListBox)F(add, "lstSims");
+				Assert.Equal(1, offered.Items.Count);
+				offered.SelectedIndex = 0;
+				Call(add, "btnOK_Click", null, EventArgs.Empty);
+				Assert.Equal(DialogResult.OK, add.DialogResult);
+				Assert.Equal(3u, add.Tag);
+
+				TabRelationships tabRel = ShowRelationship(charred, 0);
+				Call(tabRel, "btnRelationDelete_Click", null, EventArgs.Empty);
+				Assert.Equal(0, sim.NumFriends);
+				((TextBox)F(F(charred, "m_tabSim"), "txtSimFirstName")).Text = "Anna";
+				Call(charred, "SaveChangedSim");
+			});
+
+			DatFile saved = new DatFile();
+			saved.GameName = "TS2";
+			saved.Load(path);
+			DatFindFileCriteria crit = DatFindFileCriteria.Empty;
+			crit.TGIMethod = TGIMethodFlags.TypeID;
+			crit.TypeID = SREL.TypeID;
+			Assert.Equal(0, saved.Find(crit).Count);
+			Assert.Equal(0, Load<PDAT>(saved, PDATType, 2).Relations.Count);
+			saved.Close();
+			saved.Load(dir + "Characters/N001_User00001.package");
+			Assert.Equal("Anna", Load<STRT>(saved, CTSSType, 2000).Languages[1].Items[0].Text);
 			saved.Close();
 		}
 	}
