@@ -224,6 +224,13 @@ namespace RalroNo.Tests
 				SimObject sim = (SimObject)F(charred, "m_simObj");
 				Assert.Equal("Ann", sim.FirstName);
 				sim.PersonalityInfo.NeatCurrent = 700;
+				// Each tab of the loaded Sim fills when it is first shown.
+				TabControl tabs = (TabControl)F(charred, "tabControl1");
+				for (int t = 1; t < tabs.TabCount; t++)
+					tabs.SelectedIndex = t;
+				foreach (FieldInfo tab in typeof(Charred).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+					if (tab.Name.StartsWith("m_tab"))
+						Assert.True((bool)tab.FieldType.GetProperty("IsLoaded").GetValue(tab.GetValue(charred), null), tab.Name);
 				TabRelationships tabRel = ShowRelationship(charred, 0);
 				((NumericUpDown)F(tabRel, "numRelationMeDaily")).Value = 42;
 				Assert.True((bool)Call(charred, "SimHasChanged"));
