@@ -237,13 +237,13 @@ namespace RalroNo.Tests
 			hous.Filename = "house";
 			Assert.Equal("house", Name(Reload(0x484F5553, hous).Filename));
 
-			// The object list ends with a zero GUID.
+			// The object list ends with a zero GUID. (Its TypeHandler 0xAB4BA572 is registered for WorldDB's FPL block.)
 			MOBJT mobjt = new MOBJT();
 			mobjt.Header.TypeHandler = 0xAB4BA572;
 			MOBJTEntry obj = new MOBJTEntry();
 			obj.GUID = 0x1234; obj.Name = "chair";
 			mobjt.Entries.Add(obj);
-			mobjt = Reload(0xAB4BA572, mobjt);
+			mobjt = Again(mobjt);
 			Assert.Equal(1, mobjt.Entries.Count);
 			Assert.Equal("chair", mobjt.Entries[0].Name);
 
