@@ -17,6 +17,7 @@ namespace RalroNo.Tests
 	{
 		DatNamespace ns;
 		DatFile dat;
+		DatSubFile shown;
 
 		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes; group 1),
 		/// opens it in a namespace and hands entry 0 to the registered viewer of that class.</summary>
@@ -31,7 +32,7 @@ namespace RalroNo.Tests
 			ns = new DatNamespace();
 			ns.Load(path, "TS2");
 			dat = ns.DatFiles[0];
-			DatSubFile file = dat.Files[dat.Index[0].SubFileID];
+			DatSubFile file = shown = dat.Files[dat.Index[0].SubFileID];
 			file.Load();
 			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers(dat.GameName, dat.Index[0].TGI))
 				if (stub.PluginDesc.ClassName == className)
@@ -70,11 +71,13 @@ namespace RalroNo.Tests
 			return path;
 		}
 
-		/// <summary>Saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
+		/// <summary>Selects another entry (the program unloads the shown one, keeping it only when changed),
+		/// saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
 		T Saved<T>(int n = 0)
 		{
 			if (ns != null)
 			{
+				shown.Unload();
 				dat.Save();
 				ns.CloseAll();
 				ns = null;
