@@ -117,7 +117,7 @@ namespace RalroNo.Tests
 			Control v = View("RalroNo.Plugins.TS2.OBJFviewer", 0x4F424A66u, 3u, d);
 			ListView rows = Find<ListView>(v, "lvOBJF");
 			Assert.Equal("Main", rows.Items[1].Text);
-			Assert.Equal(4099.ToString(), rows.Items[1].SubItems[1].Text);
+			Assert.Equal("4099", rows.Items[1].SubItems[1].Text);
 			rows.Items[0].Selected = false;
 			rows.Items[1].Selected = true;
 			Find<TextBox>(v, "txtGuardID").Text = "77";
@@ -125,7 +125,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void ObmiViewerShowsVersionAndEntries()
+		public void ObmiViewerShowsItsVersion()
 		{
 			OBMI obmi = new OBMI();
 			obmi.Version = 3;
@@ -136,14 +136,9 @@ namespace RalroNo.Tests
 		[Fact]
 		public void PdatShowsBasicDataAndTheSelectedRelationAndSavesPersonalityAndRelationEdits()
 		{
-			PDAT pdat = new PDAT();
-			pdat.Header.Version = 112;
-			pdat.Entry.SimGUID = 0x1234ABCD;
+			PDAT pdat = Sim(0x1234ABCD, 5);
 			pdat.Entry.LifeStage.Current = (ushort)PDATEntry.AGE.YoungAdult;
 			pdat.Entry.GhostFlags = 1;
-			PDATRel rel = new PDATRel();
-			rel.RelationID = 5;
-			pdat.Relations.Add(rel);
 			SREL mine = new SREL(), theirs = new SREL();
 			mine.Data.DailyScore = 40;
 			mine.Data.RelationType = 0x10;
@@ -164,7 +159,7 @@ namespace RalroNo.Tests
 			Assert.Equal(55, Saved<SREL>(1).Data.DailyScore);
 		}
 
-		/// <summary>A PDAT of instance iid for the sim with that GUID, related to the sims of the given instances.</summary>
+		/// <summary>The PDAT of the sim with that GUID, related to the sims of the given PDAT instances.</summary>
 		static PDAT Sim(uint guid, params uint[] relations)
 		{
 			PDAT pdat = new PDAT();
