@@ -220,7 +220,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void Spr2ViewerListsTheSprites()
+		public void Spr2ViewerListsTheSpritesAndShowsTheSelectedOne()
 		{
 			SPR2 spr2 = new SPR2();
 			spr2.Header.ClassHandler = 1000;
@@ -233,6 +233,8 @@ namespace RalroNo.Tests
 			Control v = View("Ralrono.Plugins.TS2.SPR2Viewer", 0x53505232u, 1u, spr2);
 			Assert.Equal("1", Find<TextBox>(v, "txtspritecount").Text);
 			Assert.Equal(1, Find<ListBox>(v, "lstentries").Items.Count);
+			Find<ListBox>(v, "lstentries").SelectedIndex = 0;
+			Assert.Equal("4", Find<TextBox>(v, "txtwidth").Text);
 		}
 
 		[Fact]
@@ -244,11 +246,13 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void TprpViewerListsTheLabels()
+		public void TprpViewerListsTheLabelsAndShowsTheSelectedOne()
 		{
 			Control v = View("Ralrono.Plugins.TS2.TPRPViewer", 0x54505250u, 1u, B(N("params"), 0x54505250u, 0u, 0u, 1, 0, "arg", 0u, (byte)1, 0u, 0u));
 			Assert.Equal("1", Find<TextBox>(v, "txtparamcount").Text);
 			Assert.Equal("0: Param", Find<ListBox>(v, "lstlabels").Items[0]);
+			Find<ListBox>(v, "lstlabels").SelectedIndex = 0;
+			Assert.Equal("arg", Find<TextBox>(v, "txtnodetext").Text);
 		}
 
 		[Fact]
