@@ -70,7 +70,7 @@ namespace RalroNo.Apps
                         }
                     }
                 }
-                else if (opts.FileList.Length > 0) {
+                else if (opts.FileList != null && opts.FileList.Length > 0) {
 					foreach (string fileName in opts.FileList) {
 						TGIEntry tgi = TGIEntry.Empty;
 						this.InsertFile(dat, opts, false, fileName, false, tgi);

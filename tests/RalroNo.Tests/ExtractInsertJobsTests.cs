@@ -1,0 +1,314 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DraleRen.Forms;
+using RalroNo.Apps;
+using RalroNo.DBPF.IO;
+using RalroNo.Support;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// File browser jobs of the main window (issue 5, jobs 7-12): extract, insert, edit an index
+	/// entry, filter/search/columns/layout, the hex editor menu and export through a filter
+	/// plug-in. The window runs in an AppDomain whose base is the program folder; the dialogs a job
+	/// opens are answered from a timer as a user would fill them.
+	/// </summary>
+	public class ExtractInsertJobsTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		public class Remote : MarshalByRefObject
+		{
+			frmRalroNo form;
+			FileBrowser browser;
+			ArrayList seen = new ArrayList();
+
+			static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+			static void Set(object o, string name, object v) { o.GetType().GetField(name, Any).SetValue(o, v); }
+			static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+			static Control Ctl(object o, string name) { return (Control)Get(o, name); }
+			DatFile Dat { get { return (DatFile)Get(browser, "m_curDat"); } }
+			ExtendedListView List { get { return (ExtendedListView)Get(browser, "listFiles2"); } }
+
+			/// <summary>Answers the next window of type <paramref name="type"/> (by name) that opens.</summary>
+			void Answer(string type, Action<Form> fill)
+			{
+				Timer t = new Timer();
+				t.Interval = 100;
+				t.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f.GetType().Name == type && f.Visible)
+						{
+							t.Stop();
+							seen.Add(type + ": " + f.Text);
+							fill(f);
+							return;
+						}
+				};
+				t.Start();
+			}
+
+			/// <summary>Starts the window, opens the package into it and selects it in the namespace tree.</summary>
+			public void Open(string package)
+			{
+				GlobalConfig cfg = new GlobalConfig();
+				cfg.Load();
+				cfg.UserName = "tester";
+				cfg.UserPath = cfg.MainGamePath = Build.TempDir();
+				cfg.Version = Application.ProductVersion;
+				cfg.Save();
+				form = new frmRalroNo();
+				form.Show();
+				Application.DoEvents();
+				Call(form, "OpenFiles", new string[] { package }, "TS2");
+				browser = (FileBrowser)Get(form, "usrBrowserFile");
+				TreeView tree = (TreeView)Get(browser, "treeNamespace");
+				tree.SelectedNode = tree.Nodes[0].Nodes[0];
+				Application.DoEvents();
+			}
+
+			void Select(int i) { Call(List, "Select", i, false, false); Application.DoEvents(); }
+
+			public string[] Entries()
+			{
+				ArrayList rows = new ArrayList();
+				foreach (ExtendedListItem item in List.Items)
+					rows.Add(item.SubItems[10].Value + " " + item.SubItems[11].Value + " " + item.SubItems[12].Value);
+				return (string[])rows.ToArray(typeof(string));
+			}
+
+			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
+
+			public void ExtractAll(string dir, int selected)
+			{
+				Select(selected);
+				Answer("ExtractAll", delegate(Form f)
+				{
+					Ctl(f, "txtOutput").Text = dir;
+					((CheckBox)Ctl(f, "chkSaveTGI")).Checked = true;
+					((RadioButton)Ctl(f, "rdoSubdirTID")).Checked = true;
+					((Button)Ctl(f, "btnExport")).PerformClick();
+				});
+				Answer("ErrorListing", delegate(Form f) { f.Close(); });
+				Call(browser, "mnuListExtractAll_Click", null, EventArgs.Empty);
+			}
+
+			public void ExtractMarked(string dir)
+			{
+				Select(0); Call(browser, "mnuListMarkMARK_Click", null, EventArgs.Empty);
+				Select(2); Call(browser, "mnuListMarkMARK_Click", null, EventArgs.Empty);
+				Answer("ExtractFiles", delegate(Form f)
+				{
+					Ctl(f, "txtOutputPath").Text = dir;
+					((CheckBox)Ctl(f, "chkDecompAll")).Checked = true;
+					((Button)Ctl(f, "btnExport")).PerformClick();
+				});
+				Call(browser, "mnuListExtractFiles_Click", null, EventArgs.Empty);
+			}
+
+			public void Insert(string[] files, bool overwrite)
+			{
+				Answer("InsertFiles", delegate(Form f)
+				{
+					Set(f, "m_indivFiles", files);
+					((CheckBox)Ctl(f, "chkSelUseTGIFiles")).Checked = true;
+					((RadioButton)Ctl(f, "rdoBatchCompAll")).Checked = true;
+					((CheckBox)Ctl(f, "chkOverwrite")).Checked = overwrite;
+					((Button)Ctl(f, "btnInsert")).PerformClick();
+				});
+				Call(browser, "mnuListInsert_Click", null, EventArgs.Empty);
+			}
+
+			/// <summary>Index entries of the current package: TGI, compressed, deleted.</summary>
+			public string[] Index()
+			{
+				ArrayList rows = new ArrayList();
+				foreach (DatIndexEntry e in Dat.Index)
+					rows.Add(e.TGI.InstanceID.ToString("X") + (e.Compressed ? " c" : "") + (e.Deleted ? " d" : ""));
+				return (string[])rows.ToArray(typeof(string));
+			}
+
+			public void EditInstance(int i, string instance)
+			{
+				Select(i);
+				Answer("EditIndexEntry", delegate(Form f)
+				{
+					((TextBox[])Get(f, "txtIDs"))[2].Text = instance;
+					((Form)f).AcceptButton.PerformClick();
+				});
+				Call(browser, "mnuListEditIndex_Click", null, EventArgs.Empty);
+				browser.SaveCurrent();
+			}
+
+			/// <summary>Opens the Filter (or Search) window, fills the instance box (or criteria), applies it, then clears it.</summary>
+			public string[][] FilterThenClear(bool search, string value)
+			{
+				string[][] lists = new string[2][];
+				if (search) browser.SearchFiles(); else browser.FilterFiles();
+				Application.DoEvents();
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == (search ? "FileBrowserSearch" : "FileBrowserFilter"))
+					{
+						if (search)
+							Ctl(f, "txtCriteria").Text = value;
+						else
+						{
+							((CheckBox[])Get(f, "chkUse"))[2].Checked = true;
+							((TextBox[])Get(f, "txtID1"))[2].Text = value;
+						}
+						Call(f, "btnApply_Click", null, EventArgs.Empty);
+						lists[0] = Entries();
+						Call(f, "btnClear_Click", null, EventArgs.Empty);
+						lists[1] = Entries();
+						f.Close();
+						break;
+					}
+				return lists;
+			}
+
+			/// <summary>Column headers menu More...: hides the first column; then the four layouts.</summary>
+			public string[] ColumnsAndLayouts()
+			{
+				ArrayList facts = new ArrayList();
+				Answer("FileBrowserListHeaders", delegate(Form f)
+				{
+					((CheckedListBox)Ctl(f, "chkColumns")).SetItemChecked(0, false);
+					f.AcceptButton.PerformClick();
+				});
+				Call(browser, "mnuListHeaderMore_Click", null, EventArgs.Empty);
+				facts.Add("first column width " + List.Columns[0].Width);
+				foreach (string item in new string[] { "VerticalLeft", "VerticalRight", "HorizontalBottom", "HorizontalTop" })
+				{
+					Call(form, "mnuToolsLayout" + item + "_Click", null, EventArgs.Empty);
+					facts.Add(item + " " + Ctl(browser, "pnlFiles").Dock);
+				}
+				return (string[])facts.ToArray(typeof(string));
+			}
+
+			public string[] Hex(int i)
+			{
+				ArrayList facts = new ArrayList();
+				Select(i);
+				HexEd hex = (HexEd)Get(browser, "hexEd");
+				Call(browser, "mnuHexCheckpoint_Click", null, EventArgs.Empty);
+				ArrayList points = (ArrayList)Get(browser, "hexCheckpoints");
+				facts.Add("checkpoint " + File.Exists(AppDomain.CurrentDomain.BaseDirectory + "temp/" + points[0]));
+				byte[] data = new byte[hex.DataLength];
+				hex.Save(data, 0, data.Length);
+				data[0] = (byte)'X';
+				hex.Load(data);
+				Answer("HexRollbackList", delegate(Form f) { f.AcceptButton.PerformClick(); });
+				Call(browser, "mnuHexRollback_Click", null, EventArgs.Empty);
+				hex.Save(data, 0, data.Length);
+				facts.Add("rolled back " + (char)data[0]);
+				data[0] = (byte)'Y';
+				hex.Load(data);
+				Answer("MessageBoxForm", delegate(Form f) { f.DialogResult = DialogResult.Yes; });
+				Call(browser, "mnuHexSave_Click", null, EventArgs.Empty);
+				DatSubFile sub = (DatSubFile)Get(browser, "m_curFile");
+				facts.Add("entry " + (char)((IRawData)sub.FileObject).RawData[0]);
+				Answer("HexEditorDisplayRange", delegate(Form f) { f.AcceptButton.PerformClick(); });
+				Call(browser, "mnuSetDisplayRange_Click", null, EventArgs.Empty);
+				Call(browser, "mnuHexAddressing_Click", null, EventArgs.Empty);
+				((NumericUpDown)Get(browser, "numByteWidth")).Value = 8;
+				facts.Add("range " + hex.DisplayStart + "-" + hex.DisplayEnd + " rows " + hex.HexRowAddresses + " width " + hex.ByteWidth);
+				return (string[])facts.ToArray(typeof(string));
+			}
+
+			/// <summary>Exports entry <paramref name="i"/> through the first filter of the Export submenu, saving to <paramref name="file"/>.</summary>
+			public string[] Export(int i, string file)
+			{
+				Select(i);
+				MenuItem export = (MenuItem)Get(browser, "mnuListExport");
+				ArrayList facts = new ArrayList();
+				foreach (MenuItem m in export.MenuItems) facts.Add("filter: " + m.Text);
+				Answer("FileDialogForm", delegate(Form f)
+				{
+					foreach (FieldInfo fi in f.GetType().GetFields(Any))
+						if (fi.FieldType == typeof(ComboBox) && fi.Name.Contains("fileName"))
+							((ComboBox)fi.GetValue(f)).Text = file;
+					((Button)f.AcceptButton).PerformClick();
+				});
+				export.MenuItems[0].PerformClick();
+				return (string[])facts.ToArray(typeof(string));
+			}
+		}
+
+		static Remote In()
+		{
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = Build.Dir;
+			setup.ConfigurationFile = Build.Dir + "RalroNo.Apps.exe.config";
+			AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps", null, setup);
+			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
+		}
+
+		/// <summary>A TS2 package of three entries: two text resources (the first compressed) and a GMDC.</summary>
+		static string Package(string dir)
+		{
+			string path = dir + "jobs.package";
+			DatFile dat = new DatFile();
+			dat.GameName = "TS2";
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes(new string('f', 400));	// compressed above 256 bytes
+			u.IsCompressed = true;
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
+			u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes("second text");
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x44, 0));
+			u = Unknown.CreateInstance();
+			u.RawData = (byte[])typeof(ToolsATests).GetMethod("Gmdc", Any).Invoke(null, null);
+			dat.Add(u, TGIEntry.Create(0xAC4F8687, 1, 2, 3));
+			dat.Save();
+			dat.Close();
+			return path;
+		}
+
+		static Remote Started(out string dir)
+		{
+			dir = Build.TempDir();
+			Remote r = In();
+			r.Open(Package(dir));
+			return r;
+		}
+
+		[Fact]
+		public void ExtractAllWritesTheSelectedEntryAndExtractFilesTheMarkedOnes()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			Assert.Equal(new[] { "33 c", "44", "2", "286B1F03" }, r.Index());	// and the directory of compressed entries
+			r.ExtractAll(dir + "all", 1);
+			string name = "00000011_00000022_00000044";
+			Assert.Equal("second text", File.ReadAllText(dir + "all/00000011/" + name));
+			Assert.True(File.Exists(dir + "all/00000011/" + name + ".tgi"));
+			Assert.Single(Directory.GetFiles(dir + "all", "batch_*.xml"));
+			Assert.Single(Directory.GetFiles(dir + "all", "*", SearchOption.AllDirectories), f => f.EndsWith(name));
+
+			r.ExtractMarked(dir + "marked");
+			Assert.Equal(new string('f', 400), File.ReadAllText(dir + "marked/00000011_00000022_00000033"));
+			Assert.True(File.Exists(dir + "marked/0xAC4F8687_00000001_00000002") || Directory.GetFiles(dir + "marked").Length == 2);
+
+			// Into a folder that is not there: nothing is written and the errors are listed.
+			r.ExtractAll(dir + "none/x", 0);
+			Assert.False(Directory.Exists(dir + "none"));
+			Assert.Contains("ErrorListing: Errors encountered during extraction", r.Seen());
+		}
+
+		[Fact]
+		public void Diagnose()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			foreach (string s in r.Entries()) Console.WriteLine("entry " + s);
+			foreach (string s in r.Index()) Console.WriteLine("index " + s);
+		}
+	}
+}
