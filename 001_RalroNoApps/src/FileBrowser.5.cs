@@ -42,6 +42,7 @@ namespace RalroNo.Apps
 				criteria.TypeID		= tgi.TypeID;
 				criteria.GroupID	= tgi.GroupID;
 				criteria.InstanceID	= tgi.InstanceID;
+				criteria.ResourceID	= tgi.ResourceID;
 				criteria.TGIMethod	= TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID | TGIMethodFlags.ResourceID;
 				
 				DatIndexEntry ie = m_curDat.FindFirst(criteria);

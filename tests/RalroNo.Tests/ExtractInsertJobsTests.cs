@@ -73,7 +73,11 @@ namespace RalroNo.Tests
 				Application.DoEvents();
 			}
 
-			void Select(int i) { Call(List, "Select", i, false, false); Application.DoEvents(); }
+			void Select(int i)
+			{
+				typeof(ExtendedListView).GetMethod("Select", Any, null, new Type[] { typeof(int), typeof(bool), typeof(bool) }, null).Invoke(List, new object[] { i, false, false });
+				Application.DoEvents();
+			}
 
 			public string[] Entries()
 			{
@@ -85,14 +89,15 @@ namespace RalroNo.Tests
 
 			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
 
-			public void ExtractAll(string dir, int selected)
+			public void ExtractAll(string dir, int selected, bool typeFoldersAndBatch)
 			{
 				Select(selected);
 				Answer("ExtractAll", delegate(Form f)
 				{
 					Ctl(f, "txtOutput").Text = dir;
 					((CheckBox)Ctl(f, "chkSaveTGI")).Checked = true;
-					((RadioButton)Ctl(f, "rdoSubdirTID")).Checked = true;
+					((RadioButton)Ctl(f, "rdoSubdirTID")).Checked = typeFoldersAndBatch;
+					((CheckBox)Ctl(f, "chkSaveBatch")).Checked = typeFoldersAndBatch;
 					((Button)Ctl(f, "btnExport")).PerformClick();
 				});
 				Answer("ErrorListing", delegate(Form f) { f.Close(); });
@@ -285,20 +290,24 @@ namespace RalroNo.Tests
 			string dir;
 			Remote r = Started(out dir);
 			Assert.Equal(new[] { "33 c", "44", "2", "286B1F03" }, r.Index());	// and the directory of compressed entries
-			r.ExtractAll(dir + "all", 1);
-			string name = "00000011_00000022_00000044";
-			Assert.Equal("second text", File.ReadAllText(dir + "all/00000011/" + name));
-			Assert.True(File.Exists(dir + "all/00000011/" + name + ".tgi"));
-			Assert.Single(Directory.GetFiles(dir + "all", "batch_*.xml"));
-			Assert.Single(Directory.GetFiles(dir + "all", "*", SearchOption.AllDirectories), f => f.EndsWith(name));
+			r.ExtractAll(dir + "all", 1, true);
+			// Only the selected entry, in its type's folder, named by its type and TGI, with a .tgi file and the batch file.
+			string file = Assert.Single(Directory.GetFiles(dir + "all", "*", SearchOption.AllDirectories), f => !f.EndsWith(".tgi") && !f.EndsWith(".xml"));
+			Assert.EndsWith("/00000011/TSU_TSU17-00000011_00000022_00000044.bin", file);
+			Assert.Equal("second text", File.ReadAllText(file));
+			Assert.True(File.Exists(file + ".tgi"));
+			Assert.Contains("compress=\"false\"", File.ReadAllText(Assert.Single(Directory.GetFiles(dir + "all", "batch_*.xml"))));
 
+			// The marked entries, decompressed.
+			Directory.CreateDirectory(dir + "marked");
 			r.ExtractMarked(dir + "marked");
-			Assert.Equal(new string('f', 400), File.ReadAllText(dir + "marked/00000011_00000022_00000033"));
-			Assert.True(File.Exists(dir + "marked/0xAC4F8687_00000001_00000002") || Directory.GetFiles(dir + "marked").Length == 2);
+			string[] files = Directory.GetFiles(dir + "marked");
+			Assert.Equal(3, files.Length);	// and the batch file
+			Assert.Equal(new string('f', 400), File.ReadAllText(Assert.Single(files, f => f.EndsWith("00000011_00000022_00000033.bin"))));
 
 			// Into a folder that is not there: nothing is written and the errors are listed.
-			r.ExtractAll(dir + "none/x", 0);
-			Assert.False(Directory.Exists(dir + "none"));
+			r.ExtractAll(dir + "none/x", 0, false);
+			Assert.False(Directory.Exists(dir + "none/x"));
 			Assert.Contains("ErrorListing: Errors encountered during extraction", r.Seen());
 		}
 
