@@ -87,6 +87,15 @@ namespace RalroNo.Tests
 				return (string[])rows.ToArray(typeof(string));
 			}
 
+			public string[] Tags()
+			{
+				Call(browser, "mnuListExtractTags_Click", null, EventArgs.Empty);
+				ArrayList tags = new ArrayList();
+				foreach (ExtendedListItem item in List.Items)
+					tags.Add(item.SubItems[15].Value);
+				return (string[])tags.ToArray(typeof(string));
+			}
+
 			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
 
 			public void ExtractAll(string dir, int selected, bool typeFoldersAndBatch)
@@ -127,6 +136,8 @@ namespace RalroNo.Tests
 					((CheckBox)Ctl(f, "chkOverwrite")).Checked = overwrite;
 					((Button)Ctl(f, "btnInsert")).PerformClick();
 				});
+				if (files == null)
+					Answer("MessageBoxForm", delegate(Form f) { f.Close(); });
 				Call(browser, "mnuListInsert_Click", null, EventArgs.Empty);
 			}
 
@@ -148,6 +159,7 @@ namespace RalroNo.Tests
 					((Form)f).AcceptButton.PerformClick();
 				});
 				Call(browser, "mnuListEditIndex_Click", null, EventArgs.Empty);
+				Call(browser, "mnuListRefresh_Click", null, EventArgs.Empty);
 				browser.SaveCurrent();
 			}
 
@@ -254,7 +266,7 @@ namespace RalroNo.Tests
 			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
 		}
 
-		/// <summary>A TS2 package of three entries: two text resources (the first compressed) and a GMDC.</summary>
+		/// <summary>A TS2 package: two text resources (the first compressed), a GMDC and a BCON.</summary>
 		static string Package(string dir)
 		{
 			string path = dir + "jobs.package";
@@ -264,13 +276,18 @@ namespace RalroNo.Tests
 			Unknown u = Unknown.CreateInstance();
 			u.RawData = Encoding.ASCII.GetBytes(new string('f', 400));	// compressed above 256 bytes
 			u.IsCompressed = true;
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
+			dat.Add(u, TGIEntry.Create(0x12345678, 0x22, 0x33, 0));
 			u = Unknown.CreateInstance();
 			u.RawData = Encoding.ASCII.GetBytes("second text");
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x44, 0));
+			dat.Add(u, TGIEntry.Create(0x12345678, 0x22, 0x44, 0));
 			u = Unknown.CreateInstance();
 			u.RawData = (byte[])typeof(ToolsATests).GetMethod("Gmdc", Any).Invoke(null, null);
 			dat.Add(u, TGIEntry.Create(0xAC4F8687, 1, 2, 3));
+			u = Unknown.CreateInstance();
+			u.RawData = new byte[66];	// a BCON named "consts", no constants
+			Encoding.ASCII.GetBytes("consts").CopyTo(u.RawData, 0);
+			u.RawData[65] = 0x80;
+			dat.Add(u, TGIEntry.Create(0x42434F4E, 1, 0x77, 0));
 			dat.Save();
 			dat.Close();
 			return path;
@@ -289,11 +306,11 @@ namespace RalroNo.Tests
 		{
 			string dir;
 			Remote r = Started(out dir);
-			Assert.Equal(new[] { "33 c", "44", "2", "286B1F03" }, r.Index());	// and the directory of compressed entries
+			Assert.Equal(new[] { "33 c", "44", "2", "77", "286B1F03" }, r.Index());	// and the directory of compressed entries
 			r.ExtractAll(dir + "all", 1, true);
 			// Only the selected entry, in its type's folder, named by its type and TGI, with a .tgi file and the batch file.
 			string file = Assert.Single(Directory.GetFiles(dir + "all", "*", SearchOption.AllDirectories), f => !f.EndsWith(".tgi") && !f.EndsWith(".xml"));
-			Assert.EndsWith("/00000011/TSU_TSU17-00000011_00000022_00000044.bin", file);
+			Assert.EndsWith("/12345678/12345678_00000022_00000044", file);
 			Assert.Equal("second text", File.ReadAllText(file));
 			Assert.True(File.Exists(file + ".tgi"));
 			Assert.Contains("compress=\"false\"", File.ReadAllText(Assert.Single(Directory.GetFiles(dir + "all", "batch_*.xml"))));
@@ -303,12 +320,85 @@ namespace RalroNo.Tests
 			r.ExtractMarked(dir + "marked");
 			string[] files = Directory.GetFiles(dir + "marked");
 			Assert.Equal(3, files.Length);	// and the batch file
-			Assert.Equal(new string('f', 400), File.ReadAllText(Assert.Single(files, f => f.EndsWith("00000011_00000022_00000033.bin"))));
+			Assert.Equal(new string('f', 400), File.ReadAllText(Assert.Single(files, f => f.EndsWith("12345678_00000022_00000033"))));
 
 			// Into a folder that is not there: nothing is written and the errors are listed.
 			r.ExtractAll(dir + "none/x", 0, false);
 			Assert.False(Directory.Exists(dir + "none/x"));
 			Assert.Contains("ErrorListing: Errors encountered during extraction", r.Seen());
+			Assert.Contains("consts", r.Tags());
+		}
+
+		[Fact]
+		public void InsertAddsFilesUnderTheirTgiFilesAndOverwriteDeletesTheOldEntry()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			File.WriteAllText(dir + "new.bin", new string('n', 300));
+			File.WriteAllText(dir + "new.bin.tgi", "0x12345678\n0x00000022\n0x00000055\n0x00000000\n");
+			r.Insert(new[] { dir + "new.bin" }, false);
+			Assert.Equal(new[] { "33 c", "44", "2", "77", "286B1F03", "55 c" }, r.Index());
+			r.Insert(new[] { dir + "new.bin" }, false);	// already there: not inserted again
+			Assert.Equal(6, r.Index().Length);
+			r.Insert(new[] { dir + "new.bin" }, true);
+			Assert.Equal(new[] { "33 c", "44", "2", "77", "286B1F03", "55 c d", "55 c" }, r.Index());
+			r.Insert(null, false);	// no files chosen: the dialog's message, nothing inserted
+			Assert.Contains("MessageBoxForm: ", r.Seen());
+		}
+
+		[Fact]
+		public void EditIndexEntryChangesTheTgiInTheListAndTheSavedPackage()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			r.EditInstance(1, "0x00000066");
+			Assert.Contains("0x12345678 0x00000022 0x00000066", r.Entries());
+			DatFile dat = new DatFile();
+			dat.Load(dir + "jobs.package");
+			Assert.Equal(0x66u, dat.Index[1].TGI.InstanceID);
+			dat.Close();
+		}
+
+		[Fact]
+		public void FilterAndSearchNarrowTheListAndClearingShowsAllAgain()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			string[] all = r.Entries();
+			Assert.Equal(5, all.Length);	// and the directory of compressed entries
+			string[][] filtered = r.FilterThenClear(false, "44");
+			Assert.Equal(new[] { "0x12345678 0x00000022 0x00000044" }, filtered[0]);
+			Assert.Equal(all, filtered[1]);
+			Assert.Equal(all, r.FilterThenClear(false, "")[1]);	// an empty filter keeps every entry
+			string[][] found = r.FilterThenClear(true, "second");
+			Assert.Equal(new[] { "0x12345678 0x00000022 0x00000044" }, found[0]);
+			Assert.Equal(all, found[1]);
+		}
+
+		[Fact]
+		public void ColumnsMoreHidesAColumnAndLayoutsDockTheFileList()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			Assert.Equal(new[] { "first column width 0", "VerticalLeft Right", "VerticalRight Left", "HorizontalBottom Top", "HorizontalTop Bottom" },
+				r.ColumnsAndLayouts());
+		}
+
+		[Fact]
+		public void HexMenuCheckpointsRollsBackAndSavesIntoTheEntry()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			Assert.Equal(new[] { "checkpoint True", "rolled back s", "entry Y", "range 0-10 rows True width 8" }, r.Hex(1));
+		}
+
+		[Fact]
+		public void ExportWritesTheGmdcEntryThroughTheFilterOfTheExportMenu()
+		{
+			string dir;
+			Remote r = Started(out dir);
+			Assert.Equal(new[] { "filter: Geometry Mesh to OBJ Export Filter" }, r.Export(2, dir + "mesh.obj"));
+			Assert.Contains("g top", File.ReadAllLines(dir + "mesh.obj"));
 		}
 
 		[Fact]
