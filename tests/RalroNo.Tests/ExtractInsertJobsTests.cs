@@ -43,7 +43,7 @@ namespace RalroNo.Tests
 				t.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms)
-						if (f.GetType().Name == type && f.Visible)
+						if ((f.GetType().Name == type || f.Text == type) && f.Visible)
 						{
 							t.Stop();
 							seen.Add(type + ": " + f.Text);
@@ -92,7 +92,7 @@ namespace RalroNo.Tests
 				Call(browser, "mnuListExtractTags_Click", null, EventArgs.Empty);
 				ArrayList tags = new ArrayList();
 				foreach (ExtendedListItem item in List.Items)
-					tags.Add(item.SubItems[15].Value);
+					tags.Add(((string)item.SubItems[15].Value).TrimEnd('\0'));
 				return (string[])tags.ToArray(typeof(string));
 			}
 
@@ -199,7 +199,7 @@ namespace RalroNo.Tests
 					f.AcceptButton.PerformClick();
 				});
 				Call(browser, "mnuListHeaderMore_Click", null, EventArgs.Empty);
-				facts.Add("first column width " + List.Columns[0].Width);
+				facts.Add("first column visible " + List.Columns[0].Visible);
 				foreach (string item in new string[] { "VerticalLeft", "VerticalRight", "HorizontalBottom", "HorizontalTop" })
 				{
 					Call(form, "mnuToolsLayout" + item + "_Click", null, EventArgs.Empty);
@@ -245,12 +245,14 @@ namespace RalroNo.Tests
 				MenuItem export = (MenuItem)Get(browser, "mnuListExport");
 				ArrayList facts = new ArrayList();
 				foreach (MenuItem m in export.MenuItems) facts.Add("filter: " + m.Text);
-				Answer("FileDialogForm", delegate(Form f)
+				Answer("Choose .obj file name", delegate(Form f)
 				{
-					foreach (FieldInfo fi in f.GetType().GetFields(Any))
-						if (fi.FieldType == typeof(ComboBox) && fi.Name.Contains("fileName"))
-							((ComboBox)fi.GetValue(f)).Text = file;
-					((Button)f.AcceptButton).PerformClick();
+					foreach (Control c in f.Controls)
+						if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+							c.Text = file;	// the file name box
+					foreach (Control c in f.Controls)
+						if (c is Button && c.Text == "Save")
+							((Button)c).PerformClick();
 				});
 				export.MenuItems[0].PerformClick();
 				return (string[])facts.ToArray(typeof(string));
@@ -284,8 +286,9 @@ namespace RalroNo.Tests
 			u.RawData = (byte[])typeof(ToolsATests).GetMethod("Gmdc", Any).Invoke(null, null);
 			dat.Add(u, TGIEntry.Create(0xAC4F8687, 1, 2, 3));
 			u = Unknown.CreateInstance();
-			u.RawData = new byte[66];	// a BCON named "consts", no constants
+			u.RawData = new byte[68];	// a BCON named "consts" with one constant
 			Encoding.ASCII.GetBytes("consts").CopyTo(u.RawData, 0);
+			u.RawData[64] = 1;
 			u.RawData[65] = 0x80;
 			dat.Add(u, TGIEntry.Create(0x42434F4E, 1, 0x77, 0));
 			dat.Save();
@@ -326,7 +329,7 @@ namespace RalroNo.Tests
 			r.ExtractAll(dir + "none/x", 0, false);
 			Assert.False(Directory.Exists(dir + "none/x"));
 			Assert.Contains("ErrorListing: Errors encountered during extraction", r.Seen());
-			Assert.Contains("consts", r.Tags());
+			Assert.Equal(new[] { "", "", "", "consts", "" }, r.Tags());	// Extract Tags: the BCON's name
 		}
 
 		[Fact]
@@ -380,7 +383,7 @@ namespace RalroNo.Tests
 		{
 			string dir;
 			Remote r = Started(out dir);
-			Assert.Equal(new[] { "first column width 0", "VerticalLeft Right", "VerticalRight Left", "HorizontalBottom Top", "HorizontalTop Bottom" },
+			Assert.Equal(new[] { "first column visible False", "VerticalLeft Right", "VerticalRight Left", "HorizontalBottom Top", "HorizontalTop Bottom" },
 				r.ColumnsAndLayouts());
 		}
 
@@ -399,15 +402,6 @@ namespace RalroNo.Tests
 			Remote r = Started(out dir);
 			Assert.Equal(new[] { "filter: Geometry Mesh to OBJ Export Filter" }, r.Export(2, dir + "mesh.obj"));
 			Assert.Contains("g top", File.ReadAllLines(dir + "mesh.obj"));
-		}
-
-		[Fact]
-		public void Diagnose()
-		{
-			string dir;
-			Remote r = Started(out dir);
-			foreach (string s in r.Entries()) Console.WriteLine("entry " + s);
-			foreach (string s in r.Index()) Console.WriteLine("index " + s);
 		}
 	}
 }
