@@ -21,6 +21,7 @@ namespace RalroNo.Apps
 
 		public ScriptingIDE()
 		{
+			ClientSize = new Size(600, 452);
 			m_compiler = new ScriptCompiler(ScriptLanguage.CSharp);
 			m_compiler.CompileResult += new CompileResultEventHandler(compiler_CompileResult);
 			m_compiler.AddRefAsm("System.Windows.Forms.dll");
@@ -62,7 +63,6 @@ namespace RalroNo.Apps
 			CancelButton = btnClose;
 			Text = "Scripting IDE";
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(600, 452);
 		}
 
 		public void SetBrowserInputs(DatNamespaceCollection allSpaces, DatNamespace curSpace, DatFile curDat)
