@@ -205,7 +205,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 		/// <returns>Last result from configuration.</returns>
 		public ToolResult ConfigureTool()
 		{
-			return ToolResult.None;
+			return ToolResult.Success;
 		}
 		
 		/// <summary>
@@ -216,7 +216,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 		{
 			// The wizard runs modally; the tool reports no result.
 			this.ShowDialog();
-			return ToolResult.None;
+			return ToolResult.Closed;
 		}
 
 		#endregion
@@ -587,7 +587,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 					PopupProgress.Display("Compiling Installer...",null,"Building File List","Compressing: "+temp,11,11);
 					// Compressed at BZip2 level 9 into memory; the stream starts sized to the
 					// input length.
-					BZip2.Compress(fs,ms,9);
+					BZip2.Compress(fs,ms,true,9);
 					rw.AddResource(fileinfo.Name,ms.ToArray());
 					ms.Close();
 					fs.Close();
@@ -626,7 +626,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 			parameters.ReferencedAssemblies.Add("System.dll");
 			parameters.ReferencedAssemblies.Add("System.Drawing.dll");
 			parameters.ReferencedAssemblies.Add("System.Windows.Forms.dll");
-			parameters.ReferencedAssemblies.Add("System.XML.dll");
+			parameters.ReferencedAssemblies.Add("System.Xml.dll");
 			// The compiler is told to embed the resources file and icon written earlier by their
 			// paths, so those files must exist until CompileAssemblyFromSource returns and are
 			// deleted only after it.
