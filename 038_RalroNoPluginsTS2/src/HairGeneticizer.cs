@@ -62,7 +62,7 @@ namespace RalroNo.Plugins.TS2
 
 		public RalroNoPluginType PluginType
 		{
-			get	{ return RalroNoPluginType.SkinTool; }
+			get	{ return RalroNoPluginType.Tool; }
 		}
 
 		public string GameName
@@ -92,9 +92,9 @@ namespace RalroNo.Plugins.TS2
 		}
 
 		/// <summary>
-		/// Fills the list from every package in every namespace and returns Menu only when at least
+		/// Fills the list from every package in every namespace and returns Success only when at least
 		/// one hairtone set was found. When there are no namespaces or no matches, it shows a
-		/// message and returns Cancel.
+		/// message and returns Canceled.
 		/// </summary>
 		public ToolResult ConfigureTool()
 		{
@@ -119,7 +119,7 @@ namespace RalroNo.Plugins.TS2
 						FileInfo fi = new FileInfo(df.Path);
 						packageName = fi.Name;
 
-						DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0x8C1580B5,0,0,0,TGIMethodFlags.TID));
+						DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0x8C1580B5,0,0,0,TGIMethodFlags.TypeID));
 						if(di.Count > 0)
 						{
 							count += di.Count;
@@ -181,18 +181,18 @@ namespace RalroNo.Plugins.TS2
 			}
 
 			if(count > 0)
-				return ToolResult.Menu;
+				return ToolResult.Success;
 
 			MessageBox.Show(this, "No hairtones were found. Load one or more hairtone packages and try again.", "No Hairtones");
-			return ToolResult.Cancel;
+			return ToolResult.Canceled;
 		}
 
 		public ToolResult ExecuteTool()
 		{
-			// Modal call. The tool returns Menu only after the dialog closes.
+			// Modal call. The tool returns Success only after the dialog closes.
 			ShowDialog();
  
-			return ToolResult.Menu;
+			return ToolResult.Success;
 		}
 		#endregion
 
@@ -601,7 +601,7 @@ namespace RalroNo.Plugins.TS2
 				// searches group 0 and instance 0.
 				uint bodyTXMT = 0x02, iid = 0, gid = 0;
 				DatFile df = (DatFile)item.Tag;
-				DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, 0, 0, 0, TGIMethodFlags.TID));
+				DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, 0, 0, 0, TGIMethodFlags.TypeID));
 				if(di.Count>0)
 				{
 					foreach(DatIndexEntry ie in di)
@@ -634,7 +634,7 @@ namespace RalroNo.Plugins.TS2
 					}
 					// Finds the resource index that shares the group and instance of the property
 					// set chosen above.
-					di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xAC506764, gid, iid, 0, TGIMethodFlags.TID | TGIMethodFlags.GID | TGIMethodFlags.IID));
+					di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xAC506764, gid, iid, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID));
 					foreach(DatIndexEntry ie in di)
 					{
 						DatSubFile df2 = df.Files[ie.SubFileID];
@@ -668,7 +668,7 @@ namespace RalroNo.Plugins.TS2
 									// Texture candidates are limited to the group of the chosen
 									// property set. The one shown is the first whose filename
 									// equals the material's base texture name plus "_txtr".
-									DatIndex txtrcoll = df.Find(DatFindFileCriteria.ByTGIRCombo(0x1C4A276C, gid, 0, 0, TGIMethodFlags.TID | TGIMethodFlags.GID));
+									DatIndex txtrcoll = df.Find(DatFindFileCriteria.ByTGIRCombo(0x1C4A276C, gid, 0, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID));
 									foreach(DatIndexEntry txme in txtrcoll)
 									{
 										DatSubFile txtrFile = df.Files[txme.SubFileID];
@@ -1010,7 +1010,7 @@ namespace RalroNo.Plugins.TS2
 			uint iid = 0, gidi = uint.Parse(gid,System.Globalization.NumberStyles.HexNumber);
 			// Without the IID flag, iid plays no part in the match, so every set of this type in
 			// the group is rewritten.
-			DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0x8C1580B5, gidi, iid, 0, TGIMethodFlags.TID | TGIMethodFlags.GID));
+			DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0x8C1580B5, gidi, iid, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID));
 			foreach(DatIndexEntry ie in di)
 			{
 				DatSubFile df2 = df.Files[ie.SubFileID];
@@ -1034,7 +1034,7 @@ namespace RalroNo.Plugins.TS2
 					pset.Properties.Add(new Property("name",name));
 			}
 
-			di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, gidi, iid, 0, TGIMethodFlags.TID | TGIMethodFlags.GID));
+			di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, gidi, iid, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID));
 			foreach(DatIndexEntry ie in di)
 			{
 				DatSubFile df2 = df.Files[ie.SubFileID];

@@ -372,7 +372,7 @@ namespace RalroNo.Plugins.TS2
 			// When the browser was already filled, declining the prompt leaves the current tree in
 			// place and reports Uninitialized.
 			if (m_init && MessageBox.Show(this, "Do you wish to repopulate the Skin Manager?", "Repopulate Browser?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-				return BrowserInitState.Uninitialized;
+				return BrowserInitState.Skipped;
 
 			PopupProgress.Display("Initializing Skin Manager", GetResourceImage("opencustom.png"), "Building Search Tree...", "Creating tree...", 6, 0);
 
@@ -1343,7 +1343,7 @@ namespace RalroNo.Plugins.TS2
 		private void itemActivator_ItemActivated(object sender, ItemActivateEventArgs e)
 		{
 			// What kind of activation?
-			if (e.ActivationType == ItemActivationType.Activate)
+			if (e.ActivationType == ItemActivationType.DoubleClicked)
 			{
 				if (e.ActivatedItem != null && e.ActivatedItem is DiagramNode && e.ActivationData != null)
 				{
