@@ -203,7 +203,11 @@ namespace RalroNo.Tests
 				if (oldName != null) game.SetValue("DisplayName", oldName);
 				game.Close();
 				if (!hadKey)
+				{
 					Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\EA GAMES\\The Sims 2");
+					if (Registry.LocalMachine.OpenSubKey("SOFTWARE\\EA GAMES").SubKeyCount == 0)
+						Registry.LocalMachine.DeleteSubKey("SOFTWARE\\EA GAMES");
+				}
 			}
 
 			TreeView tree = Find<TreeView>(browser, "tvHair");
