@@ -582,7 +582,7 @@ namespace RalroNo.Apps
 						{
 							i++;
 							curarg = args[i];
-							if(curarg[0] == '-' || curarg[0] == '/')
+							if(curarg[0] == '-' || (curarg[0] == '/' && curarg.IndexOf('/', 1) < 0))	// a Unix path (/dir/f) is not a /flag
 								break;
 							else
 								mergefiles.Add(curarg);

@@ -216,8 +216,10 @@ namespace RalroNo.Apps
         {
             if ( disposing )
             {
-                //clean up drag/drop api
-                DragAcceptFiles(this.Handle, false);
+                //clean up drag/drop api (Mono's Application.Exit disposes the closed form a second
+                // time, when its window is gone: Handle would throw then)
+                if (IsHandleCreated)
+                    DragAcceptFiles(this.Handle, false);
                 // The designer creates components only when the form has components that need
                 // disposing, so it can be null.
                 if (components != null) 
