@@ -9,8 +9,11 @@ GAME="$(pwd)/build/game/The Sims 2"
 mkdir -p "$GAME"
 csharp -e "var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\The Sims 2\"); k.SetValue(\"Install Dir\", @\"$GAME\"); k.SetValue(\"DisplayName\", \"The Sims 2\"); k.Close();" || exit 1
 export MONO_IOMAP=all
+# The program runs in its own folder, as a Windows shortcut starts it (the scripting compiler finds
+# RalroNo.DBPF.dll ... there by their bare names); relative file arguments are taken from build/.
+cd build
 if [ -n "$DISPLAY" ]; then
-	exec mono build/RalroNo.Apps.exe "$@"
+	exec mono RalroNo.Apps.exe "$@"
 else
-	exec xvfb-run -a -s "-screen 0 1280x1024x24" mono build/RalroNo.Apps.exe "$@"
+	exec xvfb-run -a -s "-screen 0 1280x1024x24" mono RalroNo.Apps.exe "$@"
 fi

@@ -37,7 +37,7 @@ namespace RalroNo.Apps
 			txtScript.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			txtScript.Text = "using System;\r\nusing System.Windows.Forms;\r\nusing RalroNo.DBPF.IO;\r\nusing RalroNo.Scripting;\r\n\r\n"
 				+ "public class Script : ScriptBase\r\n{\r\n\tpublic override void ScriptMain()\r\n\t{\r\n"
-				+ "\t\tMessageBox.Show(CurrentDBPF == null ? \"No DBPF selected.\" : CurrentDBPF.Index.Count + \" entries.\");\r\n"
+				+ "\t\tMessageBox.Show(m_curDat == null ? \"No DBPF selected.\" : m_curDat.Index.Count + \" entries.\");\r\n"
 				+ "\t}\r\n}\r\n";
 			lstOutput = new ListBox();
 			lstOutput.HorizontalScrollbar = true;
