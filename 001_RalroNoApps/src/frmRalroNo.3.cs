@@ -762,7 +762,8 @@ namespace RalroNo.Apps
 						curArg++;
 					else if(curOpt == "-fn" || curOpt == "/fn")
 						curArg++;
-					else if(!curOpt.StartsWith("-") && !curOpt.StartsWith("/"))
+					// An absolute path on Mono/Linux also starts with '/': an existing file is a path.
+					else if(!curOpt.StartsWith("-") && (!curOpt.StartsWith("/") || File.Exists(curOpt)))
 					{
 						// Add this to the load list.
 						string filename = curOpt;

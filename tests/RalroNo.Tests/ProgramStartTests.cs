@@ -13,9 +13,9 @@ using Xunit;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// The program's start: the main window's constructor and Load with the shipped config, and
-	/// Main's command line. The window runs in an AppDomain whose base is the program folder, as
-	/// when RalroNo.Apps.exe starts there.
+	/// The program's start: Main's command line, and the main window's constructor and Load with
+	/// the shipped config. Each runs in an AppDomain whose base is a program folder, as when
+	/// RalroNo.Apps.exe starts there.
 	/// </summary>
 	public class ProgramStartTests
 	{
@@ -28,25 +28,20 @@ namespace RalroNo.Tests
 				return o.GetType().GetField(name, Any).GetValue(o);
 			}
 
-			/// <summary>User settings as the first-run dialog stores them, so Load goes on to the window.</summary>
-			static void UserSettingsStored()
-			{
-				GlobalConfig cfg = new GlobalConfig();
-				cfg.Load();
-				cfg.UserName = "tester";
-				cfg.UserPath = Build.TempDir();
-				cfg.MainGamePath = Build.TempDir();
-				cfg.Version = Application.ProductVersion;
-				cfg.Save();
-			}
-
 			/// <summary>
-			/// Starts the window (command line "-f file" when a file is given) and tells what it
-			/// shows; an exception that leaves Load comes back as "error: message".
+			/// Starts the window (with "-f file" on the command line when a file is given) and
+			/// tells what it shows; an exception that leaves Load comes back as "error: message".
 			/// </summary>
 			public string[] Start(string file)
 			{
-				UserSettingsStored();
+				// User settings as the first-run dialog stores them, so Load goes on to the window.
+				GlobalConfig cfg = new GlobalConfig();
+				cfg.Load();
+				cfg.UserName = "tester";
+				cfg.UserPath = cfg.MainGamePath = Path.GetTempPath();
+				cfg.Version = Application.ProductVersion;
+				cfg.Save();
+
 				ArrayList facts = new ArrayList();
 				Application.ThreadException += delegate(object s, System.Threading.ThreadExceptionEventArgs e) { facts.Add("error: " + e.Exception.Message); };
 				if (file != null)
@@ -58,24 +53,45 @@ namespace RalroNo.Tests
 					return (string[])facts.ToArray(typeof(string));
 
 				FileBrowser browser = (FileBrowser)Get(form, "usrBrowserFile");
-				foreach (TreeNode space in ((TreeView)Get(browser, "treeNamespace")).Nodes)
+				TreeView tree = (TreeView)Get(browser, "treeNamespace");
+				foreach (TreeNode space in tree.Nodes)
 					foreach (TreeNode dat in space.Nodes)
+					{
 						facts.Add("browser: " + dat.Text);
+						tree.SelectedNode = dat;
+						Application.DoEvents();
+					}
 				foreach (DraleRen.Forms.ExtendedListItem item in ((DraleRen.Forms.ExtendedListView)Get(browser, "listFiles2")).Items)
 					facts.Add("entry: " + item.SubItems[10].Value + " " + item.SubItems[12].Value);
 				foreach (TreeNode set in ((TreeView)Get(form, "treeFileGroups")).Nodes[0].Nodes)
-					facts.Add("group set: " + set.Text);
+					facts.Add("file group set: " + set.Text);
 				foreach (MenuItem tool in ((MenuItem)Get(form, "mnuPluginTools")).MenuItems)
-					facts.Add("tool menu: " + tool.Text);
+					facts.Add("plugins menu: " + tool.Text);
 				foreach (RalroNoPluginStub tool in PluginManager.Instance.GetTools())
 					facts.Add("tool: " + tool.PluginDesc.Name);
-				foreach (RalroNoPluginStub viewer in PluginManager.Instance.GetViewers())
-					facts.Add("viewer: " + viewer.PluginDesc.Name);
 				DraleRen.Forms.SideBar.SideBar sideBar = (DraleRen.Forms.SideBar.SideBar)Get(form, "sideBar");
-				for (int i = 0; i < sideBar.Bands.Count; i++)
-					facts.Add("band: " + sideBar.Bands[i].Title + " " + sideBar.Bands[i].Items.Count);
+				facts.Add("plugins band: " + sideBar.Bands[3].Items.Count);
 				form.Hide();
 				return (string[])facts.ToArray(typeof(string));
+			}
+
+			/// <summary>Runs Main, closing each message box it shows; gives the exit code and the boxes' captions.</summary>
+			public string Main(string[] args)
+			{
+				string shown = "";
+				Timer t = new Timer();
+				t.Interval = 300;
+				t.Tick += delegate {
+					foreach (Form f in new ArrayList(Application.OpenForms))
+					{
+						shown += f.Text + ";";
+						f.Close();
+					}
+				};
+				t.Start();
+				int rc = (int)typeof(frmRalroNo).GetMethod("Main", Any).Invoke(null, new object[] { args });
+				t.Stop();
+				return rc + " " + shown;
 			}
 		}
 
@@ -89,7 +105,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void StartWithFileFillsFileBrowserAndPluginLists()
+		public void StartWithAFileShowsItInTheFileBrowserAndListsThePlugins()
 		{
 			string path = Build.TempDir() + "start.package";
 			DatFile dat = new DatFile();
@@ -101,7 +117,39 @@ namespace RalroNo.Tests
 			dat.Close();
 
 			string[] facts = In(Build.Dir).Start(path);
-			foreach (string f in facts) Console.WriteLine(f);
+
+			Assert.Contains("browser: start.package", facts);
+			Assert.Contains("entry: 0x00000011 0x00000033", facts);
+			Assert.Contains("file group set: The Sims 2", facts);
+			// Every tool plug-in in the build is in Plugins > Tools and in the sidebar's Plugins band.
+			string[] tools = Array.FindAll(facts, delegate(string f) { return f.StartsWith("tool: "); });
+			Assert.NotEmpty(tools);
+			foreach (string tool in tools)
+				Assert.Contains("plugins menu: " + tool.Substring(6), facts);
+			Assert.Contains("plugins band: " + (1 + tools.Length), facts);
+		}
+
+		[Fact]
+		public void StartWithoutTheFileTypesFactoryGivesTheProgramsError()
+		{
+			string dir = Build.TempDir();
+			foreach (string f in Directory.GetFiles(Build.Dir))
+				File.Copy(f, dir + Path.GetFileName(f));
+			Directory.CreateDirectory(dir + "config");
+			File.Copy(Build.Dir + "config/config.xml", dir + "config/config.xml");
+			File.Copy(Build.Dir + "config/plugins.factory.xml", dir + "config/plugins.factory.xml");
+
+			string[] facts = In(dir).Start(null);
+
+			Assert.Equal(new string[] { "error: The file type class factory configuration file does not exist! Unable to load RalroNo. Aborting." }, facts);
+		}
+
+		[Fact]
+		public void HelpIsShownAndAnUnknownOptionExitsWith1()
+		{
+			Remote program = In(Build.Dir);
+			Assert.Equal("0 RalroNo Command Line Help;", program.Main(new string[] { "--help" }));
+			Assert.Equal("1 RalroNo - Not Supported;", program.Main(new string[] { "--bogus" }));
 		}
 	}
 }
