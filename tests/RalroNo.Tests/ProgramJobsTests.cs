@@ -1,0 +1,326 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using RalroNo.Apps;
+using RalroNo.Apps.Configuration;
+using RalroNo.Apps.Options;
+using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
+using RalroNo.Services;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// The program's other jobs (plug-in manager, scripting, options, error reporting, command
+	/// line, config). Jobs that read or write the program folder run in an AppDomain whose base
+	/// is a temp copy of it, so build/ and its config stay as built.
+	/// </summary>
+	public class ProgramJobsTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		static object Get(object o, string name)
+		{
+			return o.GetType().GetField(name, Any).GetValue(o);
+		}
+
+		static object Call(object o, string name, params object[] args)
+		{
+			Type t = o as Type ?? o.GetType();
+			return t.GetMethod(name, Any).Invoke(o is Type ? null : o, args);
+		}
+
+		/// <summary>A temp copy of the program folder: its libraries, the program and its config.</summary>
+		static string ProgramCopy()
+		{
+			string dir = Build.TempDir();
+			foreach (string f in Directory.GetFiles(Build.Dir))
+				if (f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config"))
+					File.Copy(f, dir + Path.GetFileName(f));
+			Directory.CreateDirectory(dir + "config");
+			foreach (string f in Directory.GetFiles(Build.Dir + "config"))
+				File.Copy(f, dir + "config/" + Path.GetFileName(f));
+			// config.xml as shipped (the one in build/ takes what runs of the program saved)
+			File.Copy(Build.Dir + "../001_RalroNoApps/config/config.xml", dir + "config/config.xml", true);
+			Directory.CreateDirectory(dir + "plugins");
+			Directory.CreateDirectory(dir + "logs");
+			return dir;
+		}
+
+		static Remote In(string appBase)
+		{
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = appBase;
+			setup.ConfigurationFile = appBase + "RalroNo.Apps.exe.config";
+			AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps", null, setup);
+			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
+		}
+
+		public class Remote : MarshalByRefObject
+		{
+			/// <summary>Plugins > Manager: the rows of each kind, then Properties of the first viewer.</summary>
+			public string[] PluginManagerWindow()
+			{
+				PluginManager.Instance.Initialize();
+				PluginManagerTool.Open();
+				PluginManagerTool tool = (PluginManagerTool)typeof(PluginManagerTool).GetField("m_plgMgr", Any).GetValue(null);
+				ComboBox kind = (ComboBox)Get(tool, "cboPluginType");
+				ListView list = (ListView)Get(tool, "lstPlugins");
+				ArrayList facts = new ArrayList();
+				foreach (int k in new int[] { 0, 1, 3, 5 })
+				{
+					kind.SelectedIndex = k;
+					foreach (ListViewItem row in list.Items)
+						facts.Add(kind.Text + ": " + row.Text + " | " + row.SubItems[3].Text);
+				}
+				kind.SelectedIndex = 0;
+				PluginProperties props = new PluginProperties();
+				foreach (ListViewItem row in list.Items)
+					if (row.Text == "Exemplar Viewer")
+						props.Populate((RalroNoPluginStub)row.Tag);
+				ListView map = (ListView)Get(props, "lstTypeMap");
+				facts.Add("properties: " + ((Label)Get(props, "lblName")).Text + " " + ((Label)Get(props, "lblPluginType")).Text + " " + ((Label)Get(props, "lblGamename")).Text
+					+ " " + map.Items[0].Text + " " + map.Items[0].SubItems[1].Text);
+				tool.Close();
+				return (string[])facts.ToArray(typeof(string));
+			}
+
+			/// <summary>What Register and --install call: the factory and plugins folder afterwards.</summary>
+			public string[] Install(string dll)
+			{
+				string basePath = AppDomain.CurrentDomain.BaseDirectory;
+				string missing = PluginManager.Install(basePath + "nothere.dll", "*");
+				string done = PluginManager.Install(dll, "*");
+				XmlDocument doc = new XmlDocument();
+				doc.Load(basePath + "config/plugins.factory.xml");
+				XmlElement added = (XmlElement)doc.SelectSingleNode("//pluginset[@game='TS2']/plugin[@name='Skin Fixer']");
+				return new string[] { missing, done, added.OuterXml, File.Exists(basePath + "plugins/" + Path.GetFileName(dll)).ToString() };
+			}
+
+			/// <summary>Tools > Options, OK with another reporting URL.</summary>
+			public string[] Options(string url)
+			{
+				string basePath = AppDomain.CurrentDomain.BaseDirectory;
+				ConfigManager.Instance.Initialize(basePath + "config/config.xml");
+				RalroNoOptions opts = new RalroNoOptions();
+				((TextBox)Get(opts, "txtReportUrl")).Text = url;
+				Call(opts, "btnOK_Click", null, EventArgs.Empty);
+				XmlDocument doc = new XmlDocument();
+				doc.Load(basePath + "config/config.xml");
+				return new string[] { ExceptionReportingManager.Instance.WebServiceLocation, doc.SelectSingleNode("//reporting/@url").Value };
+			}
+
+			/// <summary>
+			/// An error on the UI thread goes to LogError; the dialogs it opens are answered as a
+			/// user would: Report, then the registration (first use), then OK on the outcome.
+			/// </summary>
+			public string[] ReportError(string url)
+			{
+				string basePath = AppDomain.CurrentDomain.BaseDirectory;
+				ConfigManager.Instance.Initialize(basePath + "config/config.xml");
+				ErrorHandleConfig cfg = ConfigManager.Instance.ErrorHandlerCfg;
+				cfg.LoginKey = Guid.Empty;
+				ExceptionReportingManager.Instance.WebServiceLocation = url;
+				ArrayList seen = new ArrayList();
+				Timer answer = new Timer();
+				answer.Interval = 100;
+				answer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+					{
+						if (!f.Visible) continue;
+						if (f is ErrorMessageBox)
+						{
+							seen.Add("error box");
+							f.DialogResult = DialogResult.Yes;
+						}
+						else if (f is ErrorReportingRegistration)
+						{
+							seen.Add("registration");
+							((TextBox)Get(f, "txtFirst")).Text = "Ada";
+							((TextBox)Get(f, "txtLast")).Text = "Lovelace";
+							((TextBox)Get(f, "txtUsername")).Text = "ada";
+							Call(f, "btnRegister_Click", null, EventArgs.Empty);
+						}
+						else
+						{
+							FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+							seen.Add("message: " + (text == null ? f.Text : text.GetValue(f)));
+							f.DialogResult = DialogResult.OK;
+						}
+						break;
+					}
+				};
+				answer.Start();
+				try { throw new InvalidOperationException("Bogus exception"); }
+				catch (Exception ex) { frmRalroNo.LogError(ex, true, false, null); }
+				answer.Stop();
+				seen.Add("login: " + cfg.LoginFirst + " " + cfg.LoginLast + " " + cfg.Username);
+				seen.Add("stored: " + ExceptionReportingManager.Instance.GetUsersReports(cfg.LoginKey));
+				seen.Add("log: " + File.ReadAllText(basePath + "logs/ralrono_errors.log").Contains("Message: Bogus exception"));
+				return (string[])seen.ToArray(typeof(string));
+			}
+
+			/// <summary>Config at start (Initialize) with a file opened, saved on exit; the recent files read back by a new start.</summary>
+			public string[] RecentFiles(string opened)
+			{
+				ConfigManager.Instance.Initialize(AppDomain.CurrentDomain.BaseDirectory + "config/config.xml");
+				ArrayList facts = new ArrayList();
+				foreach (MRUItem item in ConfigManager.Instance.RecentFilesCfg.Files)
+					facts.Add(item.Path + " " + item.GameName);
+				if (opened != null)
+				{
+					ConfigManager.Instance.RecentFilesCfg.Insert(opened, "TS2");
+					ConfigManager.Instance.Save();
+				}
+				facts.Add("types: " + ((FileType[])ConfigManager.Instance.FileTypesCfg.TypeSets["DBPF"]).Length);
+				return (string[])facts.ToArray(typeof(string));
+			}
+		}
+
+		[Fact]
+		public void PluginManagerListsRegisteredPluginsAndPropertiesShowNameTypeGameAndMap()
+		{
+			string[] facts = In(Build.Dir).PluginManagerWindow();
+			Assert.Contains("Viewers: Exemplar Viewer | RalroNo.Plugins.SC4.ExemplarViewer.dll", facts);
+			Assert.Contains("Browsers: SimCity 4 Exemplar Browser | RalroNo.Plugins.SC4.ExemplarViewer.dll", facts);
+			Assert.Contains("Tools: Skin Fixer | RalroNo.Plugins.TS2.SkinFixer.dll", facts);
+			Assert.Contains(facts, f => f.StartsWith("Export Filters: "));
+			Assert.Contains("properties: Exemplar Viewer Viewer SC4 05342861 Any", facts);
+		}
+
+		[Fact]
+		public void RegisterInstallsLibraryIntoPluginsFolderAndFactory_MissingFileIsRefused()
+		{
+			string dir = ProgramCopy();
+			XmlDocument doc = new XmlDocument();
+			doc.Load(dir + "config/plugins.factory.xml");
+			XmlNode fixer = doc.SelectSingleNode("//plugin[@name='Skin Fixer']");
+			fixer.ParentNode.RemoveChild(fixer);
+			doc.Save(dir + "config/plugins.factory.xml");
+
+			string[] r = In(dir).Install(Build.Dir + "plugins/RalroNo.Plugins.TS2.SkinFixer.dll");
+			Assert.Equal("Unagle to register, missing plugin (.dgplugin) file.", r[0]);
+			Assert.Equal("", r[1]);
+			Assert.Contains("library=\"RalroNo.Plugins.TS2.SkinFixer.dll\" qualifiedname=\"RalroNo.Plugins.TS2.SkinFixer\"", r[2]);
+			Assert.Contains("<type>Tool</type>", r[2]);
+			Assert.Equal("True", r[3]);
+		}
+
+		[Fact]
+		public void ScriptingIdeRunsScriptAgainstOpenPackage_ErrorsAreListed()
+		{
+			string path = Build.TempDir() + "ide.package";
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes("x");
+			dat.Add(u, TGIEntry.Create(1, 2, 3, 0));
+			dat.Save();
+
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Build.Dir;	// the program runs in its folder (run.sh)
+			try
+			{
+				ScriptingIDE ide = new ScriptingIDE();
+				ide.SetBrowserInputs(null, null, dat);
+				TextBox script = (TextBox)Get(ide, "txtScript");
+				ListBox output = (ListBox)Get(ide, "lstOutput");
+				script.Text = script.Text.Replace("MessageBox.Show(", "AppDomain.CurrentDomain.SetData(\"ide.ran\", ");
+				Call(ide, "btnRun_Click", null, EventArgs.Empty);
+				Assert.Equal("1 entries.", AppDomain.CurrentDomain.GetData("ide.ran"));
+				Assert.Equal("Compiled.", output.Items[0]);
+
+				script.Text = script.Text.Replace("m_curDat.Index", "m_curDat.Nothing");
+				Call(ide, "btnCompile_Click", null, EventArgs.Empty);
+				Assert.Contains(output.Items.Cast<string>(), s => s.StartsWith("ERROR: ") && s.Contains("Nothing"));
+				Assert.Equal("Compile failed.", output.Items[output.Items.Count - 1]);
+			}
+			finally { Environment.CurrentDirectory = cwd; dat.Close(); }
+		}
+
+		[Fact]
+		public void OptionsOkStoresReportingUrlInConfigAndReporter()
+		{
+			string[] r = In(ProgramCopy()).Options("http://127.0.0.1:1/x.asmx");
+			Assert.Equal(new string[] { "http://127.0.0.1:1/x.asmx", "http://127.0.0.1:1/x.asmx" }, r);
+		}
+
+		[Fact]
+		public void ErrorIsShownLoggedAndReportedToServerAfterRegistering()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Build.Dir + "stubs/ExceptionReportingServer.exe\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			try
+			{
+				server.StandardOutput.ReadLine();	// "Listening on ..."
+				string[] seen = In(ProgramCopy()).ReportError("http://127.0.0.1:" + port + "/ExceptionReporting.asmx");
+				Assert.Equal("error box", seen[0]);
+				Assert.Equal("registration", seen[1]);
+				Assert.Equal("message: Error reporting was successful.", seen[2]);
+				Assert.Equal("login: Ada Lovelace ada", seen[3]);
+				Assert.StartsWith("stored: 1\t", seen[4]);
+				Assert.Contains("[Exception Report (1)]", seen[4]);
+				Assert.Equal("log: True", seen[5]);
+			}
+			finally { server.Kill(); }
+		}
+
+		[Fact]
+		public void CommandLineMergeChecksInputsAndWritesLog()
+		{
+			string dir = Build.TempDir();
+			File.WriteAllText(dir + "a.package", "x");
+			// Unix paths start with '/' like the /m style flags.
+			int rc = (int)Call(typeof(frmRalroNo), "CmdLineMerge", (object)new string[] { "-m", dir + "a.package", dir + "b.package", "-mo", dir + "out.package", "-o", dir + "merge.log" });
+			Assert.Equal(-1, rc);
+			string log = File.ReadAllText(dir + "merge.log");
+			Assert.Contains("File " + dir + "b.package does not exist!!", log);
+			Assert.Contains("Merging aborted.", log);
+
+			File.WriteAllText(dir + "b.package", "x");
+			rc = (int)Call(typeof(frmRalroNo), "CmdLineMerge", (object)new string[] { "-m", dir + "a.package", dir + "b.package", "-mo", dir + "out.package", "-o", dir + "merge.log" });
+			Assert.Equal(0, rc);
+			Assert.Contains("Merging complete.", File.ReadAllText(dir + "merge.log"));
+		}
+
+		[Fact]
+		public void OpenedFileIsInRecentListAtNextStart()
+		{
+			string dir = ProgramCopy();
+			string[] first = In(dir).RecentFiles("/data/a.package");
+			Assert.Equal(new string[] { "types: 2" }, first);
+			string[] next = In(dir).RecentFiles(null);
+			Assert.Equal(new string[] { "/data/a.package TS2", "types: 2" }, next);
+		}
+
+		[Fact]
+		public void RecentListMovesReopenedFileToFrontAndKeepsTen()
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<recentfiles><recentfile path=\"a\" type=\"TS2\"/><recentfile path=\"n\"/></recentfiles>");
+			MRUConfig mru = new MRUConfig(doc.DocumentElement);
+			mru.Insert("n", "");
+			Assert.Equal(new string[] { "n", "a" }, mru.Files.Cast<MRUItem>().Select(i => i.Path).ToArray());
+			for (int i = 0; i < 12; i++)
+				mru.Insert("f" + i, "SC4");
+			Assert.Equal(10, mru.Files.Count);
+			Assert.Equal("f11", ((MRUItem)mru.Files[0]).Path);
+			mru.Save(doc.DocumentElement, doc);
+			Assert.Equal("SC4", ((XmlElement)doc.DocumentElement.FirstChild).GetAttribute("type"));
+			Assert.Equal("f2", ((XmlElement)doc.DocumentElement.LastChild).GetAttribute("path"));
+		}
+	}
+}
