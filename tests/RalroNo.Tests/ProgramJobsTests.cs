@@ -94,6 +94,26 @@ namespace RalroNo.Tests
 				return (string[])facts.ToArray(typeof(string));
 			}
 
+			/// <summary>The sidebar's browser item clicked in the main window: what is in front, and the tool bar bands.</summary>
+			public string[] SidebarBrowser(string name)
+			{
+				PluginManager.Instance.Initialize();
+				frmRalroNo form = new frmRalroNo();
+				Call(form, "PopulateBrowserPlugins");
+				DraleRen.Forms.SideBar.SideBar bar = (DraleRen.Forms.SideBar.SideBar)Get(form, "sideBar");
+				foreach (DraleRen.Forms.SideBar.SideBarItem item in bar.Bands[0].Items)
+					if (item.Text == name)
+						Call(form, "pluginBrowser_Click", null, new DraleRen.Forms.SideBar.SideBarClickEventArgs(item));
+				Control front = ((Panel)Get(form, "pnlMain")).Controls[0];
+				IRalroNoBrowser browser = (IRalroNoBrowser)front;
+				ArrayList facts = new ArrayList();
+				facts.Add(front.GetType().FullName + " " + front.Dock);
+				foreach (Control band in ((DraleRen.Forms.ReBar)Get(form, "reBar")).Bands)
+					facts.Add(band == browser.BrowserToolBar ? "browser tool bar" : "band");
+				form.Dispose();
+				return (string[])facts.ToArray(typeof(string));
+			}
+
 			/// <summary>What Register and --install call: the factory and plugins folder afterwards.</summary>
 			public string[] Install(string dll)
 			{
@@ -196,6 +216,13 @@ namespace RalroNo.Tests
 			Assert.Contains("Tools: Skin Fixer | RalroNo.Plugins.TS2.SkinFixer.dll", facts);
 			Assert.Contains(facts, f => f.StartsWith("Export Filters: "));
 			Assert.Contains("properties: Exemplar Viewer Viewer SC4 05342861 Any", facts);
+		}
+
+		[Fact]
+		public void SidebarBrowserShowsItsControlAndToolBarInMainWindow()
+		{
+			string[] facts = In(Build.Dir).SidebarBrowser("SimCity 4 Exemplar Browser");
+			Assert.Equal(new string[] { "RalroNo.Plugins.SC4.ExemplarBrowser Fill", "band", "browser tool bar" }, facts);
 		}
 
 		[Fact]
