@@ -114,6 +114,35 @@ namespace RalroNo.Tests
 				return (string[])facts.ToArray(typeof(string));
 			}
 
+			/// <summary>Plugins > Tools > name: the windows that open, each closed as a user would.</summary>
+			public string[] ToolFromMenu(string name)
+			{
+				PluginManager.Instance.Initialize();
+				frmRalroNo form = new frmRalroNo();
+				Call(form, "PopulateToolPlugins");
+				ArrayList seen = new ArrayList();
+				Timer answer = new Timer();
+				answer.Interval = 100;
+				answer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+					{
+						if (!f.Visible || f == form) continue;
+						FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+						seen.Add(text != null ? "message: " + text.GetValue(f) : "tool: " + f.GetType().Name);
+						f.DialogResult = text != null ? DialogResult.OK : DialogResult.Cancel;
+						break;
+					}
+				};
+				answer.Start();
+				foreach (MenuItem tool in ((MenuItem)Get(form, "mnuPluginTools")).MenuItems)
+					if (tool.Text == name)
+						tool.PerformClick();
+				answer.Stop();
+				form.Dispose();
+				return (string[])seen.ToArray(typeof(string));
+			}
+
 			/// <summary>What Register and --install call: the factory and plugins folder afterwards.</summary>
 			public string[] Install(string dll)
 			{
@@ -216,6 +245,13 @@ namespace RalroNo.Tests
 			Assert.Contains("Tools: Skin Fixer | RalroNo.Plugins.TS2.SkinFixer.dll", facts);
 			Assert.Contains(facts, f => f.StartsWith("Export Filters: "));
 			Assert.Contains("properties: Exemplar Viewer Viewer SC4 05342861 Any", facts);
+		}
+
+		[Fact]
+		public void ToolFromPluginsMenuOpensAndTellsItWasCanceled()
+		{
+			string[] seen = In(Build.Dir).ToolFromMenu("Skin Fixer");
+			Assert.Equal(new string[] { "tool: SkinFixer", "message: Processing was canceled." }, seen);
 		}
 
 		[Fact]
