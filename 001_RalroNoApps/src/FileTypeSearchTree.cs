@@ -19,6 +19,8 @@ namespace RalroNo.Apps
 
 		public FileTypeSearchTree()
 		{
+			// Sized first, so that the anchored controls keep their places.
+			ClientSize = new Size(312, 344);
 			cboGame = new ComboBox();
 			cboGame.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboGame.Items.AddRange(new object[] {"TS2", "SC4"});
@@ -40,7 +42,6 @@ namespace RalroNo.Apps
 			AcceptButton = btnSearch;
 			Text = "File Type Search";
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(312, 344);
 			cboGame.SelectedIndex = 0;
 		}
 

@@ -21,6 +21,8 @@ namespace RalroNo.Apps
 
 		public ScriptingIDE()
 		{
+			// Sized first, so that the anchored controls keep their places.
+			ClientSize = new Size(600, 452);
 			m_compiler = new ScriptCompiler(ScriptLanguage.CSharp);
 			m_compiler.CompileResult += new CompileResultEventHandler(compiler_CompileResult);
 			m_compiler.AddRefAsm("System.Windows.Forms.dll");
@@ -36,7 +38,7 @@ namespace RalroNo.Apps
 			txtScript.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			txtScript.Text = "using System;\r\nusing System.Windows.Forms;\r\nusing RalroNo.DBPF.IO;\r\nusing RalroNo.Scripting;\r\n\r\n"
 				+ "public class Script : ScriptBase\r\n{\r\n\tpublic override void ScriptMain()\r\n\t{\r\n"
-				+ "\t\tMessageBox.Show(CurrentDBPF == null ? \"No DBPF selected.\" : CurrentDBPF.Index.Count + \" entries.\");\r\n"
+				+ "\t\tMessageBox.Show(m_curDat == null ? \"No DBPF selected.\" : m_curDat.Index.Count + \" entries.\");\r\n"
 				+ "\t}\r\n}\r\n";
 			lstOutput = new ListBox();
 			lstOutput.HorizontalScrollbar = true;
@@ -62,7 +64,6 @@ namespace RalroNo.Apps
 			CancelButton = btnClose;
 			Text = "Scripting IDE";
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(600, 452);
 		}
 
 		public void SetBrowserInputs(DatNamespaceCollection allSpaces, DatNamespace curSpace, DatFile curDat)

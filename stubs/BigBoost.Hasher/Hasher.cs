@@ -42,7 +42,7 @@ namespace BigBoost.Hasher
 		private void txtInput_TextChanged(object sender, EventArgs e)
 		{
 			byte[] data = Encoding.ASCII.GetBytes(txtInput.Text);
-			txtHashes.Text = "CRC32:      0x" + CRCHash.GenerateCRC32(data).ToString("X8") + "\r\n"
+			txtHashes.Text = "CRC32:       0x" + CRCHash.GenerateCRC32(data).ToString("X8") + "\r\n"
 				+ "CRC32 (TS2): 0x" + CRCHash.GenerateCRC32_TS2(data).ToString("X8") + "\r\n"
 				+ "CRC24 (TS2): 0x" + CRCHash.GenerateCRC24_TS2(data).ToString("X6") + "\r\n"
 				+ "CRC24 (LUA): 0x" + CRCHash.GenerateCRC24_LUA(data).ToString("X6");
