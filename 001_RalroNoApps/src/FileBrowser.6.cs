@@ -5,8 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using DraleRen.Forms;
-using DraleRen.Forms.Actions;
-using DraleRen.Forms.Themes;
 using RalroNo.Support;
 using RalroNo.Plugins;
 using RalroNo.DBPF.IO;
@@ -764,23 +762,23 @@ namespace RalroNo.Apps
 			{
 				IRalroNoExportFilter filter = (IRalroNoExportFilter)datfil.PluginInst;
 				FilterResult fr = filter.ConfigureFilter();
-				// Ignored and Cancelled drop the plug-in instance. Aborted returns but keeps it.
-				// DlgOmitted and Success go on to export, and any other result stops here.
-				if (fr == FilterResult.Ignored)
+				// Skipped and Canceled drop the plug-in instance. Failure returns but keeps it.
+				// Closed and Success go on to export, and any other result stops here.
+				if (fr == FilterResult.Skipped)
 				{
 					datfil.ClearInstance();
 					return;
 				}
-				else if (fr == FilterResult.Cancelled)
+				else if (fr == FilterResult.Canceled)
 				{
 					datfil.ClearInstance();
 					return;
 				}
-				else if (fr == FilterResult.Aborted)
+				else if (fr == FilterResult.Failure)
 				{
 					return;
 				}
-				else if (fr == FilterResult.DlgOmitted)
+				else if (fr == FilterResult.Closed)
 				{
 				}
 				else if (fr == FilterResult.Success)

@@ -16,7 +16,6 @@ namespace RalroNo.Apps
 	using DraleRen.Collections;
 	using DraleRen.Forms;
 	using DraleRen.Forms.SideBar;
-	using DraleRen.Providers;
 	using Skybound.VisualStyles;
 
 	public partial class frmRalroNo : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter

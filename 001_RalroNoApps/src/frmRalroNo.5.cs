@@ -8,16 +8,12 @@ using System.Windows.Forms;
 using BigBoost.Hasher;
 using RalroNo.Apps.Configuration;
 using RalroNo.Apps.Options;
-using RalroNo.DBPF.DML;
-using RalroNo.DBPF.DML.Database;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Scripting;
 using RalroNo.Services;
 using DraleRen.Forms;
 using DraleRen.Forms.SideBar;
-using DraleRen.IO;
-using DraleRen.Text.Search;
 
 namespace RalroNo.Apps
 {
@@ -57,7 +53,7 @@ namespace RalroNo.Apps
 			iRalroNoPlugin.BasePath = this.basePath;
 
 			IRalroNoBrowser	iRalroNoBrowser = (IRalroNoBrowser)stub.PluginInst;
-			if (iRalroNoBrowser.InitBrowser() == BrowserInitState.Error)
+			if (iRalroNoBrowser.InitBrowser() == BrowserInitState.Errored)
 			{
 				string errorInfo = "No extended error info.";
 

@@ -1,0 +1,155 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using RalroNo.Apps;
+using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
+using RalroNo.Support;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// The program's start: Main's command line, and the main window's constructor and Load with
+	/// the shipped config. Each runs in an AppDomain whose base is a program folder, as when
+	/// RalroNo.Apps.exe starts there.
+	/// </summary>
+	public class ProgramStartTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		public class Remote : MarshalByRefObject
+		{
+			static object Get(object o, string name)
+			{
+				return o.GetType().GetField(name, Any).GetValue(o);
+			}
+
+			/// <summary>
+			/// Starts the window (with "-f file" on the command line when a file is given) and
+			/// tells what it shows; an exception that leaves Load comes back as "error: message".
+			/// </summary>
+			public string[] Start(string file)
+			{
+				// User settings as the first-run dialog stores them, so Load goes on to the window.
+				GlobalConfig cfg = new GlobalConfig();
+				cfg.Load();
+				cfg.UserName = "tester";
+				cfg.UserPath = cfg.MainGamePath = Path.GetTempPath();
+				cfg.Version = Application.ProductVersion;
+				cfg.Save();
+
+				ArrayList facts = new ArrayList();
+				Application.ThreadException += delegate(object s, System.Threading.ThreadExceptionEventArgs e) { facts.Add("error: " + e.Exception.Message); };
+				if (file != null)
+					frmRalroNo.LoadFilesOptions(new string[] { "-f", file }, 0);
+				frmRalroNo form = new frmRalroNo();
+				form.Show();
+				Application.DoEvents();
+				if (facts.Count > 0)
+					return (string[])facts.ToArray(typeof(string));
+
+				FileBrowser browser = (FileBrowser)Get(form, "usrBrowserFile");
+				TreeView tree = (TreeView)Get(browser, "treeNamespace");
+				foreach (TreeNode space in tree.Nodes)
+					foreach (TreeNode dat in space.Nodes)
+					{
+						facts.Add("browser: " + dat.Text);
+						tree.SelectedNode = dat;
+						Application.DoEvents();
+					}
+				foreach (DraleRen.Forms.ExtendedListItem item in ((DraleRen.Forms.ExtendedListView)Get(browser, "listFiles2")).Items)
+					facts.Add("entry: " + item.SubItems[10].Value + " " + item.SubItems[12].Value);
+				foreach (TreeNode set in ((TreeView)Get(form, "treeFileGroups")).Nodes[0].Nodes)
+					facts.Add("file group set: " + set.Text);
+				foreach (MenuItem tool in ((MenuItem)Get(form, "mnuPluginTools")).MenuItems)
+					facts.Add("plugins menu: " + tool.Text);
+				foreach (RalroNoPluginStub tool in PluginManager.Instance.GetTools())
+					facts.Add("tool: " + tool.PluginDesc.Name);
+				DraleRen.Forms.SideBar.SideBar sideBar = (DraleRen.Forms.SideBar.SideBar)Get(form, "sideBar");
+				facts.Add("plugins band: " + sideBar.Bands[3].Items.Count);
+				form.Hide();
+				return (string[])facts.ToArray(typeof(string));
+			}
+
+			/// <summary>Runs Main, closing each message box it shows; gives the exit code and the boxes' captions.</summary>
+			public string Main(string[] args)
+			{
+				string shown = "";
+				Timer t = new Timer();
+				t.Interval = 300;
+				t.Tick += delegate {
+					foreach (Form f in new ArrayList(Application.OpenForms))
+					{
+						shown += f.Text + ";";
+						f.Close();
+					}
+				};
+				t.Start();
+				int rc = (int)typeof(frmRalroNo).GetMethod("Main", Any).Invoke(null, new object[] { args });
+				t.Stop();
+				return rc + " " + shown;
+			}
+		}
+
+		static Remote In(string appBase)
+		{
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = appBase;
+			setup.ConfigurationFile = appBase + "RalroNo.Apps.exe.config";
+			AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps", null, setup);
+			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
+		}
+
+		[Fact]
+		public void StartWithAFileShowsItInTheFileBrowserAndListsThePlugins()
+		{
+			string path = Build.TempDir() + "start.package";
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes("a resource");
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
+			dat.Save();
+			dat.Close();
+
+			string[] facts = In(Build.Dir).Start(path);
+
+			Assert.Contains("browser: start.package", facts);
+			Assert.Contains("entry: 0x00000011 0x00000033", facts);
+			Assert.Contains("file group set: The Sims 2", facts);
+			// Every tool plug-in in the build is in Plugins > Tools and in the sidebar's Plugins band.
+			string[] tools = Array.FindAll(facts, delegate(string f) { return f.StartsWith("tool: "); });
+			Assert.NotEmpty(tools);
+			foreach (string tool in tools)
+				Assert.Contains("plugins menu: " + tool.Substring(6), facts);
+			Assert.Contains("plugins band: " + (1 + tools.Length), facts);
+		}
+
+		[Fact]
+		public void StartWithoutTheFileTypesFactoryGivesTheProgramsError()
+		{
+			string dir = Build.TempDir();
+			foreach (string f in Directory.GetFiles(Build.Dir))
+				File.Copy(f, dir + Path.GetFileName(f));
+			Directory.CreateDirectory(dir + "config");
+			File.Copy(Build.Dir + "config/config.xml", dir + "config/config.xml");
+			File.Copy(Build.Dir + "config/plugins.factory.xml", dir + "config/plugins.factory.xml");
+
+			string[] facts = In(dir).Start(null);
+
+			Assert.Equal(new string[] { "error: The file type class factory configuration file does not exist! Unable to load RalroNo. Aborting." }, facts);
+		}
+
+		[Fact]
+		public void HelpIsShownAndAnUnknownOptionExitsWith1()
+		{
+			Remote program = In(Build.Dir);
+			Assert.Equal("0 RalroNo Command Line Help;", program.Main(new string[] { "--help" }));
+			Assert.Equal("1 RalroNo - Not Supported;", program.Main(new string[] { "--bogus" }));
+		}
+	}
+}
