@@ -10,7 +10,7 @@ namespace RalroNo.Plugins.TS2 {
   using RalroNo.DBPF.IO;
   using RalroNo.Types.TS2;
 
-  public class SRELViewer : RalroNo.DBPF.IO.RalroNoControl, IRalroNoPlugin, IRalroNoViewer {
+  public class SRELViewer : RalroNo.Plugins.RalroNoControl, IRalroNoPlugin, IRalroNoViewer {
     #region Controls
     private System.Windows.Forms.GroupBox grpRelMe;
     private System.Windows.Forms.CheckBox chkRelKnownMe;
@@ -797,6 +797,8 @@ namespace RalroNo.Plugins.TS2 {
         this.srelMe.Data.FamilyType = fR;
         // When no family type is selected, SelectedIndex is -1, so this stores 0.
         this.srelMe.Data.FamilyRelType = this.cboRelFamTypeMe.SelectedIndex + 1;
+        // Setting Data back marks the record changed, so the package saves it.
+        this.srelMe.Data = this.srelMe.Data;
         // The reverse record is updated only when it exists; otherwise the second panel is
         // disabled and holds reset values.
         if (this.srelThem != null) {
@@ -817,6 +819,7 @@ namespace RalroNo.Plugins.TS2 {
           if (this.chkRelFamilyThem.Checked) fS += 64;
           this.srelThem.Data.FamilyType = fS;
           this.srelThem.Data.FamilyRelType = this.cboRelFamTypeThem.SelectedIndex + 1;
+          this.srelThem.Data = this.srelThem.Data;
         }
       }
     }
@@ -872,7 +875,7 @@ namespace RalroNo.Plugins.TS2 {
       PopupStatus.Display("Reading CPFs", progVal);
       // The character files are read from the "Characters" folder beside the current package, and
       // only files matching N*.package are used.
-      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOf("\\") + 1);
+      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
       path += "Characters";
       DirectoryInfo dir = new DirectoryInfo(path);
       FileInfo[] fInfo = dir.GetFiles("N*.package");
@@ -888,8 +891,8 @@ namespace RalroNo.Plugins.TS2 {
         DatFile cpfDBPF = new DatFile();
         cpfDBPF.GameName = "TS2";
         cpfDBPF.Load(fi.FullName);
-        while (!cpfDBPF.IsLoaded && cpfDBPF.State != DatFileStates.Error) Thread.Sleep(10);
-        if (cpfDBPF.State != DatFileStates.Error) {
+        while (!cpfDBPF.IsLoaded && cpfDBPF.State != DatFileStates.Errored) Thread.Sleep(10);
+        if (cpfDBPF.State != DatFileStates.Errored) {
           DatFindFileCriteria find = DatFindFileCriteria.Empty;
           find.TGIMethod = TGIMethodFlags.TypeID;
           find.TypeID = (uint)OBJD.TypeID;
