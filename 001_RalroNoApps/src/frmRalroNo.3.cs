@@ -762,7 +762,7 @@ namespace RalroNo.Apps
 						curArg++;
 					else if(curOpt == "-fn" || curOpt == "/fn")
 						curArg++;
-					else if(!curOpt.StartsWith("-") && !curOpt.StartsWith("/"))
+					else if(!curOpt.StartsWith("-") && (!curOpt.StartsWith("/") || File.Exists(curOpt)))	// a Unix path starts with '/' too
 					{
 						// Add this to the load list.
 						string filename = curOpt;
