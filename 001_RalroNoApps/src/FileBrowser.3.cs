@@ -776,14 +776,14 @@ namespace RalroNo.Apps {
 						}
 					}
 				}
-				DatFindFileCriteria crit = DatFindFileCriteria.Empty;
+				DatFindFileCriteria crit = DatFindFileCriteria.ByTGIR(tgi);
 				crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID |
 					TGIMethodFlags.InstanceID | TGIMethodFlags.ResourceID;
 				DatIndexEntry loc = dat.FindFirst(crit);
 				// With Overwrite set, an existing entry is marked deleted and the new one is still
 				// added. Without it the insert returns and adds nothing.
 				if (loc != DatIndexEntry.Empty && opts.Overwrite)
-					loc.Deleted = true; // mark previous file as deleted
+					dat.Delete(dat.Files[loc.SubFileID].IndexID); // mark previous file as deleted
 				else if (loc != DatIndexEntry.Empty && !opts.Overwrite)
 					return; // something already exists at the created TGI location
 				dat.Add(unknown, tgi);

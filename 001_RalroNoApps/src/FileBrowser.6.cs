@@ -214,7 +214,7 @@ namespace RalroNo.Apps
 				// takes the first match.
 				find.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | TGIMethodFlags.InstanceID;
 				RalroNo.DBPF.IO.DatIndexEntry index = m_curDat.FindFirst(find);
-				index.Marked = true;
+				m_curDat.Mark(m_curDat.Files[index.SubFileID].IndexID);	// index is a copy of the entry
 				// Row colours: deleted and marked 215,203,201; marked only 215,215,198; deleted
 				// only 215,191,181; neither uses the default window style.
 				if (index.Deleted == true)
