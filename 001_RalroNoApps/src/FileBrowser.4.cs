@@ -140,6 +140,7 @@ namespace RalroNo.Apps
 			}
             else if (n.Tag.GetType() == typeof(DatFile)) {
 				DatFile dat = (DatFile)n.Tag;
+				m_curSpace = (DatNamespace)n.Parent.Tag;	// the DBPF Files menu works on the file's namespace
 
 				if (dat != m_curDat) {
 					m_curDat = dat;

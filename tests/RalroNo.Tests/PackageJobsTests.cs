@@ -1,0 +1,475 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DraleRen.Forms;
+using RalroNo.Apps;
+using RalroNo.DBPF.IO;
+using RalroNo.Support;
+using Xunit;
+
+namespace RalroNo.Tests
+{
+	/// <summary>
+	/// The package jobs of the main window's File menu, tool bar and file browser (open, select,
+	/// create, save/close, namespaces, marking), run through the window's own handlers. The window
+	/// starts once, in an AppDomain whose base is the program folder; its modal dialogs are
+	/// answered as a user would (file name typed, OK/Open/Save/Yes pressed).
+	/// </summary>
+	public class PackageJobsTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		public const uint BCON = 0x42434F4E;
+
+		/// <summary>Three entries: plain, compressed, and a BCON that the BCON viewer handles.</summary>
+		public static string MakePackage(string path)
+		{
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes("plain resource data");
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
+			u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "compressible text ", 50).ToString());
+			u.IsCompressed = true;
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x34, 0));
+			byte[] bcon = new byte[70];
+			Encoding.ASCII.GetBytes("Test BCON").CopyTo(bcon, 0);
+			bcon[64] = 2; bcon[66] = 5; bcon[68] = 7;
+			u = Unknown.CreateInstance();
+			u.RawData = bcon;
+			dat.Add(u, TGIEntry.Create(BCON, 0x7FD46CD0, 0x1001, 0));
+			dat.Save();
+			dat.Close();
+			return path;
+		}
+
+		public class Remote : MarshalByRefObject
+		{
+			frmRalroNo form;
+			FileBrowser browser;
+			public ArrayList Messages = new ArrayList();
+
+			public static object Get(object o, string name)
+			{
+				return o.GetType().GetField(name, Any).GetValue(o);
+			}
+
+			public override object InitializeLifetimeService() { return null; }
+
+			/// <summary>Starts the window with "-f file" and shows the file browser.</summary>
+			public void Start(string file)
+			{
+				GlobalConfig cfg = new GlobalConfig();
+				cfg.Load();
+				cfg.UserName = "tester";
+				cfg.UserPath = Build.TempDir();
+				cfg.MainGamePath = Build.TempDir();
+				cfg.Version = Application.ProductVersion;
+				cfg.Save();
+				frmRalroNo.LoadFilesOptions(new string[] { "-f", file }, 0);
+				form = new frmRalroNo();
+				form.Show();
+				Application.DoEvents();
+				browser = (FileBrowser)Get(form, "usrBrowserFile");
+			}
+
+			/// <summary>
+			/// Runs a handler and answers the modal dialogs it opens: a file dialog gets path typed
+			/// and Open/Save pressed; a message box is recorded (caption: text) and OK/Yes pressed;
+			/// any other form is given to fill and closed with OK.
+			/// </summary>
+			void Run(object owner, string handler, string path, Action<Form> fill)
+			{
+				Form answered = null;
+				Timer t = new Timer();
+				t.Interval = 100;
+				t.Tick += delegate
+				{
+					Form f = Application.OpenForms[Application.OpenForms.Count - 1];
+					if (f == form || f == answered || !f.Visible)
+						return;
+					answered = f;
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+						Messages.Add(f.Text + ": " + (text != null ? text.GetValue(f) : ""));
+						foreach (Control c in All(f))
+							if (c is Button && (c.Text.Replace("&", "") == "OK" || c.Text.Replace("&", "") == "Yes"))
+							{
+								((Button)c).PerformClick();
+								break;
+							}
+					}
+					else if (fill == null)
+					{
+						foreach (Control c in All(f))
+							if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+								c.Text = path;
+						foreach (Control c in All(f))
+							if (c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))
+								((Button)c).PerformClick();
+					}
+					else
+					{
+						fill(f);
+						f.DialogResult = DialogResult.OK;
+					}
+				};
+				t.Start();
+				try
+				{
+					owner.GetType().GetMethod(handler, Any).Invoke(owner, new object[] { null, EventArgs.Empty });
+					Application.DoEvents();
+				}
+				finally
+				{
+					t.Stop();
+				}
+			}
+
+			static ArrayList All(Control c)
+			{
+				ArrayList list = new ArrayList();
+				foreach (Control child in c.Controls)
+				{
+					list.Add(child);
+					list.AddRange(All(child));
+				}
+				return list;
+			}
+
+			/// <summary>A main window handler; a file dialog it opens gets path.</summary>
+			public void Window(string handler, string path) { Run(form, handler, path, null); }
+
+			/// <summary>A file browser handler; a file dialog it opens gets path.</summary>
+			public void Browser(string handler, string path) { Run(browser, handler, path, null); }
+
+			/// <summary>A create handler, its CreateDBPFOpts filled with the name and format.</summary>
+			void Create(object owner, string handler, string path, bool ver11)
+			{
+				Run(owner, handler, null, delegate(Form f)
+				{
+					((CreateDBPFOpts)f).Filename = path;
+					((CreateDBPFOpts)f).UseVer11 = ver11;
+				});
+			}
+			public void CreateFromToolBar(string path, bool ver11) { Create(form, "cbNew_Click", path, ver11); }
+			public void CreateFromTree(string path, bool ver11) { Create(browser, "mnuDBPFFilesCreate_Click", path, ver11); }
+
+			public void Recent(int i)
+			{
+				((MenuItem)Get(form, "mnuFileRecent")).MenuItems[i].PerformClick();
+				Application.DoEvents();
+			}
+
+			TreeView Tree { get { return (TreeView)Get(browser, "treeNamespace"); } }
+			ExtendedListView List { get { return (ExtendedListView)Get(browser, "listFiles2"); } }
+
+			/// <summary>The namespace tree: "namespace" and "namespace/file state" lines.</summary>
+			public string[] TreeLines()
+			{
+				ArrayList lines = new ArrayList();
+				foreach (TreeNode ns in Tree.Nodes)
+				{
+					lines.Add(ns.Text);
+					foreach (TreeNode f in ns.Nodes)
+						lines.Add(ns.Text + "/" + f.Text + " " + ((DatFile)f.Tag).State);
+				}
+				return (string[])lines.ToArray(typeof(string));
+			}
+
+			/// <summary>Selects a tree node by its text (a namespace or a file).</summary>
+			public void SelectNode(string text)
+			{
+				foreach (TreeNode ns in Tree.Nodes)
+				{
+					if (ns.Text == text) { Tree.SelectedNode = ns; break; }
+					foreach (TreeNode f in ns.Nodes)
+						if (f.Text == text) Tree.SelectedNode = f;
+				}
+				Application.DoEvents();
+			}
+
+			/// <summary>The file list: type name, group, compressed, marked, deleted, TID, GID, IID, size.</summary>
+			public string[] Rows()
+			{
+				ArrayList rows = new ArrayList();
+				foreach (ExtendedListItem i in List.Items)
+					rows.Add(string.Join(" ", new string[] { i.SubItems[0].Value + "", i.SubItems[1].Value + "",
+						"c" + i.SubItems[6].ControlValue, "m" + i.SubItems[7].ControlValue, "d" + i.SubItems[8].ControlValue,
+						i.SubItems[10].Value + "", i.SubItems[11].Value + "", i.SubItems[12].Value + "", "size" + i.SubItems[2].Value }));
+				return (string[])rows.ToArray(typeof(string));
+			}
+
+			/// <summary>Clicks the row whose instance is iid (toggle adds it to a multiselection).</summary>
+			public void SelectRow(uint iid, bool toggle)
+			{
+				for (int i = 0; i < List.Items.Count; i++)
+					if ((string)List.Items[i].SubItems[12].Value == "0x" + iid.ToString("X8"))
+						List.GetType().GetMethod("Select", Any).Invoke(List, new object[] { i, toggle, false });
+				Application.DoEvents();
+			}
+
+			/// <summary>TGI labels, ASCII text, tab titles and the hex editor's byte count.</summary>
+			public string[] Shown()
+			{
+				ArrayList s = new ArrayList();
+				foreach (string l in new string[] { "lblTGIType", "lblTGIGroup", "lblTGIInstance", "lblTGIResource" })
+					s.Add(((Label)Get(browser, l)).Text);
+				s.Add(((Control)Get(browser, "rtfASCII")).Text);
+				foreach (TabPage p in ((TabControl)Get(browser, "tabsViewers")).TabPages)
+					s.Add("tab " + p.Text);
+				return (string[])s.ToArray(typeof(string));
+			}
+
+			/// <summary>Right-clicks a TGI label (copies it) and returns the clipboard text.</summary>
+			public string CopyLabel(string label)
+			{
+				object lbl = Get(browser, label);
+				browser.GetType().GetMethod("tgiID_MouseUp", Any).Invoke(browser, new object[] { lbl, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+				return Clipboard.GetText();
+			}
+
+			public string CurrentNamespace() { return ((DatNamespaceCollection)Get(form, "datNamespaces")).Current.Name; }
+			public string CurrentDat() { return browser.CurrentDBPF == null ? null : browser.CurrentDBPF.Path; }
+		}
+
+		static Remote started;
+		static string startFile;
+
+		/// <summary>The window, started once with a made package on its command line.</summary>
+		static Remote Window
+		{
+			get
+			{
+				if (started == null)
+				{
+					startFile = MakePackage(Build.TempDir() + "start.package");
+					AppDomainSetup setup = new AppDomainSetup();
+					setup.ApplicationBase = Build.Dir;
+					setup.ConfigurationFile = Build.Dir + "RalroNo.Apps.exe.config";
+					AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps.Jobs", null, setup);
+					started = (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
+					started.Start(startFile);
+				}
+				return started;
+			}
+		}
+
+		static string Line(string[] lines, string end)
+		{
+			return Array.Find(lines, delegate(string l) { return l.EndsWith(end); });
+		}
+
+		static string Row(Remote w, uint iid)
+		{
+			return Array.Find(w.Rows(), delegate(string r) { return r.Contains("0x" + iid.ToString("X8")); });
+		}
+
+		[Fact]
+		public void OpenFromCommandLineMenuAndRecentFilesListsEveryEntry()
+		{
+			Remote w = Window;
+			w.SelectNode("start.package");
+			Assert.Equal("BCON Objects cFalse mFalse dFalse 0x42434F4E 0x7FD46CD0 0x00001001 size70", Row(w, 0x1001));
+			Assert.Contains("cTrue", Row(w, 0x34));
+			Assert.Contains("cFalse", Row(w, 0x33));
+			Assert.Equal(4, w.Rows().Length);		// three entries and the directory
+
+			string other = MakePackage(Build.TempDir() + "opened.package");
+			w.Window("mnuFileOpenDBPF_Click", other);
+			Assert.NotNull(Line(w.TreeLines(), "/opened.package Open"));
+			w.Recent(0);
+			Assert.Equal(2, Array.FindAll(w.TreeLines(), delegate(string l) { return l.EndsWith("/opened.package Open"); }).Length);
+		}
+
+		[Fact]
+		public void OpeningAFileThatIsNotAPackageReportsIt()
+		{
+			string bad = Build.TempDir() + "bad.package";
+			File.WriteAllText(bad, "not a package");
+			Remote w = Window;
+			w.Messages.Clear();
+			w.Window("mnuFileOpenDBPF_Click", bad);
+			Assert.Null(Line(w.TreeLines(), "/bad.package Open"));
+			Assert.Contains(bad, (string)Assert.Single(w.Messages));
+		}
+
+		[Fact]
+		public void SelectingAnEntryFillsLabelsTextHexAndItsViewerTab()
+		{
+			Remote w = Window;
+			w.SelectNode("start.package");
+			w.SelectRow(0x1001, false);
+			string[] shown = w.Shown();
+			Assert.Equal(new string[] { "0x42434F4E", "0x7FD46CD0", "0x00001001", "0x00000000" }, new string[] { shown[0], shown[1], shown[2], shown[3] });
+			Assert.StartsWith("Test BCON", shown[4]);
+			Assert.Contains("tab BCON Viewer", shown);
+			Assert.Equal("0x7FD46CD0", w.CopyLabel("lblTGIGroup"));
+
+			w.SelectRow(0x33, false);
+			Assert.Equal("plain resource data", w.Shown()[4]);
+			Assert.DoesNotContain("tab BCON Viewer", w.Shown());
+		}
+
+		[Fact]
+		public void NewPackagesFromToolBarAndTreeInBothFormats()
+		{
+			Remote w = Window;
+			string dir = Build.TempDir();
+			w.CreateFromToolBar(dir + "made.package", true);
+			Assert.NotNull(Line(w.TreeLines(), "/made.package Open"));
+			Assert.Equal(1, Load(dir + "made.package").Index.VerMinor);
+
+			w.SelectNode("start.package");
+			w.CreateFromTree(dir + "made.dat", false);
+			Assert.NotNull(Line(w.TreeLines(), "/made.dat Open"));
+			Assert.Equal(0, Load(dir + "made.dat").Index.VerMinor);
+		}
+
+		[Fact]
+		public void SaveSaveAsDisconnectCloseAndRemovePackages()
+		{
+			Remote w = Window;
+			string dir = Build.TempDir();
+			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "saved.package"));
+			w.SelectNode("saved.package");
+			w.Window("mnuFileSaveDBPFAs_Click", dir + "copy.package");
+			DatFile copy = Load(dir + "copy.package");
+			Assert.Equal(4, copy.Index.Count);
+			Assert.Equal(dir + "copy.package", w.CurrentDat());
+
+			w.Window("mnuFileDisconnect_Click", null);
+			Assert.NotNull(Line(w.TreeLines(), "/saved.package Disconnected"));
+			w.Window("cbSave_Click", null);			// tool bar Save
+			Assert.NotNull(Line(w.TreeLines(), "/saved.package Open"));
+			w.Window("mnuFileDisconnectAll_Click", null);
+			Assert.NotNull(Line(w.TreeLines(), "/saved.package Disconnected"));
+
+			w.Browser("mnuDBPFFilesCloseCurrent_Click", null);
+			Assert.NotNull(Line(w.TreeLines(), "/saved.package Closed"));
+			w.Browser("mnuDBPFFilesPurgeClosed_Click", null);
+			Assert.Null(Line(w.TreeLines(), "/saved.package Closed"));
+
+			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "removed.package"));
+			w.SelectNode("removed.package");
+			w.Browser("mnuDBPFFilesRemoveSelected_Click", null);
+			Assert.Null(Line(w.TreeLines(), "/removed.package Open"));
+		}
+
+		[Fact]
+		public void NamespacesCreateSetCurrentSaveOpenCloseAll()
+		{
+			Remote w = Window;
+			string dir = Build.TempDir();
+			string first = w.CurrentNamespace();
+			w.Browser("mnuNamespacesCreate_Click", null);
+			string[] lines = w.TreeLines();
+			string made = lines[lines.Length - 1];
+			w.SelectNode(made);
+			w.Browser("mnuNamespaceSetCurrent_Click", null);
+			Assert.Equal(made, w.CurrentNamespace());
+
+			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "spaced.package"));
+			Assert.NotNull(Line(w.TreeLines(), made + "/spaced.package Open"));
+			w.SelectNode(made);
+			w.Browser("mnuNamespacesSaveAs_Click", dir + "space.dgns");
+			Assert.True(File.Exists(dir + "space.dgns"));
+			w.Browser("mnuNamespacesSave_Click", null);
+			w.Browser("mnuNamespacesSaveAll_Click", null);
+
+			w.Window("mnuFileOpenNamespace_Click", dir + "space.dgns");
+			Assert.Equal(2, Array.FindAll(w.TreeLines(), delegate(string l) { return l.EndsWith("/spaced.package Open"); }).Length);
+
+			w.Window("mnuFileCloseAll_Click", null);		// the current namespace's files
+			Assert.NotNull(Line(w.TreeLines(), made + "/spaced.package Closed"));
+			w.SelectNode(made);
+			w.Browser("mnuNamespaceCloseCurrent_Click", null);
+			Assert.DoesNotContain(made, w.TreeLines());
+
+			w.SelectNode(first);
+			w.Browser("mnuNamespaceSetCurrent_Click", null);
+			Assert.Equal(first, w.CurrentNamespace());
+		}
+
+		[Fact]
+		public void MarkDeletePurgeAndSaveMarkedEntries()
+		{
+			Remote w = Window;
+			string dir = Build.TempDir();
+			string path = MakePackage(dir + "marks.package");
+			w.Window("mnuFileOpenDBPF_Click", path);
+			w.SelectNode("marks.package");
+
+			w.SelectRow(0x33, false);
+			w.Browser("mnuListMarkMARK_Click", null);
+			w.Browser("mnuListRefresh_Click", null);			// listed again from the package
+			Assert.Contains("mTrue", Row(w, 0x33));
+			w.Browser("mnuListMarkAll_Click", null);
+			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("mFalse"); });
+			w.Browser("mnuListClearMarked_Click", null);
+			w.Browser("mnuListRefresh_Click", null);
+			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("mTrue"); });
+
+			w.Browser("mnuListMultiselect_Click", null);
+			w.SelectRow(0x33, false);
+			w.SelectRow(0x1001, true);
+			w.Browser("mnuListMarkSel_Click", null);
+			w.Browser("mnuListMultiselect_Click", null);
+			w.Browser("mnuListRefresh_Click", null);
+			Assert.Contains("mTrue", Row(w, 0x33));
+			Assert.Contains("mTrue", Row(w, 0x1001));
+			Assert.Contains("mFalse", Row(w, 0x34));
+
+			w.Window("mnuFileMarkedSaveAs_Click", dir + "marked.package");
+			Assert.Equal(2, Load(dir + "marked.package").Index.Count);
+			DatFile target = new DatFile();
+			target.Create(dir + "target.package", 1, 1, 2);
+			target.Close();
+			w.Window("mnuFileMarkedAppend_Click", dir + "target.package");
+			Assert.Equal(2, Load(dir + "target.package").Index.Count);
+
+			w.SelectNode("marks.package");
+			w.SelectRow(0x34, false);
+			w.Browser("mnuListCompressed_Click", null);
+			Assert.Contains("cFalse", Row(w, 0x34));
+			w.Browser("mnuListDeletedMARK_Click", null);
+			Assert.Contains("dTrue", Row(w, 0x34));
+			w.Browser("mnuListClearDeleted_Click", null);
+			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("dTrue"); });
+			w.Browser("mnuListDeleteMarked_Click", null);
+			Assert.Contains("dTrue", Row(w, 0x1001));
+			w.Browser("mnuListPurge_Click", null);
+			w.Browser("mnuDBPFFilesSave_Click", null);
+			w.Browser("mnuListRefresh_Click", null);
+			Assert.Null(Row(w, 0x33));
+			Assert.Null(Row(w, 0x1001));
+			DatFile saved = Load(path);
+			Assert.Equal(2, saved.Index.Count);		// the compressed entry and the directory
+		}
+
+		[Fact]
+		public void InsertOverOneEntryMarksTheOldOneDeleted()
+		{
+			string dir = Build.TempDir();
+			DatFile dat = Load(MakePackage(dir + "insert.package"));
+			File.WriteAllText(dir + "new.bin", "new data");
+			InsertOpts opts = new InsertOpts();
+			opts.Overwrite = true;
+			new FileBrowser().InsertFile(dat, opts, true, dir + "new.bin", false, TGIEntry.Create(0x11, 0x22, 0x33, 0));
+			Assert.True(dat.Index[0].Deleted);
+			Assert.False(dat.Index[1].Deleted);
+			Assert.Equal(TGIEntry.Create(0x11, 0x22, 0x33, 0), dat.Index[dat.Index.Count - 1].TGI);
+		}
+
+		static DatFile Load(string path)
+		{
+			DatFile dat = new DatFile();
+			dat.Load(path);
+			return dat;
+		}
+	}
+}
