@@ -601,6 +601,7 @@ namespace RalroNo.Apps
 			// In multiselect mode the viewer panel and its splitter are hidden, since they show
 			// only one entry.
 			pnlViewers.Visible	= csplFileList.Visible	= !mnuListMultiselect.Checked;
+			listFiles2.MultiSelect	= mnuListMultiselect.Checked;
 		}
 
 		private void mnuListMarkMARK_Click(object sender, System.EventArgs e)

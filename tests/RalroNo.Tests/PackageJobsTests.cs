@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -50,7 +51,15 @@ namespace RalroNo.Tests
 		{
 			frmRalroNo form;
 			FileBrowser browser;
-			public ArrayList Messages = new ArrayList();
+			ArrayList messages = new ArrayList();
+
+			/// <summary>The message boxes answered since the last call.</summary>
+			public string[] Messages()
+			{
+				string[] m = (string[])messages.ToArray(typeof(string));
+				messages.Clear();
+				return m;
+			}
 
 			public static object Get(object o, string name)
 			{
@@ -95,7 +104,7 @@ namespace RalroNo.Tests
 					if (f.GetType().Name == "MessageBoxForm")
 					{
 						FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-						Messages.Add(f.Text + ": " + (text != null ? text.GetValue(f) : ""));
+						messages.Add(f.Text + ": " + (text != null ? text.GetValue(f) : ""));
 						foreach (Control c in All(f))
 							if (c is Button && (c.Text.Replace("&", "") == "OK" || c.Text.Replace("&", "") == "Yes"))
 							{
@@ -209,7 +218,7 @@ namespace RalroNo.Tests
 			{
 				for (int i = 0; i < List.Items.Count; i++)
 					if ((string)List.Items[i].SubItems[12].Value == "0x" + iid.ToString("X8"))
-						List.GetType().GetMethod("Select", Any).Invoke(List, new object[] { i, toggle, false });
+						List.GetType().GetMethod("Select", Any, null, new Type[] { typeof(int), typeof(bool), typeof(bool) }, null).Invoke(List, new object[] { i, toggle, false });
 				Application.DoEvents();
 			}
 
@@ -292,10 +301,10 @@ namespace RalroNo.Tests
 			string bad = Build.TempDir() + "bad.package";
 			File.WriteAllText(bad, "not a package");
 			Remote w = Window;
-			w.Messages.Clear();
+			w.Messages();
 			w.Window("mnuFileOpenDBPF_Click", bad);
 			Assert.Null(Line(w.TreeLines(), "/bad.package Open"));
-			Assert.Contains(bad, (string)Assert.Single(w.Messages));
+			Assert.Contains(bad, Assert.Single(w.Messages()));
 		}
 
 		[Fact]
@@ -322,12 +331,12 @@ namespace RalroNo.Tests
 			string dir = Build.TempDir();
 			w.CreateFromToolBar(dir + "made.package", true);
 			Assert.NotNull(Line(w.TreeLines(), "/made.package Open"));
-			Assert.Equal(1, Load(dir + "made.package").Index.VerMinor);
+			Assert.Equal("1.1", Load(dir + "made.package").Header.Version.ToString("0.0", CultureInfo.InvariantCulture));
 
 			w.SelectNode("start.package");
 			w.CreateFromTree(dir + "made.dat", false);
 			Assert.NotNull(Line(w.TreeLines(), "/made.dat Open"));
-			Assert.Equal(0, Load(dir + "made.dat").Index.VerMinor);
+			Assert.Equal("1.0", Load(dir + "made.dat").Header.Version.ToString("0.0", CultureInfo.InvariantCulture));
 		}
 
 		[Fact]
@@ -343,21 +352,21 @@ namespace RalroNo.Tests
 			Assert.Equal(dir + "copy.package", w.CurrentDat());
 
 			w.Window("mnuFileDisconnect_Click", null);
-			Assert.NotNull(Line(w.TreeLines(), "/saved.package Disconnected"));
+			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 			w.Window("cbSave_Click", null);			// tool bar Save
-			Assert.NotNull(Line(w.TreeLines(), "/saved.package Open"));
+			Assert.NotNull(Line(w.TreeLines(), "saved.package Open"));
 			w.Window("mnuFileDisconnectAll_Click", null);
-			Assert.NotNull(Line(w.TreeLines(), "/saved.package Disconnected"));
+			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 
 			w.Browser("mnuDBPFFilesCloseCurrent_Click", null);
-			Assert.NotNull(Line(w.TreeLines(), "/saved.package Closed"));
+			Assert.NotNull(Line(w.TreeLines(), "saved.package Closed"));
 			w.Browser("mnuDBPFFilesPurgeClosed_Click", null);
-			Assert.Null(Line(w.TreeLines(), "/saved.package Closed"));
+			Assert.Null(Line(w.TreeLines(), "saved.package Closed"));
 
 			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "removed.package"));
 			w.SelectNode("removed.package");
 			w.Browser("mnuDBPFFilesRemoveSelected_Click", null);
-			Assert.Null(Line(w.TreeLines(), "/removed.package Open"));
+			Assert.Null(Line(w.TreeLines(), "removed.package Open"));
 		}
 
 		[Fact]
@@ -405,6 +414,7 @@ namespace RalroNo.Tests
 			w.SelectNode("marks.package");
 
 			w.SelectRow(0x33, false);
+			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListMarkMARK_Click", null);
 			w.Browser("mnuListRefresh_Click", null);			// listed again from the package
 			Assert.Contains("mTrue", Row(w, 0x33));
@@ -434,8 +444,10 @@ namespace RalroNo.Tests
 
 			w.SelectNode("marks.package");
 			w.SelectRow(0x34, false);
+			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListCompressed_Click", null);
 			Assert.Contains("cFalse", Row(w, 0x34));
+			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListDeletedMARK_Click", null);
 			Assert.Contains("dTrue", Row(w, 0x34));
 			w.Browser("mnuListClearDeleted_Click", null);
