@@ -202,14 +202,14 @@ namespace RalroNo.Tests
 				Application.DoEvents();
 			}
 
-			/// <summary>The file list: type name, group, compressed, marked, deleted, TID, GID, IID, size.</summary>
+			/// <summary>The file list: type name, group, compressed, marked, deleted, TID, GID, IID, size, location.</summary>
 			public string[] Rows()
 			{
 				ArrayList rows = new ArrayList();
 				foreach (ExtendedListItem i in List.Items)
 					rows.Add(string.Join(" ", new string[] { i.SubItems[0].Value + "", i.SubItems[1].Value + "",
 						"c" + i.SubItems[6].ControlValue, "m" + i.SubItems[7].ControlValue, "d" + i.SubItems[8].ControlValue,
-						i.SubItems[10].Value + "", i.SubItems[11].Value + "", i.SubItems[12].Value + "", "size" + i.SubItems[2].Value }));
+						i.SubItems[10].Value + "", i.SubItems[11].Value + "", i.SubItems[12].Value + "", "size" + i.SubItems[2].Value, "at" + i.SubItems[4].Value }));
 				return (string[])rows.ToArray(typeof(string));
 			}
 
@@ -283,7 +283,7 @@ namespace RalroNo.Tests
 		{
 			Remote w = Window;
 			w.SelectNode("start.package");
-			Assert.Equal("BCON Objects cFalse mFalse dFalse 0x42434F4E 0x7FD46CD0 0x00001001 size70", Row(w, 0x1001));
+			Assert.Equal("BCON Objects cFalse mFalse dFalse 0x42434F4E 0x7FD46CD0 0x00001001 size70 at" + Load(startFile).Index[2].Location, Row(w, 0x1001));
 			Assert.Contains("cTrue", Row(w, 0x34));
 			Assert.Contains("cFalse", Row(w, 0x33));
 			Assert.Equal(4, w.Rows().Length);		// three entries and the directory
