@@ -19,6 +19,7 @@ namespace RalroNo.Apps
 
 		public FileTypeSearchTree()
 		{
+			// Sized first, so that the anchored controls keep their places.
 			ClientSize = new Size(312, 344);
 			cboGame = new ComboBox();
 			cboGame.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -21,6 +21,7 @@ namespace RalroNo.Apps
 
 		public ScriptingIDE()
 		{
+			// Sized first, so that the anchored controls keep their places.
 			ClientSize = new Size(600, 452);
 			m_compiler = new ScriptCompiler(ScriptLanguage.CSharp);
 			m_compiler.CompileResult += new CompileResultEventHandler(compiler_CompileResult);
