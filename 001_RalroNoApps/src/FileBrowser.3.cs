@@ -776,7 +776,7 @@ namespace RalroNo.Apps {
 						}
 					}
 				}
-				DatFindFileCriteria crit = DatFindFileCriteria.Empty;
+				DatFindFileCriteria crit = DatFindFileCriteria.ByTGIR(tgi);
 				crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID |
 					TGIMethodFlags.InstanceID | TGIMethodFlags.ResourceID;
 				crit.TypeID = tgi.TypeID; crit.GroupID = tgi.GroupID; crit.InstanceID = tgi.InstanceID; crit.ResourceID = tgi.ResourceID;
