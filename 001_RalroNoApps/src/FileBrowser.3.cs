@@ -779,7 +779,6 @@ namespace RalroNo.Apps {
 				DatFindFileCriteria crit = DatFindFileCriteria.ByTGIR(tgi);
 				crit.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.GroupID |
 					TGIMethodFlags.InstanceID | TGIMethodFlags.ResourceID;
-				crit.TypeID = tgi.TypeID; crit.GroupID = tgi.GroupID; crit.InstanceID = tgi.InstanceID; crit.ResourceID = tgi.ResourceID;
 				DatIndexEntry loc = dat.FindFirst(crit);
 				// With Overwrite set, an existing entry is marked deleted and the new one is still
 				// added. Without it the insert returns and adds nothing.
