@@ -98,7 +98,8 @@ namespace RalroNo.Tests
 
 			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
 
-			public void ExtractAll(string dir, int selected, bool typeFoldersAndBatch)
+			/// <summary>Extract All from the file list's menu, or with <paramref name="tree"/> from the namespace tree's (on the package node).</summary>
+			public void ExtractAll(string dir, int selected, bool typeFoldersAndBatch, bool tree = false)
 			{
 				Select(selected);
 				Answer("ExtractAll", delegate(Form f)
@@ -110,7 +111,7 @@ namespace RalroNo.Tests
 					((Button)Ctl(f, "btnExport")).PerformClick();
 				});
 				Answer("ErrorListing", delegate(Form f) { f.Close(); });
-				Call(browser, "mnuListExtractAll_Click", null, EventArgs.Empty);
+				Call(browser, tree ? "mnuNamespacesExtractAll_Click" : "mnuListExtractAll_Click", null, EventArgs.Empty);
 			}
 
 			public void ExtractMarked(string dir)
@@ -317,6 +318,9 @@ namespace RalroNo.Tests
 			Assert.Equal("second text", File.ReadAllText(file));
 			Assert.True(File.Exists(file + ".tgi"));
 			Assert.Contains("compress=\"false\"", File.ReadAllText(Assert.Single(Directory.GetFiles(dir + "all", "batch_*.xml"))));
+
+			r.ExtractAll(dir + "tree", 1, true, true);
+			Assert.Equal(File.ReadAllText(file), File.ReadAllText(file.Replace("/all/", "/tree/")));
 
 			// The marked entries, decompressed.
 			Directory.CreateDirectory(dir + "marked");
