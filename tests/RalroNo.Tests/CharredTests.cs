@@ -12,6 +12,8 @@ using RalroNo.Plugins;
 using RalroNo.Plugins.TS2.Charred;
 using RalroNo.Types.TS2;
 using Xunit;
+using static RalroNo.Tests.Build;
+using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
@@ -23,46 +25,10 @@ namespace RalroNo.Tests
 	{
 		static CharredTests()
 		{
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
+			Build.UseTypeFactory();
 		}
 
-		const uint PDATType = 0xAACE2EFB, STRType = 0x53545223, CTSSType = 0x43545353, PNGType = 0x856DDBAC;
-
-		static object F(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
-		static object Call(object o, string name, params object[] args)
-		{
-			return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-		}
-
-		static void Add(DatFile dat, uint tid, uint gid, uint iid, byte[] data)
-		{
-			Unknown raw = Unknown.CreateInstance();
-			raw.RawData = data;
-			dat.Add(raw, TGIEntry.Create(tid, gid, iid, 0));
-		}
-
-		/// <summary>A string table (STR#/CTSS) with its items in language 1.</summary>
-		static byte[] Strings(params string[] items)
-		{
-			MemoryStream ms = new MemoryStream();
-			BinaryWriter w = new BinaryWriter(ms);
-			w.Write(new byte[64]);
-			w.Write((ushort)0xFFFD);
-			w.Write((ushort)items.Length);
-			foreach (string s in items)
-			{
-				w.Write((byte)1);
-				w.Write(Encoding.ASCII.GetBytes(s));
-				w.Write((byte)0);
-				w.Write((byte)0);
-			}
-			return ms.ToArray();
-		}
+		const uint PDATType = 0xAACE2EFB, STRType = 0x53545223, CTSSType = 0x43545353;
 
 		static byte[] Pdat(uint guid, uint family, uint relation)
 		{
@@ -89,24 +55,6 @@ namespace RalroNo.Tests
 			srel.Data.DailyScore = daily;
 			srel.Data.RelationType = relationType;
 			return srel.Save();
-		}
-
-		/// <summary>A Sim's character package: its object definition (GUID), names and picture.</summary>
-		static void Character(string path, uint guid, string first, string last)
-		{
-			OBJD objd = new OBJD();
-			objd.Filename = first;
-			objd.Data.GUID = guid;
-			MemoryStream png = new MemoryStream();
-			new Bitmap(4, 4).Save(png, ImageFormat.Png);
-			DatFile dat = new DatFile();
-			dat.GameName = "TS2";
-			dat.Create(path, 1, 1, 2);
-			Add(dat, OBJD.TypeID, 0xFFFFFFFF, 0x80, objd.Save());
-			Add(dat, CTSSType, 0xFFFFFFFF, 2000, Strings(first, "bio", last));
-			Add(dat, PNGType, 0xFFFFFFFF, 1, png.ToArray());
-			dat.Save();
-			dat.Close();
 		}
 
 		/// <summary>
@@ -198,9 +146,9 @@ namespace RalroNo.Tests
 		/// <summary>Lists the neighbourhood's Sims on the Sims tab, picks one and loads it.</summary>
 		static DraleRen.Forms.ThumbList LoadSim(Charred charred, int index)
 		{
-			TabSim tabSim = (TabSim)F(charred, "m_tabSim");
+			TabSim tabSim = (TabSim)Get(charred, "m_tabSim");
 			Call(tabSim, "btnSimPopulate_Click", null, EventArgs.Empty);
-			DraleRen.Forms.ThumbList sims = (DraleRen.Forms.ThumbList)F(tabSim, "thumbSims");
+			DraleRen.Forms.ThumbList sims = (DraleRen.Forms.ThumbList)Get(tabSim, "thumbSims");
 			sims.SelectedIndex = index;
 			Call(tabSim, "btnSimLoad_Click", null, EventArgs.Empty);
 			return sims;
@@ -208,9 +156,9 @@ namespace RalroNo.Tests
 
 		static TabRelationships ShowRelationship(Charred charred, int index)
 		{
-			((TabControl)F(charred, "tabControl1")).SelectedIndex = 7;
-			TabRelationships tabRel = (TabRelationships)F(charred, "m_tabRelationships");
-			((DraleRen.Forms.ThumbList)F(tabRel, "thumbRelationshipsCurrent")).SelectedIndex = index;
+			((TabControl)Get(charred, "tabControl1")).SelectedIndex = 7;
+			TabRelationships tabRel = (TabRelationships)Get(charred, "m_tabRelationships");
+			((DraleRen.Forms.ThumbList)Get(tabRel, "thumbRelationshipsCurrent")).SelectedIndex = index;
 			return tabRel;
 		}
 
@@ -221,18 +169,18 @@ namespace RalroNo.Tests
 			RunTool(path, delegate(Charred charred)
 			{
 				LoadSim(charred, 0);
-				SimObject sim = (SimObject)F(charred, "m_simObj");
+				SimObject sim = (SimObject)Get(charred, "m_simObj");
 				Assert.Equal("Ann", sim.FirstName);
 				sim.PersonalityInfo.NeatCurrent = 700;
 				// Each tab of the loaded Sim fills when it is first shown.
-				TabControl tabs = (TabControl)F(charred, "tabControl1");
+				TabControl tabs = (TabControl)Get(charred, "tabControl1");
 				for (int t = 1; t < tabs.TabCount; t++)
 					tabs.SelectedIndex = t;
 				foreach (FieldInfo tab in typeof(Charred).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
 					if (tab.Name.StartsWith("m_tab"))
 						Assert.True((bool)tab.FieldType.GetProperty("IsLoaded").GetValue(tab.GetValue(charred), null), tab.Name);
 				TabRelationships tabRel = ShowRelationship(charred, 0);
-				((NumericUpDown)F(tabRel, "numRelationMeDaily")).Value = 42;
+				((NumericUpDown)Get(tabRel, "numRelationMeDaily")).Value = 42;
 				Assert.True((bool)Call(charred, "SimHasChanged"));
 				Call(charred, "SaveChangedSim");
 				Assert.False((bool)Call(charred, "SimHasChanged"));
@@ -263,13 +211,13 @@ namespace RalroNo.Tests
 				DraleRen.Forms.ThumbList sims = LoadSim(charred, 0);
 				Assert.Equal(3, sims.Items.Count);
 				Assert.Equal("0x00000003", sims.Items[2].Info1);
-				Assert.False((bool)F(charred, "m_EP1"));
-				Assert.Equal(SimLifeStage.Adult, (int)F(charred, "m_curLifeStage"));
-				SimObject sim = (SimObject)F(charred, "m_simObj");
+				Assert.False((bool)Get(charred, "m_EP1"));
+				Assert.Equal(SimLifeStage.Adult, (int)Get(charred, "m_curLifeStage"));
+				SimObject sim = (SimObject)Get(charred, "m_simObj");
 				Assert.Equal(1, sim.NumFriends);
 
-				frmRelAdd add = new frmRelAdd(sim, (Hashtable)F(charred, "m_thumbHash"));
-				ListBox offered = (ListBox)F(add, "lstSims");
+				frmRelAdd add = new frmRelAdd(sim, (Hashtable)Get(charred, "m_thumbHash"));
+				ListBox offered = (ListBox)Get(add, "lstSims");
 				Assert.Equal(1, offered.Items.Count);
 				offered.SelectedIndex = 0;
 				Call(add, "btnOK_Click", null, EventArgs.Empty);
@@ -279,7 +227,7 @@ namespace RalroNo.Tests
 				TabRelationships tabRel = ShowRelationship(charred, 0);
 				Call(tabRel, "btnRelationDelete_Click", null, EventArgs.Empty);
 				Assert.Equal(0, sim.NumFriends);
-				((TextBox)F(F(charred, "m_tabSim"), "txtSimFirstName")).Text = "Anna";
+				((TextBox)Get(Get(charred, "m_tabSim"), "txtSimFirstName")).Text = "Anna";
 				Call(charred, "SaveChangedSim");
 			});
 

@@ -110,8 +110,7 @@ namespace RalroNo.Tests
 		public void TypeFactoryGivesAnEntryTheTypeNameAndClassOfTheConfiguredLibrary()
 		{
 			// The factory reads config\ and types\ under its base path (the program folder).
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
+			Build.UseTypeFactory();
 			MemoryStream png = new MemoryStream();
 			new Bitmap(2, 3).Save(png, ImageFormat.Png);
 			string path = Build.TempDir() + "image.package";

@@ -10,6 +10,7 @@ using RalroNo.Apps;
 using RalroNo.DBPF.IO;
 using RalroNo.Support;
 using Xunit;
+using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
@@ -21,7 +22,6 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class PackageJobsTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 		public const uint BCON = 0x42434F4E;
 
 		/// <summary>Three entries: plain, compressed, and a BCON that the BCON viewer handles.</summary>
@@ -59,11 +59,6 @@ namespace RalroNo.Tests
 				string[] m = (string[])messages.ToArray(typeof(string));
 				messages.Clear();
 				return m;
-			}
-
-			public static object Get(object o, string name)
-			{
-				return o.GetType().GetField(name, Any).GetValue(o);
 			}
 
 			public override object InitializeLifetimeService() { return null; }

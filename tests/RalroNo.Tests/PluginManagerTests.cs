@@ -70,13 +70,7 @@ namespace TestPlugins {
 
 		static Remote Start(out string appDir, out string plugin)
 		{
-			appDir = Build.TempDir();
-			foreach (string f in Directory.GetFiles(Build.Dir, "*.dll"))
-				File.Copy(f, appDir + Path.GetFileName(f));
-			Directory.CreateDirectory(appDir + "config");
-			File.Copy(Build.Dir + "config/plugins.factory.xml", appDir + "config/plugins.factory.xml");
-			Directory.CreateDirectory(appDir + "plugins");
-			Directory.CreateDirectory(appDir + "logs");
+			appDir = Build.ProgramCopy();
 
 			string srcDir = Build.TempDir();
 			plugin = srcDir + "TinyViewer.dll";

@@ -16,6 +16,8 @@ using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Services;
 using Xunit;
+using static RalroNo.Tests.Build;
+using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
@@ -26,45 +28,6 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class ProgramJobsTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-		static object Get(object o, string name)
-		{
-			return o.GetType().GetField(name, Any).GetValue(o);
-		}
-
-		static object Call(object o, string name, params object[] args)
-		{
-			Type t = o as Type ?? o.GetType();
-			return t.GetMethod(name, Any).Invoke(o is Type ? null : o, args);
-		}
-
-		/// <summary>A temp copy of the program folder: its libraries, the program and its config.</summary>
-		static string ProgramCopy()
-		{
-			string dir = Build.TempDir();
-			foreach (string f in Directory.GetFiles(Build.Dir))
-				if (f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config"))
-					File.Copy(f, dir + Path.GetFileName(f));
-			Directory.CreateDirectory(dir + "config");
-			foreach (string f in Directory.GetFiles(Build.Dir + "config"))
-				File.Copy(f, dir + "config/" + Path.GetFileName(f));
-			// config.xml as shipped (the one in build/ takes what runs of the program saved)
-			File.Copy(Build.Dir + "../001_RalroNoApps/config/config.xml", dir + "config/config.xml", true);
-			Directory.CreateDirectory(dir + "plugins");
-			Directory.CreateDirectory(dir + "logs");
-			return dir;
-		}
-
-		static Remote In(string appBase)
-		{
-			AppDomainSetup setup = new AppDomainSetup();
-			setup.ApplicationBase = appBase;
-			setup.ConfigurationFile = appBase + "RalroNo.Apps.exe.config";
-			AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps", null, setup);
-			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
-		}
-
 		public class Remote : MarshalByRefObject
 		{
 			/// <summary>Plugins > Manager: the rows of each kind, then Properties of the first viewer.</summary>
@@ -239,7 +202,7 @@ namespace RalroNo.Tests
 		[Fact]
 		public void PluginManagerListsRegisteredPluginsAndPropertiesShowNameTypeGameAndMap()
 		{
-			string[] facts = In(Build.Dir).PluginManagerWindow();
+			string[] facts = In<Remote>(Build.Dir).PluginManagerWindow();
 			Assert.Contains("Viewers: Exemplar Viewer | RalroNo.Plugins.SC4.ExemplarViewer.dll", facts);
 			Assert.Contains("Browsers: SimCity 4 Exemplar Browser | RalroNo.Plugins.SC4.ExemplarViewer.dll", facts);
 			Assert.Contains("Tools: Skin Fixer | RalroNo.Plugins.TS2.SkinFixer.dll", facts);
@@ -250,14 +213,14 @@ namespace RalroNo.Tests
 		[Fact]
 		public void ToolFromPluginsMenuOpensAndTellsItWasCanceled()
 		{
-			string[] seen = In(Build.Dir).ToolFromMenu("Skin Fixer");
+			string[] seen = In<Remote>(Build.Dir).ToolFromMenu("Skin Fixer");
 			Assert.Equal(new string[] { "tool: SkinFixer", "message: Processing was canceled." }, seen);
 		}
 
 		[Fact]
 		public void SidebarBrowserShowsItsControlAndToolBarInMainWindow()
 		{
-			string[] facts = In(Build.Dir).SidebarBrowser("SimCity 4 Exemplar Browser");
+			string[] facts = In<Remote>(Build.Dir).SidebarBrowser("SimCity 4 Exemplar Browser");
 			Assert.Equal(new string[] { "RalroNo.Plugins.SC4.ExemplarBrowser Fill", "band", "browser tool bar" }, facts);
 		}
 
@@ -271,7 +234,7 @@ namespace RalroNo.Tests
 			fixer.ParentNode.RemoveChild(fixer);
 			doc.Save(dir + "config/plugins.factory.xml");
 
-			string[] r = In(dir).Install(Build.Dir + "plugins/RalroNo.Plugins.TS2.SkinFixer.dll");
+			string[] r = In<Remote>(dir).Install(Build.Dir + "plugins/RalroNo.Plugins.TS2.SkinFixer.dll");
 			Assert.Equal("Unagle to register, missing plugin (.dgplugin) file.", r[0]);
 			Assert.Equal("", r[1]);
 			Assert.Contains("library=\"RalroNo.Plugins.TS2.SkinFixer.dll\" qualifiedname=\"RalroNo.Plugins.TS2.SkinFixer\"", r[2]);
@@ -314,7 +277,7 @@ namespace RalroNo.Tests
 		[Fact]
 		public void OptionsOkStoresReportingUrlInConfigAndReporter()
 		{
-			string[] r = In(ProgramCopy()).Options("http://127.0.0.1:1/x.asmx");
+			string[] r = In<Remote>(ProgramCopy()).Options("http://127.0.0.1:1/x.asmx");
 			Assert.Equal(new string[] { "http://127.0.0.1:1/x.asmx", "http://127.0.0.1:1/x.asmx" }, r);
 		}
 
@@ -329,7 +292,7 @@ namespace RalroNo.Tests
 			try
 			{
 				server.StandardOutput.ReadLine();	// "Listening on ..."
-				string[] seen = In(ProgramCopy()).ReportError("http://127.0.0.1:" + port + "/ExceptionReporting.asmx");
+				string[] seen = In<Remote>(ProgramCopy()).ReportError("http://127.0.0.1:" + port + "/ExceptionReporting.asmx");
 				Assert.Equal("error box", seen[0]);
 				Assert.Equal("registration", seen[1]);
 				Assert.Equal("message: Error reporting was successful.", seen[2]);
@@ -363,9 +326,9 @@ namespace RalroNo.Tests
 		public void OpenedFileIsInRecentListAtNextStart()
 		{
 			string dir = ProgramCopy();
-			string[] first = In(dir).RecentFiles("/data/a.package");
+			string[] first = In<Remote>(dir).RecentFiles("/data/a.package");
 			Assert.Equal(new string[] { "types: 2" }, first);
-			string[] next = In(dir).RecentFiles(null);
+			string[] next = In<Remote>(dir).RecentFiles(null);
 			Assert.Equal(new string[] { "/data/a.package TS2", "types: 2" }, next);
 		}
 

@@ -9,6 +9,8 @@ using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Support;
 using Xunit;
+using static RalroNo.Tests.Build;
+using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
@@ -19,15 +21,8 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class ProgramStartTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
 		public class Remote : MarshalByRefObject
 		{
-			static object Get(object o, string name)
-			{
-				return o.GetType().GetField(name, Any).GetValue(o);
-			}
-
 			/// <summary>
 			/// Starts the window (with "-f file" on the command line when a file is given) and
 			/// tells what it shows; an exception that leaves Load comes back as "error: message".
@@ -95,15 +90,6 @@ namespace RalroNo.Tests
 			}
 		}
 
-		static Remote In(string appBase)
-		{
-			AppDomainSetup setup = new AppDomainSetup();
-			setup.ApplicationBase = appBase;
-			setup.ConfigurationFile = appBase + "RalroNo.Apps.exe.config";
-			AppDomain domain = AppDomain.CreateDomain("RalroNo.Apps", null, setup);
-			return (Remote)domain.CreateInstanceFromAndUnwrap(typeof(Remote).Assembly.Location, typeof(Remote).FullName);
-		}
-
 		[Fact]
 		public void StartWithAFileShowsItInTheFileBrowserAndListsThePlugins()
 		{
@@ -116,7 +102,7 @@ namespace RalroNo.Tests
 			dat.Save();
 			dat.Close();
 
-			string[] facts = In(Build.Dir).Start(path);
+			string[] facts = In<Remote>(Build.Dir).Start(path);
 
 			Assert.Contains("browser: start.package", facts);
 			Assert.Contains("entry: 0x00000011 0x00000033", facts);
@@ -132,14 +118,10 @@ namespace RalroNo.Tests
 		[Fact]
 		public void StartWithoutTheFileTypesFactoryGivesTheProgramsError()
 		{
-			string dir = Build.TempDir();
-			foreach (string f in Directory.GetFiles(Build.Dir))
-				File.Copy(f, dir + Path.GetFileName(f));
-			Directory.CreateDirectory(dir + "config");
-			File.Copy(Build.Dir + "config/config.xml", dir + "config/config.xml");
-			File.Copy(Build.Dir + "config/plugins.factory.xml", dir + "config/plugins.factory.xml");
+			string dir = ProgramCopy();
+			File.Delete(dir + "config/filetypes.factory.xml");
 
-			string[] facts = In(dir).Start(null);
+			string[] facts = In<Remote>(dir).Start(null);
 
 			Assert.Equal(new string[] { "error: The file type class factory configuration file does not exist! Unable to load RalroNo. Aborting." }, facts);
 		}
@@ -147,7 +129,7 @@ namespace RalroNo.Tests
 		[Fact]
 		public void HelpIsShownAndAnUnknownOptionExitsWith1()
 		{
-			Remote program = In(Build.Dir);
+			Remote program = In<Remote>(Build.Dir);
 			Assert.Equal("0 RalroNo Command Line Help;", program.Main(new string[] { "--help" }));
 			Assert.Equal("1 RalroNo - Not Supported;", program.Main(new string[] { "--bogus" }));
 		}

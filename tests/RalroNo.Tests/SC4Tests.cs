@@ -9,6 +9,7 @@ using RalroNo.Plugins;
 using RalroNo.Support.XML;
 using RalroNo.Types.SC4;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
@@ -132,13 +133,7 @@ namespace RalroNo.Tests
 		/// <summary>The type factory and plug-in manager read build/config and load from build/types and build/plugins.</summary>
 		static void UseProgramFolder()
 		{
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
-			if (!PluginManager.Instance.IsInitialized)
-			{
-				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
-				PluginManager.Instance.Initialize();
-			}
+			Build.UseProgramFolder();
 			LoadExemplarProperties();
 		}
 
@@ -172,11 +167,6 @@ namespace RalroNo.Tests
 					return (Control)stub.PluginInst;
 				}
 			throw new Exception("No viewer " + className);
-		}
-
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using RalroNo.DBPF;
 using RalroNo.DBPF.IO;
 using RalroNo.Types.TS2;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
@@ -16,8 +17,7 @@ namespace RalroNo.Tests
 	{
 		static TS2TypesATests()
 		{
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
+			Build.UseTypeFactory();
 		}
 
 		/// <summary>Packages the encoder's bytes under tid, reopens the package, loads the entry as the program does.</summary>
@@ -360,6 +360,5 @@ namespace RalroNo.Tests
 		}
 
 		const string S = "0x0B8BEA18";
-		static string Prop(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
 	}
 }

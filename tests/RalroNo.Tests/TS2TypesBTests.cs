@@ -22,8 +22,7 @@ namespace RalroNo.Tests
 		protected PackageTypeTests()
 		{
 			NewFactory();
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
+			Build.UseTypeFactory();
 		}
 
 		public void Dispose()

@@ -14,6 +14,7 @@ using PropertyCollection = RalroNo.Types.TS2.PropertyCollection;
 using Property = RalroNo.Types.TS2.Property;
 using RalroNo.Types.TS2.SceneGraph;
 using Xunit;
+using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
@@ -21,25 +22,10 @@ namespace RalroNo.Tests
 	/// animation part viewers (037).</summary>
 	public class ToolsATests : PackageTypeTests
 	{
-		static object Get(object o, string field)
-		{
-			return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
-		static void Call(object o, string method, params object[] args)
-		{
-			o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-		}
-
 		// The plug-ins registered in the program's config\plugins.factory.xml.
 		static PluginManager Plugins()
 		{
-			if (!PluginManager.Instance.IsInitialized)
-			{
-				// The program's base folder (the test runner's domain base has no trailing separator).
-				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
-				PluginManager.Instance.Initialize();
-			}
+			Build.UsePlugins();
 			return PluginManager.Instance;
 		}
 

@@ -9,16 +9,12 @@ using RalroNo.Plugins.TS2;
 using RalroNo.Plugins.TS2.S2CIP;
 using RalroNo.Types.TS2;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
 	public class ToolsBTests
 	{
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>Runs action while a timer answers the message boxes it shows (any open form but except): No where
 		/// asked, else OK.</summary>
 		static void AnsweringMessageBoxes(Form except, Action action)
@@ -139,17 +135,6 @@ namespace RalroNo.Tests
 			DatNamespaceCollection spaces = new DatNamespaceCollection();
 			spaces.Create().Load(dir + "hair.package", "TS2");
 			return spaces;
-		}
-
-		static void UseProgramFolder()
-		{
-			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Build.Dir);
-			DatFileTypeClassFactory.Instance.Initialize();
-			if (!PluginManager.Instance.IsInitialized)
-			{
-				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
-				PluginManager.Instance.Initialize();
-			}
 		}
 
 		static TreeNode Node(TreeNodeCollection nodes, params string[] path)

@@ -6,6 +6,7 @@ using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Types.TS2;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
@@ -21,11 +22,7 @@ namespace RalroNo.Tests
 
 		public ViewersATests()
 		{
-			if (!PluginManager.Instance.IsInitialized)
-			{
-				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
-				PluginManager.Instance.Initialize();
-			}
+			Build.UsePlugins();
 		}
 
 		/// <summary>Writes a TS2 package with the (type id, bytes or object) resources (compressed where they are large enough) under one group and instance, and opens it in a namespace.</summary>
@@ -92,20 +89,6 @@ namespace RalroNo.Tests
 			}
 			back.Close();
 			return found;
-		}
-
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>A string table whose strings are all in language 1.</summary>
-		static byte[] Strings(params string[] texts)
-		{
-			byte[] table = B(N("strings"), (ushort)0xFFFD, (ushort)texts.Length);
-			foreach (string text in texts)
-				table = B(table, (byte)1, A(text), (byte)0, (byte)0);
-			return table;
 		}
 
 		/// <summary>Raises a control's event as the user's action does (a click, a box losing focus).</summary>

@@ -5,6 +5,7 @@ using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Types.TS2;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
@@ -23,11 +24,7 @@ namespace RalroNo.Tests
 		/// opens it in a namespace and hands entry 0 to the registered viewer of that class.</summary>
 		Control View(string className, params object[] resources)
 		{
-			if (!PluginManager.Instance.IsInitialized)
-			{
-				typeof(PluginManager).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PluginManager.Instance, Build.Dir);
-				PluginManager.Instance.Initialize();
-			}
+			Build.UsePlugins();
 			string path = Package(Build.TempDir() + "viewers.package", resources);
 			ns = new DatNamespace();
 			ns.Load(path, "TS2");
@@ -89,11 +86,6 @@ namespace RalroNo.Tests
 			sub.Load();
 			back.Close();
 			return (T)sub.FileObject;
-		}
-
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
 		}
 
 		/// <summary>Presses the OK button of the message box the next action opens.</summary>
@@ -172,15 +164,6 @@ namespace RalroNo.Tests
 				pdat.Relations.Add(rel);
 			}
 			return pdat;
-		}
-
-		/// <summary>A character file: its object GUID (OBJD) and its names (CTSS items 0 and 2 of language 1).</summary>
-		static void Character(string path, uint guid, string first, string last)
-		{
-			OBJD objd = new OBJD();
-			objd.Data.GUID = guid;
-			byte[] names = B(N("names"), (ushort)0xFFFD, (ushort)3, (byte)1, A(first), (byte)0, (byte)0, (byte)1, A("x"), (byte)0, (byte)0, (byte)1, A(last), (byte)0, (byte)0);
-			Package(path, OBJD.TypeID, 1u, objd, 0x43545353u, 1u, names);
 		}
 
 		[Fact]
@@ -349,11 +332,11 @@ namespace RalroNo.Tests
 		public void WantViewerShowsTheWantsProperties()
 		{
 			const string S = "0x0B8BEA18", U = "0xEB61E4F7", I = "0x0C264712";
-			string xml = "<cGZPropertySetString version=\"2\"><!--Params-->" + P("guid", U, "5") + P("folder", S, "f") + P("text", S, "Eat")
-				+ "<!--Icon-->" + P("icon", U, "1") + "<!--Icon-->" + P("icon2", U, "2") 
-				+ "<!--Trees-->" + P("set", U, "3") + P("check", S, "b") + P("feedback", S, "c") + P("simArray", S, "d") + P("level", S, "3") + P("score", I, "2")
-				+ "<!--Node-->" + P("objType", S, "o") + P("intType", S, "p") + P("intOper", S, "q")
-				+ "<!--Event-->" + P("reqSim", "0xCBA908E1", "true") + P("deprecated", "0xCBA908E1", "false") + "</cGZPropertySetString>";
+			string xml = "<cGZPropertySetString version=\"2\"><!--Params-->" + Prop("guid", U, "5") + Prop("folder", S, "f") + Prop("text", S, "Eat")
+				+ "<!--Icon-->" + Prop("icon", U, "1") + "<!--Icon-->" + Prop("icon2", U, "2") 
+				+ "<!--Trees-->" + Prop("set", U, "3") + Prop("check", S, "b") + Prop("feedback", S, "c") + Prop("simArray", S, "d") + Prop("level", S, "3") + Prop("score", I, "2")
+				+ "<!--Node-->" + Prop("objType", S, "o") + Prop("intType", S, "p") + Prop("intOper", S, "q")
+				+ "<!--Event-->" + Prop("reqSim", "0xCBA908E1", "true") + Prop("deprecated", "0xCBA908E1", "false") + "</cGZPropertySetString>";
 			Control v = View("RalroNo.Plugins.TS2.WNTViewer", 0xED7D7B4Du, 1u, System.Text.Encoding.ASCII.GetBytes(xml));
 			Assert.Equal("00000005", Find<TextBox>(v, "txtGUID").Text);
 			Assert.Equal("Eat", Find<TextBox>(v, "txtText").Text);
@@ -361,6 +344,5 @@ namespace RalroNo.Tests
 			Assert.True(Find<CheckBox>(v, "chkEventSim").Checked);
 		}
 
-		static string P(string key, string type, string value) { return "<P key=\"" + key + "\" type=\"" + type + "\">" + value + "</P>"; }
 	}
 }
