@@ -93,7 +93,7 @@ namespace RalroNo.Filters.TS2.GMDC
 
         public FilterResult ConfigureFilter()
         {
-            //No configuration available for this export filter
+            //The only configuration: the .obj file name to export to
             SaveFileDialog sfd = new SaveFileDialog();
 
             sfd.Title = "Choose .obj file name";

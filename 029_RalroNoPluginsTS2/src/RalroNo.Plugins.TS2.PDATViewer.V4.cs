@@ -120,8 +120,8 @@ namespace RalroNo.Plugins.TS2
             PopupStatus.Display("Reading CPFs", percent);
 
             // The Characters folder is looked for next to the current package, taking everything
-            // up to and including the last backslash of its path.
-            string thePath = m_curDBPF.Path.Substring(0, m_curDBPF.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+            // up to and including the last path separator of its path.
+            string thePath = m_curDBPF.Path.Substring(0, m_curDBPF.Path.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
             thePath += "Characters";
 
             System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(thePath);

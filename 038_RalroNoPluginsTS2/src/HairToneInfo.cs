@@ -8,8 +8,8 @@ namespace RalroNo.Plugins.TS2
 	/// </summary>
 	public class HairToneInfo : UserControl
 	{
-		private System.Windows.Forms.Label lblHeader;
-		private System.Windows.Forms.Label lblInfo;
+		protected System.Windows.Forms.Label lblHeader;
+		protected System.Windows.Forms.Label lblInfo;
 
 		public HairToneInfo()
 		{

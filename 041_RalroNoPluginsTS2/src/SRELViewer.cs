@@ -873,9 +873,9 @@ namespace RalroNo.Plugins.TS2 {
       int progVal = 0;
       this.cpfDict = new HybridDictionary();
       PopupStatus.Display("Reading CPFs", progVal);
-      // The character files are read from the "Characters" folder beside the current package, and
-      // only files matching N*.package are used.
-      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+      // The character files are read from the "Characters" folder beside the current package (its
+      // path up to and including the last path separator), and only files matching N*.package are used.
+      string path = this.m_curDBPF.Path.Substring(0, this.m_curDBPF.Path.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
       path += "Characters";
       DirectoryInfo dir = new DirectoryInfo(path);
       FileInfo[] fInfo = dir.GetFiles("N*.package");

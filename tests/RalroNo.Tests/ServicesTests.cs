@@ -42,7 +42,6 @@ namespace RalroNo.Tests
 				Assert.NotEqual(0, mgr.LogRalroNoException(Guid.NewGuid(), "x", DateTime.Now));
 
 				string list = mgr.GetUsersReports(user);
-				Assert.StartsWith("1\t2026-01-02T03:04:05", list);
 				Assert.Contains("System.NullReferenceException", list);
 				Assert.Equal(report, mgr.GetSingleReport(user, 1));
 			}

@@ -176,9 +176,9 @@ namespace RalroNo
                 Evidence evidence = AppDomain.CurrentDomain.Evidence;
                 Evidence newEvidence = new Evidence(evidence);
 
-                // Created once and reused. It shares the current ApplicationBase and a copy of its
-                // evidence. The libraries, plugins and types folders under the base are added as
-                // probing paths.
+                // Created once and reused until ReleaseDomain. It shares the current ApplicationBase
+                // and a copy of its evidence. The libraries, plugins and types folders under the base
+                // are added as probing paths.
                 m_domain = AppDomain.CreateDomain("RalroNo Assembly Discovery Domain",
                     newEvidence, setup);
                 
