@@ -127,13 +127,14 @@ namespace RalroNo.Tests
 				Call(browser, "mnuListExtractFiles_Click", null, EventArgs.Empty);
 			}
 
-			public void Insert(string[] files, bool overwrite)
+			public void Insert(string[] files, bool overwrite, string batch = "")
 			{
 				Answer("InsertFiles", delegate(Form f)
 				{
 					Set(f, "m_indivFiles", files);
+					Ctl(f, "txtBatch").Text = batch;
 					((CheckBox)Ctl(f, "chkSelUseTGIFiles")).Checked = true;
-					((RadioButton)Ctl(f, "rdoBatchCompAll")).Checked = true;
+					((RadioButton)Ctl(f, batch != "" ? "rdoBatchCompInBatch" : "rdoBatchCompAll")).Checked = true;
 					((CheckBox)Ctl(f, "chkOverwrite")).Checked = overwrite;
 					((Button)Ctl(f, "btnInsert")).PerformClick();
 				});
@@ -349,6 +350,10 @@ namespace RalroNo.Tests
 			Assert.Equal(6, r.Index().Length);
 			r.Insert(new[] { dir + "new.bin" }, true);
 			Assert.Equal(new[] { "33 c", "44", "2", "77", "286B1F03", "55 c d", "55 c" }, r.Index());
+			// A batch file (as Extract writes it) gives the TGI and compression of each file.
+			File.WriteAllText(dir + "batch.xml", "<batch><file compress='false' path='" + dir + "new.bin'><tgi type='1' group='2' instance='99'/></file></batch>");
+			r.Insert(null, false, dir + "batch.xml");
+			Assert.Equal("99", r.Index()[7]);
 			r.Insert(null, false);	// no files chosen: the dialog's message, nothing inserted
 			Assert.Contains("MessageBoxForm: ", r.Seen());
 		}
