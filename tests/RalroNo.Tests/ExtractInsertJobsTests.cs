@@ -96,6 +96,18 @@ namespace RalroNo.Tests
 				return (string[])tags.ToArray(typeof(string));
 			}
 
+			// Packages are written and read back in this domain, so the test runner's domain keeps no type factory of its own.
+			public string Package(string dir) { return ExtractInsertJobsTests.Package(dir); }
+
+			public uint SavedInstance(string path, int i)
+			{
+				DatFile dat = new DatFile();
+				dat.Load(path);
+				uint iid = dat.Index[i].TGI.InstanceID;
+				dat.Close();
+				return iid;
+			}
+
 			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
 
 			/// <summary>Extract All from the file list's menu, or with <paramref name="tree"/> from the namespace tree's (on the package node).</summary>
@@ -302,7 +314,7 @@ namespace RalroNo.Tests
 		{
 			dir = Build.TempDir();
 			Remote r = In();
-			r.Open(Package(dir));
+			r.Open(r.Package(dir));
 			return r;
 		}
 
@@ -365,10 +377,7 @@ namespace RalroNo.Tests
 			Remote r = Started(out dir);
 			r.EditInstance(1, "0x00000066");
 			Assert.Contains("0x12345678 0x00000022 0x00000066", r.Entries());
-			DatFile dat = new DatFile();
-			dat.Load(dir + "jobs.package");
-			Assert.Equal(0x66u, dat.Index[1].TGI.InstanceID);
-			dat.Close();
+			Assert.Equal(0x66u, r.SavedInstance(dir + "jobs.package", 1));
 		}
 
 		[Fact]
