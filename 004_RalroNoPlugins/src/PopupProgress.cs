@@ -61,13 +61,20 @@ namespace RalroNo.Plugins {
 				m_win = new PopupProgress();
 			if (img is string)
 				img = new Bitmap(typeof(PopupProgress).Assembly.GetManifestResourceStream("RalroNo.Plugins." + (string)img));
-			m_win.Text = title;
-			m_win.picImage.Image = (Image)img;
-			m_win.lblStep.Text = step;
-			m_win.lblInfo.Text = info;
-			m_win.prgProgress.Maximum = max;
-			m_win.prgProgress.Value = cur;
-			m_win.Show();
+			m_win.ShowProgress(title, (Image)img, step, info, max, cur);
+		}
+
+		/// <summary>
+		/// Fills the window, shows it and lets it paint.
+		/// </summary>
+		protected void ShowProgress(string title, Image img, string step, string info, int max, int cur) {
+			this.Text = title;
+			this.picImage.Image = img;
+			this.lblStep.Text = step;
+			this.lblInfo.Text = info;
+			this.prgProgress.Maximum = max;
+			this.prgProgress.Value = cur;
+			this.Show();
 			// Lets the window paint while the caller keeps the UI thread busy.
 			Application.DoEvents();
 		}
