@@ -251,6 +251,7 @@ namespace RalroNo.Tests
 			ListView rows = Find<ListView>(v, "listView1");
 			Assert.Equal("4F424A44", rows.Items[0].Text);
 			Assert.Equal("00000007", rows.Items[0].SubItems[1].Text);
+			Assert.Equal("OBJD", rows.Items[0].SubItems[4].Text);
 
 			rows.Items[0].Selected = true;
 			rows.Items[0].Focused = true;
