@@ -282,17 +282,16 @@ namespace RalroNo.Plugins.SC4
 		}
 		private void NumChange(object sender, System.EventArgs e)
 		{
-			// The range check reads the spinner's Text rather than its Value. Any number above the
-			// bitmap count, or below 1, resets the spinner to 1. That reset raises ValueChanged
-			// again and shows the first bitmap.
-			if (Convert.ToInt16(this.numBitmapIndex.Text) > this.m_fileObject.BaseFSH.Bitmaps.Count ||
-				Convert.ToInt16(this.numBitmapIndex.Text) < 1)
-				this.numBitmapIndex.Text = "1";
+			// Any number above the bitmap count, or below 1, resets the spinner to 1. That reset
+			// raises ValueChanged again and shows the first bitmap.
+			if (Convert.ToInt16(this.numBitmapIndex.Value) > this.m_fileObject.BaseFSH.Bitmaps.Count ||
+				Convert.ToInt16(this.numBitmapIndex.Value) < 1)
+				this.numBitmapIndex.Value = 1;
 			else
 			{
 				// The spinner shows 1-based numbers while the bitmap list is 0-based, so 1 is
 				// subtracted. For example, a shown value of 3 selects Bitmaps[2].
-				this.m_selBitmapIndex = Convert.ToInt16(this.numBitmapIndex.Text) -1;
+				this.m_selBitmapIndex = Convert.ToInt16(this.numBitmapIndex.Value) -1;
 				PopulateViewer();
 			}
 		}

@@ -245,5 +245,32 @@ namespace RalroNo.Tests
 			Assert.Equal("New text", ((LTEXT)back.Files[0].FileObject).Data);
 			back.Close();
 		}
+
+		/// <summary>Stepping the FSH viewer's spinner shows the bitmap of the number shown; a number past the
+		/// last bitmap goes back to the first.</summary>
+		[Fact]
+		public void FshViewerSpinnerShowsTheBitmapOfItsNumber()
+		{
+			UseProgramFolder();
+			// Three 1x1 32-bit bitmaps: red, green, blue.
+			int[] colours = { Color.Red.ToArgb(), Color.Lime.ToArgb(), Color.Blue.ToArgb() };
+			DatNamespace ns = Open(0x7AB50E44u, Bytes(bw =>
+			{
+				bw.Write(Encoding.ASCII.GetBytes("SHPI")); bw.Write(16 + 3 * 8 + 3 * 20); bw.Write(3); bw.Write(Encoding.ASCII.GetBytes("G264"));
+				for (int i = 0; i < 3; i++) { bw.Write(Encoding.ASCII.GetBytes("000" + i)); bw.Write(16 + 3 * 8 + i * 20); }
+				foreach (int colour in colours) { bw.Write(0x7D); bw.Write((ushort)1); bw.Write((ushort)1); bw.Write(new byte[8]); bw.Write(colour); }
+			}));
+			Control viewer = View(ns.DatFiles[0], 0, "RalroNo.Plugins.SC4.FSHViewer");
+			NumericUpDown spinner = Find<NumericUpDown>(viewer, "numBitmapIndex");
+			DraleRen.Forms.ImageViewer image = Find<DraleRen.Forms.ImageViewer>(viewer, "imgViewer");
+			spinner.UpButton();
+			Assert.Equal(colours[1], ((Bitmap)image.Image).GetPixel(0, 0).ToArgb());
+			spinner.UpButton();
+			Assert.Equal(colours[2], ((Bitmap)image.Image).GetPixel(0, 0).ToArgb());
+			spinner.UpButton();
+			Assert.Equal(1, spinner.Value);
+			Assert.Equal(colours[0], ((Bitmap)image.Image).GetPixel(0, 0).ToArgb());
+			ns.CloseAll();
+		}
 	}
 }
