@@ -130,6 +130,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
         private void AddTab(string text, UserControl tab) {
             TabPage page = new TabPage(text);
+            page.Size = tab.Size;
             tab.Dock = DockStyle.Fill;
             page.Controls.Add(tab);
             this.tabControl1.TabPages.Add(page);

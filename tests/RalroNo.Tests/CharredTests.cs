@@ -244,5 +244,27 @@ namespace RalroNo.Tests
 			Assert.Equal("Anna", Load<STRT>(saved, CTSSType, 2000).Languages[1].Items[0].Text);
 			saved.Close();
 		}
+
+		/// <summary>
+		/// On the shown Sims tab the Sim list leaves the Load Character button and the name boxes
+		/// uncovered, so a click on the button reaches it and loads the selected Sim.
+		/// </summary>
+		[Fact]
+		public void LoadCharacterButtonIsUncoveredAndLoadsTheSelectedSim()
+		{
+			RunTool(Neighbourhood(), delegate(Charred charred)
+			{
+				TabSim tabSim = (TabSim)Get(charred, "m_tabSim");
+				Call(tabSim, "btnSimPopulate_Click", null, EventArgs.Empty);
+				DraleRen.Forms.ThumbList sims = (DraleRen.Forms.ThumbList)Get(tabSim, "thumbSims");
+				Assert.False(sims.Bounds.IntersectsWith(((Control)Get(tabSim, "grpSimNameInfo")).Bounds));
+				sims.SelectedIndex = 1;
+				Button load = (Button)Get(tabSim, "btnSimLoad");
+				// A click goes to the topmost control under the pointer.
+				Assert.Same(load, tabSim.GetChildAtPoint(new Point(load.Left + load.Width / 2, load.Top + load.Height / 2)));
+				load.PerformClick();
+				Assert.Equal("Bob", ((SimObject)Get(charred, "m_simObj")).FirstName);
+			});
+		}
 	}
 }
