@@ -471,10 +471,13 @@ namespace RalroNo.Plugins.TS2
 		private void chkFlag_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (!flagInitialize)
+			{
 				if (chkFlag.Checked)
 				bcon.Header.Flag = 0x80;
 				else
 				bcon.Header.Flag = 0x00;
+				bcon.IsDirty = true;
+			}
 		}
 
 		private void lvConstants_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -538,10 +541,10 @@ namespace RalroNo.Plugins.TS2
 			{
 				// Uses curEntry and curLabel from the last selection. The label leaves trcn.Labels
 				// and labelArray at its file position, and labelList at its sorted position.
-				bcon.Entries.RemoveAt(curEntry);
+				bcon.Entries.Remove(bcon.Entries[curEntry]);
 				if (flagTRCN)
 				{
-					trcn.Labels.RemoveAt(curLabel);
+					trcn.Labels.Remove(trcn.Labels[curLabel]);
 					labelArray.RemoveAt(curLabel);
 					labelList.RemoveAt(curEntry);
 				}
@@ -574,6 +577,7 @@ namespace RalroNo.Plugins.TS2
 				if (short.TryParse(txtValue.Text, out newValue))
 				{
 					bcon.Entries[curEntry].Value = newValue;
+					bcon.IsDirty = true;
 					lvConstants.Items[curEntry].SubItems[1].Text = bcon.Entries[curEntry].Value.ToString();
 				}
 			}
@@ -584,6 +588,7 @@ namespace RalroNo.Plugins.TS2
 			if (!flagChangeList && !flagInitialize)
 			{
 				trcn.Labels[curLabel].Label = txtLabel.Text;
+				trcn.IsDirty = true;
 				lvConstants.Items[curEntry].SubItems[2].Text = trcn.Labels[curLabel].Label;
 			}
 		}

@@ -1326,6 +1326,7 @@ namespace RalroNo.Plugins.TS2
 				// The edited instruction is written back at the selected index, so the BHAV holds
 				// the change and not only this field.
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 
 				lvInstructions.Items[curNode].SubItems[1].Text = TranslateOpCode(node);
 			}
@@ -1342,6 +1343,7 @@ namespace RalroNo.Plugins.TS2
 				else
 					node.Flag = 0;
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 
 				lvInstructions.Items[curNode].SubItems[4].Text = node.Flag.ToString("X2");
 			}
@@ -1385,6 +1387,7 @@ namespace RalroNo.Plugins.TS2
 				}
 
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1424,6 +1427,7 @@ namespace RalroNo.Plugins.TS2
 				}
 
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1437,6 +1441,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1448,6 +1453,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1459,6 +1465,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1470,6 +1477,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1481,6 +1489,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1492,6 +1501,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1503,6 +1513,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1514,6 +1525,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1525,6 +1537,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1536,6 +1549,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1547,6 +1561,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1558,6 +1573,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1569,6 +1585,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1580,6 +1597,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1591,6 +1609,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 
@@ -1602,6 +1621,7 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
+				bhav.IsDirty = true;
 			}
 		}
 		#endregion

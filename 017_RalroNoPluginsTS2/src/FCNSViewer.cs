@@ -537,6 +537,7 @@ namespace RalroNo.Plugins.TS2
 			{
 				// Removes the same index from the model and the list so the two stay aligned.
 				fcns.Entries.RemoveAt(curEntry);
+				fcns.IsDirty = true;
 				lvEntries.Items.RemoveAt(curEntry);
 			}
 		}
@@ -549,6 +550,7 @@ namespace RalroNo.Plugins.TS2
 			if (!flagInitialize && !flagChangeList && txtValue.Text != "-" && float.TryParse(txtValue.Text, out value))
 			{
 				fcns.Entries[curEntry].Value = value;
+				fcns.IsDirty = true;
 				// The list shows the value in "F" form, so 2 appears as "2.00".
 				lvEntries.Items[curEntry].SubItems[1].Text = fcns.Entries[curEntry].Value.ToString("F");
 			}
@@ -559,6 +561,7 @@ namespace RalroNo.Plugins.TS2
 			if (!flagInitialize && !flagChangeList)
 			{
 				fcns.Entries[curEntry].Name = txtText.Text;
+				fcns.IsDirty = true;
 				lvEntries.Items[curEntry].Text = fcns.Entries[curEntry].Name;
 			}
 		}
@@ -568,6 +571,7 @@ namespace RalroNo.Plugins.TS2
 			if (!flagInitialize && !flagChangeList)
 			{
 				fcns.Entries[curEntry].Description = txtComment.Text;
+				fcns.IsDirty = true;
 				lvEntries.Items[curEntry].SubItems[2].Text = fcns.Entries[curEntry].Description;
 			}
 		}

@@ -485,6 +485,7 @@ namespace RalroNo.Plugins.TS2
 				// curEntry is the index of the last selected row, and list rows match nmap.Entries
 				// one to one, so both removals must use the same index to stay in step.
 				nmap.Entries.RemoveAt(curEntry);
+				nmap.IsDirty = true;
 				lvMaps.Items.RemoveAt(curEntry);
 			}
 		}
@@ -512,6 +513,7 @@ namespace RalroNo.Plugins.TS2
 					if(tmp.Length == 8 && uint.TryParse(tmp, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
 					{
 						nmap.Entries[curEntry].GID = value;
+						nmap.IsDirty = true;
 						// The cell shows the digits as typed, so their case may differ from the
 						// upper-case X8 text that PopulateViewer writes.
 						lvMaps.Items[curEntry].SubItems[0].Text = "0x" + tmp;
@@ -540,6 +542,7 @@ namespace RalroNo.Plugins.TS2
 					if(tmp.Length == 8 && uint.TryParse(tmp, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
 					{
 						nmap.Entries[curEntry].IID = value;
+						nmap.IsDirty = true;
 						lvMaps.Items[curEntry].SubItems[1].Text = "0x" + tmp;
 					}
 				}
@@ -552,6 +555,7 @@ namespace RalroNo.Plugins.TS2
 			{
 				// No validation is done here, and an empty name is stored as it is.
 				nmap.Entries[curEntry].Name = txtName.Text;
+				nmap.IsDirty = true;
 				lvMaps.Items[curEntry].SubItems[2].Text = nmap.Entries[curEntry].Name;
 			}
 		}

@@ -337,6 +337,7 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					this.objd.Data.Version = 0x8C;
 				}
+				this.objd.IsDirty = true;
 			}
 		}
 
@@ -366,34 +367,34 @@ namespace RalroNo.Plugins.TS2
 		{
 			// The text is parsed as signed decimal. Input outside -32768..32767 or non-numeric
 			// text throws instead of being clamped.
-			if (!flagInitialize) this.objd.Data.StackSize = Int16.Parse(this.txtStackSize.Text);
+			if (!flagInitialize) { this.objd.Data.StackSize = Int16.Parse(this.txtStackSize.Text); this.objd.IsDirty = true; }
 		}
 
 		private void cboType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// SelectedIndex -1, which occurs when the combo is cleared, is skipped so ObjType is
 			// never written as 65535.
-			if (!flagInitialize && cboType.SelectedIndex > -1) this.objd.Data.ObjType = (ushort) cboType.SelectedIndex;
+			if (!flagInitialize && cboType.SelectedIndex > -1) { this.objd.Data.ObjType = (ushort) cboType.SelectedIndex; this.objd.IsDirty = true; }
 		}
 
 		private void txtObjVersion_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) this.objd.Data.ObjectVer = Int16.Parse(this.txtObjVersion.Text);
+			if (!flagInitialize) { this.objd.Data.ObjectVer = Int16.Parse(this.txtObjVersion.Text); this.objd.IsDirty = true; }
 		}
 
 		private void txt3DObjType_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) this.objd.Data.ObjType3D = Int16.Parse(this.txt3DObjType.Text);
+			if (!flagInitialize) { this.objd.Data.ObjType3D = Int16.Parse(this.txt3DObjType.Text); this.objd.IsDirty = true; }
 		}
 
 		private void txtNumAttr_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) this.objd.Data.NumAttribs = Int16.Parse(this.txtNumAttr.Text);
+			if (!flagInitialize) { this.objd.Data.NumAttribs = Int16.Parse(this.txtNumAttr.Text); this.objd.IsDirty = true; }
 		}
 
 		private void txtNumTypeAttr_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) this.objd.Data.NumTypeAttribs = Int16.Parse(this.txtNumTypeAttr.Text);
+			if (!flagInitialize) { this.objd.Data.NumTypeAttribs = Int16.Parse(this.txtNumTypeAttr.Text); this.objd.IsDirty = true; }
 		}
 
 		/// <summary>
@@ -414,6 +415,7 @@ namespace RalroNo.Plugins.TS2
 			// The record is updated before the prefix is restored, so a parse failure leaves the
 			// box text unchanged as well.
 			this.objd.Data.GUID = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			// Normalises the display to the prefixed form that PopulateViewer produces.
 			if (this.txtGUID.Text.Substring(0,2) != "0x") this.txtGUID.Text = "0x" + this.txtGUID.Text;
 		}
@@ -428,6 +430,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDDiag.Text;
 			}
 			this.objd.Data.GUIDDiagSelect = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDDiag.Text.Substring(0,2) != "0x") this.txtGUIDDiag.Text = "0x" + this.txtGUIDDiag.Text;
 		}
 
@@ -441,6 +444,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDGrid.Text;
 			}
 			this.objd.Data.GUIDGridAlign = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDGrid.Text.Substring(0,2) != "0x") this.txtGUIDGrid.Text = "0x" + this.txtGUIDGrid.Text;
 		}
 
@@ -454,6 +458,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDProxy.Text;
 			}
 			this.objd.Data.GUIDProxy = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDProxy.Text.Substring(0,2) != "0x") this.txtGUIDProxy.Text = "0x" + this.txtGUIDProxy.Text;
 		}
 
@@ -467,6 +472,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDJobObject.Text;
 			}
 			this.objd.Data.GUIDJobObj = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDJobObject.Text.Substring(0,2) != "0x") this.txtGUIDJobObject.Text = "0x" + this.txtGUIDJobObject.Text;
 		}
 
@@ -480,6 +486,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDOriginal.Text;
 			}
 			this.objd.Data.GUIDOriginal = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDOriginal.Text.Substring(0,2) != "0x") this.txtGUIDOriginal.Text = "0x" + this.txtGUIDOriginal.Text;
 		}
 
@@ -493,6 +500,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtGUIDObjModel.Text;
 			}
 			this.objd.Data.GUIDObjModel = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtGUIDObjModel.Text.Substring(0,2) != "0x") this.txtGUIDObjModel.Text = "0x" + this.txtGUIDObjModel.Text;
 		}
 
@@ -510,6 +518,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtTTAB.Text;
 			}
 			this.objd.Data.InteractID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtTTAB.Text.Substring(0,2) != "0x") this.txtTTAB.Text = "0x" + this.txtTTAB.Text;
 		}
 
@@ -525,6 +534,7 @@ namespace RalroNo.Plugins.TS2
 			// This field is parsed as signed sixteen-bit hex. "FFFF" stores -1, and the sign-bit
 			// form round-trips through the "X4" display.
 			this.objd.Data.InteractGrp = Int16.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtTTABGroup.Text.Substring(0,2) != "0x") this.txtTTABGroup.Text = "0x" + this.txtTTABGroup.Text;
 		}
 
@@ -539,6 +549,7 @@ namespace RalroNo.Plugins.TS2
 			}
 			// Same prefix and sixteen-bit rules as txtTTAB_LostFocus.
 			this.objd.Data.BodyStrID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtBodyStrings.Text.Substring(0,2) != "0x") this.txtBodyStrings.Text = "0x" + this.txtBodyStrings.Text;
 		}
 
@@ -552,6 +563,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtSLOT.Text;
 			}
 			this.objd.Data.SlotID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtSLOT.Text.Substring(0,2) != "0x") this.txtSLOT.Text = "0x" + this.txtSLOT.Text;
 		}
 
@@ -565,6 +577,7 @@ namespace RalroNo.Plugins.TS2
 				numb = this.txtSLOTGroup.Text;
 			}
 			this.objd.Data.SlotGrp = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtSLOTGroup.Text.Substring(0,2) != "0x") this.txtSLOTGroup.Text = "0x" + this.txtSLOTGroup.Text;
 		}
 
@@ -579,6 +592,7 @@ namespace RalroNo.Plugins.TS2
 			}
 			// Same prefix and sixteen-bit rules as txtTTAB_LostFocus; the value goes to CatalogID.
 			this.objd.Data.CatalogID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			this.objd.IsDirty = true;
 			if (this.txtCatStrings.Text.Substring(0,2) != "0x") this.txtCatStrings.Text = "0x" + this.txtCatStrings.Text;
 		}
 

@@ -26,6 +26,7 @@ namespace RalroNo.Plugins.TS2 {
                 // non-hex digit, or more than FFFF) throws before either the record or the box
                 // changes.
                 objd.Data.CatPopupID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 // The prefix is added only after a successful parse, so the box always shows the
                 // same "0x" form that a later read strips again.
                 if (!txtPopup.Text.StartsWith("0x"))
@@ -44,6 +45,7 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtThumbnail.Text;
                 // An empty box or "0x" alone leaves nothing to parse and throws a FormatException.
                 objd.Data.D_ThumbID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtThumbnail.Text.StartsWith("0x"))
                     txtThumbnail.Text = "0x" + txtThumbnail.Text;
             }
@@ -59,6 +61,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtMotiveEffects.Text;
                 objd.Data.MotiveEffectsID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtMotiveEffects.Text.StartsWith("0x"))
                     txtMotiveEffects.Text = "0x" + txtMotiveEffects.Text;
             }
@@ -74,6 +77,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtCatUse.Text;
                 objd.Data.CatUseFlags = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtCatUse.Text.StartsWith("0x"))
                     txtCatUse.Text = "0x" + txtCatUse.Text;
             }
@@ -89,6 +93,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtRoomSort.Text;
                 objd.Data.Flag_RoomSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtRoomSort.Text.StartsWith("0x"))
                     txtRoomSort.Text = "0x" + txtRoomSort.Text;
             }
@@ -101,6 +106,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtFuncSort.Text;
                 objd.Data.Flag_FuncSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtFuncSort.Text.StartsWith("0x"))
                     txtFuncSort.Text = "0x" + txtFuncSort.Text;
             }
@@ -113,6 +119,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtBuildType.Text;
                 objd.Data.BuildModeType = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtBuildType.Text.StartsWith("0x"))
                     txtBuildType.Text = "0x" + txtBuildType.Text;
             }
@@ -125,6 +132,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtBuildSort.Text;
                 objd.Data.BuildModeSubSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtBuildSort.Text.StartsWith("0x"))
                     txtBuildSort.Text = "0x" + txtBuildSort.Text;
             }
@@ -137,6 +145,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtFuncSubSort.Text;
                 objd.Data.Flag_FuncSubSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtFuncSubSort.Text.StartsWith("0x"))
                     txtFuncSubSort.Text = "0x" + txtFuncSubSort.Text;
             }
@@ -149,6 +158,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtDowntownSort.Text;
                 objd.Data.Flag_DowntownSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtDowntownSort.Text.StartsWith("0x"))
                     txtDowntownSort.Text = "0x" + txtDowntownSort.Text;
             }
@@ -167,6 +177,7 @@ namespace RalroNo.Plugins.TS2 {
                 // short.Parse with HexNumber reads the digits as a raw 16-bit pattern, so "FFFF"
                 // becomes -1 and "8000" becomes -32768; five or more significant digits overflow.
                 objd.Data.KeepBuying= short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtKeepBuying.Text.StartsWith("0x"))
                     txtKeepBuying.Text = "0x" + txtKeepBuying.Text;
             }
@@ -182,6 +193,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtVacationSort.Text;
                 objd.Data.Flag_VacationSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtVacationSort.Text.StartsWith("0x"))
                     txtVacationSort.Text = "0x" + txtVacationSort.Text;
             }
@@ -197,6 +209,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtCommunitySort.Text;
                 objd.Data.CommunitySortCats = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtCommunitySort.Text.StartsWith("0x"))
                     txtCommunitySort.Text = "0x" + txtCommunitySort.Text;
             }
@@ -206,35 +219,49 @@ namespace RalroNo.Plugins.TS2 {
         private void txtRateHunger_LostFocus(object sender, EventArgs e) {
             // Ratings are decimal, not hex, and are never given a "0x" prefix; short.Parse uses
             // the current culture and accepts -32768 to 32767 with an optional sign.
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingHunger = short.Parse( txtRateHunger.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Decimal rating; values outside the short range throw an OverflowException.
         /// </summary>
         private void txtRateComfort_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingComfort = short.Parse(txtRateComfort.Text);
+                objd.IsDirty = true;
+            }
         }
         private void txtRateHygiene_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingHygiene = short.Parse(txtRateHygiene.Text);
+                objd.IsDirty = true;
+            }
         }
         private void txtRateBladder_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingBladder = short.Parse(txtRateBladder.Text);
+                objd.IsDirty = true;
+            }
         }
         private void txtRateEnergy_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingEnergy = short.Parse(txtRateEnergy.Text);
+                objd.IsDirty = true;
+            }
         }
         private void txtRateFun_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingFun = short.Parse(txtRateFun.Text);
+                objd.IsDirty = true;
+            }
         }
         private void txtRateRoom_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.RatingRoom = short.Parse(txtRateRoom.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Unlike the other ratings, the skill field is hex and gets the "0x" prefix.
@@ -248,6 +275,7 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtRateSkill.Text;
                 // Signed 16-bit hex, so "FFFF" is stored as -1.
                 objd.Data.Flag_Skill = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtRateSkill.Text.StartsWith("0x"))
                     txtRateSkill.Text = "0x" + txtRateSkill.Text;
             }
@@ -263,6 +291,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtAspirationFlags.Text;
                 objd.Data.Flag_Aspiration = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtAspirationFlags.Text.StartsWith("0x"))
                     txtAspirationFlags.Text = "0x" + txtAspirationFlags.Text;
             }
@@ -278,6 +307,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtMemGoodBad.Text;
                 objd.Data.MemNiceBad = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtMemGoodBad.Text.StartsWith("0x"))
                     txtMemGoodBad.Text = "0x" + txtMemGoodBad.Text;
             }
@@ -293,6 +323,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtNiceness.Text;
                 objd.Data.NicenessMult = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtNiceness.Text.StartsWith("0x"))
                     txtNiceness.Text = "0x" + txtNiceness.Text;
             }
@@ -304,8 +335,10 @@ namespace RalroNo.Plugins.TS2 {
         private void cboWantCat_SelectedIndexChanged(object sender, EventArgs e) {
             // The stored value is the list position offset by 10000, e.g. index 0 gives 10000 and
             // index 3 gives 10003, so the combo items must stay in that order.
-            if (flagInitialize == false && cboWantCat.SelectedIndex > -1)
+            if (flagInitialize == false && cboWantCat.SelectedIndex > -1) {
                 objd.Data.WantCat = (ushort)(cboWantCat.SelectedIndex + 10000);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Signed hex field, stored in LookAtScore.
@@ -318,6 +351,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtLookAt.Text;
                 objd.Data.LookAtScore = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtLookAt.Text.StartsWith("0x"))
                     txtLookAt.Text = "0x" + txtLookAt.Text;
             }
@@ -326,44 +360,56 @@ namespace RalroNo.Plugins.TS2 {
         //Economy
         private void txtPrice_LostFocus(object sender, EventArgs e) {
             // Price is decimal and unsigned: 0 to 65535, so a leading minus sign throws.
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.Price = ushort.Parse(txtPrice.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Sale price is a signed decimal short, unlike Price, so it can be negative but not above
         /// 32767.
         /// </summary>
         private void txtSalePrice_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.SalePrice = short.Parse(txtSalePrice.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Decimal depreciation values are signed shorts with no "0x" prefix.
         /// </summary>
         private void txtInitDeprecate_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.Depreciate_Init = short.Parse(txtInitDeprecate.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Signed decimal short; an empty box throws a FormatException.
         /// </summary>
         private void txtDailyDeprecate_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.Depreciate_Daily = short.Parse(txtDailyDeprecate.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Signed decimal short.
         /// </summary>
         private void txtSelfDeprecate_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.Depreciate_Self = short.Parse(txtSelfDeprecate.Text);
+                objd.IsDirty = true;
+            }
         }
         /// <summary>
         /// Signed decimal short.
         /// </summary>
         private void txtDeprecateLimit_LostFocus(object sender, EventArgs e) {
-            if (flagInitialize == false)
+            if (flagInitialize == false) {
                 objd.Data.Depreciate_Limit = short.Parse(txtDeprecateLimit.Text);
+                objd.IsDirty = true;
+            }
         }
         
         //Multi-Tile
@@ -376,6 +422,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtMultiMaster.Text;
                 objd.Data.MultiID_Master = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtMultiMaster.Text.StartsWith("0x"))
                     txtMultiMaster.Text = "0x" + txtMultiMaster.Text;
             }
@@ -391,6 +438,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtMultiSub.Text;
                 objd.Data.MultiID_Sub = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtMultiSub.Text.StartsWith("0x"))
                     txtMultiSub.Text = "0x" + txtMultiSub.Text;
             }
@@ -406,6 +454,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtFrontDir.Text;
                 objd.Data.FrontDir = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtFrontDir.Text.StartsWith("0x"))
                     txtFrontDir.Text = "0x" + txtFrontDir.Text;
             }
@@ -421,6 +470,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtMultiLead.Text;
                 objd.Data.MultiLeadObj = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtMultiLead.Text.StartsWith("0x"))
                     txtMultiLead.Text = "0x" + txtMultiLead.Text;
             }
@@ -437,6 +487,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtChairEntry.Text;
                 objd.Data.Flag_ChairEntry = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtChairEntry.Text.StartsWith("0x"))
                     txtChairEntry.Text = "0x" + txtChairEntry.Text;
             }
@@ -452,6 +503,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtTileWidth.Text;
                 objd.Data.TileWidth = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtTileWidth.Text.StartsWith("0x"))
                     txtTileWidth.Text = "0x" + txtTileWidth.Text;
             }
@@ -467,6 +519,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtWallAdj.Text;
                 objd.Data.DFlag_WallAdj = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtWallAdj.Text.StartsWith("0x"))
                     txtWallAdj.Text = "0x" + txtWallAdj.Text;
             }
@@ -482,6 +535,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtPlacement.Text;
                 objd.Data.DFlag_Place = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtPlacement.Text.StartsWith("0x"))
                     txtPlacement.Text = "0x" + txtPlacement.Text;
             }
@@ -497,6 +551,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtWallPlacement.Text;
                 objd.Data.DFlag_WallPlace = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtWallPlacement.Text.StartsWith("0x"))
                     txtWallPlacement.Text = "0x" + txtWallPlacement.Text;
             }
@@ -512,6 +567,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtHeight.Text;
                 objd.Data.DFlag_Height = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtHeight.Text.StartsWith("0x"))
                     txtHeight.Text = "0x" + txtHeight.Text;
             }
@@ -527,6 +583,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtDefault.Text;
                 objd.Data.Use_DFlags = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtDefault.Text.StartsWith("0x"))
                     txtDefault.Text = "0x" + txtDefault.Text;
             }
@@ -543,6 +600,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtNoDup.Text;
                 objd.Data.NoDupOnPlace = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtNoDup.Text.StartsWith("0x"))
                     txtNoDup.Text = "0x" + txtNoDup.Text;
             }
@@ -558,6 +616,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtUnlock.Text;
                 objd.Data.Unlockable = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtUnlock.Text.StartsWith("0x"))
                     txtUnlock.Text = "0x" + txtUnlock.Text;
             }
@@ -573,6 +632,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtObjOwnership.Text;
                 objd.Data.Flag_Ownership = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtObjOwnership.Text.StartsWith("0x"))
                     txtObjOwnership.Text = "0x" + txtObjOwnership.Text;
             }
@@ -588,6 +648,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtIgnoreGS.Text;
                 objd.Data.CAS_GSIgnore = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtIgnoreGS.Text.StartsWith("0x"))
                     txtIgnoreGS.Text = "0x" + txtIgnoreGS.Text;
             }
@@ -603,6 +664,7 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtNoMoveOut.Text;
                 objd.Data.NoMoveOutWith = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                objd.IsDirty = true;
                 if (!txtNoMoveOut.Text.StartsWith("0x"))
                     txtNoMoveOut.Text = "0x" + txtNoMoveOut.Text;
             }

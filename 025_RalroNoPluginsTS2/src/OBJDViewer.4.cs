@@ -31,6 +31,7 @@ namespace RalroNo.Plugins.TS2
 				// "0x", throws FormatException. Five or more significant digits throw
 				// OverflowException.
 				this.objd.Data.Hauntable = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				// This runs only after a successful parse, so a rejected entry leaves both the
 				// field and the box text unchanged. The check keeps the prefix from doubling when
 				// focus leaves the box again.
@@ -50,6 +51,7 @@ namespace RalroNo.Plugins.TS2
 				// Parsed as a short although the field name reads like a flag, so any hex value up
 				// to four digits is kept, not just 0 or 1.
 				this.objd.Data.IsGlobalObj = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtGlobalObj.Text.StartsWith("0x")) { this.txtGlobalObj.Text = "0x" + this.txtGlobalObj.Text; }
 			}
 		}
@@ -64,6 +66,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtToolTip.Text;
 				}
 				this.objd.Data.ToolTipName = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtToolTip.Text.StartsWith("0x")) { this.txtToolTip.Text = "0x" + this.txtToolTip.Text; }
 			}
 		}
@@ -78,6 +81,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtTemplateVer.Text;
 				}
 				this.objd.Data.TemplateVer = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtTemplateVer.Text.StartsWith("0x")) { this.txtTemplateVer.Text = "0x" + this.txtTemplateVer.Text; }
 			}
 		}
@@ -92,6 +96,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtNoNewTemplate.Text;
 				}
 				this.objd.Data.NoNameTemplate = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtNoNewTemplate.Text.StartsWith("0x")) { this.txtNoNewTemplate.Text = "0x" + this.txtNoNewTemplate.Text; }
 			}
 		}
@@ -108,6 +113,7 @@ namespace RalroNo.Plugins.TS2
 				// This field is unsigned, so the range is 0 to FFFF with no negative values,
 				// unlike the short fields. Five digits still overflow.
 				this.objd.Data.IgnoreCurrModID = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtIgnoreCurrModel.Text.StartsWith("0x")) { this.txtIgnoreCurrModel.Text = "0x" + this.txtIgnoreCurrModel.Text; }
 			}
 		}
@@ -124,6 +130,7 @@ namespace RalroNo.Plugins.TS2
 				// Four-digit hex with the top bit set, such as "FFFE", gives a negative offset (-2
 				// here).
 				this.objd.Data.LevelOffset = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtLevelOffset.Text.StartsWith("0x")) { this.txtLevelOffset.Text = "0x" + this.txtLevelOffset.Text; }
 			}
 		}
@@ -138,6 +145,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtShadowType.Text;
 				}
 				this.objd.Data.ShadowType = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtShadowType.Text.StartsWith("0x")) { this.txtShadowType.Text = "0x" + this.txtShadowType.Text; }
 			}
 		}
@@ -154,6 +162,7 @@ namespace RalroNo.Plugins.TS2
 				// The count is stored as a short, so values from "8000" to "FFFF" become negative
 				// counts.
 				this.objd.Data.NumObjArrays = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtNumObjArrays.Text.StartsWith("0x")) { this.txtNumObjArrays.Text = "0x" + this.txtNumObjArrays.Text; }
 			}
 		}
@@ -168,6 +177,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtInhibitSuitCopy.Text;
 				}
 				this.objd.Data.NoSuitCopy = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtInhibitSuitCopy.Text.StartsWith("0x")) { this.txtInhibitSuitCopy.Text = "0x" + this.txtInhibitSuitCopy.Text; }
 			}
 		}
@@ -184,6 +194,7 @@ namespace RalroNo.Plugins.TS2
 				// As a short, a mask with the top bit set, such as "8001", is stored as a negative
 				// number with the same bits.
 				this.objd.Data.FootprintMask = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtFootprintMask.Text.StartsWith("0x")) { this.txtFootprintMask.Text = "0x" + this.txtFootprintMask.Text; }
 			}
 		}
@@ -199,6 +210,7 @@ namespace RalroNo.Plugins.TS2
 				}
 				// Unsigned like IgnoreCurrModID: "FFFF" stores 65535 rather than -1.
 				this.objd.Data.Flag_Misc = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtMiscFlags.Text.StartsWith("0x")) { this.txtMiscFlags.Text = "0x" + this.txtMiscFlags.Text; }
 			}
 		}
@@ -213,6 +225,7 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtResetLotAction.Text;
 				}
 				this.objd.Data.ResetLotAction = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtResetLotAction.Text.StartsWith("0x")) { this.txtResetLotAction.Text = "0x" + this.txtResetLotAction.Text; }
 			}
 		}
@@ -228,6 +241,7 @@ namespace RalroNo.Plugins.TS2
 				}
 				// Unsigned: any pattern from 0000 to FFFF is stored as is.
 				this.objd.Data.Flag_Dream = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				this.objd.IsDirty = true;
 				if (!this.txtDreamFlags.Text.StartsWith("0x")) { this.txtDreamFlags.Text = "0x" + this.txtDreamFlags.Text; }
 			}
 		}

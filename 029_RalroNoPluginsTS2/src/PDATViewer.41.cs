@@ -77,6 +77,7 @@ namespace RalroNo.Plugins.TS2
 						entry.College.ClassGUID = 4003262605u;
 						break;
 				}//switch
+				pdat.IsDirty = true;
 			}//if
 		}//function ccboEP1Class_SelectedIndexChanged
 

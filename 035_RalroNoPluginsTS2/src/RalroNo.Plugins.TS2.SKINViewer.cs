@@ -692,7 +692,7 @@ namespace RalroNo.Plugins.TS2
 		private void btn_del_Click(object sender, System.EventArgs e) 
 		{
 			int index=listView1.SelectedIndices[0];
-			skin.Entries.RemoveAt(index);
+			skin.Entries.Remove(skin.Entries[index]);
 			PopulateViewer();
 		}
 

@@ -1520,17 +1520,17 @@ namespace RalroNo.Plugins.TS2
 		private void txtTypeHandler_LostFocus(object sender, System.EventArgs e)
 		{
 			// The text is parsed as hexadecimal, and uint.Parse throws on empty or non-hex input.
-			if (flagInitialize == false) { slot.Header.TypeHandler = uint.Parse(txtTypeHandler.Text, System.Globalization.NumberStyles.HexNumber); }
+			if (flagInitialize == false) { slot.Header.TypeHandler = uint.Parse(txtTypeHandler.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
 		}
 
 		private void txtClassHandler_LostFocus(object sender, System.EventArgs e)
 		{
-			if (flagInitialize == false) { slot.Header.ClassHandler = uint.Parse(txtClassHandler.Text, System.Globalization.NumberStyles.HexNumber); }
+			if (flagInitialize == false) { slot.Header.ClassHandler = uint.Parse(txtClassHandler.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
 		}
 
 		private void txtSubclass_LostFocus(object sender, System.EventArgs e)
 		{
-			if (flagInitialize == false) { slot.Header.Subclass = uint.Parse(txtSubclass.Text, System.Globalization.NumberStyles.HexNumber); }
+			if (flagInitialize == false) { slot.Header.Subclass = uint.Parse(txtSubclass.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
 		}
 
 		private void btnAdd_Click(object sender, System.EventArgs e)
@@ -1567,7 +1567,7 @@ namespace RalroNo.Plugins.TS2
 					ELang.Items.RemoveAt(curEntry);
 					strE.Languages[curELang] = ELang;
 				}
-				slot.Entries.RemoveAt(curEntry);
+				slot.Entries.Remove(slot.Entries[curEntry]);
 				lstSlots.Items.RemoveAt(curEntry);
 				for (int i = 0; i < lstSlots.Items.Count; i++)
 				{

@@ -797,8 +797,8 @@ namespace RalroNo.Plugins.TS2 {
         this.srelMe.Data.FamilyType = fR;
         // When no family type is selected, SelectedIndex is -1, so this stores 0.
         this.srelMe.Data.FamilyRelType = this.cboRelFamTypeMe.SelectedIndex + 1;
-        // Setting Data back marks the record changed, so the package saves it.
-        this.srelMe.Data = this.srelMe.Data;
+        // Marks the record changed, so the package saves it.
+        this.srelMe.IsDirty = true;
         // The reverse record is updated only when it exists; otherwise the second panel is
         // disabled and holds reset values.
         if (this.srelThem != null) {
@@ -819,7 +819,7 @@ namespace RalroNo.Plugins.TS2 {
           if (this.chkRelFamilyThem.Checked) fS += 64;
           this.srelThem.Data.FamilyType = fS;
           this.srelThem.Data.FamilyRelType = this.cboRelFamTypeThem.SelectedIndex + 1;
-          this.srelThem.Data = this.srelThem.Data;
+          this.srelThem.IsDirty = true;
         }
       }
     }

@@ -751,6 +751,7 @@ namespace RalroNo.Plugins.TS2
 						// unchanged.
 						break;
 				}
+				strt.IsDirty = true;
 			}
 		}
 
@@ -824,7 +825,7 @@ namespace RalroNo.Plugins.TS2
 			item.Language = (byte)curLang;
 
 			strt.Languages[curLang].Items.Add(item);
-			strt.Languages[curLang] = strt.Languages[curLang];
+			strt.IsDirty = true;
 
 			ListViewItem lsvItem = new ListViewItem();
 			lsvItem.Text = item.Text;
@@ -847,7 +848,7 @@ namespace RalroNo.Plugins.TS2
 				// stay in step only while curItem matches the selected row. The data boxes and
 				// item still hold the removed entry afterwards.
 				strt.Languages[curLang].Items.RemoveAt(curItem);
-				strt.Languages[curLang] = strt.Languages[curLang];
+				strt.IsDirty = true;
 				lvStrings.Items.RemoveAt(curItem);
 			}
 		}
@@ -863,8 +864,8 @@ namespace RalroNo.Plugins.TS2
 				// entry. The assignment below writes it back to the same slot.
 				item.Text = txtText.Text;
 				strt.Languages[curLang].Items[curItem] = item;
-				// Setting the language back marks the table changed, so the package saves it.
-				strt.Languages[curLang] = strt.Languages[curLang];
+				// Marks the table changed, so the package saves it.
+				strt.IsDirty = true;
 
 				lvStrings.Items[curItem].Text = item.Text;
 			}
@@ -879,7 +880,7 @@ namespace RalroNo.Plugins.TS2
 			{
 				item.Comment = txtComment.Text;
 				strt.Languages[curLang].Items[curItem] = item;
-				strt.Languages[curLang] = strt.Languages[curLang];
+				strt.IsDirty = true;
 
 				lvStrings.Items[curItem].SubItems[1].Text = item.Comment;
 			}
