@@ -239,6 +239,21 @@ namespace RalroNo.Tests
 
 			public string CurrentNamespace() { return ((DatNamespaceCollection)Get(form, "datNamespaces")).Current.Name; }
 			public string CurrentDat() { return browser.CurrentDBPF == null ? null : browser.CurrentDBPF.Path; }
+
+			/// <summary>In the viewer tab <paramref name="tab"/>, selects row <paramref name="row"/> of the list and types text into the box.</summary>
+			public void EditInViewer(string tab, string list, int row, string box, string text)
+			{
+				TabControl tabs = (TabControl)Get(browser, "tabsViewers");
+				foreach (TabPage p in tabs.TabPages)
+					if (p.Text == tab)
+					{
+						tabs.SelectedTab = p;
+						Application.DoEvents();
+						((ListView)p.Controls.Find(list, true)[0]).Items[row].Selected = true;
+						p.Controls.Find(box, true)[0].Text = text;
+					}
+				Application.DoEvents();
+			}
 		}
 
 		static Remote started;
@@ -477,6 +492,58 @@ namespace RalroNo.Tests
 			DatFile dat = new DatFile();
 			dat.Load(path);
 			return dat;
+		}
+
+		/// <summary>A resource packed as another tool packs it, in QFS literal blocks only, which the program's packer would not write.</summary>
+		class Packed : Unknown
+		{
+			public Packed(byte[] data) { rawData = data; isCompressed = true; }
+
+			public override void Save(Stream stream)
+			{
+				byte[] qfs = new byte[rawData.Length + 11];
+				BitConverter.GetBytes(qfs.Length).CopyTo(qfs, 0);
+				qfs[4] = 0x10; qfs[5] = 0xFB; qfs[8] = (byte)rawData.Length;
+				qfs[9] = (byte)(0xE0 + rawData.Length / 4 - 1);
+				rawData.CopyTo(qfs, 10);
+				qfs[qfs.Length - 1] = 0xFC;
+				stream.Write(qfs, 0, qfs.Length);
+				realBytes = (uint)rawData.Length;
+			}
+		}
+
+		/// <summary>The stored bytes of a compressed entry (listed in the package's directory).</summary>
+		static byte[] Stored(string path, uint iid)
+		{
+			DatIndexEntry entry = Load(path).FindFirst(DatFindFileCriteria.ByTGIRCombo(0x11, 0, iid, 0, TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID));
+			Assert.True(entry.Compressed);
+			byte[] raw = new byte[entry.Size];
+			Array.Copy(File.ReadAllBytes(path), entry.Location, raw, 0, raw.Length);
+			return raw;
+		}
+
+		[Fact]
+		public void ViewerEditIsSavedAfterAnotherEntryIsSelectedAndAnEntryOnlyViewedKeepsItsStoredBytes()
+		{
+			string path = MakePackage(Build.TempDir() + "edited.package");
+			DatFile dat = Load(path);
+			dat.Add(new Packed(Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "packed elsewhere ", 6).ToString(0, 100))), TGIEntry.Create(0x11, 0x22, 0x35, 0));
+			dat.Save();
+			dat.Close();
+			byte[] packed = Stored(path, 0x35);
+
+			Remote w = Window;
+			w.Window("mnuFileOpenDBPF_Click", path);
+			w.SelectNode("edited.package");
+			w.SelectRow(0x1001, false);
+			w.EditInViewer("BCON Viewer", "lvConstants", 1, "txtValue", "42");
+			w.SelectRow(0x35, false);			// only viewed, and shown while saving
+			w.Browser("mnuDBPFFilesSave_Click", null);
+
+			DatFile saved = Load(path);
+			DatIndexEntry bcon = saved.FindFirst(DatFindFileCriteria.ByTGIRCombo(BCON, 0, 0, 0, TGIMethodFlags.TypeID));
+			Assert.Equal(42, BitConverter.ToInt16(File.ReadAllBytes(path), (int)bcon.Location + 68));
+			Assert.Equal(packed, Stored(path, 0x35));
 		}
 	}
 }

@@ -301,7 +301,7 @@ namespace RalroNo.DBPF.IO
 		}
 
 		/// <summary>
-		/// Writes every entry not deleted (new, changed or loaded objects through their own Save, the rest
+		/// Writes every entry not deleted (new, changed or dirty objects through their own Save, the rest
 		/// as raw bytes from the old file), then the directory of compressed entries, the index
 		/// and the header, to a temporary file that then replaces path; the package is read back
 		/// from it.
@@ -326,9 +326,7 @@ namespace RalroNo.DBPF.IO
 					DatSubFile sub = m_files[entry.SubFileID];
 					uint location = (uint)output.Position;
 					IFileStats stats = sub.FileObject as IFileStats;
-					// A loaded object is written through its own Save too: the viewers edit the loaded
-					// object in place, and many of their edits do not mark it dirty.
-					if (sub.FileObject != null && (sub.New || sub.Changed || sub.IsLoaded || (stats != null && stats.IsDirty)))
+					if (sub.FileObject != null && (sub.New || sub.Changed || (stats != null && stats.IsDirty)))
 					{
 						ISavable obj = (ISavable)sub.FileObject;
 						obj.Save(output);
