@@ -604,7 +604,15 @@ namespace RalroNo.Types.TS2
 				bw.Write(Encoding.ASCII.GetBytes(m_strtFilename));
 			byte[] tmpBytes = new byte[64 - m_strtFilename.Length];
 			bw.Write(tmpBytes);
-			//
+			// The counts written are those of the items that follow, as added or removed since
+			// the load.
+			ushort itemCnt = 0;
+			for (int i = 0; i < m_strtLangs.Count; i++)
+			{
+				m_strtLangs[i].Cnt = (ushort)m_strtLangs[i].Items.Count;
+				itemCnt += m_strtLangs[i].Cnt;
+			}
+			m_strtHeader.ItemCnt = itemCnt;
 			m_strtHeader.Save(bw);
 			m_strtLangs.TrimToSize();
 			// Every slot is written in index order, so with 0xFFFD the items come out grouped by

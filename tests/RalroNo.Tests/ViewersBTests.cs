@@ -308,6 +308,7 @@ namespace RalroNo.Tests
 			STRT saved = Saved<STRT>();
 			Assert.Equal("Hello", saved.Languages[1].Items[1].Text);
 			Assert.Equal(3, saved.Languages[1].Items.Count);
+			Assert.Equal(3, saved.Header.ItemCnt);
 		}
 
 		[Fact]
