@@ -16,18 +16,6 @@ namespace RalroNo.Types.TS2
             m_Value = 0;
         }
 
-        public uint ID
-        {
-            get { return m_ID; }
-            set { m_ID = value; }
-        }
-
-        public uint Value
-        {
-            get { return m_Value; }
-            set { m_Value = value; }
-        }
-
         internal void Load(BinaryReader br)
         {
             m_ID = br.ReadUInt32();

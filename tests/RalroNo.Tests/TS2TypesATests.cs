@@ -13,32 +13,13 @@ namespace RalroNo.Tests
 	/// written with DatFile, opens through the type factory as its class with its fields, and saves
 	/// back to the same bytes.
 	/// </summary>
-	public class TS2TypesATests
+	public class TS2TypesATests : PackageTypeTests
 	{
-		static TS2TypesATests()
-		{
-			Build.UseTypeFactory();
-		}
-
 		/// <summary>Packages the encoder's bytes under tid, reopens the package, loads the entry as the program does.</summary>
 		static T Reload<T>(uint tid, T made) where T : Unknown
 		{
 			byte[] bytes = made.Save();
-			string path = Build.TempDir() + "t.package";
-			DatFile dat = new DatFile();
-			dat.GameName = "TS2";
-			dat.Create(path, 1, 1, 2);
-			Unknown raw = Unknown.CreateInstance();
-			raw.RawData = bytes;
-			dat.Add(raw, TGIEntry.Create(tid, 1, 2, 3));
-			dat.Save();
-			dat.Close();
-			dat.Load(path);
-			Assert.Equal(typeof(T).Name, dat.Index[0].TypeName);
-			DatSubFile sub = dat.Files[0];
-			sub.Load();
-			dat.Close();
-			T loaded = Assert.IsType<T>(sub.FileObject);
+			T loaded = Assert.IsType<T>(Open(tid, typeof(T).Name, bytes));
 			Assert.Equal(bytes, loaded.Save());
 			return loaded;
 		}
@@ -48,18 +29,9 @@ namespace RalroNo.Tests
 		[Fact]
 		public void SimAndFamilyFormatsLoadAndSaveBack()
 		{
-			FAMH famh = new FAMH();
-			famh.Header.TypeHandler = 0x46414D68;
-			FAMHEntry he = new FAMHEntry(famh);
-			he.Type = 7;
-			FAMHCheat cheat = new FAMHCheat();
-			cheat.ID = 3; cheat.Value = 9;
-			he.Cheats.Add(cheat);
-			famh.Entries.Add(he);
-			famh = Reload(0x46414D68, famh);
-			Assert.Equal(1, famh.Header.Cnt);
-			Assert.Equal(7u, famh.Entries[0].Type);
-			Assert.Equal(9u, famh.Entries[0].Cheats[0].Value);
+			// A header and one entry (type 7) with one cheat (ID 3, value 9).
+			byte[] famh = B(0x46414D68u, 0u, 0u, (byte)0, 1, 7u, 1, 3u, 9u);
+			SavesBack(Reload(0x46414D68, Load<FAMH>(famh)), famh);
 
 			FAMT famt = new FAMT();
 			famt.Header.Format = 2;
