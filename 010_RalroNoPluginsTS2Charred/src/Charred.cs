@@ -123,7 +123,6 @@ namespace RalroNo.Plugins.TS2.Charred
             this.Name = "Charred";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Character Editor";
-            this.Closing += new CancelEventHandler(this.Charred_Closing);
             this.tabControl1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -337,21 +336,6 @@ namespace RalroNo.Plugins.TS2.Charred
             else if (tab == m_tabTechnical && !m_tabTechnical.IsLoaded) m_tabTechnical.LoadTab();
             else if (tab == m_tabPreview && !m_tabPreview.IsLoaded) m_tabPreview.LoadTab();
             else if (tab == m_tabTemplate && !m_tabTemplate.IsLoaded) m_tabTemplate.LoadTab();
-        }
-
-        /// <summary>
-        /// Closing with unsaved changes asks, as loading another Sim does: Yes saves, No drops
-        /// them, Cancel keeps the window open.
-        /// </summary>
-        private void Charred_Closing(object sender, CancelEventArgs e) {
-            if (m_flagSimLoaded && SimHasChanged()) {
-                DialogResult res = MessageBox.Show(this, "Changes to the current Sim have not been saved! Do you wish to Save changes to this Sim before closing?",
-                    "Current Sim has not been saved", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button3);
-                if (res == DialogResult.Yes)
-                    SaveChangedSim();
-                else if (res == DialogResult.Cancel)
-                    e.Cancel = true;
-            }
         }
     }
 
