@@ -1,10 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using DraleRen.Forms;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Types.TS2;
@@ -87,6 +91,16 @@ namespace RalroNo.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		/// <summary>Goes to a row of the file list with the arrow keys, as a user does (with shift, the rows passed join the selection).</summary>
+		public static void GoToRow(ExtendedListView list, int row, bool shift)
+		{
+			if (!shift)
+				Reflect.Call(list, "OnKeyDown", new KeyEventArgs(Keys.Home));
+			for (int i = list.SelectedIndex; i != row; i += Math.Sign(row - i))
+				Reflect.Call(list, "OnKeyDown", new KeyEventArgs((row > i ? Keys.Down : Keys.Up) | (shift ? Keys.Shift : Keys.None)));
+			Application.DoEvents();
+		}
+
 		public static void Add(DatFile dat, uint tid, uint gid, uint iid, byte[] data)
 		{
 			Unknown raw = Unknown.CreateInstance();
@@ -128,6 +142,115 @@ namespace RalroNo.Tests
 			Add(dat, 0x856DDBAC, 0xFFFFFFFF, 1, png.ToArray());
 			dat.Save();
 			dat.Close();
+		}
+
+		/// <summary>The plain and the compressed resource of MakePackage.</summary>
+		public static readonly byte[] Plain = Encoding.ASCII.GetBytes("plain resource data"),
+			Compressible = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "compressible text ", 50).ToString());
+
+		/// <summary>Three entries: plain (with a resource ID where the index has one), compressed, and a BCON that the BCON viewer handles.</summary>
+		public static string MakePackage(string path, int minor = 1)
+		{
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, minor, (uint)minor * 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Plain;
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0x44));
+			u = Unknown.CreateInstance();
+			u.RawData = Compressible;
+			u.IsCompressed = true;
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x34, 0));
+			byte[] bcon = new byte[70];
+			Encoding.ASCII.GetBytes("Test BCON").CopyTo(bcon, 0);
+			bcon[64] = 2; bcon[66] = 5; bcon[68] = 7;
+			Add(dat, 0x42434F4E, 0x7FD46CD0, 0x1001, bcon);
+			dat.Save();
+			dat.Close();
+			return path;
+		}
+
+		/// <summary>Writes a TS2 package with the resources (type id, instance where it is not 0x1000, object or bytes;
+		/// group 0x7F000001; compressed where they are large enough) and opens it in a namespace.</summary>
+		public static DatNamespace Package(params object[] resources)
+		{
+			string path = TempDir() + "viewers.package";
+			DatFile dat = new DatFile();
+			dat.GameName = "TS2";
+			dat.Create(path, 1, 1, 2);
+			for (int i = 0; i < resources.Length; i += 2)
+			{
+				uint tid = (uint)resources[i], instance = resources[i + 1] is uint ? (uint)resources[++i] : 0x1000;
+				Unknown u = Unknown.CreateInstance();
+				u.RawData = resources[i + 1] as byte[] ?? ((Unknown)resources[i + 1]).Save();
+				u.IsCompressed = true;
+				dat.Add(u, TGIEntry.Create(tid, 0x7F000001, instance, 0));
+			}
+			dat.Save();
+			dat.Close();
+			DatNamespace ns = new DatNamespace();
+			ns.Load(path, "TS2");
+			return ns;
+		}
+
+		/// <summary>The viewer tab the file browser builds for the first entry of type <paramref name="tid"/>.</summary>
+		public static Control View(DatNamespace ns, uint tid, string className)
+		{
+			UsePlugins();
+			DatFile dat = ns.DatFiles[0];
+			DatIndexEntry entry = dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(tid, 0, 0, 0, TGIMethodFlags.TypeID));
+			DatSubFile file = dat.Files[entry.SubFileID];
+			file.Load();
+			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers("TS2", entry.TGI))
+				if (stub.PluginDesc.ClassName == className)
+				{
+					IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+					plugin.CurrentDBPF = dat;
+					plugin.CurrentNamespace = ns;
+					plugin.AllNamespaces = new DatNamespaceCollection();
+					plugin.BasePath = Dir;
+					((IRalroNoViewer)plugin).SelectedFile = file;
+					// The program shows it in a tab of its window.
+					Form window = new Form();
+					((Control)plugin).Dock = DockStyle.Fill;
+					window.Controls.Add((Control)plugin);
+					window.Show();
+					return (Control)plugin;
+				}
+			throw new Exception("No viewer " + className);
+		}
+
+		/// <summary>Saves the package, closes it, reopens it and loads the resources of the given types.</summary>
+		public static object[] SaveAndReopen(DatNamespace ns, params uint[] tids)
+		{
+			DatFile dat = ns.DatFiles[0];
+			dat.Save();
+			string path = dat.Path;
+			ns.CloseAll();
+			DatFile back = new DatFile();
+			back.GameName = "TS2";
+			back.Load(path);
+			object[] found = new object[tids.Length];
+			for (int i = 0; i < tids.Length; i++)
+			{
+				DatSubFile sub = back.Files[back.FindFirst(DatFindFileCriteria.ByTGIRCombo(tids[i], 0, 0, 0, TGIMethodFlags.TypeID)).SubFileID];
+				sub.Load();
+				found[i] = sub.FileObject;
+			}
+			back.Close();
+			return found;
+		}
+
+		/// <summary>Starts the stand-in reporting server (stubs/ExceptionReportingServer) on a free loopback port; gives its URL.</summary>
+		public static Process StartServer(out string url)
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Dir + "stubs/ExceptionReportingServer.exe\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			server.StandardOutput.ReadLine();	// "Listening on ..."
+			url = "http://127.0.0.1:" + port + "/RalroNoServices/ExceptionReporting.asmx";
+			return server;
 		}
 
 		/// <summary>A CPF property (P element) of the given key, type and value.</summary>

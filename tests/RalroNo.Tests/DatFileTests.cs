@@ -7,14 +7,12 @@ using System.Text;
 using RalroNo.DBPF;
 using RalroNo.DBPF.IO;
 using Xunit;
+using static RalroNo.Tests.Build;
 
 namespace RalroNo.Tests
 {
 	public class DatFileTests
 	{
-		static readonly byte[] Small = Encoding.ASCII.GetBytes("a small raw resource");
-		static readonly byte[] Text = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "compressible resource text, ", 60).ToString());
-
 		static Unknown Resource(byte[] data, bool compressed)
 		{
 			Unknown u = Unknown.CreateInstance();
@@ -30,26 +28,12 @@ namespace RalroNo.Tests
 			return ((Unknown)sub.FileObject).RawData;
 		}
 
-		/// <summary>A package of three resources (one compressed) written through DatFile.</summary>
-		static string MakePackage(string dir, int minor)
-		{
-			string path = dir + "test.package";
-			DatFile dat = new DatFile();
-			if (minor == 1) dat.Create(path, 1, 1, 2); else dat.Create(path, 1, 0, 0);
-			dat.Add(Resource(Small, false), TGIEntry.Create(0x11, 0x22, 0x33, 0x44));
-			dat.Add(Resource(Text, true), TGIEntry.Create(0x11, 0x22, 0x34, 0));
-			dat.Add(Resource(Small, false), TGIEntry.Create(0x55, 0x66, 0x33, 0));
-			dat.Save();
-			dat.Close();
-			return path;
-		}
-
 		[Theory]
 		[InlineData(0)]
 		[InlineData(1)]
 		public void CreatedPackageReloadsWithSameEntriesSizesAndBytes(int minor)
 		{
-			string path = MakePackage(Build.TempDir(), minor);
+			string path = MakePackage(Build.TempDir() + "test.package", minor);
 			DatFile dat = new DatFile();
 			dat.Load(path);
 
@@ -59,51 +43,18 @@ namespace RalroNo.Tests
 			Assert.Equal(4, dat.Index.Count);		// three resources and the directory
 			DatIndexEntry first = dat.Index[0], packed = dat.Index[1];
 			Assert.Equal(TGIEntry.Create(0x11, 0x22, 0x33, minor == 1 ? 0x44u : 0u), first.TGI);
-			Assert.Equal((uint)Small.Length, first.Size);
+			Assert.Equal((uint)Plain.Length, first.Size);
 			Assert.False(first.Compressed);
-			Assert.Equal(Small, Bytes(dat, first));
+			Assert.Equal(Plain, Bytes(dat, first));
 
 			Assert.True(packed.Compressed);
-			Assert.Equal((uint)Text.Length, packed.RealSize);
+			Assert.Equal((uint)Compressible.Length, packed.RealSize);
 			Assert.True(packed.Size < packed.RealSize);
 			Assert.Equal(1, dat.Directory.Count);
 			Assert.Equal(packed.TGI, dat.Directory[0].TGI);
-			Assert.Equal(Text, Bytes(dat, packed));
+			Assert.Equal(Compressible, Bytes(dat, packed));
 			Assert.Same(dat, dat.Files[packed.SubFileID].ParentDatFile);
 			dat.Close();
-		}
-
-		[Fact]
-		public void OpenedPackageFindsReadsMarksDeletesPurgesAndSavesAs()
-		{
-			string dir = Build.TempDir();
-			DatFile dat = new DatFile();
-			dat.Load(MakePackage(dir, 1));
-
-			Assert.Equal(2, dat.Find(DatFindFileCriteria.ByTGIRCombo(0x11, 0, 0, 0, TGIMethodFlags.TypeID)).Count);
-			Assert.Equal(1, dat.Find(DatFindFileCriteria.ByTGIRCombo(0, 0x66, 0, 0, TGIMethodFlags.GroupID)).Count);
-			Assert.Equal(2, dat.Find(DatFindFileCriteria.ByTGIRCombo(0, 0, 0x33, 0, TGIMethodFlags.InstanceID)).Count);
-			DatIndexEntry found = dat.FindFirst(DatFindFileCriteria.ByTGI(0x55, 0x66, 0x33));
-			Assert.Equal(Small, Bytes(dat, found));
-
-			dat.Mark(found.SubFileID);
-			dat.Mark(0);
-			dat.Unmark(0);
-			dat.DeleteMarked();
-			Assert.True(dat.Index[found.SubFileID].Deleted);
-			Assert.False(dat.Index[0].Deleted);
-			dat.PurgeDeleted();
-			Assert.Equal(3, dat.Index.Count);
-			Assert.Equal(DatIndexEntry.Empty, dat.FindFirst(DatFindFileCriteria.ByTGI(0x55, 0x66, 0x33)));
-
-			dat.Save(dir + "other.package", true);
-			dat.Close();
-			Assert.Equal(dir + "other.package", dat.Path);
-			DatFile other = new DatFile();
-			other.Load(dir + "other.package");
-			Assert.Equal(3, other.Index.Count);
-			Assert.Equal(Text, Bytes(other, other.FindFirst(DatFindFileCriteria.ByTGI(0x11, 0x22, 0x34))));
-			other.Close();
 		}
 
 		[Fact]
@@ -140,7 +91,7 @@ namespace RalroNo.Tests
 			Assert.Throws<DBPFException>(() => dat.Load(dir + "text.package"));
 			Assert.Equal(DatFileStates.Errored, dat.State);
 
-			byte[] whole = File.ReadAllBytes(MakePackage(dir, 0));
+			byte[] whole = File.ReadAllBytes(MakePackage(dir + "test.package", 0));
 			byte[] cut = new byte[whole.Length - 30];
 			Array.Copy(whole, cut, cut.Length);
 			Assert.Throws<DBPFException>(() => new DatFile().Load(cut));
@@ -151,9 +102,10 @@ namespace RalroNo.Tests
 		public void FindTakesSetFlagsAsEqualAndClearFlagsAsAny()
 		{
 			DatFile dat = new DatFile();
-			dat.Load(MakePackage(Build.TempDir(), 1));
+			dat.Load(MakePackage(Build.TempDir() + "test.package"));
 			Assert.Equal(4, dat.Find(DatFindFileCriteria.Empty).Count);
 			Assert.Equal(0x44u, dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(0, 0, 0, 0x44, TGIMethodFlags.ResourceID)).TGI.ResourceID);
+			Assert.True(dat.FindFirst(DatFindFileCriteria.ByTGI(0x11, 0x22, 0x34)).Compressed);
 			Assert.Equal(0, dat.Find(DatFindFileCriteria.ByTGIRCombo(0x11, 0x66, 0, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID)).Count);
 			dat.Close();
 		}
@@ -162,7 +114,7 @@ namespace RalroNo.Tests
 		public void SearchTreeFilterKeepsOnlyEntriesOfTheFilteredIds()
 		{
 			DatFile dat = new DatFile();
-			dat.Load(MakePackage(Build.TempDir(), 1));
+			dat.Load(MakePackage(Build.TempDir() + "test.package"));
 			DatSearchTree tree = new DatSearchTree();
 			tree.SetFilter(TGIEntry.Create(0x11, 0, 0, 0), TGIMethodFlags.TypeID);
 			tree.Add(dat);

@@ -73,11 +73,7 @@ namespace RalroNo.Tests
 				Application.DoEvents();
 			}
 
-			void Select(int i)
-			{
-				typeof(ExtendedListView).GetMethod("Select", Any, null, new Type[] { typeof(int), typeof(bool), typeof(bool) }, null).Invoke(List, new object[] { i, false, false });
-				Application.DoEvents();
-			}
+			void Select(int i) { Build.GoToRow(List, i, false); }
 
 			public string[] Entries()
 			{

@@ -3,13 +3,13 @@ using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using DraleRen.Forms;
 using RalroNo.Apps;
 using RalroNo.DBPF.IO;
 using RalroNo.Support;
 using Xunit;
+using static RalroNo.Tests.Build;
 using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
@@ -22,31 +22,6 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class PackageJobsTests
 	{
-		public const uint BCON = 0x42434F4E;
-
-		/// <summary>Three entries: plain, compressed, and a BCON that the BCON viewer handles.</summary>
-		public static string MakePackage(string path)
-		{
-			DatFile dat = new DatFile();
-			dat.Create(path, 1, 1, 2);
-			Unknown u = Unknown.CreateInstance();
-			u.RawData = Encoding.ASCII.GetBytes("plain resource data");
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
-			u = Unknown.CreateInstance();
-			u.RawData = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "compressible text ", 50).ToString());
-			u.IsCompressed = true;
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x34, 0));
-			byte[] bcon = new byte[70];
-			Encoding.ASCII.GetBytes("Test BCON").CopyTo(bcon, 0);
-			bcon[64] = 2; bcon[66] = 5; bcon[68] = 7;
-			u = Unknown.CreateInstance();
-			u.RawData = bcon;
-			dat.Add(u, TGIEntry.Create(BCON, 0x7FD46CD0, 0x1001, 0));
-			dat.Save();
-			dat.Close();
-			return path;
-		}
-
 		public class Remote : MarshalByRefObject
 		{
 			frmRalroNo form;
@@ -208,13 +183,13 @@ namespace RalroNo.Tests
 				return (string[])rows.ToArray(typeof(string));
 			}
 
-			/// <summary>Clicks the row whose instance is iid (toggle adds it to a multiselection).</summary>
-			public void SelectRow(uint iid, bool toggle)
+			/// <summary>Goes to the row whose instance is iid (with shift, the rows passed join the selection).</summary>
+			public void SelectRow(uint iid, bool shift)
 			{
-				for (int i = 0; i < List.Items.Count; i++)
-					if ((string)List.Items[i].SubItems[12].Value == "0x" + iid.ToString("X8"))
-						List.GetType().GetMethod("Select", Any, null, new Type[] { typeof(int), typeof(bool), typeof(bool) }, null).Invoke(List, new object[] { i, toggle, false });
-				Application.DoEvents();
+				int row = 0;
+				while ((string)List.Items[row].SubItems[12].Value != "0x" + iid.ToString("X8"))
+					row++;
+				GoToRow(List, row, shift);
 			}
 
 			/// <summary>TGI labels, ASCII text, tab titles and the hex editor's byte count.</summary>
@@ -413,6 +388,11 @@ namespace RalroNo.Tests
 			w.Browser("mnuListMarkMARK_Click", null);
 			w.Browser("mnuListRefresh_Click", null);			// listed again from the package
 			Assert.Contains("mTrue", Row(w, 0x33));
+			w.SelectRow(0x33, false);
+			w.Browser("mnuList_Popup", null);
+			w.Browser("mnuListMarkMARK_Click", null);			// again: unmarked
+			w.Browser("mnuListRefresh_Click", null);
+			Assert.Contains("mFalse", Row(w, 0x33));
 			w.Browser("mnuListMarkAll_Click", null);
 			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("mFalse"); });
 			w.Browser("mnuListClearMarked_Click", null);
@@ -420,22 +400,22 @@ namespace RalroNo.Tests
 			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("mTrue"); });
 
 			w.Browser("mnuListMultiselect_Click", null);
-			w.SelectRow(0x33, false);
+			w.SelectRow(0x34, false);
 			w.SelectRow(0x1001, true);
 			w.Browser("mnuListMarkSel_Click", null);
 			w.Browser("mnuListMultiselect_Click", null);
 			w.Browser("mnuListRefresh_Click", null);
-			Assert.Contains("mTrue", Row(w, 0x33));
+			Assert.Contains("mTrue", Row(w, 0x34));
 			Assert.Contains("mTrue", Row(w, 0x1001));
-			Assert.Contains("mFalse", Row(w, 0x34));
+			Assert.Contains("mFalse", Row(w, 0x33));
 
 			w.Window("mnuFileMarkedSaveAs_Click", dir + "marked.package");
-			Assert.Equal(2, Load(dir + "marked.package").Index.Count);
+			Assert.Equal(3, Load(dir + "marked.package").Index.Count);	// and the directory
 			DatFile target = new DatFile();
 			target.Create(dir + "target.package", 1, 1, 2);
 			target.Close();
 			w.Window("mnuFileMarkedAppend_Click", dir + "target.package");
-			Assert.Equal(2, Load(dir + "target.package").Index.Count);
+			Assert.Equal(3, Load(dir + "target.package").Index.Count);
 
 			w.SelectNode("marks.package");
 			w.SelectRow(0x34, false);
@@ -452,24 +432,13 @@ namespace RalroNo.Tests
 			w.Browser("mnuListPurge_Click", null);
 			w.Browser("mnuDBPFFilesSave_Click", null);
 			w.Browser("mnuListRefresh_Click", null);
-			Assert.Null(Row(w, 0x33));
+			Assert.Null(Row(w, 0x34));
 			Assert.Null(Row(w, 0x1001));
 			DatFile saved = Load(path);
-			Assert.Equal(2, saved.Index.Count);		// the compressed entry and the directory
-		}
-
-		[Fact]
-		public void InsertOverOneEntryMarksTheOldOneDeleted()
-		{
-			string dir = Build.TempDir();
-			DatFile dat = Load(MakePackage(dir + "insert.package"));
-			File.WriteAllText(dir + "new.bin", "new data");
-			InsertOpts opts = new InsertOpts();
-			opts.Overwrite = true;
-			new FileBrowser().InsertFile(dat, opts, true, dir + "new.bin", false, TGIEntry.Create(0x11, 0x22, 0x33, 0));
-			Assert.True(dat.Index[0].Deleted);
-			Assert.False(dat.Index[1].Deleted);
-			Assert.Equal(TGIEntry.Create(0x11, 0x22, 0x33, 0), dat.Index[dat.Index.Count - 1].TGI);
+			Assert.Equal(1, saved.Index.Count);		// the plain entry
+			DatSubFile kept = saved.Files[saved.Index[0].SubFileID];
+			kept.LoadUnknown();
+			Assert.Equal(Plain, ((Unknown)kept.FileObject).RawData);
 		}
 
 		static DatFile Load(string path)

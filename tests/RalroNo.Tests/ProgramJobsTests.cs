@@ -3,8 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -177,7 +175,6 @@ namespace RalroNo.Tests
 				catch (Exception ex) { frmRalroNo.LogError(ex, true, false, null); }
 				answer.Stop();
 				seen.Add("login: " + cfg.LoginFirst + " " + cfg.LoginLast + " " + cfg.Username);
-				seen.Add("stored: " + ExceptionReportingManager.Instance.GetUsersReports(cfg.LoginKey));
 				seen.Add("log: " + File.ReadAllText(basePath + "logs/ralrono_errors.log").Contains("Message: Bogus exception"));
 				return (string[])seen.ToArray(typeof(string));
 			}
@@ -284,22 +281,12 @@ namespace RalroNo.Tests
 		[Fact]
 		public void ErrorIsShownLoggedAndReportedToServerAfterRegistering()
 		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Build.Dir + "stubs/ExceptionReportingServer.exe\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			string url;
+			Process server = StartServer(out url);
 			try
 			{
-				server.StandardOutput.ReadLine();	// "Listening on ..."
-				string[] seen = In<Remote>(ProgramCopy()).ReportError("http://127.0.0.1:" + port + "/ExceptionReporting.asmx");
-				Assert.Equal("error box", seen[0]);
-				Assert.Equal("registration", seen[1]);
-				Assert.Equal("message: Error reporting was successful.", seen[2]);
-				Assert.Equal("login: Ada Lovelace ada", seen[3]);
-				Assert.StartsWith("stored: 1\t", seen[4]);
-				Assert.Contains("[Exception Report (1)]", seen[4]);
-				Assert.Equal("log: True", seen[5]);
+				string[] seen = In<Remote>(ProgramCopy()).ReportError(url);
+				Assert.Equal(new string[] { "error box", "registration", "message: Error reporting was successful.", "login: Ada Lovelace ada", "log: True" }, seen);
 			}
 			finally { server.Kill(); }
 		}

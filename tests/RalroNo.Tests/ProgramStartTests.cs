@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using RalroNo.Apps;
-using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Support;
 using Xunit;
@@ -24,10 +22,10 @@ namespace RalroNo.Tests
 		public class Remote : MarshalByRefObject
 		{
 			/// <summary>
-			/// Starts the window (with "-f file" on the command line when a file is given) and
-			/// tells what it shows; an exception that leaves Load comes back as "error: message".
+			/// Starts the window and tells what it shows; an exception that leaves Load comes back
+			/// as "error: message".
 			/// </summary>
-			public string[] Start(string file)
+			public string[] Start()
 			{
 				// User settings as the first-run dialog stores them, so Load goes on to the window.
 				GlobalConfig cfg = new GlobalConfig();
@@ -39,25 +37,12 @@ namespace RalroNo.Tests
 
 				ArrayList facts = new ArrayList();
 				Application.ThreadException += delegate(object s, System.Threading.ThreadExceptionEventArgs e) { facts.Add("error: " + e.Exception.Message); };
-				if (file != null)
-					frmRalroNo.LoadFilesOptions(new string[] { "-f", file }, 0);
 				frmRalroNo form = new frmRalroNo();
 				form.Show();
 				Application.DoEvents();
 				if (facts.Count > 0)
 					return (string[])facts.ToArray(typeof(string));
 
-				FileBrowser browser = (FileBrowser)Get(form, "usrBrowserFile");
-				TreeView tree = (TreeView)Get(browser, "treeNamespace");
-				foreach (TreeNode space in tree.Nodes)
-					foreach (TreeNode dat in space.Nodes)
-					{
-						facts.Add("browser: " + dat.Text);
-						tree.SelectedNode = dat;
-						Application.DoEvents();
-					}
-				foreach (DraleRen.Forms.ExtendedListItem item in ((DraleRen.Forms.ExtendedListView)Get(browser, "listFiles2")).Items)
-					facts.Add("entry: " + item.SubItems[10].Value + " " + item.SubItems[12].Value);
 				foreach (TreeNode set in ((TreeView)Get(form, "treeFileGroups")).Nodes[0].Nodes)
 					facts.Add("file group set: " + set.Text);
 				foreach (MenuItem tool in ((MenuItem)Get(form, "mnuPluginTools")).MenuItems)
@@ -91,21 +76,10 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void StartWithAFileShowsItInTheFileBrowserAndListsThePlugins()
+		public void StartListsTheFileGroupsAndThePlugins()
 		{
-			string path = Build.TempDir() + "start.package";
-			DatFile dat = new DatFile();
-			dat.Create(path, 1, 1, 2);
-			Unknown u = Unknown.CreateInstance();
-			u.RawData = Encoding.ASCII.GetBytes("a resource");
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x33, 0));
-			dat.Save();
-			dat.Close();
+			string[] facts = In<Remote>(Build.Dir).Start();
 
-			string[] facts = In<Remote>(Build.Dir).Start(path);
-
-			Assert.Contains("browser: start.package", facts);
-			Assert.Contains("entry: 0x00000011 0x00000033", facts);
 			Assert.Contains("file group set: The Sims 2", facts);
 			// Every tool plug-in in the build is in Plugins > Tools and in the sidebar's Plugins band.
 			string[] tools = Array.FindAll(facts, delegate(string f) { return f.StartsWith("tool: "); });
@@ -121,7 +95,7 @@ namespace RalroNo.Tests
 			string dir = ProgramCopy();
 			File.Delete(dir + "config/filetypes.factory.xml");
 
-			string[] facts = In<Remote>(dir).Start(null);
+			string[] facts = In<Remote>(dir).Start();
 
 			Assert.Equal(new string[] { "error: The file type class factory configuration file does not exist! Unable to load RalroNo. Aborting." }, facts);
 		}

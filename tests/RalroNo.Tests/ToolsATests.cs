@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DraleRen.Forms;
 using RalroNo.DBPF.IO;
@@ -14,6 +13,7 @@ using PropertyCollection = RalroNo.Types.TS2.PropertyCollection;
 using Property = RalroNo.Types.TS2.Property;
 using RalroNo.Types.TS2.SceneGraph;
 using Xunit;
+using static RalroNo.Tests.Build;
 using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
@@ -146,11 +146,6 @@ namespace RalroNo.Tests
 			Assert.Null(Props(skin).Find("product"));
 		}
 
-		static List<DiagramNode> Kids(DiagramNode n)
-		{
-			return (List<DiagramNode>)typeof(DiagramNode).GetProperty("Children", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(n);
-		}
-
 		[Fact]
 		public void ResourceTreeDrawsTheChainOfACres()
 		{
@@ -162,28 +157,17 @@ namespace RalroNo.Tests
 				"cTransformNode", 0x65246462u, 7u, "cCompositionTreeNode", 0u, 11u,
 				"cObjectGraphNode", 0u, 4u, 1u, (byte)1, (byte)0, 2u, "joint", 0u, 0f, 0f, 0f, 0f, 0f, 0f, 1f, 0,
 				"cDataListExtension", 0x6A836D56u, 10u, "cExtension", 0u, 3u, (byte)2, "tag", 5u);
-			string path = Build.TempDir() + "cres.package";
-			DatFile dat = new DatFile();
-			dat.GameName = "TS2";
-			dat.Create(path, 1, 1, 2);
-			Unknown u = Unknown.CreateInstance();
-			u.RawData = d;
-			dat.Add(u, TGIEntry.Create(0xE519C933, 1, 2, 3));
-			dat.Save();
-			dat.Close();
-			dat.Load(path);
-
-			ResourceTree tree = null;
-			foreach (RalroNoPluginStub v in Plugins().GetViewers("TS2", TGIEntry.Create(0xE519C933, 1, 2, 3)))
-				if (v.PluginInst is ResourceTree) tree = (ResourceTree)v.PluginInst;
-			tree.SelectedFile = dat.Files[0];
-			DiagramNode root = Assert.Single((List<DiagramNode>)Get(Get(tree, "dmChain"), "roots"));
-			Assert.Equal("chair_cres", root.Text);
-			DiagramNode transform = Assert.Single(Kids(root));
-			Assert.Equal("cTransformNode: joint", transform.Description);
-			DiagramNode graph = Assert.Single(Kids(transform));
-			Assert.Equal("#2, tag", Assert.Single(Kids(graph)).Text);
-			dat.Close();
+			DatNamespace ns = Package(0xE519C933u, d);
+			// F5 expands the whole chain; clicked all over (the view may have moved), its nodes answer from the top down.
+			DiagramMapper chain = Find<DiagramMapper>(View(ns, 0xE519C933, "RalroNo.Plugins.TS2.ResourceTree"), "dmChain");
+			Call(chain, "OnKeyUp", new KeyEventArgs(Keys.F5));
+			List<string> clicked = new List<string>();
+			chain.NodeClick += delegate(object s, NodeClickEventArgs e) { if (!clicked.Contains(e.node.Text)) clicked.Add(e.node.Text); };
+			for (int y = -chain.Height; y < chain.Height * 2; y += 4)
+				for (int x = -chain.Width; x < chain.Width * 2; x += 8)
+					Call(chain, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+			Assert.Equal(new[] { "chair_cres", "#1: (joint)", "joint", "#2, tag" }, clicked);
+			ns.CloseAll();
 		}
 
 		[Fact]

@@ -18,79 +18,6 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class ViewersATests : PackageTypeTests
 	{
-		const uint Group = 0x7F000001, Instance = 0x1000;
-
-		public ViewersATests()
-		{
-			Build.UsePlugins();
-		}
-
-		/// <summary>Writes a TS2 package with the (type id, bytes or object) resources (compressed where they are large enough) under one group and instance, and opens it in a namespace.</summary>
-		static DatNamespace Package(params object[] resources)
-		{
-			string path = Build.TempDir() + "viewers.package";
-			DatFile dat = new DatFile();
-			dat.GameName = "TS2";
-			dat.Create(path, 1, 1, 2);
-			for (int i = 0; i < resources.Length; i += 2)
-			{
-				Unknown u = Unknown.CreateInstance();
-				u.RawData = resources[i + 1] is Unknown ? ((Unknown)resources[i + 1]).Save() : (byte[])resources[i + 1];
-				u.IsCompressed = true;
-				dat.Add(u, TGIEntry.Create((uint)resources[i], Group, Instance, 0));
-			}
-			dat.Save();
-			dat.Close();
-			DatNamespace ns = new DatNamespace();
-			ns.Load(path, "TS2");
-			return ns;
-		}
-
-		/// <summary>The viewer tab the file browser builds for the entry of type <paramref name="tid"/>.</summary>
-		static Control View(DatNamespace ns, uint tid, string className)
-		{
-			DatFile dat = ns.DatFiles[0];
-			DatIndexEntry entry = dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(tid, 0, 0, 0, TGIMethodFlags.TypeID));
-			DatSubFile file = dat.Files[entry.SubFileID];
-			file.Load();
-			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers("TS2", entry.TGI))
-				if (stub.PluginDesc.ClassName == className)
-				{
-					IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
-					plugin.CurrentDBPF = dat;
-					plugin.CurrentNamespace = ns;
-					plugin.AllNamespaces = null;
-					plugin.BasePath = Build.Dir;
-					((IRalroNoViewer)plugin).SelectedFile = file;
-					Form tab = new Form();
-					tab.Controls.Add((Control)plugin);
-					tab.Show();
-					return (Control)plugin;
-				}
-			throw new Exception("No viewer " + className);
-		}
-
-		/// <summary>Saves the package, closes it, reopens it and loads the resources of the given types.</summary>
-		static object[] SaveAndReopen(DatNamespace ns, params uint[] tids)
-		{
-			DatFile dat = ns.DatFiles[0];
-			dat.Save();
-			string path = dat.Path;
-			ns.CloseAll();
-			DatFile back = new DatFile();
-			back.GameName = "TS2";
-			back.Load(path);
-			object[] found = new object[tids.Length];
-			for (int i = 0; i < tids.Length; i++)
-			{
-				DatSubFile sub = back.Files[back.FindFirst(DatFindFileCriteria.ByTGIRCombo(tids[i], 0, 0, 0, TGIMethodFlags.TypeID)).SubFileID];
-				sub.Load();
-				found[i] = sub.FileObject;
-			}
-			back.Close();
-			return found;
-		}
-
 		/// <summary>Raises a control's event as the user's action does (a click, a box losing focus).</summary>
 		static void Raise(Control c, string onEvent)
 		{
@@ -324,7 +251,7 @@ namespace RalroNo.Tests
 				ngbh.Header.TypeHandler = 0x4E474248;
 				ngbh.Header.ClassHandler = 0xBE;
 				NGBHGroup sim = new NGBHGroup(0xBE), family = new NGBHGroup(0xBE);
-				sim.InstanceID = family.InstanceID = Instance;
+				sim.InstanceID = family.InstanceID = 0x1000;
 				ngbh.Sims.Groups.Add(sim);
 				ngbh.Families.Groups.Add(family);
 				PDAT person = new PDAT();

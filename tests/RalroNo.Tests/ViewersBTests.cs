@@ -1,8 +1,6 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using RalroNo.DBPF.IO;
-using RalroNo.Plugins;
 using RalroNo.Types.TS2;
 using Xunit;
 using static RalroNo.Tests.Build;
@@ -20,72 +18,22 @@ namespace RalroNo.Tests
 		DatFile dat;
 		DatSubFile shown;
 
-		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes; group 1),
-		/// opens it in a namespace and hands entry 0 to the registered viewer of that class.</summary>
+		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes) and hands
+		/// its first entry to the registered viewer of that class.</summary>
 		Control View(string className, params object[] resources)
 		{
-			Build.UsePlugins();
-			string path = Package(Build.TempDir() + "viewers.package", resources);
-			ns = new DatNamespace();
-			ns.Load(path, "TS2");
+			ns = Package(resources);
 			dat = ns.DatFiles[0];
-			DatSubFile file = shown = dat.Files[dat.Index[0].SubFileID];
-			file.Load();
-			foreach (RalroNoPluginStub stub in PluginManager.Instance.GetViewers(dat.GameName, dat.Index[0].TGI))
-				if (stub.PluginDesc.ClassName == className)
-				{
-					IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
-					plugin.CurrentDBPF = dat;
-					plugin.CurrentNamespace = ns;
-					plugin.AllNamespaces = new DatNamespaceCollection();
-					plugin.BasePath = Build.Dir;
-					((IRalroNoViewer)plugin).SelectedFile = file;
-					// The program shows it in a tab of its window.
-					Form window = new Form();
-					UserControl ctl = (UserControl)plugin;
-					ctl.Dock = DockStyle.Fill;
-					window.Controls.Add(ctl);
-					window.Show();
-					return ctl;
-				}
-			throw new Exception("No viewer " + className);
-		}
-
-		/// <summary>Writes a TS2 package with the resources (type id, instance, object or bytes; group 1).</summary>
-		static string Package(string path, params object[] resources)
-		{
-			DatFile made = new DatFile();
-			made.GameName = "TS2";
-			made.Create(path, 1, 1, 2);
-			for (int i = 0; i < resources.Length; i += 3)
-			{
-				Unknown u = Unknown.CreateInstance();
-				u.RawData = resources[i + 2] as byte[] ?? ((Unknown)resources[i + 2]).Save();
-				made.Add(u, TGIEntry.Create((uint)resources[i], 1, (uint)resources[i + 1], 0));
-			}
-			made.Save();
-			made.Close();
-			return path;
+			shown = dat.Files[dat.Index[0].SubFileID];
+			return Build.View(ns, (uint)resources[0], className);
 		}
 
 		/// <summary>Selects another entry (the program unloads the shown one, keeping it only when changed),
-		/// saves the package, closes it and loads entry <paramref name="n"/> from it afresh.</summary>
+		/// saves the package, closes it and loads the first resource of entry <paramref name="n"/>'s type afresh.</summary>
 		T Saved<T>(int n = 0)
 		{
-			if (ns != null)
-			{
-				shown.Unload();
-				dat.Save();
-				ns.CloseAll();
-				ns = null;
-			}
-			DatFile back = new DatFile();
-			back.GameName = "TS2";
-			back.Load(dat.Path);
-			DatSubFile sub = back.Files[back.Index[n].SubFileID];
-			sub.Load();
-			back.Close();
-			return (T)sub.FileObject;
+			shown.Unload();
+			return (T)SaveAndReopen(ns, dat.Index[n].TGI.TypeID)[0];
 		}
 
 		/// <summary>Presses the OK button of the message box the next action opens.</summary>
@@ -147,8 +95,10 @@ namespace RalroNo.Tests
 
 			Find<NumericUpDown>(v, "nudRelDailyMe").Value = 55;
 			Find<NumericUpDown>(v, "nudNeatCurr").Value = 7;
-			Assert.Equal(700, Saved<PDAT>().Entry.Personality.Current.Neat);
-			Assert.Equal(55, Saved<SREL>(1).Data.DailyScore);
+			shown.Unload();
+			object[] back = SaveAndReopen(ns, 0xAACE2EFB, SREL.TypeID);
+			Assert.Equal(700, ((PDAT)back[0]).Entry.Personality.Current.Neat);
+			Assert.Equal(55, ((SREL)back[1]).Data.DailyScore);
 		}
 
 		/// <summary>The PDAT of the sim with that GUID, related to the sims of the given PDAT instances.</summary>
