@@ -110,6 +110,8 @@ namespace RalroNo.Tests
 
 			public string[] Seen() { return (string[])seen.ToArray(typeof(string)); }
 
+			public uint TypeID(int i) { return Dat.Index[i].TGI.TypeID; }
+
 			/// <summary>Extract All from the file list's menu, or with <paramref name="tree"/> from the namespace tree's (on the package node).</summary>
 			public void ExtractAll(string dir, int selected, bool typeFoldersAndBatch, bool tree = false)
 			{
@@ -368,6 +370,10 @@ namespace RalroNo.Tests
 			Assert.Equal("99", r.Index()[7]);
 			r.Insert(null, false);	// no files chosen: the dialog's message, nothing inserted
 			Assert.Contains("MessageBoxForm: ", r.Seen());
+			// No .tgi file: the type ID comes from the extension (on by default).
+			File.WriteAllBytes(dir + "image.png", new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 });
+			r.Insert(new[] { dir + "image.png" }, false);
+			Assert.Equal(0x856DDBACu, r.TypeID(8));
 		}
 
 		[Fact]

@@ -141,7 +141,7 @@ namespace RalroNo.DBPF.IO {
 												// Only the first type with a given extension is
 												// recorded for a game.
 												if (!extmap.Contains(dft.Extension))
-													extmap.Add(dft.Extension, dft.TGIMap);
+													extmap.Add(dft.Extension, map);
 												foreach (FileID rid in dft.DataMap) {
 													treeRID.Add(rid, dft);
 												}
