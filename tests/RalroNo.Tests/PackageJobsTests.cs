@@ -355,6 +355,9 @@ namespace RalroNo.Tests
 
 			w.Browser("mnuDBPFFilesCloseCurrent_Click", null);
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Closed"));
+			byte[] closed = File.ReadAllBytes(dir + "copy.package");
+			w.Browser("mnuDBPFFilesSaveAll_Click", null);
+			Assert.Equal(closed, File.ReadAllBytes(dir + "copy.package"));
 			w.Browser("mnuDBPFFilesPurgeClosed_Click", null);
 			Assert.Null(Line(w.TreeLines(), "saved.package Closed"));
 
