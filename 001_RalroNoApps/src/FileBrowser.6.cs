@@ -179,6 +179,8 @@ namespace RalroNo.Apps
 				RalroNo.DBPF.IO.DatFile file = m_curFile.ParentDatFile;
 				ExtendedListSubItem subitem = listFiles2.Items[listFiles2.SelectedIndex].SubItems[6];
 				subitem.ControlValue = mnuListCompressed.Checked;
+				((RalroNo.DBPF.IO.IFileStats)m_curFile.FileObject).IsCompressed = mnuListCompressed.Checked;
+				m_curFile.Change();
 				listFiles2.Invalidate();
 			}
 			else

@@ -458,7 +458,7 @@ namespace RalroNo.Tests
 			Assert.Null(Row(w, 0x33));
 			Assert.Null(Row(w, 0x1001));
 			DatFile saved = Load(path);
-			Assert.Equal(2, saved.Index.Count);		// the compressed entry and the directory
+			Assert.Equal(1, saved.Index.Count);		// the entry, Compressed unticked: stored raw, no directory
 		}
 
 		[Fact]
@@ -473,6 +473,30 @@ namespace RalroNo.Tests
 			Assert.True(dat.Index[0].Deleted);
 			Assert.False(dat.Index[1].Deleted);
 			Assert.Equal(TGIEntry.Create(0x11, 0x22, 0x33, 0), dat.Index[dat.Index.Count - 1].TGI);
+		}
+
+		[Fact]
+		public void CompressedThenSaveStoresTheEntryQfsCompressed()
+		{
+			Remote w = Window;
+			string path = Build.TempDir() + "compress.package";
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "stored raw ", 40).ToString());
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x35, 0));
+			dat.Save();
+			dat.Close();
+			w.Window("mnuFileOpenDBPF_Click", path);
+			w.SelectNode("compress.package");
+			w.SelectRow(0x35, false);
+			w.Browser("mnuList_Popup", null);			// the file list's menu opens
+			w.Browser("mnuListCompressed_Click", null);
+			w.Browser("mnuDBPFFilesSave_Click", null);
+			DatFile saved = Load(path);
+			byte[] stored = File.ReadAllBytes(path);
+			Assert.Equal(0x10FB, (stored[saved.Index[0].Location + 4] << 8) | stored[saved.Index[0].Location + 5]);
+			Assert.Equal(440u, saved.Directory.Find(saved.Index[0].TGI).RealSize);
 		}
 
 		static DatFile Load(string path)
