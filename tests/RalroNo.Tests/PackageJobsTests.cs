@@ -350,6 +350,7 @@ namespace RalroNo.Tests
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 			w.Window("cbSave_Click", null);			// tool bar Save
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Open"));
+			Assert.DoesNotContain(w.TreeLines(), delegate(string l) { return l.Contains("/100%: "); });
 			w.Window("mnuFileDisconnectAll_Click", null);
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 

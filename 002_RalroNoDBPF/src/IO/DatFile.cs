@@ -140,7 +140,7 @@ namespace RalroNo.DBPF.IO
 		/// <summary>
 		/// Reads header, index and directory from the connected stream and builds the entries and
 		/// sub-files. After a save, kept holds the sub-files in the order they were written, so
-		/// the objects callers hold stay the package's own.
+		/// the objects callers hold stay the package's own; only a load (kept null) sends progress.
 		/// </summary>
 		void ReadContents(ArrayList kept)
 		{
@@ -211,7 +211,8 @@ namespace RalroNo.DBPF.IO
 				sub.New = false;
 				sub.Changed = false;
 				m_files.Add(sub);
-				OnProgress(i + 1, m_index.Count);
+				if (kept == null)
+					OnProgress(i + 1, m_index.Count);
 			}
 			OnEvent(IndexProcessingEnded);
 		}
