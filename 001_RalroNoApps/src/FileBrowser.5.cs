@@ -555,7 +555,9 @@ namespace RalroNo.Apps
 				// removed.
 				System.Threading.Thread.Sleep(500);
 
-				treeNamespace.Nodes.Remove(m_curTreeNode);
+				// Its NamespaceRemoved handler takes the node off the tree; the first remaining
+				// namespace becomes current.
+				datNamespaces.Remove(deathrow);
 				m_curTreeNode = null;
 				
 				listFiles2.Items.Clear();

@@ -397,6 +397,9 @@ namespace RalroNo.Tests
 			w.SelectNode(made);
 			w.Browser("mnuNamespaceCloseCurrent_Click", null);
 			Assert.DoesNotContain(made, w.TreeLines());
+			Assert.Equal(first, w.CurrentNamespace());
+			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "after.package"));
+			Assert.NotNull(Line(w.TreeLines(), first + "/after.package Open"));
 
 			w.SelectNode(first);
 			w.Browser("mnuNamespaceSetCurrent_Click", null);
