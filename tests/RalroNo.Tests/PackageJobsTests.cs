@@ -340,11 +340,15 @@ namespace RalroNo.Tests
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 			w.Window("cbSave_Click", null);			// tool bar Save
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Open"));
+			Assert.DoesNotContain(w.TreeLines(), delegate(string l) { return l.Contains("/100%: "); });
 			w.Window("mnuFileDisconnectAll_Click", null);
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Disconnected"));
 
 			w.Browser("mnuDBPFFilesCloseCurrent_Click", null);
 			Assert.NotNull(Line(w.TreeLines(), "saved.package Closed"));
+			byte[] closed = File.ReadAllBytes(dir + "copy.package");
+			w.Browser("mnuDBPFFilesSaveAll_Click", null);
+			Assert.Equal(closed, File.ReadAllBytes(dir + "copy.package"));
 			w.Browser("mnuDBPFFilesPurgeClosed_Click", null);
 			Assert.Null(Line(w.TreeLines(), "saved.package Closed"));
 
@@ -383,6 +387,9 @@ namespace RalroNo.Tests
 			w.SelectNode(made);
 			w.Browser("mnuNamespaceCloseCurrent_Click", null);
 			Assert.DoesNotContain(made, w.TreeLines());
+			Assert.Equal(first, w.CurrentNamespace());
+			w.Window("mnuFileOpenDBPF_Click", MakePackage(dir + "after.package"));
+			Assert.NotNull(Line(w.TreeLines(), first + "/after.package Open"));
 
 			w.SelectNode(first);
 			w.Browser("mnuNamespaceSetCurrent_Click", null);
@@ -454,6 +461,30 @@ namespace RalroNo.Tests
 			DatSubFile kept = saved.Files[saved.Index[0].SubFileID];
 			kept.LoadUnknown();
 			Assert.Equal(Plain, ((Unknown)kept.FileObject).RawData);
+		}
+
+		[Fact]
+		public void CompressedThenSaveStoresTheEntryQfsCompressed()
+		{
+			Remote w = Window;
+			string path = Build.TempDir() + "compress.package";
+			DatFile dat = new DatFile();
+			dat.Create(path, 1, 1, 2);
+			Unknown u = Unknown.CreateInstance();
+			u.RawData = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "stored raw ", 40).ToString());
+			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x35, 0));
+			dat.Save();
+			dat.Close();
+			w.Window("mnuFileOpenDBPF_Click", path);
+			w.SelectNode("compress.package");
+			w.SelectRow(0x35, false);
+			w.Browser("mnuList_Popup", null);			// the file list's menu opens
+			w.Browser("mnuListCompressed_Click", null);
+			w.Browser("mnuDBPFFilesSave_Click", null);
+			DatFile saved = Load(path);
+			byte[] stored = File.ReadAllBytes(path);
+			Assert.Equal(0x10FB, (stored[saved.Index[0].Location + 4] << 8) | stored[saved.Index[0].Location + 5]);
+			Assert.Equal(440u, saved.Directory.Find(saved.Index[0].TGI).RealSize);
 		}
 
 		static DatFile Load(string path)
