@@ -3,6 +3,7 @@ using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using DraleRen.Forms;
 using RalroNo.Apps;
@@ -541,7 +542,7 @@ namespace RalroNo.Tests
 			w.Browser("mnuDBPFFilesSave_Click", null);
 
 			DatFile saved = Load(path);
-			DatIndexEntry bcon = saved.FindFirst(DatFindFileCriteria.ByTGIRCombo(BCON, 0, 0, 0, TGIMethodFlags.TypeID));
+			DatIndexEntry bcon = saved.FindFirst(DatFindFileCriteria.ByTGIRCombo(0x42434F4E, 0, 0, 0, TGIMethodFlags.TypeID));
 			Assert.Equal(42, BitConverter.ToInt16(File.ReadAllBytes(path), (int)bcon.Location + 68));
 			Assert.Equal(packed, Stored(path, 0x35));
 		}
