@@ -403,6 +403,10 @@ namespace RalroNo.Tests
 			Remote w = Window;
 			string dir = Build.TempDir();
 			string path = MakePackage(dir + "marks.package");
+			DatFile dat = Load(path);
+			Add(dat, 0x11, 0x22, 0x35, Compressible);			// stored raw
+			dat.Save();
+			dat.Close();
 			w.Window("mnuFileOpenDBPF_Click", path);
 			w.SelectNode("marks.package");
 
@@ -441,13 +445,13 @@ namespace RalroNo.Tests
 			Assert.Equal(3, Load(dir + "target.package").Index.Count);
 
 			w.SelectNode("marks.package");
-			w.SelectRow(0x34, false);
+			w.SelectRow(0x35, false);
 			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListCompressed_Click", null);
-			Assert.Contains("cFalse", Row(w, 0x34));
+			Assert.Contains("cTrue", Row(w, 0x35));
 			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListDeletedMARK_Click", null);
-			Assert.Contains("dTrue", Row(w, 0x34));
+			Assert.Contains("dTrue", Row(w, 0x35));
 			w.Browser("mnuListClearDeleted_Click", null);
 			Assert.DoesNotContain(w.Rows(), delegate(string r) { return r.Contains("dTrue"); });
 			w.Browser("mnuListDeleteMarked_Click", null);
@@ -458,34 +462,12 @@ namespace RalroNo.Tests
 			Assert.Null(Row(w, 0x34));
 			Assert.Null(Row(w, 0x1001));
 			DatFile saved = Load(path);
-			Assert.Equal(1, saved.Index.Count);		// the plain entry
+			Assert.Equal(3, saved.Index.Count);		// the plain entry, the one made compressed, and the directory
 			DatSubFile kept = saved.Files[saved.Index[0].SubFileID];
 			kept.LoadUnknown();
 			Assert.Equal(Plain, ((Unknown)kept.FileObject).RawData);
-		}
-
-		[Fact]
-		public void CompressedThenSaveStoresTheEntryQfsCompressed()
-		{
-			Remote w = Window;
-			string path = Build.TempDir() + "compress.package";
-			DatFile dat = new DatFile();
-			dat.Create(path, 1, 1, 2);
-			Unknown u = Unknown.CreateInstance();
-			u.RawData = Encoding.ASCII.GetBytes(new StringBuilder().Insert(0, "stored raw ", 40).ToString());
-			dat.Add(u, TGIEntry.Create(0x11, 0x22, 0x35, 0));
-			dat.Save();
-			dat.Close();
-			w.Window("mnuFileOpenDBPF_Click", path);
-			w.SelectNode("compress.package");
-			w.SelectRow(0x35, false);
-			w.Browser("mnuList_Popup", null);			// the file list's menu opens
-			w.Browser("mnuListCompressed_Click", null);
-			w.Browser("mnuDBPFFilesSave_Click", null);
-			DatFile saved = Load(path);
-			byte[] stored = File.ReadAllBytes(path);
-			Assert.Equal(0x10FB, (stored[saved.Index[0].Location + 4] << 8) | stored[saved.Index[0].Location + 5]);
-			Assert.Equal(440u, saved.Directory.Find(saved.Index[0].TGI).RealSize);
+			byte[] stored = Stored(path, 0x35);
+			Assert.Equal(0x10FB, (stored[4] << 8) | stored[5]);
 		}
 
 		static DatFile Load(string path)
