@@ -112,35 +112,6 @@ namespace DraleRen.Forms
 				owner.ItemsChanged();
 			}
 		}
-
-		protected override void SetItem(int index, CommandBarItem item)
-		{
-			base.SetItem(index, item);
-			if (owner != null)
-			{
-				item.owner = owner;
-				owner.ItemsChanged();
-			}
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			if (owner != null)
-				this[index].owner = null;
-			base.RemoveItem(index);
-			if (owner != null)
-				owner.ItemsChanged();
-		}
-
-		protected override void ClearItems()
-		{
-			if (owner != null)
-				foreach (CommandBarItem item in this)
-					item.owner = null;
-			base.ClearItems();
-			if (owner != null)
-				owner.ItemsChanged();
-		}
 	}
 
 	/// <summary>

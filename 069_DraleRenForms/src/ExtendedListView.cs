@@ -133,14 +133,6 @@ namespace DraleRen.Forms
 				owner.ItemsChanged(false);
 		}
 
-		protected override void RemoveItem(int index)
-		{
-			bool wasSelected = this[index].selected;
-			base.RemoveItem(index);
-			if (owner != null)
-				owner.ItemsChanged(wasSelected);
-		}
-
 		protected override void ClearItems()
 		{
 			bool wasSelected = false;

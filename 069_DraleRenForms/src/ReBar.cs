@@ -34,18 +34,6 @@ namespace DraleRen.Forms
 			owner.Controls.Remove(band);
 			owner.PerformLayout();
 		}
-
-		protected override void SetItem(int index, Control band)
-		{
-			RemoveItem(index);
-			InsertItem(index, band);
-		}
-
-		protected override void ClearItems()
-		{
-			while (Count > 0)
-				RemoveItem(Count - 1);
-		}
 	}
 
 	/// <summary>

@@ -134,28 +134,6 @@ namespace DraleRen.Forms.SideBar
 			item.band = band;
 			band.Changed();
 		}
-
-		protected override void SetItem(int index, SideBarItem item)
-		{
-			base.SetItem(index, item);
-			item.band = band;
-			band.Changed();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].band = null;
-			base.RemoveItem(index);
-			band.Changed();
-		}
-
-		protected override void ClearItems()
-		{
-			foreach (SideBarItem item in this)
-				item.band = null;
-			base.ClearItems();
-			band.Changed();
-		}
 	}
 
 	/// <summary>
@@ -265,28 +243,6 @@ namespace DraleRen.Forms.SideBar
 		{
 			base.InsertItem(index, band);
 			band.owner = owner;
-			owner.PerformLayout();
-		}
-
-		protected override void SetItem(int index, SideBarBand band)
-		{
-			base.SetItem(index, band);
-			band.owner = owner;
-			owner.PerformLayout();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].owner = null;
-			base.RemoveItem(index);
-			owner.PerformLayout();
-		}
-
-		protected override void ClearItems()
-		{
-			foreach (SideBarBand band in this)
-				band.owner = null;
-			base.ClearItems();
 			owner.PerformLayout();
 		}
 	}

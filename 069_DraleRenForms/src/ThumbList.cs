@@ -31,12 +31,6 @@ namespace DraleRen.Forms
 			owner.ItemsChanged();
 		}
 
-		protected override void SetItem(int index, ThumbItem item)
-		{
-			base.SetItem(index, item);
-			owner.ItemsChanged();
-		}
-
 		protected override void RemoveItem(int index)
 		{
 			base.RemoveItem(index);
