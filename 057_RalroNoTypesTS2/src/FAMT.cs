@@ -337,18 +337,11 @@ namespace RalroNo.Types.TS2
 		public FAMTHeader Header
 		{
 			get { return m_famtHeader; }
-			set { m_famtHeader = value; isDirty = true; }
 		}
 
 		public FAMTEntryCollection Entries
 		{
 			get { return m_famtEntries; }
-		}
-
-		public new bool IsDirty
-		{
-			get { return this.isDirty; }
-			set { base.IsDirty = value; }
 		}
 
 		private void entries_CountChanged(object sender, EventArgs e)

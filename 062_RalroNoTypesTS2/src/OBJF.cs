@@ -25,33 +25,13 @@ namespace RalroNo.Types.TS2
 			m_objfFilename = "";
 			m_objfHeader = new OBJFHeader();
 			m_objfEntries = new OBJFEntryCollection();
-			m_objfEntries.CountChanged += new EventHandler(entries_CountChanged);
 			m_objfEntries.ItemChanged += new EventHandler(entries_ItemChanged);
 		}
 
-		public OBJFHeader Header
-		{
-			get { return m_objfHeader; }
-			set
-			{
-				m_objfHeader = value;
-				isDirty = true;
-			}
-		}
 		public OBJFEntryCollection Entries { get { return m_objfEntries; } }
-		void entries_CountChanged(object sender, EventArgs e)
-		{
-			m_objfHeader.NumEntries = m_objfEntries.Count;
-			isDirty = true;
-		}
 		void entries_ItemChanged(object sender, EventArgs e)
 		{ isDirty = true; }
 
-		public new void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -68,16 +48,6 @@ namespace RalroNo.Types.TS2
 			set
 			{
 				m_objfFilename = value;
-				isDirty = true;
-			}
-		}
-		public override byte[] RawData
-		{
-			get { return rawData; }
-			set
-			{
-				rawData = value;
-				newRawData = true;
 				isDirty = true;
 			}
 		}

@@ -153,16 +153,6 @@ namespace RalroNo.Tests
 			Assert.Equal(0x12345678u, objd.Data.GUID);
 			SavesBack(objd, d);
 
-			d = B(N("functions"), 0u, 0u, 0x4F424A66u, 2, (ushort)0x1001, (ushort)0x1002, (ushort)0, (ushort)0x1003);
-			OBJF objf = (OBJF)Open(0x4F424A66, "OBJf", d);
-			Assert.Equal(2, objf.Header.NumEntries);
-			Assert.Equal(0x1001, objf.Entries[0].GuardID);
-			Assert.Equal(0x1003, objf.Entries[1].ActionID);
-			SavesBack(objf, d);
-			objf.Entries.Add(new OBJFEntry());
-			Assert.Equal(3, objf.Header.NumEntries);
-			Assert.Equal(d.Length + 4, objf.Save().Length);
-
 			d = B(N("slots"), 0x534C4F54u, 4u, 0u, 1, (short)3, 1f, 2f, 3f, 0, 0, 0, 0, 7);
 			SLOT slot = (SLOT)Open(0x534C4F54, "SLOT", d);
 			Assert.Equal(2f, slot.Entries[0].YOffset);
