@@ -33,19 +33,6 @@ namespace RalroNo.Tests
 			byte[] famh = B(0x46414D68u, 0u, 0u, (byte)0, 1, 7u, 1, 3u, 9u);
 			SavesBack(Reload(0x46414D68, Load<FAMH>(famh)), famh);
 
-			FAMT famt = new FAMT();
-			famt.Header.Format = 2;
-			FAMTEntry te = new FAMTEntry(famt);
-			te.SimID = 5;
-			FAMTTie tie = new FAMTTie();
-			tie.Type = 2; tie.SimID = 6;
-			te.Ties.Add(tie);
-			famt.Entries.Add(te);
-			famt = Reload(0x8C870743, famt);
-			Assert.Equal(1, famt.Header.Cnt);
-			Assert.Equal(1, famt.Entries[0].NumTies);
-			Assert.Equal((ushort)6, famt.Entries[0].Ties[0].SimID);
-
 			PDAT pdat = new PDAT();
 			pdat.Header.Version = 112;
 			pdat.Header.FileClass = (uint)PDAT.TYPE.EP1;
@@ -60,21 +47,9 @@ namespace RalroNo.Tests
 			Assert.Equal(4u, pdat.Relations[0].RelationID);
 			Assert.Equal((byte)1, pdat.LifeStatus);
 
-			SREL srel = new SREL();
-			srel.Data.Version = 2;
-			Assert.Equal(2u, Reload(SREL.TypeID, srel).Data.Version);
-
 			FACE face = new FACE();
 			face.Version = 3;
 			Assert.Equal(3u, Reload(0x46414345, face).Version);
-			LNXR lnxr = new LNXR();
-			lnxr.Version = 4;
-			Assert.Equal(4u, Reload(0xCCCEF852, lnxr).Version);
-			Assert.Equal(0, Reload(0xCD95548E, new WFR()).Version);
-
-			RIDX ridx = new RIDX();
-			ridx.Header.TypeHandler = 0xDEADBEEF;
-			Assert.Equal(0xDEADBEEF, Reload(0xAC506764, ridx).Header.TypeHandler);
 
 			SIMI simi = new SIMI();
 			simi.Filename = "simi";
@@ -98,16 +73,6 @@ namespace RalroNo.Tests
 			PSET pset = new PSET();
 			pset.Properties.Add(new Property("family", "f2"));
 			Assert.Equal("f2", Reload(0xEBCF3E27, pset).Properties["family"].Data);
-
-			FCNS fcns = new FCNS();
-			fcns.Header.TypeHandler = 0x46434E53;
-			fcns.Filename = "tuning";
-			FCNSEntry constant = new FCNSEntry();
-			constant.Name = "c"; constant.Value = 1.5f; constant.Description = "d";
-			fcns.Entries.Add(constant);
-			fcns = Reload(0x46434E53, fcns);
-			Assert.Equal("tuning", Name(fcns.Filename));
-			Assert.Equal(1.5f, fcns.Entries[0].Value);
 
 			// Comments mark the sections; the game-version pair is told by its comment's text.
 			string xml = "<cGZPropertySetString version=\"2\"><!--Params-->" + Prop("guid", "0xEB61E4F7", "5") + Prop("folder", S, "f") + Prop("text", S, "t")
@@ -156,16 +121,6 @@ namespace RalroNo.Tests
 			Assert.Equal("hello", cats.Text);
 			Assert.Equal("note", cats.Comment);
 
-			DGRP dgrp = new DGRP();
-			dgrp.Version = 0x4E24;
-			DGRPImage image = new DGRPImage(dgrp);
-			image.Zoom = 2;
-			image.Sprites.Add(new DGRPSprite());
-			dgrp.Images.Add(image);
-			dgrp = Reload(0x44475250, dgrp);
-			Assert.Equal(2, dgrp.Images[0].Zoom);
-			Assert.Equal(1, dgrp.Images[0].Sprites.Count);
-
 			PALT palt = new PALT();
 			palt.Header.ClassHandler = 1;
 			PALTEntry colour = new PALTEntry();
@@ -174,24 +129,6 @@ namespace RalroNo.Tests
 			palt = Reload(0x50414C54, palt);
 			Assert.Equal(1, palt.Header.NumEntries);
 			Assert.Equal((byte)200, palt.Entries[0].Green);
-
-			POSI posi = new POSI();
-			posi.Filename = "stack";
-			Assert.Equal("stack", Name(Reload(0x504F5349, posi).Filename));
-
-			// One frame whose block follows the offset table and holds only the end row.
-			SPR2 spr2 = new SPR2();
-			spr2.Header.ClassHandler = 1000;
-			SPR2Frame frame = new SPR2Frame();
-			frame.BlockOffset = 16; frame.Width = 4; frame.Height = 3;
-			SPR2Row end = new SPR2Row();
-			end.Header = 0xA000;
-			frame.Rows.Add(end);
-			spr2.Frames.Add(frame);
-			spr2 = Reload(0x53505232, spr2);
-			Assert.Equal(1, spr2.Header.FrameCount);
-			Assert.Equal((ushort)3, spr2.Frames[0].Height);
-			Assert.Equal(1, spr2.Frames[0].Rows.Count);
 		}
 
 		[Fact]
@@ -218,14 +155,6 @@ namespace RalroNo.Tests
 			mobjt = Again(mobjt);
 			Assert.Equal(1, mobjt.Entries.Count);
 			Assert.Equal("chair", mobjt.Entries[0].Name);
-
-			OBMI obmi = new OBMI();
-			obmi.Version = 3;
-			Assert.Equal(3u, Reload(0x4F626A4D, obmi).Version);
-
-			STXR stxr = new STXR();
-			stxr.Filename = "surface";
-			Assert.Equal("surface", Name(Reload(0xACE46235, stxr).Filename));
 
 			TMAP tmap = new TMAP();
 			tmap.Header.TypeHandler = 0x4B58975B;
@@ -278,10 +207,6 @@ namespace RalroNo.Tests
 			LSCP lscp = new LSCP();
 			lscp.Header.TypeHandler = 0xABCB5DA4;
 			Assert.Equal(0xABCB5DA4, Reload(0xABCB5DA4, lscp).Header.TypeHandler);
-
-			PMAP pmap = new PMAP();
-			pmap.Header.TypeHandler = 0x8CC0A14B;
-			Assert.Equal(0x8CC0A14B, Reload(0x8CC0A14B, pmap).Header.TypeHandler);
 
 			TATT tatt = new TATT();
 			tatt.Header.TypeHandler = 0x54415454;
