@@ -63,19 +63,16 @@ namespace RalroNo.Apps
 		public string Filename
 		{
 			get { return txtFilename.Text; }
-			set { txtFilename.Text = value; }
 		}
 
 		public bool UseVer11
 		{
 			get { return chkVer11.Checked; }
-			set { chkVer11.Checked = value; }
 		}
 
 		public bool UseNewIndex
 		{
 			get { return chkNewIndex.Checked; }
-			set { chkNewIndex.Checked = value; }
 		}
 
 		private void chkVer11_CheckedChanged(object sender, EventArgs e)

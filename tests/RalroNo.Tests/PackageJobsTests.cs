@@ -132,8 +132,8 @@ namespace RalroNo.Tests
 			{
 				Run(owner, handler, null, delegate(Form f)
 				{
-					((CreateDBPFOpts)f).Filename = path;
-					((CreateDBPFOpts)f).UseVer11 = ver11;
+					((TextBox)Get(f, "txtFilename")).Text = path;
+					((CheckBox)Get(f, "chkVer11")).Checked = ver11;
 				});
 			}
 			public void CreateFromToolBar(string path, bool ver11) { Create(form, "cbNew_Click", path, ver11); }
