@@ -13,14 +13,6 @@ namespace RalroNo.Tests
 {
 	public class DatFileTests
 	{
-		static Unknown Resource(byte[] data, bool compressed)
-		{
-			Unknown u = Unknown.CreateInstance();
-			u.RawData = data;
-			u.IsCompressed = compressed;
-			return u;
-		}
-
 		static byte[] Bytes(DatFile dat, DatIndexEntry entry)
 		{
 			DatSubFile sub = dat.Files[entry.SubFileID];
@@ -68,7 +60,7 @@ namespace RalroNo.Tests
 			DatFile dat = new DatFile();
 			dat.GameName = "TS2";
 			dat.Create(path, 1, 1, 2);
-			dat.Add(Resource(png.ToArray(), false), TGIEntry.Create(0x856DDBAC, 1, 2, 3));
+			Add(dat, 0x856DDBAC, 1, 2, png.ToArray());
 			dat.Save();
 			dat.Close();
 

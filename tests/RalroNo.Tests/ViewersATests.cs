@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
@@ -18,12 +17,6 @@ namespace RalroNo.Tests
 	/// </summary>
 	public class ViewersATests : PackageTypeTests
 	{
-		/// <summary>Raises a control's event as the user's action does (a click, a box losing focus).</summary>
-		static void Raise(Control c, string onEvent)
-		{
-			c.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
-		}
-
 		[Fact]
 		public void BconValueAndLabelEditedInTheViewerAreSavedWithThePackage()
 		{
@@ -155,7 +148,7 @@ namespace RalroNo.Tests
 			TextBox name = Find<TextBox>(viewer, "txtFilename");
 			Assert.Equal("chair", name.Text.TrimEnd('\0'));
 			name.Text = "sofa";
-			Raise(name, "OnLostFocus");
+			Reflect.Call(name, "OnLostFocus", EventArgs.Empty);		// the box loses focus
 			Assert.Equal("sofa", ((OBJD)SaveAndReopen(ns, OBJD.TypeID)[0]).Filename.TrimEnd('\0'));
 		}
 
