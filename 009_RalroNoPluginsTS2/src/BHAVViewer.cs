@@ -1326,7 +1326,6 @@ namespace RalroNo.Plugins.TS2
 				// The edited instruction is written back at the selected index, so the BHAV holds
 				// the change and not only this field.
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 
 				lvInstructions.Items[curNode].SubItems[1].Text = TranslateOpCode(node);
 			}
@@ -1343,7 +1342,6 @@ namespace RalroNo.Plugins.TS2
 				else
 					node.Flag = 0;
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 
 				lvInstructions.Items[curNode].SubItems[4].Text = node.Flag.ToString("X2");
 			}
@@ -1387,7 +1385,6 @@ namespace RalroNo.Plugins.TS2
 				}
 
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1427,7 +1424,6 @@ namespace RalroNo.Plugins.TS2
 				}
 
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1441,7 +1437,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1453,7 +1448,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1465,7 +1459,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1477,7 +1470,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1489,7 +1481,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1501,7 +1492,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1513,7 +1503,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1525,7 +1514,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1537,7 +1525,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1549,7 +1536,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1561,7 +1547,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1573,7 +1558,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1585,7 +1569,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1597,7 +1580,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1609,7 +1591,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 
@@ -1621,7 +1602,6 @@ namespace RalroNo.Plugins.TS2
 					System.Globalization.NumberStyles.AllowHexSpecifier |
 					System.Globalization.NumberStyles.HexNumber);
 				bhav.Instructions[curNode] = node;
-				bhav.IsDirty = true;
 			}
 		}
 		#endregion

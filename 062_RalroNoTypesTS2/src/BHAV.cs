@@ -491,8 +491,8 @@ namespace RalroNo.Types.TS2
 		public BHAVInstruction this[int index]
 		{
 			get { return List[index] as BHAVInstruction; }
-			// Replacing an item here raises no event, so the owner is not marked dirty.
-			set { List[index] = value; }
+			// Replacing an item raises ItemChanged, so the owner is marked dirty.
+			set { List[index] = value; OnItemChanged(); }
 		}
 
 		/// <summary>
