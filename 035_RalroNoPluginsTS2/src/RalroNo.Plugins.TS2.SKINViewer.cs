@@ -658,6 +658,7 @@ namespace RalroNo.Plugins.TS2
 			{
 				skin = new RIDX();
 				skin.Load(backup);
+				m_file.FileObject = skin;
 				PopulateViewer();
 			}
 		}
@@ -680,6 +681,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			RIDXEntry row = new RIDXEntry();
 			int index = listView1.SelectedIndices[0];
+			skin.Entries.Insert(index, row);
 			ListViewItem item = new ListViewItem();
 			item.SubItems.Add(row.GID.ToString("X8"));
 			item.SubItems.Add(row.IID.ToString("X8"));

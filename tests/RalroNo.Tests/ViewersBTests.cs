@@ -189,7 +189,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void ResourceIndexRowEditedIsSavedWithThePackage()
+		public void ResourceIndexRowEditedInsertedAndRevertedIsSavedWithThePackage()
 		{
 			RIDX ridx = new RIDX();
 			ridx.Header.TypeHandler = 0xDEADBEEF;
@@ -197,20 +197,37 @@ namespace RalroNo.Tests
 			RIDXEntry row = new RIDXEntry();
 			row.TID = 0x4F424A44; row.GID = 7; row.IID = 9;
 			ridx.Entries.Add(row);
+			row = new RIDXEntry();
+			row.TID = 0x53545223; row.IID = 0x101;
+			ridx.Entries.Add(row);
 			Control v = View("RalroNo.Plugins.TS2.SKINViewer", 0xAC506764u, 1u, ridx);
 			ListView rows = Find<ListView>(v, "listView1");
 			Assert.Equal("4F424A44", rows.Items[0].Text);
 			Assert.Equal("00000007", rows.Items[0].SubItems[1].Text);
 			Assert.Equal("OBJD", rows.Items[0].SubItems[4].Text);
 
-			rows.Items[0].Selected = true;
-			rows.Items[0].Focused = true;
 			Form window = v.FindForm();
-			TextBox gid = Find<TextBox>(v, "tb_gid");
-			window.ActiveControl = gid;
-			gid.Text = "0000000B";
-			window.ActiveControl = Find<TextBox>(v, "tb_iid");
-			Assert.Equal(0x0Bu, Saved<RIDX>().Entries[0].GID);
+			Action<int, string, string> type = (index, box, text) =>
+			{
+				rows.Items[index].Focused = true;
+				rows.Items[index].Selected = true;
+				window.ActiveControl = Find<TextBox>(v, box);
+				Find<TextBox>(v, box).Text = text;
+				window.ActiveControl = Find<TextBox>(v, "tb_tid");
+			};
+			type(1, "tb_iid", "00000999");
+			AnswerOk();
+			Find<Button>(v, "btn_discard").PerformClick();
+			Assert.Equal("00000101", rows.Items[1].SubItems[2].Text);
+
+			type(0, "tb_gid", "0000000B");
+			Find<Button>(v, "btn_insert").PerformClick();
+			Assert.Equal(3, rows.Items.Count);
+			type(0, "tb_iid", "00000777");
+			RIDX saved = Saved<RIDX>();
+			Assert.Equal(3, saved.Entries.Count);
+			Assert.Equal(new uint[] { 0x777, 9, 0x101 }, new uint[] { saved.Entries[0].IID, saved.Entries[1].IID, saved.Entries[2].IID });
+			Assert.Equal(0x0Bu, saved.Entries[1].GID);
 		}
 
 		[Fact]
