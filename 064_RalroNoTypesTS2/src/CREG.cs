@@ -132,6 +132,8 @@ namespace RalroNo.Types.TS2
 			newObj.m_cregWUnk1 = m_cregWUnk1;
 			newObj.m_cregWUnk2 = m_cregWUnk2;
 			newObj.m_cregEntries = (CREGEntryCollection)m_cregEntries.Clone();
+			newObj.m_cregEntries.CountChanged +=new EventHandler(newObj.entries_CountChanged);
+			newObj.m_cregEntries.ItemChanged  +=new EventHandler(newObj.entries_ItemChanged);
 			return newObj;
 		}
 
@@ -242,6 +244,7 @@ namespace RalroNo.Types.TS2
 				{
 					m_cregType = 2;
 					int tmpNumEntries = br.ReadInt32();
+					m_cregEntries.Clear();
 					for(int i=0;i<tmpNumEntries;i++)
 					{
 						CREGEntry newEntry = new CREGEntry();
