@@ -188,7 +188,11 @@ namespace RalroNo.Types.TS2
 							MADHEntry newEntry = new MADHEntry();
 							newEntry.Load(entryStr);
 							m_entries.Add(newEntry);
-							entryStarted = 0;
+							// A closing "[/name]" line ends the section; any other header starts the next.
+							if(tmpStr.StartsWith("[/"))
+								entryStarted = 0;
+							else
+								entryStr = tmpStr;
 						}
 						else
 						{
@@ -198,6 +202,12 @@ namespace RalroNo.Types.TS2
 						}
 					}
 				}
+			}
+			if(entryStarted == 1)
+			{
+				MADHEntry newEntry = new MADHEntry();
+				newEntry.Load(entryStr);
+				m_entries.Add(newEntry);
 			}
 			isDirty = false;
 		}
@@ -221,6 +231,8 @@ namespace RalroNo.Types.TS2
 				MADHEntry tmpEntry = m_entries[i];
 				tmpEntry.Save(sw);
 			}
+			sw.Flush();
+			rawData = ms.ToArray();
 		}
 	}
 }

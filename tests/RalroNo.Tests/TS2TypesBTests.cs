@@ -234,10 +234,17 @@ namespace RalroNo.Tests
 			Assert.Equal(0x55, tsps.Entries[0].SubEntries[0].GroupID);
 			SavesBack(tsps, d);
 
-			// MADH's encoder writes nothing, so it is checked on loading.
-			MADH madh = Load<MADH>(A("[Broadcasts]\n1=Wake\n\n[Wake]\nIsGames=1\nFolder=f\nFile=x\n[/Wake]\n"));
-			Assert.Equal("Wake", madh.Entries[0].Broadcast);
+			// A handler list as MADH's encoder writes it, with no closing lines: each section is an
+			// entry, and an edit saves.
+			MADH madh = Load<MADH>(A("[Broadcasts]\n1=Wake\n2=Eat\n\n[Wake]\nIsGames=1\nFolder=f\nFile=x\n\n[Eat]\nFile=y\n"));
+			Assert.Equal(new[] { "Wake", "Eat" }, new[] { madh.Entries[0].Broadcast, madh.Entries[1].Broadcast });
 			Assert.Equal("x", madh.Entries[0].File);
+			madh.Entries[1].File = "z";
+			madh = Load<MADH>(madh.Save());
+			Assert.Equal(2, madh.Entries.Count);
+			Assert.Equal("z", madh.Entries[1].File);
+			// A closing "[/name]" line ends its section.
+			Assert.Equal(1, Load<MADH>(A("[Broadcasts]\n1=Wake\n\n[Wake]\nFile=x\n[/Wake]\n")).Entries.Count);
 		}
 
 		[Fact]
