@@ -177,7 +177,7 @@ namespace RalroNo.Types.TS2
 		private void Decode()
 		{
 			// Check there's something to decode
-			if ( rawData != null && rawData.Length >= 14 )
+			if ( rawData != null && rawData.Length > 0 )
 			{
 				BinaryReader br = new BinaryReader(new MemoryStream(rawData));
 				

@@ -150,6 +150,7 @@ namespace RalroNo.Tests
 		public void PtbpViewerShowsItsName()
 		{
 			Assert.Equal("property table", Find<TextBox>(View("Ralrono.Plugins.TS2.PTBPViewer", 0x50544250u, 1u, A("property table")), "txtunknown").Text);
+			Assert.Equal("sign", Find<TextBox>(View("Ralrono.Plugins.TS2.PTBPViewer", 0x50544250u, 1u, A("sign")), "txtunknown").Text);
 		}
 
 		[Fact]
