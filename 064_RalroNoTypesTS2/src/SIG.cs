@@ -185,7 +185,7 @@ namespace RalroNo.Types.TS2
 			{
 				BinaryReader br = new BinaryReader(new MemoryStream(rawData));
 				
-				for (int i = 0; i < 3; ++i)
+				for (int i = 0; i < 3 && i < rawData.Length; ++i)
 				{
 					m_sigName += (char)rawData[i];
 				}
