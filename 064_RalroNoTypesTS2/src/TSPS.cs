@@ -110,6 +110,8 @@ namespace RalroNo.Types.TS2
 			// The collection clone shares its TSPSEntry objects, so an edit to an entry of the
 			// copy also shows in this instance.
 			c.m_entries = (TSPSEntryCollection) m_entries.Clone();
+			c.m_entries.CountChanged += new EventHandler( c.entries_CountChanged );
+			c.m_entries.ItemChanged += new EventHandler( c.entries_ItemChanged );
 
 			return c;
 		}
@@ -266,6 +268,7 @@ namespace RalroNo.Types.TS2
 
 			// Read the header
 			m_version = r.ReadInt32();
+			m_entries.Clear();
 			// Keep the header count in c, because each Add below raises CountChanged, which
 			// overwrites m_entrycount with the running count. A negative count reads no entries.
 			// Empty or short data makes ReadInt32 throw EndOfStreamException.
