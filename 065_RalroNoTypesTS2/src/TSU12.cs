@@ -218,6 +218,9 @@ namespace RalroNo.Types.TS2
             m_s2.Save(w);
             m_s3.Save(w);
             m_s4.Save(w);
+
+            w.Flush();
+            rawData = s.ToArray();
         }
         #endregion
     }
