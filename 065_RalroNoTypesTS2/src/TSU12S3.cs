@@ -60,8 +60,8 @@ namespace RalroNo.Types.TS2
 		internal void Save (BinaryWriter bw)
 		{
 			bw.Write (m_unk1);
-			// The header count comes from EntryCount, which Add, Insert and Remove never update.
-			// Set it to Entries.Count before saving after edits.
+			// The header count comes from Entries.Count, and EntryCount is updated to match.
+			m_entrycount = m_s3entries.Count;
 			bw.Write (m_entrycount);
 			for (int i = 0; i < m_s3entries.Count; i++)
 			{
