@@ -272,6 +272,8 @@ namespace RalroNo.Types.TS2
 			outreader.Write((int)m_version);
 			outreader.Write((int)m_nullvar);
 			outreader.Write((short)m_unk1);
+			outreader.Flush();
+			rawData = outstream.ToArray();
 		}
 		#endregion
 	}
