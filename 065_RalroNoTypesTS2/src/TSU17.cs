@@ -120,6 +120,8 @@ namespace RalroNo.Types.TS2
             clone.m_entrycount = m_entrycount;
             // The collection is cloned so the copy does not share this collection object.
             clone.m_entries = (TSU17EntryCollection)m_entries.Clone();
+            clone.m_entries.CountChanged += new EventHandler(clone.entries_CountChanged);
+            clone.m_entries.ItemChanged += new EventHandler(clone.entries_ItemChanged);
 
             return clone;
         }
@@ -268,6 +270,7 @@ namespace RalroNo.Types.TS2
             MemoryStream stream = new MemoryStream(rawData);
             BinaryReader reader = new BinaryReader(stream);
 
+            m_entries.Clear();
             m_version = reader.ReadInt32();
             // The count is read into a local so the loop bound holds even though adding entries
             // can change m_entrycount through CountChanged.
