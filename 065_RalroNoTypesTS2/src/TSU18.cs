@@ -78,6 +78,8 @@ namespace RalroNo.Types.TS2
 			copy.m_entrycount	= m_entrycount;
 			// The entry list is cloned rather than shared by reference with the original.
 			copy.m_entries		= (TrackCollection)m_entries.Clone ();
+			copy.m_entries.CountChanged	+= new System.EventHandler(copy.entries_CountChanged);
+			copy.m_entries.ItemChanged	+= new System.EventHandler(copy.entries_ItemChanged);
 			return copy;
 		}
 
