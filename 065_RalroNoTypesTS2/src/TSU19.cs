@@ -81,6 +81,8 @@ namespace RalroNo.Types.TS2
 			copy.m_entrycount	= m_entrycount;
 			// The copy gets a cloned collection, not the original's reference.
 			copy.m_entries		= (TSU19EntryCollection)m_entries.Clone ();
+			copy.m_entries.CountChanged	+= new System.EventHandler(copy.entries_CountChanged);
+			copy.m_entries.ItemChanged	+= new System.EventHandler(copy.entries_ItemChanged);
 			return copy;
 		}
 
