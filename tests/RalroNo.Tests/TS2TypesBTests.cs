@@ -270,8 +270,11 @@ namespace RalroNo.Tests
 			Assert.Equal(9, tsu19.Entries[0].IUnk1);
 			SavesBack(tsu19, d);
 
-			// These encoders write nothing: loading only.
-			Assert.Equal(2, ((TSU3)Open(3, "TSU3", B(N("three"), 3, 2, 9))).Version);
+			// An edit is saved, with the name as a 64-byte field.
+			TSU3 tsu3 = (TSU3)Open(3, "TSU3", B(N("three"), 3, 2, 9));
+			Assert.Equal(2, tsu3.Version);
+			tsu3.Version = 5;
+			Assert.Equal(B(N("three"), 3, 5, 9), tsu3.Save());
 			Assert.Equal(4, ((TSU4)Open(4, "TSU4", B(N("four"), 1, 2, 3, 4))).Unknown4);
 			Assert.Equal(3, ((TSU5)Open(5, "TSU5", B(1, 2, 3))).Unk2);
 			Assert.Equal(2, ((TSU7)Open(7, "TSU7", B((short)1, 2))).IUnk1);
