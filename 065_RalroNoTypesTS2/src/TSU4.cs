@@ -168,11 +168,13 @@ namespace RalroNo.Types.TS2
             MemoryStream memstream = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(memstream);
             // Names longer than 64 characters are not cut by PadRight.
-            bw.Write(m_filename.PadRight(64, '\0'));
+            bw.Write(System.Text.Encoding.ASCII.GetBytes(m_filename.PadRight(64, '\0').Substring(0, 64)));
             bw.Write(m_unknown1);
             bw.Write(m_unknown2);
             bw.Write(m_unknown3);
             bw.Write(m_unknown4);
+            bw.Flush();
+            rawData = memstream.ToArray();
         }
         ////////////////////////////////////////////////////////////////////////////////////////
     }
