@@ -154,6 +154,8 @@ namespace RalroNo.Types.TS2
             bw.Write(m_version);
             bw.Write(m_unk1);
             bw.Write(m_unk2);
+            bw.Flush();
+            rawData = memstream.ToArray();
         }
         ////////////////////////////////////////////////////////////////////////////////////////
     }
