@@ -94,6 +94,8 @@ namespace RalroNo.Types.TS2
 			copy.m_entrycount	= m_entrycount;
 			// The entry list is cloned rather than shared with the original.
 			copy.m_entries		= (TSU6EntryCollection)m_entries.Clone ();
+			copy.m_entries.CountChanged	+= new System.EventHandler(copy.entries_CountChanged);
+			copy.m_entries.ItemChanged	+= new System.EventHandler(copy.entries_ItemChanged);
 			return copy;
 		}
 
@@ -193,6 +195,7 @@ namespace RalroNo.Types.TS2
 			System.IO.MemoryStream ms		= new System.IO.MemoryStream (rawData);
 			System.IO.BinaryReader reader	= new System.IO.BinaryReader (ms);
 
+			m_entries.Clear ();
 			// load the header
 			m_typeid				= reader.ReadInt32();
 			m_version		= reader.ReadInt32();
@@ -219,8 +222,9 @@ namespace RalroNo.Types.TS2
 			// write the header
 			writer.Write (m_typeid);
 			writer.Write (m_version);
-			// m_entrycount tracks Entries.Count through CountChanged, and the loop indexes Entries
+			// m_entrycount is refreshed from Entries.Count here, and the loop indexes Entries
 			// up to it.
+			m_entrycount = m_entries.Count;
 			writer.Write (m_entrycount);
 
 			// write each entry
