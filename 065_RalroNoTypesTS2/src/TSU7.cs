@@ -185,6 +185,8 @@ namespace RalroNo.Types.TS2
 			BinaryWriter bw = new BinaryWriter(ms);
 			bw.Write(this.m_sunk1);
 			bw.Write(this.m_iunk1);
+			bw.Flush();
+			this.rawData = ms.ToArray();
 		}
 	}
 }
