@@ -106,7 +106,7 @@ namespace RalroNo.Types.TS2 {
         public new bool IsDirty { get { return isDirty; } set { base.IsDirty = value; } }
 
         public new bool IsLoaded { get { return isLoaded; } }
-        public new bool IsNew { get { return isLoaded; } set { isLoaded = value; } }
+        public new bool IsNew { get { return base.IsNew; } set { base.IsNew = value; } }
         public new bool IsCompressed { get { return isCompressed; } set { isCompressed = value; } }
 
         public override byte[] RawData {
@@ -207,7 +207,12 @@ namespace RalroNo.Types.TS2 {
         private void Encode() {
             MemoryStream ms = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(ms);
+            if(rawData != null && rawData.Length >= 64)
+                bw.Write(rawData, 0, 64);
+            else
+                bw.Write(new byte[64]);
             bw.Write(m_version);
+            bw.Write(m_bunk1);
 
             for(int i = 0; i < m_entries.Count; i++)
                 m_entries[i].Save(bw, m_version);
@@ -217,6 +222,8 @@ namespace RalroNo.Types.TS2 {
                 bw.Write(m_endi1);
                 bw.Write(m_endb2);
             }
+            bw.Flush();
+            rawData = ms.ToArray();
         }
         #endregion
     }

@@ -278,8 +278,11 @@ namespace RalroNo.Tests
 			Assert.Equal(4, ((TSU4)Open(4, "TSU4", B(N("four"), 1, 2, 3, 4))).Unknown4);
 			Assert.Equal(3, ((TSU5)Open(5, "TSU5", B(1, 2, 3))).Unk2);
 			Assert.Equal(2, ((TSU7)Open(7, "TSU7", B((short)1, 2))).IUnk1);
-			TSU8 tsu8 = (TSU8)Open(8, "TSU8", B(N(""), (byte)1, (byte)0, (byte)9, new byte[32], 1, 2, 3, (short)4));
+			// TSU8 saves an edit with its 64-byte head and BUnk1 in place.
+			TSU8 tsu8 = (TSU8)Open(8, "TSU8", B(N("head"), (byte)1, (byte)7, (byte)9, new byte[32], 1, 2, 3, (short)4));
 			Assert.Equal(4, tsu8.Entries[0].WUnk1);
+			tsu8.Entries[0].WUnk1 = 6;
+			Assert.Equal(B(N("head"), (byte)1, (byte)7, (byte)9, new byte[32], 1, 2, 3, (short)6), tsu8.Save());
 			Assert.Equal(7, ((TSU9)Open(9, "TSU9", B(7))).Version);
 			TSU12 tsu12 = (TSU12)Open(12, "TSU12", B(1, (short)0, 0, (short)0, 0, (short)0, 0, (short)0, 1, (byte)1, new byte[28], (byte)2, 8, 1f));
 			Assert.Equal(8, tsu12.S4.Entries[0].IUnk1);
