@@ -168,6 +168,8 @@ namespace RalroNo.Types.TS2
 			MemoryStream ms = new MemoryStream();
 			BinaryWriter bw = new BinaryWriter(ms);
 			bw.Write(this.m_version);
+			bw.Flush();
+			this.rawData = ms.ToArray();
 		}
 	}
 }
