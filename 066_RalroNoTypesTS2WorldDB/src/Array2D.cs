@@ -60,9 +60,9 @@ namespace RalroNo.Types.TS2.WorldDB
         public override void Load(BinaryReader br)
         {
             base.Load(br);
-            // The instance comes from the base FileTGI and replaces any value given through this
+            // The instance comes from the base FileTGI only when no value was given through this
             // class's own setter.
-            m_fileTGI = base.FileTGI;
+            if (m_fileTGI == null) m_fileTGI = base.FileTGI;
 
             m_a2dX = br.ReadInt32();
             m_a2dY = br.ReadInt32();
