@@ -388,7 +388,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubling keeps repeated Adds cheap: 10 slots become 20.
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			SMAPEntry[] newlist = new SMAPEntry[m_size];
 			System.Array.Copy(m_list, 0, newlist, 0, m_count);
 			m_list = newlist;
@@ -482,7 +482,7 @@ namespace RalroNo.Types.TS2
 			// Fields go out in the order Load reads them.
 			bw.Write(header.TypeHandler);
 			bw.Write(header.ClassHandler);
-			if (header.Name.Length > 0) bw.Write(header.Name);
+			bw.Write(header.Name);
 			bw.Write(header.NumEntries);
 		}
 		#endregion
