@@ -7,7 +7,7 @@ namespace RalroNo.Types.TS2
 	public class SMAP : Unknown, 
 		IFileTypeFilename, IFileStats, IRawData, ILoadable, ISavable
 	{
-		private string m_smapFilename;
+		private string m_smapFilename = "";
 		private SMAPHeader m_smapHeader;
 		private SMAPEntryCollection m_smapEntries;
 
@@ -217,6 +217,8 @@ namespace RalroNo.Types.TS2
 				byte[] bFilename = new byte[64];
 				bFilename = br.ReadBytes(64);
 				int i = 0;
+				m_smapFilename = "";
+				m_smapEntries.Clear();
 				// The name ends at the first zero byte or after 64 bytes, and each byte becomes
 				// one char.
 				while(i < 64 && bFilename[i] != 0)
