@@ -88,8 +88,8 @@ namespace RalroNo.Types.TS2.WorldDB
 
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 
 		public bool IsCompressed
