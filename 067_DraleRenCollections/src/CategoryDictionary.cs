@@ -78,9 +78,9 @@ namespace DraleRen.Collections
 			objects.Remove(key);
 
 			foreach(ArrayList list in categories.Values){
-				// Keys are compared with ==, which is reference equality on object.
+				// Keys are compared with Equals, matching the lookup in the main dictionary.
 				for(int i=0; i<list.Count; i++)
-					if(list[i] == key) { list.RemoveAt(i); return; }
+					if(object.Equals(list[i], key)) { list.RemoveAt(i); return; }
 			}
 		}
 		
