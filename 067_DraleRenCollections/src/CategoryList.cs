@@ -96,8 +96,11 @@ namespace DraleRen.Collections
 			objects.RemoveAt(index);
 
 			foreach(ArrayList list in categories.Values){
-				for(int i=0; i<list.Count; i++)
-					if((int) list[i] == index) { list.RemoveAt(i); return; }
+				for(int i=list.Count-1; i>=0; i--){
+					int pos = (int) list[i];
+					if(pos == index) list.RemoveAt(i);
+					else if(pos > index) list[i] = pos - 1;
+				}
 			}
 		}
 		
