@@ -26,6 +26,10 @@ namespace DraleRen.Collections
 		public CircularQueue(Array array){
 			circle = new Object[array.Length + (int)(array.Length * .25)];
 			Array.Copy(array, 0, circle, 0, array.Length);
+			if(array.Length > 0){
+				head = 0;
+				tail = array.Length % circle.Length;
+			}
 		}
 
 		public void Enqueue(Object obj)
@@ -55,7 +59,7 @@ namespace DraleRen.Collections
 					head = 0;
 
 				// Once the queue is empty the indexes reset, so the next Enqueue starts at slot 0.
-				if(head == tail || circle[head] == null){
+				if(head == tail){
 					head = -1;
 					tail = 0;
 				}
@@ -78,7 +82,7 @@ namespace DraleRen.Collections
 		private void Expand(){
 
 			// Grows by half the current size, for example 10 slots become 15.
-			Object[] temp = new Object[circle.Length + circle.Length/2];
+			Object[] temp = new Object[circle.Length + Math.Max(1, circle.Length/2)];
 			
 			if(head < tail){												// Head - Tail Add to the End
 				int j = head;
