@@ -120,7 +120,10 @@ namespace DraleRen.Collections
 				if(count >= maxCap)
 					Drop();
 
-				this.head.Next = n;
+				if(head == null)
+					tail = n;
+				else
+					this.head.Next = n;
 				n.Previous = head;
 				this.head = n;
 				count++;
@@ -136,6 +139,8 @@ namespace DraleRen.Collections
 				head = head.Previous;
 				if(head != null)
 					head.Next = null;
+				else
+					tail = null;
 				n.Disconnect();
 				count--;
 				
@@ -159,6 +164,8 @@ namespace DraleRen.Collections
 
 				if(tail != null)
 					tail.Previous = null;
+				else
+					head = null;
 				n.Disconnect();	
 				count--;
 				
