@@ -87,6 +87,9 @@ namespace DraleRen.Collections.Trees
 				}
 			}
 
+			if(z.IsNil)
+				return;
+
 			if(z.left.IsNil || z.right.IsNil){ //it has only one subtree
 				y = z; 
 			}else{
@@ -120,6 +123,7 @@ namespace DraleRen.Collections.Trees
 			}
 			
 			lastDeleted = y;
+			lastFound = null;
 		}
 
 		/// <summary>
