@@ -184,6 +184,10 @@ namespace DraleRen.Collections.Trees
 				}
 			}
 
+			lastFound = null;
+			if(z.IsNil)
+				return;
+
 			if(z.left.IsNil || z.right.IsNil){ //it has only one subtree
 				y = z; 
 			}else{
@@ -194,9 +198,9 @@ namespace DraleRen.Collections.Trees
 			}
 
 			if(!y.left.IsNil)
-				y = y.left;
+				x = y.left;
 			else
-				y = y.right;
+				x = y.right;
 
 			if(!x.IsNil)
 				x.parent = y.parent;
@@ -213,7 +217,10 @@ namespace DraleRen.Collections.Trees
 				z.data = y.data;
 			}
 
-			deleteFixup(y);
+			if(y.color == RBColor.Black){
+				x.parent = y.parent;
+				deleteFixup(x);
+			}
 		}
 
 		private void InOrderList(ArrayList list, RBNode node){
