@@ -93,7 +93,6 @@ namespace Melretra.Plugins
 				if(FileExists)
 				{
 					FileInfo _fileinfo = new FileInfo(path);
-					FileStream _fs = _fileinfo.Open(FileMode.Open,FileAccess.ReadWrite,FileShare.None);
 
 					ASCIIEncoding ascii = new ASCIIEncoding();
 					byte[] header = new byte[3];
@@ -114,6 +113,7 @@ namespace Melretra.Plugins
 					ascii.GetBytes(Album,0,Album.Length,newAlbum,0);
 					ascii.GetBytes(Year,0,Year.Length,newYear,0);
 					ascii.GetBytes(Comment,0,Comment.Length,newComment,0);
+					FileStream _fs = _fileinfo.Open(FileMode.Open,FileAccess.ReadWrite,FileShare.None);
 					//Find ID3 tag and move seek pos to that offset
 					_fs.Seek(-128,SeekOrigin.End);
 					//Open file memory pointer and read (-128 bytes from the end of file)
@@ -133,6 +133,7 @@ namespace Melretra.Plugins
 							// The stream is closed first because AddTagBytes opens the file again
 							// with FileShare.None.
 							AddTagBytes(path);
+							SetTagInfo(path, Artist, SongTitle, Album, Year, Comment);
 						}
 						else
 						{

@@ -47,7 +47,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void FileWithoutTagGetsABlankTagAppended()
+		public void FileWithoutTagGetsATagWithTheGivenFieldsAppended()
 		{
 			string path = Build.TempDir() + "bare.mp3";
 			byte[] audio = new byte[300];
@@ -72,6 +72,10 @@ namespace RalroNo.Tests
 			Assert.Equal(428, data.Length);
 			Assert.Equal(audio, new ArraySegment<byte>(data, 0, 300));
 			Assert.Equal("TAG", Encoding.ASCII.GetString(data, 300, 3));
+			cMP3Tag again = new cMP3Tag();
+			again.GetTagInfo(path);
+			Assert.Equal(new[] { "Song", "Band", "Album", "2001", "note" },
+				new[] { Field(again.SongTitle), Field(again.Artist), Field(again.Album), Field(again.Year), Field(again.Comment) });
 		}
 	}
 }
