@@ -76,11 +76,11 @@ namespace RalroNo.Types.TS2
 		{
 			get
 			{
-				return isLoaded;
+				return isNew;
 			}
 			set
 			{
-				isLoaded = value;
+				isNew = value;
 			}
 		}
 

@@ -136,8 +136,8 @@ namespace RalroNo.Types.TS2
 		/// <summary>
 		/// Indicator that the object was created from new.
 		/// </summary>
-		public bool IsNew {get {return isLoaded;}
-			set {isLoaded = value;}
+		public bool IsNew {get {return isNew;}
+			set {isNew = value;}
 		}
 		/// <summary>
 		/// Indicate whether the data needs to be compressed or not.<p>

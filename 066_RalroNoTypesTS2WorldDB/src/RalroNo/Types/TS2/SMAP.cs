@@ -105,9 +105,9 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get {return isLoaded;}
+			get {return isNew;}
 
-			set {isLoaded = value;}
+			set {isNew = value;}
 		}
 
 		// IFileStats
