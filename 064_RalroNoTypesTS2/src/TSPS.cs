@@ -300,9 +300,10 @@ namespace RalroNo.Types.TS2
 			// version 1 with 2 entries gives the 8-byte header 01 00 00 00 02 00 00 00, then the
 			// entries.
 			w.Write (m_version);
+			// m_entrycount is refreshed from Entries.Count here, and the loop indexes Entries up to
+			// it.
+			m_entrycount = m_entries.Count;
 			w.Write (m_entrycount);
-			// Loops over m_entrycount, not m_entries.Count, so the two must match for the indexing
-			// to stay in range.
 			for (int i=0; i<m_entrycount; i++)
 				m_entries[i].Save (w);
 			w.Flush ();

@@ -65,8 +65,8 @@ namespace RalroNo.Types.TS2
 		internal void Save (BinaryWriter bw)
 		{
 			bw.Write (m_unk1);
-			// Writes the stored EntryCount, not Entries.Count. The two must match, or the file
-			// reads back with the wrong number of entries.
+			// The header count comes from Entries.Count, and EntryCount is updated to match.
+			m_entrycount = m_s1entries.Count;
 			bw.Write (m_entrycount);
 			for (int i = 0; i < m_s1entries.Count; i++)
 			{

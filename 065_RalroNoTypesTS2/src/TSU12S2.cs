@@ -62,8 +62,8 @@ namespace RalroNo.Types.TS2
 		internal void Save (BinaryWriter bw)
 		{
 			bw.Write (m_unk1);
-			// EntryCount is written as stored and is not tied to Entries.Count. A mismatch makes
-			// the next Load misread everything after the header.
+			// The header count comes from Entries.Count, and EntryCount is updated to match.
+			m_entrycount = m_s2entries.Count;
 			bw.Write (m_entrycount);
 			for (int i = 0; i < m_s2entries.Count; i++)
 			{

@@ -86,8 +86,8 @@ namespace RalroNo.Types.TS2
 		internal void Save(BinaryWriter bw)
 		{
 			bw.Write((short)m_unk1);
-			// Writes EntryCount as stored, not Entries.Count. The two must match for Load to read
-			// the block back.
+			// The header count comes from Entries.Count, and EntryCount is updated to match.
+			m_entrycount = m_s4entries.Count;
 			bw.Write((int)m_entrycount);
 
 			for (int i=0; i<m_s4entries.Count; i++)

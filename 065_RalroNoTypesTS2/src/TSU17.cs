@@ -295,8 +295,9 @@ namespace RalroNo.Types.TS2
             BinaryWriter writer = new BinaryWriter(stream);
 
             writer.Write(m_version);
-            // EntryCount must not exceed Entries.Count; only the first EntryCount entries are
-            // written.
+            // m_entrycount is refreshed from Entries.Count here, and the loop indexes Entries up to
+            // it.
+            m_entrycount = m_entries.Count;
             writer.Write(m_entrycount);
 
             for (int i = 0; i < m_entrycount; i++)

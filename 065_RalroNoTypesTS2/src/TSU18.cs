@@ -202,8 +202,9 @@ namespace RalroNo.Types.TS2
 
 			// write the header
 			writer.Write (m_version);
-			// m_entrycount is kept equal to Entries.Count by the CountChanged handler, and the
-			// loop below indexes Entries up to it.
+			// m_entrycount is refreshed from Entries.Count here, and the loop below indexes
+			// Entries up to it.
+			m_entrycount = m_entries.Count;
 			writer.Write (m_entrycount);
 
 			// write each entry

@@ -205,8 +205,9 @@ namespace RalroNo.Types.TS2
 
 			// write the header
 			writer.Write (m_version);
-			// The count must match the number of entries written after it. The CountChanged
-			// handler keeps m_entrycount equal to Entries.Count.
+			// The count must match the number of entries written after it, so it is refreshed
+			// from Entries.Count here.
+			m_entrycount = m_entries.Count;
 			writer.Write (m_entrycount);
 
 			// write each entry
