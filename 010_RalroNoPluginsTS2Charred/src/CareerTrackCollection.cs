@@ -283,7 +283,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
     private void Expand()
     {
-      m_size *= 2;
+      m_size = Math.Max(m_size * 2, 1);
       
       CareerTrack[] newList = new CareerTrack[m_size];
       Array.Copy(m_list, 0, newList, 0, m_count);

@@ -188,7 +188,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 		private void Expand()
 		{
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 
 			Relation[] temp = new Relation[m_size];
 			Array.Copy(m_list, 0, temp, 0, m_count);
@@ -706,7 +706,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 		private void Expand()
 		{
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 
 			Token[] temp = new Token[m_size];
 			Array.Copy(m_list, 0, temp, 0, m_count);

@@ -178,7 +178,7 @@ namespace RalroNo.Types.Global
 		#region ResizingStuff
 		private void Expand ()
 		{
-			this.m_size *= 2;
+			this.m_size = Math.Max(this.m_size * 2, 1);
 			
 			MADHeader[] arr = new MADHeader[this.m_size];
 			Array.Copy(this.m_list, 0, arr, 0, this.m_count);

@@ -493,7 +493,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubles the capacity, so a list starting at 10 grows to 20, then 40.
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			Part1[] temp = new Part1[m_size];
 			Array.Copy(m_list, 0, temp, 0, m_count);
 			m_list = temp;

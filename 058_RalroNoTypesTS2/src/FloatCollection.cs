@@ -262,7 +262,7 @@ namespace RalroNo.Types.TS2
 		{
 			// Doubling from 10 gives 20, then 40. A capacity of 0, left by TrimToSize on an empty
 			// list, restarts at 10.
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			if (m_size == 0)
 				m_size = 10;
 

@@ -267,7 +267,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubles capacity, so 10 becomes 20, then 40.
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			Part8 [] tempList = new Part8[m_size];
 			Array.Copy (m_list, 0, tempList, 0, m_count);
 			m_list = tempList;

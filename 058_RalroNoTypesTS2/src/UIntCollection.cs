@@ -263,7 +263,7 @@ namespace RalroNo.Types.TS2
 		{
 			// Doubling goes 10, 20, 40. The zero check is needed because TrimToSize on an empty
 			// list leaves a capacity of 0, and doubling 0 would never grow.
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			if (m_size == 0)
 				m_size = 10;
 

@@ -318,7 +318,7 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		private void Expand()
 		{
-			m_size *= 2;
+			m_size = Math.Max(m_size * 2, 1);
 			DESCEntry[] tmp_list = new DESCEntry[m_size];
 			Array.Copy( m_list, 0, tmp_list, 0, m_count);
 			m_list = tmp_list;

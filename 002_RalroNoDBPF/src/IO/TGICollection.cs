@@ -205,7 +205,7 @@ namespace RalroNo.DBPF.IO
 		{
 			if(m_count == m_size)
 			{
-				m_size *= 2;
+				m_size = Math.Max(m_size * 2, 1);
 				TGIEntry[] newlist = new TGIEntry[m_size];
 				Array.Copy(m_list, 0, newlist, 0, m_count);
 				m_list = newlist;
