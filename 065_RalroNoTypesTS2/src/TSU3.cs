@@ -159,9 +159,7 @@ namespace RalroNo.Types.TS2
             MemoryStream memstream = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(memstream);
             // The name is NUL-padded to 64 bytes; longer names are cut to 64.
-            byte[] name = new byte[64];
-            Encoding.ASCII.GetBytes(m_filename, 0, Math.Min(m_filename.Length, 64), name, 0);
-            bw.Write(name);
+            bw.Write(Encoding.ASCII.GetBytes(m_filename.PadRight(64, '\0').Substring(0, 64)));
             bw.Write(m_typeid);
             bw.Write(m_version);
             bw.Write(m_unknown);
