@@ -1,5 +1,5 @@
-// Stands in for the exception-reporting web service that RalroNo.Services (part 048,
-// DGSExceptionReporting.ExceptionReporting) calls: a loopback HTTP server answering its four SOAP
+// Stands in for the exception-reporting web service that RalroNo.Services
+// (DGSExceptionReporting.ExceptionReporting) calls: a loopback HTTP server answering its four SOAP
 // operations (document/literal, wrapped) from what it has stored in memory.
 // Start: mono build/stubs/ExceptionReportingServer.exe [port]   (default 8731, as config.xml; any path on
 // http://127.0.0.1:<port>/ answers, e.g. /RalroNoServices/ExceptionReporting.asmx). Stop it with Ctrl+C.

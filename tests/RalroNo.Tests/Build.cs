@@ -70,7 +70,7 @@ namespace RalroNo.Tests
 			foreach (string f in Directory.GetFiles(Dir + "config"))
 				File.Copy(f, dir + "config/" + System.IO.Path.GetFileName(f));
 			// config.xml as shipped (the one in build/ takes what runs of the program saved)
-			File.Copy(Dir + "../001_RalroNoApps/config/config.xml", dir + "config/config.xml", true);
+			File.Copy(Dir + "../RalroNo.Apps/config/config.xml", dir + "config/config.xml", true);
 			Directory.CreateDirectory(dir + "plugins");
 			Directory.CreateDirectory(dir + "logs");
 			return dir;

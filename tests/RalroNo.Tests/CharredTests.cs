@@ -18,7 +18,7 @@ using static RalroNo.Tests.Reflect;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// Charred (part 010), the Sims 2 character editor, started as the program starts a tool on a
+	/// Charred, the Sims 2 character editor, started as the program starts a tool on a
 	/// neighbourhood package made here, with a Characters folder beside it.
 	/// </summary>
 	public class CharredTests

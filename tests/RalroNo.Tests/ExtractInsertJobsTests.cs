@@ -13,7 +13,7 @@ using Xunit;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// File browser jobs of the main window (issue 5, jobs 7-12): extract, insert, edit an index
+	/// File browser jobs of the main window: extract, insert, edit an index
 	/// entry, filter/search/columns/layout, the hex editor menu and export through a filter
 	/// plug-in. The window runs in an AppDomain whose base is the program folder; the dialogs a job
 	/// opens are answered from a timer as a user would fill them.

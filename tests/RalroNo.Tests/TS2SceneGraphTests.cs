@@ -3,7 +3,7 @@ using Xunit;
 
 namespace RalroNo.Tests
 {
-	/// <summary>The TS2 scenegraph type library (063): an RCOL resource loads from a package entry and saves back.</summary>
+	/// <summary>The TS2 scenegraph type library: an RCOL resource loads from a package entry and saves back.</summary>
 	public class TS2SceneGraphTests : PackageTypeTests
 	{
 		[Fact]

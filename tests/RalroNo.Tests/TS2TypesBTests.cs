@@ -99,7 +99,7 @@ namespace RalroNo.Tests
 		}
 	}
 
-	/// <summary>The TS2 type libraries 062, 064, 065, 066: each format loads from a package entry and saves back.</summary>
+	/// <summary>The TS2 type libraries Objects, CREG, TSU and WorldDB: each format loads from a package entry and saves back.</summary>
 	public class TS2TypesBTests : PackageTypeTests
 	{
 		[Fact]

@@ -18,8 +18,8 @@ using static RalroNo.Tests.Reflect;
 
 namespace RalroNo.Tests
 {
-	/// <summary>TS2 tools and viewers: GMDC to OBJ export (003), Skin Fixer (032), Resource Tree (034),
-	/// animation part viewers (037).</summary>
+	/// <summary>TS2 tools and viewers: GMDC to OBJ export, Skin Fixer, Resource Tree,
+	/// animation part viewers.</summary>
 	public class ToolsATests : PackageTypeTests
 	{
 		// The plug-ins registered in the program's config\plugins.factory.xml.

@@ -10,7 +10,7 @@ using static RalroNo.Tests.Build;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// The TS2 viewers 008-025: a package holding one resource of the viewer's type is opened, its
+	/// The TS2 viewers BCON to OBJD: a package holding one resource of the viewer's type is opened, its
 	/// entry is handed to the viewer that plugins.factory.xml maps to the type, as the file browser
 	/// does, and the viewer shows the resource's fields; an edit made in an editing viewer is saved
 	/// with the package and reads back.

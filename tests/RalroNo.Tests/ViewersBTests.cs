@@ -8,7 +8,7 @@ using static RalroNo.Tests.Build;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// The TS2 viewers 027-046: a package made with DatFile holds the resource, the program hands
+	/// The TS2 viewers OBJF to WNT: a package made with DatFile holds the resource, the program hands
 	/// the entry to the viewer registered for it (as FileBrowser does), the viewer shows the
 	/// resource's fields; for editing viewers an edit survives saving and reopening the package.
 	/// </summary>
