@@ -751,29 +751,29 @@ namespace RalroNo.Apps
 		private void tmi_Click(object sender, EventArgs e)
 		{
 			MenuEventArgs args = (MenuEventArgs)e;
-			RalroNoPluginStub datfil = (RalroNoPluginStub)(args.Item.Tag);
-			IRalroNoPlugin plugger = (IRalroNoPlugin)datfil.PluginInst;
+			RalroNoPluginStub stub = (RalroNoPluginStub)(args.Item.Tag);
+			IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
 			// Every plug-in gets the workspace context before the type check, export filter or
 			// not.
-			plugger.AllNamespaces = datNamespaces;
-			plugger.CurrentDBPF = m_curDat;
-			plugger.CurrentNamespace = m_curSpace;
-			plugger.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+			plugin.AllNamespaces = datNamespaces;
+			plugin.CurrentDBPF = m_curDat;
+			plugin.CurrentNamespace = m_curSpace;
+			plugin.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
 			// The type name is compared upper-cased, so any casing of "ExportFilter" matches.
-			if (datfil.PluginDesc.Type.ToUpper() == "EXPORTFILTER")
+			if (stub.PluginDesc.Type.ToUpper() == "EXPORTFILTER")
 			{
-				IRalroNoExportFilter filter = (IRalroNoExportFilter)datfil.PluginInst;
+				IRalroNoExportFilter filter = (IRalroNoExportFilter)stub.PluginInst;
 				FilterResult fr = filter.ConfigureFilter();
 				// Skipped and Canceled drop the plug-in instance. Failure returns but keeps it.
 				// Closed and Success go on to export, and any other result stops here.
 				if (fr == FilterResult.Skipped)
 				{
-					datfil.ClearInstance();
+					stub.ClearInstance();
 					return;
 				}
 				else if (fr == FilterResult.Canceled)
 				{
-					datfil.ClearInstance();
+					stub.ClearInstance();
 					return;
 				}
 				else if (fr == FilterResult.Failure)

@@ -38,8 +38,7 @@ namespace RalroNo.Apps
                     // The batch's game name is applied only when the archive has none, so an
                     // existing name is never overwritten.
                     if (root.HasAttribute("gamename") && dat.GameName == "") {
-                        string gn = root.Attributes["gamename"].Value;
-                        dat.GameName = gn;
+                        dat.GameName = root.Attributes["gamename"].Value;
                     }
 
                     XmlNodeList nodeList = root.GetElementsByTagName("file");
@@ -85,8 +84,8 @@ namespace RalroNo.Apps
         }
 
 		private void OnListProgress(int cur, int max) {
-            if (g != null)
-            g(this, new ProgressEventArgs(cur, max));   
+            if (listProgress != null)
+            listProgress(this, new ProgressEventArgs(cur, max));   
 		}
 
         private void AddGroupNode(TreeNode node, string groupName) {

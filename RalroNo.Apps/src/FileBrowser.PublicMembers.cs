@@ -22,11 +22,11 @@ namespace RalroNo.Apps {
 			// interleave.
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add {
-				g += value;
+				listProgress += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove {
-				g -= value;
+				listProgress -= value;
 			}
 		}
 
@@ -54,8 +54,7 @@ namespace RalroNo.Apps {
 
 		public void SaveCurrent() {
 			if (m_curTreeNode != null) {
-				object o = m_curTreeNode.Tag;
-				Type t = o.GetType();
+				Type t = m_curTreeNode.Tag.GetType();
 
 				if (t == typeof(DatNamespace)) {
 					DatNamespace space = (DatNamespace)m_curTreeNode.Tag;
@@ -471,7 +470,7 @@ namespace RalroNo.Apps {
 						FileType ft = types[sfd.FilterIndex-1];
 						nDat.GameName = ft.gamename;
 						if (nDat.GameName == "TS2")
-							nDat.Create(sfd.FileName, 1, 1, 0x2);
+							nDat.Create(sfd.FileName, 1, 1, (uint)DatIndexSubType.LONG);
 						else if (nDat.GameName == "SC4")
 							nDat.Create(sfd.FileName, 1, 0, 0);
 						else

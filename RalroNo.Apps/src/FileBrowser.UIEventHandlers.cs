@@ -127,8 +127,7 @@ namespace RalroNo.Apps
 							}	
 
 							hexEd.Load(rd.RawData);
-							string str = System.Text.Encoding.ASCII.GetString(temp);
-							rtfASCII.Text = str;
+							rtfASCII.Text = System.Text.Encoding.ASCII.GetString(temp);
 							temp = null;
 
 							// Without a file type description the text view stays read-only;
@@ -228,7 +227,7 @@ namespace RalroNo.Apps
 					DatFile d = new DatFile();
 					// Arguments follow the dialog: version 1.1 gives minor version 1, and the
 					// index version is 2 for the new index or 1 otherwise. Without 1.1 both are 0.
-					d.Create(dialog.Filename, 1, dialog.UseVer11 ? 1 : 0, dialog.UseVer11 ? (dialog.UseNewIndex ? 2u : 1u) :0u);
+					d.Create(dialog.Filename, 1, dialog.UseVer11 ? 1 : 0, dialog.UseVer11 ? (dialog.UseNewIndex ? (uint)DatIndexSubType.LONG : (uint)DatIndexSubType.SHORT) :0u);
 					
 					m_curSpace.DatFiles.Add(d);
 				}

@@ -218,7 +218,7 @@ namespace RalroNo.Apps
 		/// </summary>
 		int				iidOffset = 0;
 		int[]			searchResults;
-		ProgressEventHandler  g;
+		ProgressEventHandler  listProgress;
 
 		/// <summary>
 		/// Clean up any resources being used.

@@ -385,7 +385,7 @@ namespace RalroNo.Apps
 		{
 			if(lstPlugins.SelectedItems.Count > 0)
 			{
-				ListViewItem lstItem = lstPlugins.SelectedItems[0] as ListViewItem;
+				ListViewItem lstItem = lstPlugins.SelectedItems[0];
 				PluginProperties plgProp = new PluginProperties();
 				// A Tag that is not a RalroNoPluginStub reaches Populate as null.
 				plgProp.Populate(lstItem.Tag as RalroNoPluginStub);

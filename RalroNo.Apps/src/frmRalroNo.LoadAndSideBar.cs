@@ -36,8 +36,7 @@ namespace RalroNo.Apps
             Stream stream = asm.GetManifestResourceStream("RalroNo.Apps.Resources.Images." + name);
             // The stream stays with the Bitmap, since GDI+ needs it for as long as the image
             // lives.
-            Bitmap img = new Bitmap(stream);
-            return img;
+            return new Bitmap(stream);
         }
         
         private string GetResourceText(string name)
@@ -45,8 +44,7 @@ namespace RalroNo.Apps
             Assembly asm = Assembly.GetExecutingAssembly();
             Stream stream = asm.GetManifestResourceStream("RalroNo.Apps.Resources.Text." + name);
             StreamReader rdr = new StreamReader(stream);
-            string text = rdr.ReadToEnd();
-            return text;
+            return rdr.ReadToEnd();
         }
         
         private void AttachDatFileHandlers(DatFile datFile)
@@ -78,8 +76,8 @@ namespace RalroNo.Apps
                     // We have upgraded...
                     cfg.Version = Application.ProductVersion;
                     cfg.InstallDate = DateTime.Now;
-                    RalroNoUpgrade ugrade = new RalroNoUpgrade();
-                    ugrade.ShowDialog(this);
+                    RalroNoUpgrade upgrade = new RalroNoUpgrade();
+                    upgrade.ShowDialog(this);
                 }
             }
             else
@@ -451,15 +449,15 @@ namespace RalroNo.Apps
         private void tmi_Click(object sender, System.EventArgs e)
         {
             MenuEventArgs mea = (MenuEventArgs)e;
-            RalroNoPluginStub dpi = (RalroNoPluginStub)mea.Item.Tag;
-            IRalroNoPlugin idgp = (IRalroNoPlugin)dpi.PluginInst;
+            RalroNoPluginStub stub = (RalroNoPluginStub)mea.Item.Tag;
+            IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
             
-            idgp.AllNamespaces = datNamespaces;
-            idgp.CurrentDBPF = usrBrowserFile.CurrentDBPF;
-            idgp.CurrentNamespace = usrBrowserFile.CurrentNamespace;
-            idgp.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            plugin.AllNamespaces = datNamespaces;
+            plugin.CurrentDBPF = usrBrowserFile.CurrentDBPF;
+            plugin.CurrentNamespace = usrBrowserFile.CurrentNamespace;
+            plugin.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             
-            IRalroNoTool tool = (IRalroNoTool)dpi.PluginInst;
+            IRalroNoTool tool = (IRalroNoTool)stub.PluginInst;
             bool execute = false;
             
             // The loop repeats only after a Repeat result, offering the tool again for another
@@ -534,21 +532,21 @@ namespace RalroNo.Apps
         
         private void sideBar_plugins_Click(object sender, SideBarClickEventArgs e)
         {
-            RalroNoPluginStub dpi = (RalroNoPluginStub)e.Item.Tag;
+            RalroNoPluginStub stub = (RalroNoPluginStub)e.Item.Tag;
             
-            if (dpi.PluginDesc.Type == "Tool") // We're a Tool
+            if (stub.PluginDesc.Type == "Tool") // We're a Tool
             {
                 // Save state
                 int idx = sideBar.CurrentItem;
                 int band = sideBar.CurrentItemBand;
                 
-                IRalroNoPlugin idgp = (IRalroNoPlugin)dpi.PluginInst;
-                idgp.AllNamespaces = datNamespaces;
-                idgp.CurrentDBPF = usrBrowserFile.CurrentDBPF;
-                idgp.CurrentNamespace = usrBrowserFile.CurrentNamespace;
-                idgp.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+                plugin.AllNamespaces = datNamespaces;
+                plugin.CurrentDBPF = usrBrowserFile.CurrentDBPF;
+                plugin.CurrentNamespace = usrBrowserFile.CurrentNamespace;
+                plugin.BasePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                 
-                IRalroNoTool tool = (IRalroNoTool)dpi.PluginInst;
+                IRalroNoTool tool = (IRalroNoTool)stub.PluginInst;
                 bool execute = false;
                 
                 // Same repeat rule as the menu path: only a Repeat run loops back to
@@ -614,7 +612,7 @@ namespace RalroNo.Apps
                 // The format arguments are chosen together: with version 1.1 the index type is 2
                 // for the new index or 1 otherwise, and without 1.1 the minor version and index
                 // type are both 0.
-                cdbpf.Create(cdo.Filename, 1, (cdo.UseVer11 ? 1 : 0), (uint)(cdo.UseVer11 ? (cdo.UseNewIndex ? 2 : 1) : 0));
+                cdbpf.Create(cdo.Filename, 1, (cdo.UseVer11 ? 1 : 0), (uint)(cdo.UseVer11 ? (cdo.UseNewIndex ? DatIndexSubType.LONG : DatIndexSubType.SHORT) : 0));
                 ns.DatFiles.Add(cdbpf);
             }
         }
@@ -804,9 +802,7 @@ namespace RalroNo.Apps
         private void frmRalroNo_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             bool handled = false;
-            Keys kc = e.KeyCode;
-            
-            if (kc == Keys.Escape)
+            if (e.KeyCode == Keys.Escape)
             {
                 // Only Escape is handled, and only when the file browser reports that it consumed
                 // the key.
@@ -821,29 +817,29 @@ namespace RalroNo.Apps
         private void pluginEditor_Click(object sender, SideBarClickEventArgs e)
         {   		// load editor plugin
             SideBarItem sbi = e.Item;
-            RalroNoPluginStub tpi = (RalroNoPluginStub)sbi.Tag;
-            RalroNoControl tdc = (RalroNoControl)tpi.PluginInst;
+            RalroNoPluginStub stub = (RalroNoPluginStub)sbi.Tag;
+            RalroNoControl ctl = (RalroNoControl)stub.PluginInst;
             
             // Plugin controls are added to the panel only once; later clicks reuse the same
             // instance already hosted.
-            if (!pnlMain.Controls.Contains(tdc))
+            if (!pnlMain.Controls.Contains(ctl))
             {
-                pnlMain.Controls.Add(tdc);
+                pnlMain.Controls.Add(ctl);
             }
             
             // pass parameters
-            IRalroNoPlugin fci = (IRalroNoPlugin)tpi.PluginInst;
-            fci.AllNamespaces = datNamespaces;
-            fci.CurrentNamespace = usrBrowserFile.CurrentNamespace;
-            fci.CurrentDBPF = usrBrowserFile.CurrentDBPF;
-            fci.BasePath = basePath;
+            IRalroNoPlugin plugin = (IRalroNoPlugin)stub.PluginInst;
+            plugin.AllNamespaces = datNamespaces;
+            plugin.CurrentNamespace = usrBrowserFile.CurrentNamespace;
+            plugin.CurrentDBPF = usrBrowserFile.CurrentDBPF;
+            plugin.BasePath = basePath;
             
             // in this case, we are guaranteed an editor plugin
-            IRalroNoEditor gci = (IRalroNoEditor)tpi.PluginInst;
-            if (gci.InitEditor() == EditorInitState.Errored)
+            IRalroNoEditor editor = (IRalroNoEditor)stub.PluginInst;
+            if (editor.InitEditor() == EditorInitState.Errored)
             {
                 string error = "No extended error info.";
-                Type ttype = tpi.PluginInst.GetType();
+                Type ttype = stub.PluginInst.GetType();
                 
                 // Extended error text is read only from plugins that implement
                 // IRalroNoErrorReporter; any failure reading LastException is ignored and the
@@ -852,29 +848,29 @@ namespace RalroNo.Apps
                 {
                     try
                     {
-                        IRalroNoErrorReporter tdger = (IRalroNoErrorReporter)tpi.PluginInst;
-                        error = tdger.LastException.Message;
-                        error += "\n" + tdger.LastException.StackTrace;
+                        IRalroNoErrorReporter reporter = (IRalroNoErrorReporter)stub.PluginInst;
+                        error = reporter.LastException.Message;
+                        error += "\n" + reporter.LastException.StackTrace;
                     }
                     catch {}
                 }
                 
-                MessageBox.Show(this, "There was an error initializing the " + tpi.PluginDesc.Name + " plugin.\nError information follows:\n\n" + error, "Error Initializing Plugin", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, "There was an error initializing the " + stub.PluginDesc.Name + " plugin.\nError information follows:\n\n" + error, "Error Initializing Plugin", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
                 // The rebar bands are swapped only when the editor supplies a toolbar; otherwise
                 // the bands already shown stay as they are.
-                if (gci.EditorToolBar != null)
+                if (editor.EditorToolBar != null)
                 {
                     RemoveRebars();
-                    reBar.Bands.Add(gci.EditorToolBar);
+                    reBar.Bands.Add(editor.EditorToolBar);
                 }
                 
                 // Looking the plugin control up again in pnlMain reaches the same instance added
                 // above, so it fills the panel and moves to the top of the z-order.
-                pnlMain.Controls[pnlMain.Controls.IndexOf(tdc)].Dock = DockStyle.Fill;
-                pnlMain.Controls[pnlMain.Controls.IndexOf(tdc)].BringToFront();
+                pnlMain.Controls[pnlMain.Controls.IndexOf(ctl)].Dock = DockStyle.Fill;
+                pnlMain.Controls[pnlMain.Controls.IndexOf(ctl)].BringToFront();
             }
         }
         #endregion

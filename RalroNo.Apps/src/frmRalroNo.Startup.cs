@@ -69,7 +69,7 @@ namespace RalroNo.Apps
 			// visited yet. Only the main toolbar band survives.
 			for(int i = reBar.Bands.Count - 1; i >= 0; i--)
 			{
-				Control c = (Control) reBar.Bands[i];
+				Control c = reBar.Bands[i];
 				if(!c.Equals(cmdBarToolbar))
 					reBar.Bands.RemoveAt(i);
 			}
@@ -150,8 +150,7 @@ namespace RalroNo.Apps
 			// Manifest resource names are the default namespace plus folder path, so icons must be
 			// embedded under Resources/Icons in this assembly.
 			Stream reso = assem.GetManifestResourceStream("RalroNo.Apps.Resources.Icons." + name);
-			Icon ret = new Icon(reso, w, h);
-			return ret;
+			return new Icon(reso, w, h);
 		}
 
 		#region Localization

@@ -95,9 +95,9 @@ namespace RalroNo.Apps.Configuration
         {
             path = path.Replace("%mydocuments%", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 			ListDictionary cfgGroups=ConfigManager.Instance.PathsCfg.PathGroups;
-			foreach(DictionaryEntry team in cfgGroups)
+			foreach(DictionaryEntry groupEntry in cfgGroups)
 			{
-				PathGroup group=(PathGroup)team.Value;
+				PathGroup group=(PathGroup)groupEntry.Value;
 				foreach(DictionaryEntry item in group.Paths)
 				{
 					PathItem pi=(PathItem)item.Value;
