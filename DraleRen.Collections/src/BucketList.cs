@@ -96,8 +96,7 @@ namespace DraleRen.Collections
 		public ArrayList this[object bucket] {
 			get{		
 				// Null when no bucket exists for this key.
-				ArrayList bArray =(ArrayList)m_buckets[bucket];
-				return bArray;
+				return (ArrayList)m_buckets[bucket];
 			}
 		}
 		public object this[object bucket, int index] {

@@ -46,8 +46,7 @@ namespace DraleRen.Collections
 		/// </summary>
 		public object this[object key] {
 			get{
-				object o = objects[key];
-				return o;
+				return objects[key];
 			}
 		}
 		

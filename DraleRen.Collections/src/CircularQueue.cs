@@ -73,8 +73,7 @@ namespace DraleRen.Collections
 		{
 			if(head > -1)
 			{
-				Object r = circle[head];
-				return r;
+				return circle[head];
 			}
 			return null;
 		}

@@ -94,8 +94,7 @@ namespace DraleRen.Collections
 		
 		public object Peek(){
 			if(head != null){
-				StackNode n = head;
-				return n.Data;
+				return head.Data;
 			}else{
 				throw new InvalidOperationException("The DropStack is empty.");
 			}

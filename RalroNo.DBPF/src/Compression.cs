@@ -37,7 +37,7 @@ namespace RalroNo.DBPF
 
 			int copylen, copyofs = 0, numPlain;
 			for(byte3 = 0; byte3 < WINDOW; byte3++)
-				wrIndex[(int)byte3] = -1;
+				wrIndex[byte3] = -1;
 
 			inLen = data.Length;
 			// The extra 1028 zero bytes let the match loop and the pair lookup read past the end

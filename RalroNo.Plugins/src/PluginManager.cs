@@ -259,7 +259,7 @@ namespace RalroNo.Plugins
 								stub.ClearInstance();
 								inst = null;
 
-								if (this.ContainsPlugin(viewers, stub))
+								if (this.LacksPlugin(viewers, stub))
 									viewers.Add(stub);
 							}
 						}
@@ -372,7 +372,7 @@ namespace RalroNo.Plugins
 											plugin = (IRalroNoPlugin)inst;
 											if (plugin.PluginType == RalroNoPluginType.Viewer) {
 												stub.PluginDesc = desc;
-												if (this.ContainsPlugin(list, stub)) {
+												if (this.LacksPlugin(list, stub)) {
 													list.Add(stub);
 													names.Add(desc.ClassName);
 												} else
@@ -421,7 +421,7 @@ namespace RalroNo.Plugins
 								stub.ClearInstance();
 								inst = null;
 
-								if (this.ContainsPlugin(browsers, stub))
+								if (this.LacksPlugin(browsers, stub))
 									browsers.Add(stub);
 							}
 						}
@@ -461,7 +461,7 @@ namespace RalroNo.Plugins
 								stub.ClearInstance();
 								inst = null;
 
-								if (this.ContainsPlugin(editors, stub))
+								if (this.LacksPlugin(editors, stub))
 									editors.Add(stub);
 							}
 						}
@@ -509,7 +509,7 @@ namespace RalroNo.Plugins
 								stub.ClearInstance();
 								inst = null;
 
-								if (this.ContainsPlugin(filters, stub))
+								if (this.LacksPlugin(filters, stub))
 									filters.Add(stub);
 							}
 						}
@@ -599,8 +599,8 @@ namespace RalroNo.Plugins
 						RangeTree iidtree = (RangeTree)gidtree.MatchRange(tgiMap.iidRange);
 						if (iidtree != null) {
 							// get the plugins that are mapped to the RID
-							ListDictionary viewers = (ListDictionary)iidtree.MatchRange(tgiMap.ridRange);
-							if (viewers != null) {
+							ListDictionary filters = (ListDictionary)iidtree.MatchRange(tgiMap.ridRange);
+							if (filters != null) {
 								Assembly asm;
 								object inst;
 								RalroNoPluginStub stub;
@@ -608,7 +608,7 @@ namespace RalroNo.Plugins
 								// scan through the plugins and create an instance of
 								// them. only include the plugins that are export filters
 								// and not already specified.
-								foreach(RalroNoPlugin desc in viewers.Values) {
+								foreach(RalroNoPlugin desc in filters.Values) {
 									asm = this.m_asmCache.GetAssemblyWithName(desc.LibraryPath);
 									if (asm != null) {
 										// The class name is checked before an instance is created,
@@ -621,7 +621,7 @@ namespace RalroNo.Plugins
 											plugin = (IRalroNoPlugin)inst;
 											if (plugin.PluginType == RalroNoPluginType.ExportFilter) {
 												stub.PluginDesc = desc;
-												if (this.ContainsPlugin(list, stub)) {
+												if (this.LacksPlugin(list, stub)) {
 													list.Add(stub);
 													names.Add(desc.ClassName);
 												} else
@@ -679,7 +679,7 @@ namespace RalroNo.Plugins
 									stub.ClearInstance();
 									inst = null;
 
-									if (this.ContainsPlugin(tools, stub))
+									if (this.LacksPlugin(tools, stub))
 										tools.Add(stub);
 								} catch (Exception e) {
 									Debug.WriteLine(e.Message);
@@ -759,7 +759,7 @@ namespace RalroNo.Plugins
 
 		public static string Install(Assembly asm, string initPath, string name)
 		{
-			string asmpath = String.Empty;
+			string errors = String.Empty;
 			// init the lockers.
 			bool interfacepass = false;
 			bool providerpass = false;
@@ -993,10 +993,10 @@ namespace RalroNo.Plugins
 								// Errors build up in the returned string, one block per failed
 								// class, and the remaining classes are still tried. An empty
 								// string means every matching class was registered.
-								asmpath += "\n\nThere was an error registering the plugin. The class " + classtype.FullName + " in assembly " + asm.ToString() + ".";
-								asmpath += "\nException: " + e.Message;
-								asmpath += "\nStack Trace: " + e.StackTrace;
-								Console.WriteLine(asmpath);
+								errors += "\n\nThere was an error registering the plugin. The class " + classtype.FullName + " in assembly " + asm.ToString() + ".";
+								errors += "\nException: " + e.Message;
+								errors += "\nStack Trace: " + e.StackTrace;
+								Console.WriteLine(errors);
 							}
 						}
 					}
@@ -1006,7 +1006,7 @@ namespace RalroNo.Plugins
 			File.Copy(basePath + "\\config\\plugins.factory.xml", basePath + "\\config\\plugins.factory." + Guid.NewGuid().ToString("N") + ".bak", true);
 
 			doc.Save(basePath +"\\config\\plugins.factory.xml");
-			return asmpath;
+			return errors;
 		}
 
 		public static ArrayList ProbePlugins(string path)
@@ -1041,17 +1041,16 @@ namespace RalroNo.Plugins
 		
 		/// <summary>
 		/// Scans through a specified list of RalroNo plugin stubs to see if it
-		/// already contains an entry of similar plugin.
+		/// still lacks an entry of a plugin of the same name.
 		/// </summary>
 		/// <param name="list">A stub <code>ArrayList</code></param>
 		/// <param name="stub">The stub to scan for</param>
 		/// <returns>A <code>Boolean</code></returns>
-		private bool ContainsPlugin(ArrayList list, RalroNoPluginStub stub)
+		private bool LacksPlugin(ArrayList list, RalroNoPluginStub stub)
 		{
 			foreach(RalroNoPluginStub item in list) {
 				// Returns false when a stub with the same PluginDesc.Name is already in the list
-				// and true otherwise, so a true result means "not yet present" and callers add on
-				// true. Names are compared by exact ordinal string equality.
+				// and true otherwise. Names are compared by exact ordinal string equality.
 				if (item.PluginDesc.Name == stub.PluginDesc.Name)
 					return false;
 			}

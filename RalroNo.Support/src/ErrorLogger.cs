@@ -148,8 +148,7 @@ namespace RalroNo.Support {
 				currEx = currEx.InnerException;
 			}
 			
-			string SSPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-			StreamWriter logwriter = new StreamWriter(SSPath + "logs\\ralrono_errors.log", true, Encoding.ASCII);
+			StreamWriter logwriter = new StreamWriter(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "logs\\ralrono_errors.log", true, Encoding.ASCII);
             logwriter.WriteLine();
             logwriter.WriteLine("----------------- [" + DateTime.Now.ToString("u") + "] -----------------");
             logwriter.WriteLine(err);

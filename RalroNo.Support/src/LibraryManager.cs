@@ -11,7 +11,7 @@ namespace RalroNo.Support {
 	/// </remarks>
 	public class LibraryManager {
 		/// <summary>
-		/// Never assigned in the shown code.
+		/// Never assigned.
 		/// </summary>
 		private static AppDomain m_testDomain;
 

@@ -158,7 +158,7 @@ namespace RalroNo.DBPF.IO
 			if ((long)header.IndexLocation + (long)header.IndexEntries * (minor == 0 ? 20 : 24) > stream.Length)
 				throw new DBPFException("The index lies past the end of the file; the package is truncated.");
 			Reset(header);
-			m_index = new DatIndex((int)header.IndexEntries, 7, minor);
+			m_index = new DatIndex((int)header.IndexEntries, DatIndexOptionalFields.IncludeTGI, minor);
 			m_index.DirectoryIndexLoaded += new DirectoryIndexLoadedEventHandler(Index_DirectoryIndexLoaded);
 			stream.Position = header.IndexLocation;
 			m_index.Load(stream);
@@ -235,7 +235,7 @@ namespace RalroNo.DBPF.IO
 		{
 			int minor = IndexMinor(header);
 			m_header = header;
-			m_index = new DatIndex(0, 7, minor);
+			m_index = new DatIndex(0, DatIndexOptionalFields.IncludeTGI, minor);
 			m_directory = new DatDirectory();
 			m_directory.VerMinor = minor;
 			m_files = new DatSubFileCollection();
@@ -256,7 +256,7 @@ namespace RalroNo.DBPF.IO
 		{
 			DatHeader header = new DatHeader();
 			header.Version = verMajor + verMinor / 10f;
-			header.IndexType = 7;
+			header.IndexType = DatIndexOptionalFields.IncludeTGI;
 			header.IndexSubType = indexSubType;
 			Create(path, header);
 		}
@@ -310,7 +310,7 @@ namespace RalroNo.DBPF.IO
 		void Write(string path)
 		{
 			int minor = IndexMinor(m_header);
-			DatIndex index = new DatIndex(0, 7, minor);
+			DatIndex index = new DatIndex(0, DatIndexOptionalFields.IncludeTGI, minor);
 			DatDirectory dir = new DatDirectory();
 			dir.VerMinor = minor;
 			ArrayList kept = new ArrayList();
@@ -362,7 +362,7 @@ namespace RalroNo.DBPF.IO
 
 				uint indexLocation = (uint)output.Position;
 				index.Save(output);
-				m_header.IndexType = 7;
+				m_header.IndexType = DatIndexOptionalFields.IncludeTGI;
 				m_header.IndexEntries = (uint)index.Count;
 				m_header.IndexLocation = indexLocation;
 				m_header.IndexSize = (uint)(output.Position - indexLocation);
@@ -454,7 +454,7 @@ namespace RalroNo.DBPF.IO
 			DatIndexEntry entry = DatIndexEntry.Create();
 			entry.TGI = tgi;
 			entry.TGI.ParentDat = this;
-			entry.VerMajor = 7;
+			entry.VerMajor = DatIndexOptionalFields.IncludeTGI;
 			entry.VerMinor = m_index.VerMinor;
 			entry.ParentDatFile = this;
 			entry.SubFileID = m_files.Count;
@@ -547,7 +547,7 @@ namespace RalroNo.DBPF.IO
 		/// </summary>
 		void Rebuild(bool purge, TGIEntry tgi)
 		{
-			DatIndex index = new DatIndex(0, 7, m_index.VerMinor);
+			DatIndex index = new DatIndex(0, DatIndexOptionalFields.IncludeTGI, m_index.VerMinor);
 			DatSubFileCollection files = new DatSubFileCollection();
 			m_dirPos = -1;
 			for (int i = 0; i < m_index.Count; i++)
@@ -574,7 +574,7 @@ namespace RalroNo.DBPF.IO
 		/// </summary>
 		public DatIndex Find(DatFindFileCriteria criteria)
 		{
-			DatIndex found = new DatIndex(0, 7, m_index.VerMinor);
+			DatIndex found = new DatIndex(0, DatIndexOptionalFields.IncludeTGI, m_index.VerMinor);
 			for (int i = 0; i < m_index.Count; i++)
 				if (Matches(m_index[i].TGI, criteria))
 					found.Add(m_index[i]);

@@ -303,8 +303,7 @@ namespace RalroNo.DBPF.IO {
 		public ArrayList GetGameTypeNames(string gamename) {
 			// This returns the stored list itself, or null for an unknown game, and skips the
 			// disposed and initialized checks.
-			ArrayList al = (ArrayList)m_typegames[gamename];
-			return al;
+			return (ArrayList)m_typegames[gamename];
 		}
 		public RangeTree GetTree(string gamename) {
 			if (disposed)

@@ -296,8 +296,7 @@ namespace RalroNo.DBPF.IO
 			
 					if (nIID != null)
 					{
-						DatIndexEntry entry = (DatIndexEntry)nIID.Find(new UInt32Comparer(tgi.ResourceID));
-						return entry;
+						return (DatIndexEntry)nIID.Find(new UInt32Comparer(tgi.ResourceID));
 					}
 				}
 			}

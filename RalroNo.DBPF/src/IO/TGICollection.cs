@@ -114,8 +114,7 @@ namespace RalroNo.DBPF.IO
 
 		public IEnumerator GetEnumerator()
 		{
-			TGIEnumerator tgie = new TGIEnumerator(this);
-			return tgie;
+			return new TGIEnumerator(this);
 		}
 
 		#endregion

@@ -142,8 +142,7 @@ namespace RalroNo
 
             // Two lookups: class name to file name, then file name to assembly. An unknown class
             // yields a null key, and ListDictionary throws ArgumentNullException on it.
-            Assembly asm = (Assembly) m_asmList[m_classList[className]];
-            return asm;
+            return (Assembly) m_asmList[m_classList[className]];
         }
 
         /// <summary>

@@ -9,8 +9,8 @@ namespace RalroNo
 	{
 		#region CRC32 Declarations
 		/// <summary>
-		/// Reflected CRC32 constants; CRC32_POLY_TS2 is unreferenced, GenerateCRC32_TS2 uses the
-		/// literal.
+		/// CRC32 constants: CRC32_POLY is the reflected polynomial of GenerateCRC32, CRC32_POLY_TS2
+		/// the plain one of GenerateCRC32_TS2.
 		/// </summary>
 		private static uint CRC32_INIT = 0xffffffff;
 		private static uint CRC32_POLY = 0xEDB88320;
@@ -52,7 +52,7 @@ namespace RalroNo
 		{
 			int i;
 			uint mask, Byte, msb;
-			uint crc = 0xFFFFFFFF;
+			uint crc = CRC32_INIT;
 			for(i = 0; i < data.Length; i++)
 			{
 				Byte = data[i];
@@ -63,7 +63,7 @@ namespace RalroNo
 					if((Byte & mask) > 0)
 						msb ^= 0x80000000;
 					if(msb > 0)
-						crc ^= 0x04C11DB7;
+						crc ^= CRC32_POLY_TS2;
 				}
 			}
 			return crc;

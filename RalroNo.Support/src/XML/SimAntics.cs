@@ -621,8 +621,7 @@ namespace RalroNo.Support.XML
 		{
 			get
 			{ 
-				LookupTableEntry l = new LookupTableEntry("",0,""); 
-				return l;
+				return new LookupTableEntry("",0,"");
 			}
 		}
 
