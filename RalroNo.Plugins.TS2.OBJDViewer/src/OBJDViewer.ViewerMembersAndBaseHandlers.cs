@@ -34,8 +34,8 @@ namespace RalroNo.Plugins.TS2
 		/// </summary>
 		public RalroNo.DBPF.IO.TGIMappingSet TGIMap {
 			get {	TGIMapping tmp = new TGIMapping();
-					tmp.tidRange.start = 0x4F424A44;
-					tmp.tidRange.end = 0x4F424A44;
+					tmp.tidRange.start = OBJD.TypeID;
+					tmp.tidRange.end = OBJD.TypeID;
 					TGIMappingSet set = new TGIMappingSet();
 					set.Add(tmp);
 					return set;
@@ -348,11 +348,8 @@ namespace RalroNo.Plugins.TS2
 		/// </summary>
 		private void btnRevert_Click(object sender, System.EventArgs e)
 		{
-			MessageBoxButtons msgbtn = MessageBoxButtons.OKCancel;
-			MessageBoxIcon msgicon = MessageBoxIcon.Warning;
-			MessageBoxDefaultButton msgdef = MessageBoxDefaultButton.Button2;
 			DialogResult msgval = MessageBox.Show(this, "File will revert to the last saved instance and all changes will be lost. Continue?",
-					"Revert to last save", msgbtn, msgicon, msgdef);
+					"Revert to last save", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 			if (msgval == DialogResult.OK){
 				OBJD tmp = new OBJD();
 				// Builds the record from RawData rather than editing this.objd in place, so none

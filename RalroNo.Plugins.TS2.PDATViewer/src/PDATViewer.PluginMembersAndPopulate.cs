@@ -130,7 +130,7 @@ namespace RalroNo.Plugins.TS2
             // When there are more than 100 files, one percent is counted every ceil(n/100) files;
             // e.g. 250 files gives onepercent 3, so percent reaches 83 at the end rather than 100.
             int onepercent = (int)Math.Ceiling(((decimal)fileList.Length) / 100);
-            decimal foo = ((decimal)fileList.Length) / 100;
+            decimal filesPerPercent = ((decimal)fileList.Length) / 100;
             int i = 0;
 
             #region For each file in Characters folder, create string of first name, sur name and PGUID
@@ -147,7 +147,7 @@ namespace RalroNo.Plugins.TS2
 
                 RalroNo.DBPF.IO.DatFindFileCriteria objdCrit = RalroNo.DBPF.IO.DatFindFileCriteria.Empty;
                 objdCrit.TGIMethod = RalroNo.DBPF.IO.TGIMethodFlags.TypeID;
-                objdCrit.TypeID = 0x4F424A44u;
+                objdCrit.TypeID = OBJD.TypeID;
 
                 RalroNo.DBPF.IO.DatIndexEntry pObjd = tempDat.FindFirst(objdCrit);
                 
@@ -156,8 +156,7 @@ namespace RalroNo.Plugins.TS2
                     RalroNo.DBPF.IO.DatSubFile pCurr = tempDat.Files[pObjd.SubFileID];
                     if (!pCurr.IsLoaded) pCurr.Load();
                     OBJD pOBJD = (OBJD)pCurr.FileObject;
-                    OBJDdata pData = pOBJD.Data;
-                    pid = pData.GUID;
+                    pid = pOBJD.Data.GUID;
                     pCurr.Unload();
                 }
 
@@ -194,9 +193,9 @@ namespace RalroNo.Plugins.TS2
                 else
                 {
                     // With 100 or fewer files, percent is i divided by n/100; e.g. 40 files gives
-                    // foo 0.4, so after 10 files percent is 25. Zero files never enters the loop,
-                    // so the division by foo is never reached.
-                    percent = (int)((decimal)i / foo);
+                    // filesPerPercent 0.4, so after 10 files percent is 25. Zero files never enters
+                    // the loop, so the division by filesPerPercent is never reached.
+                    percent = (int)((decimal)i / filesPerPercent);
                 }
                 // The status popup is refreshed only on multiples of ten, and it is refreshed on
                 // every file while percent stays at such a value.
@@ -219,7 +218,7 @@ namespace RalroNo.Plugins.TS2
             RalroNo.DBPF.IO.DatIndex pIdx = m_curDBPF.Find(pdatCrit);
 
             int onepercent = (int)Math.Ceiling(((decimal)pIdx.Count) / 100);
-            decimal foo = ((decimal)pIdx.Count / 100);
+            decimal recordsPerPercent = ((decimal)pIdx.Count / 100);
             int i = 0;
 
             #region All PDAT files in file, which are not the current file, create APGUID->RelID Dictionary
@@ -252,8 +251,8 @@ namespace RalroNo.Plugins.TS2
                 else
                 {
                     // With 100 or fewer records, percent is i divided by count/100; e.g. 20
-                    // records gives foo 0.2, so after 5 records percent is 25.
-                    percent = (int)((decimal)i / foo);
+                    // records gives recordsPerPercent 0.2, so after 5 records percent is 25.
+                    percent = (int)((decimal)i / recordsPerPercent);
                 }
                 if ((percent % 10) == 0) PopupStatus.Display("Reading Person Data files", percent);
             }
@@ -280,8 +279,8 @@ namespace RalroNo.Plugins.TS2
             txtVersion.Text = "0x" + head.Version.ToString("X8");
             // Only file classes 0x20 and 0x22 map to list entries; any other value leaves the
             // class box empty.
-            if (head.FileClass == 0x00000020) cboFileClass.SelectedIndex = 0;
-            else if (head.FileClass == 0x00000022) cboFileClass.SelectedIndex = 1;
+            if (head.FileClass == (uint)PDAT.TYPE.Game) cboFileClass.SelectedIndex = 0;
+            else if (head.FileClass == (uint)PDAT.TYPE.EP1) cboFileClass.SelectedIndex = 1;
             else cboFileClass.SelectedIndex = -1;
 
             // cpfDict must already hold this SimGUID when flagMoreData is set; the cast of a

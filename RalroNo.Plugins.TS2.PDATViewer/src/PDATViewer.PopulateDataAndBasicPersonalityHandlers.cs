@@ -24,13 +24,13 @@ namespace RalroNo.Plugins.TS2 {
 			string[] sRetiredCareers;
 
 			// Populate career data
-			if ( entry.LifeStage.Current >= 16 ) {
+			if ( entry.LifeStage.Current >= (ushort) PDATEntry.AGE.Teen ) {
 				// Life stages below 16 take the else branch, which blanks every career and
 				// retirement field.
 				grpCareer.Enabled = true;
 
 				// Get applicable careers
-				if ( entry.LifeStage.Current == 19 && head.FileClass == (uint) PDAT.TYPE.EP1 ) // EP1 YAs only
+				if ( entry.LifeStage.Current == (ushort) PDATEntry.AGE.YoungAdult && head.FileClass == (uint) PDAT.TYPE.EP1 ) // EP1 YAs only
 					sCareers = new string[]{ "Custom", "Unemployed", "Athletic", "Business", "Criminal", "Culinary", "Law Enforcement", "Medical", "Military", "Politics", "Science", "Slacker", "Artist", "Natural Scientist", "Paranormal", "Show Business" };
 				else // Everyone else, EP1 and base game
 					sCareers = new string[]{ "Custom", "Unemployed", "Athletic", "Business", "Criminal", "Culinary", "Law Enforcement", "Medical", "Military", "Politics", "Science", "Slacker" };
@@ -121,7 +121,7 @@ namespace RalroNo.Plugins.TS2 {
 				txtPTO.Text = "0x" + entry.Career.Current.PTO.ToString( "X4" );
 
 				// Retired chart: enabled only for YMAs
-				if ( entry.LifeStage.Current == 51 )
+				if ( entry.LifeStage.Current == (ushort) PDATEntry.AGE.YoungMiddleAge )
 					grpRetired.Enabled = true;
 				else
 					grpRetired.Enabled = false;
@@ -232,7 +232,7 @@ namespace RalroNo.Plugins.TS2 {
 			// Populate school data: children and teenagers only
 			// 3496446133 ~ Middle School
 			// 3431943185 ~ High School
-			if ( entry.LifeStage.Current == 3 || entry.LifeStage.Current == 16 ) {
+			if ( entry.LifeStage.Current == (ushort) PDATEntry.AGE.Child || entry.LifeStage.Current == (ushort) PDATEntry.AGE.Teen ) {
 				// Per the constants above, 0xd06788b5 is 3496446133 and 0xcc8f4c11 is 3431943185.
 				grpSchool.Enabled = true;
 
