@@ -199,41 +199,41 @@ namespace RalroNo.Filters.TS2.GMDC
                                     // Each BlockList row is one vertex with x, y and z in columns
                                     // 0 to 2. The row count is kept past this case because it sets
                                     // the offset for the next group.
-                                    vertexCount = ((object[,])element.BlockList).GetLength(0);//number of vertices to grab
+                                    vertexCount = element.BlockList.GetLength(0);//number of vertices to grab
 
                                     for (int l = 0; l < vertexCount; l++)
                                     {
                                         PopupMultiProgress.Display("Exporting Meshes", new Bitmap(48, 48),
                                            "Building Group #" + j, String.Format("Generating vertex list: {0}", l),
                                             totalFiles, j, totalGroups, i);
-                                        objFile.Model.AddVertex(Convert.ToSingle(((object[,])element.BlockList)[l, 0]),
-                                            Convert.ToSingle(((object[,])element.BlockList)[l, 1]),
-                                            Convert.ToSingle(((object[,])element.BlockList)[l, 2]));
+                                        objFile.Model.AddVertex(Convert.ToSingle(element.BlockList[l, 0]),
+                                            Convert.ToSingle(element.BlockList[l, 1]),
+                                            Convert.ToSingle(element.BlockList[l, 2]));
                                     }
 
                                     break;
                                 case 0x3B83078B://Normals
-                                    for (int l = 0; l < ((object[,])element.BlockList).GetLength(0); l++)
+                                    for (int l = 0; l < element.BlockList.GetLength(0); l++)
                                     {
                                         PopupMultiProgress.Display("Exporting Meshes", new Bitmap(48, 48),
                                            "Building Group #" + j, String.Format("Generating normal list: {0}", l),
                                             totalFiles, j, totalGroups, i);
-                                        objFile.Model.AddNormal(Convert.ToSingle(((object[,])element.BlockList)[l, 0]),
-                                            Convert.ToSingle(((object[,])element.BlockList)[l, 1]),
-                                            Convert.ToSingle(((object[,])element.BlockList)[l, 2]));
+                                        objFile.Model.AddNormal(Convert.ToSingle(element.BlockList[l, 0]),
+                                            Convert.ToSingle(element.BlockList[l, 1]),
+                                            Convert.ToSingle(element.BlockList[l, 2]));
                                     }
                                     
                                     break;
                                 case 0xBB8307AB://Texture Coordinates
-                                    for (int l = 0; l < ((object[,])element.BlockList).GetLength(0); l++)
+                                    for (int l = 0; l < element.BlockList.GetLength(0); l++)
                                     {
                                         PopupMultiProgress.Display("Exporting Meshes", new Bitmap(48, 48),
                                            "Building Group #" + j, String.Format("Generating texture coordinates: {0}", l),
                                             totalFiles, j, totalGroups, i);
                                         // Only the first two columns are read, so texture
                                         // coordinates are written as two values per entry.
-                                        objFile.Model.AddTextureCoord(Convert.ToSingle(((object[,])element.BlockList)[l, 0]),
-                                            Convert.ToSingle(((object[,])element.BlockList)[l, 1]));
+                                        objFile.Model.AddTextureCoord(Convert.ToSingle(element.BlockList[l, 0]),
+                                            Convert.ToSingle(element.BlockList[l, 1]));
                                     }
 
 

@@ -731,7 +731,7 @@ namespace RalroNo.Plugins.SC4
               subFile.Load();
               Exemplar ex = (Exemplar)subFile.FileObject;
 
-              ExemplarType = (uint)ex.ExemplarType;
+              ExemplarType = ex.ExemplarType;
               ExemplarName = ex.Name;
               ExemplarNameUpper = ExemplarName.ToUpper();
                                     
@@ -1306,7 +1306,7 @@ namespace RalroNo.Plugins.SC4
               subFile.Load();
               Exemplar ex = (Exemplar)subFile.FileObject;
 
-              ExemplarType = (uint)ex.ExemplarType;
+              ExemplarType = ex.ExemplarType;
               ExemplarName = ex.Name;
               ExemplarNameUpper = ExemplarName.ToUpper();
 

@@ -118,7 +118,7 @@ namespace RalroNo.Plugins.SC4
 				m_selFile = value;
 				// Load must run before FileObject is read.
 				m_selFile.Load();
-				Type t = ((object)m_selFile.FileObject).GetType();
+				Type t = m_selFile.FileObject.GetType();
 
 				// The check compares only the simple type name, so it accepts any class called
 				// LTEXT; the cast below still throws if that class is not this LTEXT. On
@@ -127,7 +127,7 @@ namespace RalroNo.Plugins.SC4
 				if (t.Name != "LTEXT")
 					throw new PluginException("Invalid file type.");
 
-				m_fileObject = (LTEXT)(object)m_selFile.FileObject;
+				m_fileObject = (LTEXT)m_selFile.FileObject;
 
 				LoadFile();
 				}

@@ -118,7 +118,7 @@ namespace RalroNo.Plugins.TS2.Charred
 				TGIMethodFlags.GroupID | 
 				TGIMethodFlags.InstanceID
 				);
-			desiredClass.TypeID = (uint)0x856DDBAC;
+			desiredClass.TypeID = 0x856DDBAC;
 			desiredClass.GroupID = m_group;
 			desiredClass.InstanceID = 1;
 

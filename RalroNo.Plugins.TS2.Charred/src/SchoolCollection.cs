@@ -142,12 +142,12 @@ namespace RalroNo.Plugins.TS2.Charred
         public uint GUID
         {
             get {return m_guid;}
-            set {m_guid = (uint)value;}
+            set {m_guid = value;}
         }
         public uint GroupID
         {
             get {return m_group;}
-            set {m_group = (uint)value;}
+            set {m_group = value;}
         }
         public string Name
         {

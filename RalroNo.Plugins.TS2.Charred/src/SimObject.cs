@@ -217,7 +217,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					desiredClass = DatFindFileCriteria.Empty;
 					desiredClass.TGIMethod = (TGIMethodFlags.TypeID | // match type
 						TGIMethodFlags.InstanceID); // match instance
-					desiredClass.TypeID = (uint)0xCC364C2A; // type = SREL
+					desiredClass.TypeID = SREL.TypeID; // type = SREL
 					// Each ID fills 16 bits: SimID 0x5 and RelationID 0x12 give 0x00050012. Larger
 					// IDs spill into the other half, and uint arithmetic wraps without error by
 					// default.
@@ -240,7 +240,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					desiredClass = DatFindFileCriteria.Empty;
 					desiredClass.TGIMethod = (TGIMethodFlags.TypeID | // match type
 						TGIMethodFlags.InstanceID); // match instance
-					desiredClass.TypeID = (uint)0xCC364C2A; // type = SREL
+					desiredClass.TypeID = SREL.TypeID; // type = SREL
 					// The reverse record swaps the halves, giving 0x00120005 for the same pair.
 					tmp = r.RelationID * 0x10000 + m_simIID; // instance = RelationID#SimID
 					desiredClass.InstanceID = tmp;
@@ -536,7 +536,7 @@ namespace RalroNo.Plugins.TS2.Charred
 		{
 			// Only a LifeStatus of exactly 1 counts as alive. Save writes 1 or 0, so any other
 			// stored value becomes 0. IsZombie is neither read nor saved.
-			m_isAlive = ((byte)m_owner.m_pdat.LifeStatus == 1);
+			m_isAlive = (m_owner.m_pdat.LifeStatus == 1);
 			m_isZombie = false; // No point in using, dunno if it really follows the load bit or not
 			m_GhostFlags = 0; // No point in using, bools are more convient
 
@@ -547,13 +547,13 @@ namespace RalroNo.Plugins.TS2.Charred
 			m_ghostPassPeople = ((m_owner.m_pdat.Entry.GhostFlags & 0x8) == 0x8);
 			m_ghostIgnoreTravel = ((m_owner.m_pdat.Entry.GhostFlags & 0x10) == 0x10);
 			// Each cast to ushort keeps only the low 16 bits of a wider value.
-			m_lingeringHouse = (ushort)m_owner.m_pdat.Entry.LingeringHouseNum;
+			m_lingeringHouse = m_owner.m_pdat.Entry.LingeringHouseNum;
 
-			m_lifeStage = (ushort)m_owner.m_pdat.Entry.LifeStage.Current;
+			m_lifeStage = m_owner.m_pdat.Entry.LifeStage.Current;
 			// DaysInStage is loaded from DaysRemaining, and Save writes it back there.
-			m_daysInStage = (ushort)m_owner.m_pdat.Entry.LifeStage.DaysRemaining;
-			m_daysInLastStage = (ushort)m_owner.m_pdat.Entry.LifeStage.DaysInPrevious;
-			m_stageDuration = (ushort)m_owner.m_pdat.Entry.LifeStage.Duration;
+			m_daysInStage = m_owner.m_pdat.Entry.LifeStage.DaysRemaining;
+			m_daysInLastStage = m_owner.m_pdat.Entry.LifeStage.DaysInPrevious;
+			m_stageDuration = m_owner.m_pdat.Entry.LifeStage.Duration;
 			// Only exactly 1 counts as young adult; Save writes 1 or 0.
 			m_isYA = (m_owner.m_pdat.Entry.LifeStage.EP1_IsYoungAdult == 0x1);
 		}
@@ -694,16 +694,16 @@ namespace RalroNo.Plugins.TS2.Charred
 		private void Load()
 		{
 			m_schoolType = m_owner.m_pdat.Entry.School.Type;
-			m_schoolGrade = (ushort)m_owner.m_pdat.Entry.School.Grade;
+			m_schoolGrade = m_owner.m_pdat.Entry.School.Grade;
 			// UniMajor comes from College.ClassGUID and UniClass from College.Major. Save uses the
 			// same pairing, so a load then save keeps each value in its field.
 			m_uniMajor = m_owner.m_pdat.Entry.College.ClassGUID;
-			m_uniClass = (ushort)m_owner.m_pdat.Entry.College.Major;
-			m_uniSemester = (ushort)m_owner.m_pdat.Entry.College.CurrSemester;
-			m_uniHoursRemaining = (ushort)m_owner.m_pdat.Entry.College.GradingTimeLeft;
-			m_uniGrade = (ushort)m_owner.m_pdat.Entry.College.Grade;
+			m_uniClass = m_owner.m_pdat.Entry.College.Major;
+			m_uniSemester = m_owner.m_pdat.Entry.College.CurrSemester;
+			m_uniHoursRemaining = m_owner.m_pdat.Entry.College.GradingTimeLeft;
+			m_uniGrade = m_owner.m_pdat.Entry.College.Grade;
 			// Stored in 60ths, so 180 means a GPA of 3.0.
-			m_uniGPA = (ushort)m_owner.m_pdat.Entry.College.GPA;
+			m_uniGPA = m_owner.m_pdat.Entry.College.GPA;
 		}
 		
 		/// <summary>[Internal]</summary>

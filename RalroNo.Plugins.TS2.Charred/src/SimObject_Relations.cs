@@ -326,12 +326,12 @@ namespace RalroNo.Plugins.TS2.Charred
 				rel.m_srelThem.Data.Version = 2;
 				rel.m_IsNew = false;
 
-				rel.m_tgiMe.TypeID = 0xCC364C2A;
+				rel.m_tgiMe.TypeID = RalroNo.Types.TS2.SREL.TypeID;
 				rel.m_tgiMe.GroupID = 0xFFFFFFFF;
 				rel.m_tgiMe.InstanceID = 0;
 				rel.m_tgiMe.ResourceID = 0;
 
-				rel.m_tgiThem.TypeID = 0xCC364C2A;
+				rel.m_tgiThem.TypeID = RalroNo.Types.TS2.SREL.TypeID;
 				rel.m_tgiThem.GroupID = 0xFFFFFFFF;
 				rel.m_tgiThem.InstanceID = 0;
 				rel.m_tgiThem.ResourceID = 0;

@@ -560,7 +560,7 @@ namespace RalroNo.Plugins.TS2.Charred
 								// With no string table, only the object's filename is used, so Tag
 								// stays null and the description label ends up empty.
 								fCrit.TGIMethod = TGIMethodFlags.TypeID|TGIMethodFlags.GroupID|TGIMethodFlags.InstanceID;
-								fCrit.TypeID = 0x4F424A44;
+								fCrit.TypeID = OBJD.TypeID;
 								fCrit.GroupID = key;
 								fCrit.InstanceID = 0x41A7;
 								index = m_owner.m_objectsPkg.FindFirst(fCrit);

@@ -902,7 +902,7 @@ namespace RalroNo.Plugins.TS2.Charred
 						criteria = DatFindFileCriteria.Empty;
 						criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 						criteria.TypeID = 0xAACE2EFB;
-						criteria.InstanceID = (uint)rels[x].TargetIID;
+						criteria.InstanceID = rels[x].TargetIID;
 						// If the target's PDAT is not found, no back-reference is added. Both
 						// relationship records are still written.
 						result = m_owner.m_curHood.FindFirst(criteria);
@@ -945,7 +945,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					criteria = DatFindFileCriteria.Empty;
 					criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
 					criteria.TypeID = 0xAACE2EFB;
-					criteria.InstanceID = (uint)deletedRels[x].TargetIID;
+					criteria.InstanceID = deletedRels[x].TargetIID;
 					result = m_owner.m_curHood.FindFirst(criteria);
 					if (result != DatIndexEntry.Empty)
 					{
@@ -1309,7 +1309,7 @@ namespace RalroNo.Plugins.TS2.Charred
 				DatFindFileCriteria criteria;
 				criteria = DatFindFileCriteria.Empty;
 				criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
-				criteria.TypeID = 0xCC364C2A;
+				criteria.TypeID = SREL.TypeID;
 				// The instance packs both sides into one number: this character's IID in the high
 				// 16 bits and the target's in the low 16. For example, IID 0x0003 and target
 				// 0x0012 give 0x00030012. The packing only holds when both IIDs are below 0x10000.
@@ -1334,7 +1334,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
 				criteria = DatFindFileCriteria.Empty;
 				criteria.TGIMethod = TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID;
-				criteria.TypeID = 0xCC364C2A;
+				criteria.TypeID = SREL.TypeID;
 				// This is the same packing with the sides swapped, giving the target's feelings
 				// toward this character. Using the example above, it yields 0x00120003.
 				instance = thisRel.TargetIID * 0x10000 + m_owner.m_simObj.IID;

@@ -857,8 +857,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					scheduleString += (startHour) + "am to ";
 				else 
 				{
-					int hours = startHour - 12;
-					scheduleString += (hours) + "pm to ";
+					scheduleString += (startHour - 12) + "pm to ";
 				} 
 
 				if ((endHour == 0) || (endHour == 24)) 
@@ -869,8 +868,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					scheduleString += (endHour) + "am";
 				else 
 				{
-					int hours = endHour - 12;
-					scheduleString += (hours) + "pm";
+					scheduleString += (endHour - 12) + "pm";
 				} 
 
 				lblSchoolDays.Text = scheduleString;
@@ -924,8 +922,7 @@ namespace RalroNo.Plugins.TS2.Charred
 						classString += (startHour) + "am to ";
 					else 
 					{
-						int hours = startHour - 12;
-						classString += (hours) + "pm to ";
+						classString += (startHour - 12) + "pm to ";
 					} 
 
 					int endHour = m.Classes[m_curUniSemester].EndHour;
@@ -937,8 +934,7 @@ namespace RalroNo.Plugins.TS2.Charred
 						classString += (endHour) + "am";
 					else 
 					{
-						int hours = endHour - 12;
-						classString += (hours) + "pm";
+						classString += (endHour - 12) + "pm";
 					} 
 
 					txtSchoolUniClass.Text = classString;
@@ -976,8 +972,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					classString += (startHour) + "am to ";
 				else 
 				{
-					int hours = startHour - 12;
-					classString += (hours) + "pm to ";
+					classString += (startHour - 12) + "pm to ";
 				} 
 
 				int endHour = m.Classes[m_curUniSemester].EndHour;
@@ -989,8 +984,7 @@ namespace RalroNo.Plugins.TS2.Charred
 					classString += (endHour) + "am";
 				else 
 				{
-					int hours = endHour - 12;
-					classString += (hours) + "pm";
+					classString += (endHour - 12) + "pm";
 				} 
 
 				txtSchoolUniClass.Text = classString;

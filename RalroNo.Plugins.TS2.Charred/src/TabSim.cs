@@ -433,12 +433,12 @@ namespace RalroNo.Plugins.TS2.Charred
 
                     criteria = DatFindFileCriteria.Empty;
                     criteria.TGIMethod = TGIMethodFlags.TypeID;
-                    criteria.TypeID = 0x4F424A44;
+                    criteria.TypeID = OBJD.TypeID;
                     DatIndexEntry entry;
                     entry = datFile.FindFirst(criteria);
                     if (entry != DatIndexEntry.Empty)
                     {
-                        DatSubFile objS = (DatSubFile)datFile.Files[entry.SubFileID];
+                        DatSubFile objS = datFile.Files[entry.SubFileID];
                         objS.Load();
                         OBJD objdObj= (OBJD)objS.FileObject;
                         charDict.Add(objdObj.Data.GUID, datFile);
@@ -451,7 +451,7 @@ namespace RalroNo.Plugins.TS2.Charred
                     try
                     {
                         DatIndexEntry entry = finds[i];
-                        DatSubFile pdatS = (DatSubFile)m_owner.m_curHood.Files[entry.SubFileID];
+                        DatSubFile pdatS = m_owner.m_curHood.Files[entry.SubFileID];
                         pdatS.Load();
                         PDAT pdatObj = (PDAT)pdatS.FileObject;
 
@@ -479,11 +479,11 @@ namespace RalroNo.Plugins.TS2.Charred
                             parentFile = m_owner.m_objectsPkg;
                             criteria = DatFindFileCriteria.Empty;
                             criteria.TGIMethod = TGIMethodFlags.TypeID;
-                            criteria.TypeID = 0x4F424A44;
+                            criteria.TypeID = OBJD.TypeID;
                             DatIndex objFinds = parentFile.Find(criteria);
                             foreach (DatIndexEntry objEntry in objFinds)
                             {
-                                DatSubFile objS = (DatSubFile)parentFile.Files[objEntry.SubFileID];
+                                DatSubFile objS = parentFile.Files[objEntry.SubFileID];
                                 objS.Load();
                                 OBJD objdObj = (OBJD)objS.FileObject;
                                 if (objdObj.Data.GUID == pdatObj.Entry.SimGUID)
@@ -505,7 +505,7 @@ namespace RalroNo.Plugins.TS2.Charred
                         entry = parentFile.FindFirst(criteria);
                         if (entry != DatIndexEntry.Empty)
                         {
-                            DatSubFile subFile = (DatSubFile)parentFile.Files[entry.SubFileID];
+                            DatSubFile subFile = parentFile.Files[entry.SubFileID];
                             subFile.Load();
                             STRT strtObj = (STRT)subFile.FileObject;
                             attSim.FirstName = strtObj.Languages[1].Items[0].Text;
@@ -541,7 +541,7 @@ namespace RalroNo.Plugins.TS2.Charred
                                 
                             // we know this is DAT_TYPE_UNKNOWN
                             entry = finds5[lowIndex];
-                            DatSubFile subFile = (DatSubFile)parentFile.Files[entry.SubFileID];
+                            DatSubFile subFile = parentFile.Files[entry.SubFileID];
                             subFile.Load();
                             Unknown unkObj = (Unknown)subFile.FileObject;
                             System.Drawing.Bitmap imageSim = new System.Drawing.Bitmap(new MemoryStream(unkObj.RawData, false));
@@ -559,7 +559,7 @@ namespace RalroNo.Plugins.TS2.Charred
                         entry = m_owner.m_curHood.FindFirst(criteria);
                         if (entry != DatIndexEntry.Empty)
                         {
-                            DatSubFile subFile = (DatSubFile)m_owner.m_curHood.Files[entry.SubFileID];
+                            DatSubFile subFile = m_owner.m_curHood.Files[entry.SubFileID];
                             subFile.Load();
                             STRT strtObj = (STRT)subFile.FileObject;
                             attSim.FamilyName = strtObj.Languages[1].Items[0].Text;
@@ -643,7 +643,7 @@ namespace RalroNo.Plugins.TS2.Charred
                 this.txtSimFirstName.Text = curSim.FirstName;
                 this.txtSimLastName.Text = curSim.LastName;
                 this.txtSimDesc.Text = curSim.Bio;
-                this.picSim.Image = (System.Drawing.Bitmap) curSim.Thumb; 
+                this.picSim.Image = curSim.Thumb; 
                 m_flagChangeList = false;
             }
             else

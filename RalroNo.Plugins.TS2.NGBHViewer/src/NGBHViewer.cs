@@ -1343,7 +1343,7 @@ namespace RalroNo.Plugins.TS2
 					//Read OBJDdata GUID
 					DatFindFileCriteria criteria = DatFindFileCriteria.Empty;
 					criteria.TGIMethod = TGIMethodFlags.TypeID;
-					criteria.TypeID = 0x4F424A44;
+					criteria.TypeID = OBJD.TypeID;
 					DatIndexEntry tyn = charFile.FindFirst(criteria);
 					if (tyn != DatIndexEntry.Empty)
 					{
@@ -1416,7 +1416,7 @@ namespace RalroNo.Plugins.TS2
 			int count = 0;
 			foreach(DatIndexEntry lut_subfile in lut_index)
 			{
-				DatSubFile f = (DatSubFile)m_curDBPF.Files[lut_subfile.SubFileID];
+				DatSubFile f = m_curDBPF.Files[lut_subfile.SubFileID];
 				//Check for loaded flag
 				if (!f.IsLoaded)
 					f.Load();
@@ -1458,7 +1458,7 @@ namespace RalroNo.Plugins.TS2
 			int count = 0;
 			foreach(DatIndexEntry target_subfile in strt_index)
 			{
-				DatSubFile f = (DatSubFile)m_curDBPF.Files[target_subfile.SubFileID];
+				DatSubFile f = m_curDBPF.Files[target_subfile.SubFileID];
 				//Check for loaded flag
 				if (!f.IsLoaded)
 					f.Load();

@@ -242,10 +242,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			set
 			{
-				DatSubFile df = (DatSubFile)value;
+				DatSubFile df = value;
 				// CurrentDBPF must be set before a file is selected, because its Index is looked
 				// up by the file's IndexID here.
-				DatIndexEntry ie = (DatIndexEntry)m_curDBPF.Index[df.IndexID];
+				DatIndexEntry ie = m_curDBPF.Index[df.IndexID];
 
 				// The file is loaded on demand so that FileObject holds the parsed record before
 				// PopulateViewer casts it to NID.

@@ -156,8 +156,8 @@ namespace RalroNo.Plugins.TS2
 				TGIMapping map = new TGIMapping();
 
 				// Equal start and end means the range matches this one type id only.
-				map.tidRange.start = (uint) 0xE519C933;
-				map.tidRange.end = (uint) 0xE519C933;
+				map.tidRange.start = 0xE519C933;
+				map.tidRange.end = 0xE519C933;
 
 				tgim.Add(map);
 

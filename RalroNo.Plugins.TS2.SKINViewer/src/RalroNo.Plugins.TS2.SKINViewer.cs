@@ -368,7 +368,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			set
 			{
-				m_curDBPF = (DatFile)value;
+				m_curDBPF = value;
 			}
 		}
 
@@ -384,7 +384,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			set
 			{
-				m_allNSpaces = (DatNamespaceCollection)value;
+				m_allNSpaces = value;
 			}
 		}
 
@@ -392,7 +392,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			set
 			{
-				m_curNSpace = (DatNamespace)value;
+				m_curNSpace = value;
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			set
 			{
-				DatSubFile newFile = (DatSubFile)value;
+				DatSubFile newFile = value;
 				DatIndexEntry index = m_curDBPF.Index[newFile.IndexID];
 				if(!newFile.IsLoaded)
 					newFile.Load();

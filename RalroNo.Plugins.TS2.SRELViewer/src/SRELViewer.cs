@@ -607,8 +607,8 @@ namespace RalroNo.Plugins.TS2 {
     public RalroNo.DBPF.IO.TGIMappingSet TGIMap {
       get {
         TGIMapping map = new TGIMapping();
-        map.tidRange.start = (uint)SREL.TypeID;
-        map.tidRange.end = (uint)SREL.TypeID;
+        map.tidRange.start = SREL.TypeID;
+        map.tidRange.end = SREL.TypeID;
         TGIMappingSet sTGI = new TGIMappingSet(); sTGI.Add(map);
         return sTGI;
       }
@@ -671,7 +671,7 @@ namespace RalroNo.Plugins.TS2 {
       if (this.iidMe != this.iidThem) {
         DatFindFileCriteria find = DatFindFileCriteria.Empty;
         find.TGIMethod = (TGIMethodFlags.TypeID | TGIMethodFlags.InstanceID);
-        find.TypeID = (uint)SREL.TypeID;
+        find.TypeID = SREL.TypeID;
         // The reverse record swaps the halves, so for iidMe 0x0012 and iidThem 0x0034 it looks for
         // instance 0x00340012. When the two IDs are equal there is no separate reverse record and
         // srelThem stays null.
@@ -881,9 +881,9 @@ namespace RalroNo.Plugins.TS2 {
       FileInfo[] fInfo = dir.GetFiles("N*.package");
       // Progress is kept in the range 0 to 100. With more than 100 files, it advances by one each
       // progStep files; for 250 files progStep is 3. With 100 files or fewer, it is n scaled by
-      // featScl, so for 40 files the 20th file gives 20 / 0.4 = 50.
+      // progScale, so for 40 files the 20th file gives 20 / 0.4 = 50.
       int progStep = (int)Math.Ceiling(fInfo.Length / 100.0);
-      decimal featScl = fInfo.Length / 100m;
+      decimal progScale = fInfo.Length / 100m;
       int n = 0;
       foreach (FileInfo fi in fInfo) {
         uint simGUID = 0;
@@ -895,7 +895,7 @@ namespace RalroNo.Plugins.TS2 {
         if (cpfDBPF.State != DatFileStates.Errored) {
           DatFindFileCriteria find = DatFindFileCriteria.Empty;
           find.TGIMethod = TGIMethodFlags.TypeID;
-          find.TypeID = (uint)OBJD.TypeID;
+          find.TypeID = OBJD.TypeID;
           DatIndexEntry i1 = cpfDBPF.FindFirst(find);
           if (i1 != DatIndexEntry.Empty) {
             DatSubFile sF1 = cpfDBPF.Files[i1.SubFileID];
@@ -929,7 +929,7 @@ namespace RalroNo.Plugins.TS2 {
           n++;
           if (fInfo.Length > 100) {
             if (n % progStep == 0) progVal++;
-          } else progVal = (int)(n / featScl);
+          } else progVal = (int)(n / progScale);
           // The popup is refreshed only when progVal is a multiple of 10, to limit redraws.
           if (progVal % 10 == 0) PopupStatus.Display("Reading CPFs", progVal);
         }

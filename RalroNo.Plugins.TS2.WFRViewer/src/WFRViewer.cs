@@ -1716,7 +1716,7 @@ namespace RalroNo.Plugins.TS2
             // m_curDBPF.
             set
             {
-                DatSubFile subFile = (DatSubFile)value;
+                DatSubFile subFile = value;
                 DatIndexEntry curEntry = this.m_curDBPF.Index[subFile.IndexID];
 
                 //load file if it is not loaded

@@ -397,7 +397,7 @@ namespace Ralrono.Plugins.TS2
 		#region View Populate
 		private void PopulateViewer()
 		{
-			CREG croref = (CREG)m_fileObject;
+			CREG croref = m_fileObject;
 
 			// The version is shown as read and never checked, so every version is displayed.
 			txtversion.Text = croref.Version.ToString();

@@ -363,8 +363,8 @@ namespace Ralrono.Plugins.TS2
                 // The set comes from the entries list's current selection, which must still be
                 // valid while an animation is selected.
                 int selEntry = lstentries.SelectedIndex;
-                PMAPEntry entry = (PMAPEntry)pmap.Entries[selEntry];
-                PMAPRef refs = (PMAPRef)entry.Refs[curEntry];
+                PMAPEntry entry = pmap.Entries[selEntry];
+                PMAPRef refs = entry.Refs[curEntry];
 
                 txtiid.Text = refs.AnimIID.ToString("X8");
                 // The resource box is only refreshed for version 2 files, so for version 1 it

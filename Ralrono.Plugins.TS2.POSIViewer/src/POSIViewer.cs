@@ -767,14 +767,14 @@ namespace Ralrono.Plugins.TS2
 			// Nodes
 			for(int i=0; i<posi.Nodes.Count; i++)
 			{
-				POSIEntry entry = (POSIEntry)posi.Nodes[i];
+				POSIEntry entry = posi.Nodes[i];
 				this.lstentries.Items.Add("I Node: " + entry.Name);
 			}
 
 			// Goto
 			for(int i=0; i<posi.Gotos.Count; i++)
 			{
-				POSIEntry entry = (POSIEntry)posi.Gotos[i];
+				POSIEntry entry = posi.Gotos[i];
 				// Goto entries are labelled by their position rather than by name, because that
 				// position is what the selection handler maps back to.
 				this.lstentries.Items.Add("T/F Node #" + i.ToString());

@@ -177,7 +177,7 @@ namespace Ralrono.Plugins.TS2
 			{
 				// The subfile is stored before loading, so it stays assigned even when the type
 				// check below throws.
-				m_selFile = (DatSubFile)value;
+				m_selFile = value;
 				// Load must run before FileObject is read, since the type check and the cast both
 				// use the loaded object.
 				m_selFile.Load();
