@@ -68,7 +68,7 @@ namespace RalroNo.Types.Global
 				if( index < 0 || index >= this.m_count )
 					throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection." );
 
-				return (MADHeader)this.m_list[index]; 
+				return this.m_list[index]; 
 			}
 			set
 			{

@@ -183,8 +183,8 @@ namespace RalroNo.Types.SC4
 				// Skipped on read; Encode writes the frame count into this slot.
 				uint	size		= br.ReadUInt32(); // size not used...
 
-				this.m_verMaj		= (int)br.ReadInt32();
-				this.m_verMin		= (int)br.ReadInt32();
+				this.m_verMaj		= br.ReadInt32();
+				this.m_verMin		= br.ReadInt32();
 
 				for( int i = 0 ; i < 4 ; ++i )
 					this.m_reserved[i]	= br.ReadUInt32();

@@ -553,9 +553,9 @@ namespace RalroNo.Types.SC4
 			
 				// An unlisted data type reads no body, so the following property would start at
 				// the wrong offset.
-				switch( (ushort)prop.DataType )
+				switch( prop.DataType )
 				{
-					case 0x0C00: // String
+					case ExemplarPropDataTypes.String:
 					{
 						// Strings store a one-byte rep count, an int32 byte length, and that many
 						// ASCII bytes.
@@ -568,7 +568,7 @@ namespace RalroNo.Types.SC4
 						prop.StringValue	= Encoding.ASCII.GetString( br.ReadBytes( length ) );
 						break;
 					}
-					case 0x0B00: // Bool
+					case ExemplarPropDataTypes.Bool:
 					{
 						// Key type 0 means one value with a one-byte rep count. Any other key type
 						// means a flags byte, a uint32 count, and that many values.
@@ -587,7 +587,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0900: // Float32
+					case ExemplarPropDataTypes.Float32:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -604,7 +604,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0800: // SInt64
+					case ExemplarPropDataTypes.SInt64:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -621,7 +621,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0700: // SInt32
+					case ExemplarPropDataTypes.SInt32:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -638,7 +638,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0300: // UInt32
+					case ExemplarPropDataTypes.UInt32:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -655,7 +655,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0100: // UInt8
+					case ExemplarPropDataTypes.UInt8:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -701,22 +701,22 @@ namespace RalroNo.Types.SC4
 		{
 			if( binary )
 			{
-				bw.Write( (uint)prop.Key );
+				bw.Write( prop.Key );
 				bw.Write( (ushort)prop.DataType );
 				bw.Write( prop.KeyType );
 
-				switch( (ushort)prop.DataType )
+				switch( prop.DataType )
 				{
-					case 0x0C00: // String
+					case ExemplarPropDataTypes.String:
 					{
 						bw.Write( (byte)prop.Reps );
 						// Writes the character count as the byte length; this matches only while
 						// every character encodes to one ASCII byte.
-						bw.Write( (int)prop.StringValue.Length );
+						bw.Write( prop.StringValue.Length );
 						bw.Write( Encoding.ASCII.GetBytes( prop.StringValue ) );
 						break;
 					}
-					case 0x0B00: // Bool
+					case ExemplarPropDataTypes.Bool:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -725,8 +725,8 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							// Reps, not Values.Count, decides how many are written, so Values must
 							// hold at least Reps items of the matching type.
@@ -735,7 +735,7 @@ namespace RalroNo.Types.SC4
 						}
 						break;
 					}
-					case 0x0900: // Float32
+					case ExemplarPropDataTypes.Float32:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -744,15 +744,15 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							for( int i = 0 ; i < prop.Reps ; ++i )
 								bw.Write( (float)prop.Values[i] );
 						}
 						break;
 					}
-					case 0x0800: // SInt64
+					case ExemplarPropDataTypes.SInt64:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -761,15 +761,15 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							for( int i = 0 ; i < prop.Reps ; ++i )
 								bw.Write( (Int64)prop.Values[i] );
 						}
 						break;
 					}
-					case 0x0700: // SInt32
+					case ExemplarPropDataTypes.SInt32:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -778,15 +778,15 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							for( int i = 0 ; i < prop.Reps ; ++i )
 								bw.Write( (Int32)prop.Values[i] );
 						}
 						break;
 					}
-					case 0x0300: // UInt32
+					case ExemplarPropDataTypes.UInt32:
 					{
 						if( prop.KeyType		== 0x0000 )
 						{
@@ -795,15 +795,15 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							for( int i = 0 ; i < prop.Reps ; ++i )
 								bw.Write( (uint)prop.Values[i] );
 						}
 						break;
 					}
-					case 0x0100: // UInt8
+					case ExemplarPropDataTypes.UInt8:
 					{
 						if( prop.KeyType == 0x0000 )
 						{
@@ -812,8 +812,8 @@ namespace RalroNo.Types.SC4
 						}
 						else
 						{
-							bw.Write( (byte)prop.Flags );
-							bw.Write( (uint)prop.Reps );
+							bw.Write( prop.Flags );
+							bw.Write( prop.Reps );
                             
 							for( int i = 0 ; i < prop.Reps ; ++i )
 								bw.Write( (byte)prop.Values[i] );
@@ -829,27 +829,27 @@ namespace RalroNo.Types.SC4
 			string	dataType	= "Unknown";
 			string	valString	= "";
 
-			switch( (ushort)DataType )
+			switch( DataType )
 			{
-				case 0x0900:
+				case ExemplarPropDataTypes.Float32:
 					dataType	= "Float32";
 					break;
-				case 0x0700:
+				case ExemplarPropDataTypes.SInt32:
 					dataType	= "SInt32";
 					break;
-				case 0x0300:
+				case ExemplarPropDataTypes.UInt32:
 					dataType	= "UInt32";
 					break;
-				case 0x0C00:
+				case ExemplarPropDataTypes.String:
 					dataType	= "String";
 					break;
-				case 0x0B00:
+				case ExemplarPropDataTypes.Bool:
 					dataType	= "Bool";
 					break;
-				case 0x0100:
+				case ExemplarPropDataTypes.UInt8:
 					dataType	= "UInt8";
 					break;
-				case 0x0800:
+				case ExemplarPropDataTypes.SInt64:
 					dataType	= "SInt64";
 					break;
 			}

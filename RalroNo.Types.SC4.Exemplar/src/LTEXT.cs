@@ -187,7 +187,7 @@ namespace RalroNo.Types.SC4
 			// throws.
 			set { 
 				// set rawdata element
-				this.rawData = (byte[])value;
+				this.rawData = value;
 				
 				// interpret rawdata
 				Decode();

@@ -91,9 +91,9 @@ namespace RalroNo.Types.TS2
         {
             // Fields are written in the same order and widths that Load reads them, so a loaded
             // header saves back unchanged; Save itself validates nothing.
-            bw.Write((UInt32)m_TypeHandler);
-            bw.Write((int)m_NumSections);
-            bw.Write((UInt32)m_SectionOffset);
+            bw.Write(m_TypeHandler);
+            bw.Write(m_NumSections);
+            bw.Write(m_SectionOffset);
         }
     }
 }

@@ -69,8 +69,8 @@ namespace RalroNo.Types.TS2
         {
             // The write order must mirror Load, id then offset, so that saved indexes read back
             // with the same pairing.
-            bw.Write((UInt32)m_guid);
-            bw.Write((UInt32)m_offset);
+            bw.Write(m_guid);
+            bw.Write(m_offset);
         }
     }
 }

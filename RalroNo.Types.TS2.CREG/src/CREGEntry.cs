@@ -75,7 +75,7 @@ namespace RalroNo.Types.TS2
 			// ASCII encoding turns any non-ASCII character into a single '?' byte, so the length
 			// still matches the bytes written. For example, "Bus" writes 3 followed by three
 			// bytes.
-			bw.Write((int)m_Name.Length);
+			bw.Write(m_Name.Length);
 			byte[] nameArray = System.Text.Encoding.ASCII.GetBytes(m_Name);
 			bw.Write(nameArray);
 		}

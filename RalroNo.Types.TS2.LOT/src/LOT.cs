@@ -246,7 +246,7 @@ namespace RalroNo.Types.TS2
 				BinaryReader stream = new BinaryReader(new MemoryStream(rawData));
 
 				//--- Decode Filename ---//
-				byte[] temp = stream.ReadBytes((int) 64);
+				byte[] temp = stream.ReadBytes(64);
 				// The trailing zero padding stays in the string, so a loaded Filename is always 64
 				// characters long. Encode then writes it back unchanged with no extra padding.
 				this.m_lotFilename = System.Text.Encoding.ASCII.GetString(temp);
@@ -258,7 +258,7 @@ namespace RalroNo.Types.TS2
 				m_lotText.Load(stream);
 
 				//--- Decode Entries ---//
-				this.m_lotNumEntries = (int) stream.ReadInt32();
+				this.m_lotNumEntries = stream.ReadInt32();
 				for(int iIndex=0; iIndex<this.m_lotNumEntries; iIndex++)
 				{
 					LOTEntry lotEntry = new LOTEntry();
@@ -301,7 +301,7 @@ namespace RalroNo.Types.TS2
 			// The count is taken from the collection at write time, so the written count always
 			// matches the entries that follow.
 			m_lotNumEntries = m_lotEntries.Count;
-			Save.Write((int) m_lotNumEntries);
+			Save.Write(m_lotNumEntries);
 			for(int iIndex=0; iIndex<this.m_lotEntries.Count; iIndex++)
 			{
 				this.m_lotEntries[iIndex].Save(Save);

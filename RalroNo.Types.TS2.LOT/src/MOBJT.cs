@@ -229,7 +229,7 @@ namespace RalroNo.Types.TS2
 				BinaryReader stream = new BinaryReader(new MemoryStream(rawData));
 
 				//--- Decode Filename ---//
-				byte[] temp = stream.ReadBytes((int) 64);
+				byte[] temp = stream.ReadBytes(64);
 				// The trailing zero padding stays in the string, so a loaded Filename is always 64
 				// characters long and is written back as-is.
 				this.m_mobjtFilename = System.Text.Encoding.ASCII.GetString(temp);

@@ -1147,7 +1147,7 @@ namespace RalroNo.Types.TS2
 			bw.Write((short)m_entries.Count);
 			for(int x = 0; x < m_entries.Count; x++)
 			{
-				XOBJMTEntry e = (XOBJMTEntry)m_entries[x];
+				XOBJMTEntry e = m_entries[x];
 				e.Save(bw);
 			}
 
@@ -1175,7 +1175,7 @@ namespace RalroNo.Types.TS2
 
 			for(int x = 0; x < m_structures.Count; x++)
 			{
-				XOBJMTStructure st = (XOBJMTStructure)m_structures[x];
+				XOBJMTStructure st = m_structures[x];
 				st.Save(bw);
 			}
 
@@ -1192,14 +1192,14 @@ namespace RalroNo.Types.TS2
 			bw.Write((short)m_objmats.Count);
 			for(int x = 0; x < m_objmats.Count; x++)
 			{
-				XOBJMTMat1 st = (XOBJMTMat1)m_objmats[x];
+				XOBJMTMat1 st = m_objmats[x];
 				st.Save(bw);
 			}
 
 			bw.Write((short)m_mtomats.Count);
 			for(int x = 0; x < m_mtomats.Count; x++)
 			{
-				XOBJMTMat2 st = (XOBJMTMat2)m_mtomats[x];
+				XOBJMTMat2 st = m_mtomats[x];
 				st.Save(bw);
 			}
 

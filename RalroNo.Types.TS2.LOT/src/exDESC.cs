@@ -187,7 +187,7 @@ namespace RalroNo.Types.TS2
 			{
 				this.Expand();
 			}
-			m_list[m_count] = (DESCEntry) item;
+			m_list[m_count] = item;
 			m_count++;
 			OnCountChanged();
 			return m_count;

@@ -352,7 +352,7 @@ public class LSCP2DArrFloat
             this.Items = new float[this.X, this.Y];
             for (int i = 0; i < this.X; i++)
                 for (int j = 0; j < this.Y; j++)
-                    this.Items[i, j] = (float)br.ReadSingle();
+                    this.Items[i, j] = br.ReadSingle();
         }
 
 
@@ -459,7 +459,7 @@ public class LSCP2DArrByte
             this.Items = new byte[this.X, this.Y];
             for (int i = 0; i < this.X; i++)
                 for (int j = 0; j < this.Y; j++)
-                    this.Items[i, j] = (byte)br.ReadByte();
+                    this.Items[i, j] = br.ReadByte();
         }
 
 

@@ -135,8 +135,8 @@ namespace RalroNo.Types.TS2
 					m_OpCode					= br.ReadUInt16();
 					// The byte is read as signed, so 0xFD becomes -3. Only 0x8007 stores full
 					// 16-bit targets.
-					m_GoOnTrue					= (sbyte) br.ReadSByte();
-					m_GoOnFalse					= (sbyte) br.ReadSByte();
+					m_GoOnTrue					= br.ReadSByte();
+					m_GoOnFalse					= br.ReadSByte();
 
 					m_Operands				= new Byte[8];
 					// These signatures carry 8 operand bytes, so the array holds 8. GetOp and
@@ -147,8 +147,8 @@ namespace RalroNo.Types.TS2
 				case 32771:
 				case 32772:
 					m_OpCode					= br.ReadUInt16();
-					m_GoOnTrue					= (sbyte) br.ReadSByte();
-					m_GoOnFalse					= (sbyte) br.ReadSByte();
+					m_GoOnTrue					= br.ReadSByte();
+					m_GoOnFalse					= br.ReadSByte();
 
 					m_Operands				= br.ReadBytes(16);
 					break;
@@ -156,8 +156,8 @@ namespace RalroNo.Types.TS2
 				case 32773:
 				case 32774:
 					m_OpCode					= br.ReadUInt16();
-					m_GoOnTrue					= (sbyte) br.ReadSByte();
-					m_GoOnFalse					= (sbyte) br.ReadSByte();
+					m_GoOnTrue					= br.ReadSByte();
+					m_GoOnFalse					= br.ReadSByte();
 					// From 0x8005 onward a flag byte follows the two targets.
 					m_Flag					    = br.ReadByte();
 

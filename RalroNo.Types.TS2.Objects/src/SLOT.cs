@@ -303,9 +303,9 @@ namespace RalroNo.Types.TS2
 		internal void Load(BinaryReader br, uint version)
 		{
 			m_Type = br.ReadInt16();
-			m_XOffset = (float)br.ReadSingle();
-			m_YOffset = (float)br.ReadSingle();
-			m_ZOffset = (float)br.ReadSingle();
+			m_XOffset = br.ReadSingle();
+			m_YOffset = br.ReadSingle();
+			m_ZOffset = br.ReadSingle();
 			m_StandMult = br.ReadInt32();
 			m_SitMult = br.ReadInt32();
 			m_GroundMult = br.ReadInt32();
@@ -314,21 +314,21 @@ namespace RalroNo.Types.TS2
 				m_SlotTarget = br.ReadInt32();
 			if (version >= 5)
 			{
-				m_SearchMin = (float)br.ReadSingle();
-				m_SearchMax = (float)br.ReadSingle();
-				m_SearchOptimal = (float)br.ReadSingle();
+				m_SearchMin = br.ReadSingle();
+				m_SearchMax = br.ReadSingle();
+				m_SearchOptimal = br.ReadSingle();
 				m_MaxSize = br.ReadInt32();
 			}
 			if (version >= 6)
 				m_ExpectBone = br.ReadUInt32();
 			if (version >= 7)
-				m_SearchGradient = (float)br.ReadSingle();
+				m_SearchGradient = br.ReadSingle();
 			if (version >= 8)
 				m_HeightType = br.ReadInt32();
 			if (version >= 9)
 				m_Facing = br.ReadInt32();
 			if (version >= 10)
-				m_SearchSpacing = (float)br.ReadSingle();
+				m_SearchSpacing = br.ReadSingle();
 			if (version >= 64)
 			{
 				m_SlotName = br.ReadInt32();

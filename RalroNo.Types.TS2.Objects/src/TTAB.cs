@@ -695,7 +695,7 @@ namespace RalroNo.Types.TS2
 			this.m_Flags = br.ReadUInt32();
 			this.m_TTAsIndex = br.ReadInt32();
 			this.m_AttenuationCode = br.ReadInt32();
-			this.m_AttenuationValue = (float)br.ReadSingle();
+			this.m_AttenuationValue = br.ReadSingle();
 			this.m_Autonomy = br.ReadInt32();
 			this.m_JoinIndex = br.ReadInt32();
 			if (version >= 0x45)
@@ -703,7 +703,7 @@ namespace RalroNo.Types.TS2
 			if (version >= 0x46)
 				this.m_FaceAnimID = br.ReadUInt32();
 			if (version >= 0x4A)
-				this.m_MemMult = (float)br.ReadSingle();
+				this.m_MemMult = br.ReadSingle();
 			if (version >= 0x4C)
 			{
 				this.m_IconGUID = br.ReadUInt32();

@@ -1246,7 +1246,7 @@ namespace RalroNo.Types.TS2
             m_Career.Retired.Level = br.ReadInt16();
 
             //offset 0x0158
-            if (ver >= 34)
+            if (ver >= (uint)PDAT.TYPE.EP1)
             {
                 // These 18 bytes exist only from version 34 on: one 4-byte class id and seven
                 // 2-byte values. The next block starts at 0x016A when this block is present and at
@@ -1501,7 +1501,7 @@ namespace RalroNo.Types.TS2
             bw.Write(m_Career.Retired.Level);
 
             //offset 0x0158
-            if(ver >= 34)
+            if(ver >= (uint)PDAT.TYPE.EP1)
             {
                 // This block must stay under the same version test as the matching block in Load.
                 // Otherwise a record saved as version 34 or later would not read back.

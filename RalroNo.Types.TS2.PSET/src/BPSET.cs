@@ -158,7 +158,7 @@ namespace RalroNo.Types.TS2
 						break;
 
 					case 0xabc78708:
-						float val = (float)br.ReadSingle();
+						float val = br.ReadSingle();
 						data = val;
 						break;
 

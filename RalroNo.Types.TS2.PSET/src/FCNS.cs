@@ -336,7 +336,7 @@ namespace RalroNo.Types.TS2
 			// The strings use the BinaryReader length-prefixed format, a 7-bit encoded byte count
 			// followed by UTF-8 by default. Save writes the same format.
 			m_Name = br.ReadString();
-			m_Value = (float)br.ReadSingle();
+			m_Value = br.ReadSingle();
 			m_Description = br.ReadString();
 		}
 		internal void Save(BinaryWriter bw)

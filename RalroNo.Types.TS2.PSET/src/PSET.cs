@@ -169,7 +169,7 @@ namespace RalroNo.Types.TS2
 							//Values within XML as defined in dbpf.dtd that are not found under the EATEXT's Resource.cfg
 							//Values within Resource.cfg that are not found in dbpf.dtd are not processed by the XML decoder
 						case 0x0C264712://TYPE_int32
-							prop.Data = (Int32)Int32.Parse(node.InnerText); 
+							prop.Data = Int32.Parse(node.InnerText); 
 							break;
 						case 0xB8BEA18://TYPE_string
 							prop.Data = node.InnerText; 
@@ -203,7 +203,7 @@ namespace RalroNo.Types.TS2
 							if(str[0]=='-')
 								prop.Data = (uint)Int32.Parse(str);//TYPE_AnyUint32
 							else
-								prop.Data = (uint)UInt32.Parse(str);//TYPE_AnyUint32
+								prop.Data = UInt32.Parse(str);//TYPE_AnyUint32
 							break;
 					}
 					m_properties.Add(prop);

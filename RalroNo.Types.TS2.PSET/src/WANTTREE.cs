@@ -310,7 +310,7 @@ namespace RalroNo.Types.TS2
 				
 				// Children are read by position: [0] the property set, [1] the node tree, [2] the
 				// comment. Fewer than three, or any extra node before them, breaks this layout.
-				XmlNodeList properties = (XmlNodeList)root.ChildNodes;
+				XmlNodeList properties = root.ChildNodes;
 			// If the first child is not the property set, id and folder keep their current values,
 			// but [1] and [2] are still read.
 			if (properties[0].Name == "cGZPropertySetString")

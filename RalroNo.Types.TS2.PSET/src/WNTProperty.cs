@@ -82,7 +82,7 @@ namespace RalroNo.Types.TS2
                 if (el.HasAttribute("key") && el.HasAttribute("type"))
                 {
                     m_name = el.Attributes["key"].Value;
-                    String dataType = (el.Attributes["type"].Value as String).ToLower();
+                    String dataType = el.Attributes["type"].Value.ToLower();
                 
                     //handle type parsing
                     dataType = dataType.ToLower();

@@ -114,7 +114,7 @@ namespace RalroNo.Types.TS2
 		{
 			XmlDocument doc = baseNode.OwnerDocument;
 			m_doc = doc;
-			XmlElement node = (XmlElement)doc.CreateElement( "cGZPropertySetString" );
+			XmlElement node = doc.CreateElement( "cGZPropertySetString" );
 
 			XmlComment comment = doc.CreateComment( "Want name is " + this.m_Name );
 			node.AppendChild( comment );

@@ -140,8 +140,8 @@ namespace RalroNo.Types.TS2.SceneGraph
 		{
 			// Both header words are written as the same fixed constant, not as the values read, so
 			// a round trip rewrites them whatever the source held.
-			bw.Write(297403888u);
-			bw.Write(297403888u);
+			bw.Write(ANIMBlock.filler);
+			bw.Write(ANIMBlock.filler);
 			// Field order must stay the same as in Load, float then byte, or every later field
 			// shifts.
 			bw.Write(m_unk01);

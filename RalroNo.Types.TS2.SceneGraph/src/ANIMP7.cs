@@ -60,11 +60,11 @@ namespace RalroNo.Types.TS2.SceneGraph
 		{
 			// Save writes the fixed constant, not the value that was read, so both header words
 			// come out the same on every save.
-			bw.Write(297403888u);	// 1st Block_Index
+			bw.Write(ANIMBlock.filler);	// 1st Block_Index
 			bw.Write(m_unk1);
 			bw.Write(m_unk2);
 			bw.Write(m_unk3);
-			bw.Write(297403888u); // 2nd Block_Index
+			bw.Write(ANIMBlock.filler); // 2nd Block_Index
 		}
 	}
 

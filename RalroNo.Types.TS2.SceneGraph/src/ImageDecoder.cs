@@ -484,7 +484,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 				}
 		    }
 
-		    return ((int)nearIndex & 0x3);
+		    return (nearIndex & 0x3);
 		}
 
 		private static double ColorDistance(Color table, Color test)

@@ -92,7 +92,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			{
 				// The count written above comes from Reps, so every entry is saved exactly once
 				// and in list order.
-				ExtensionRep er = m_reps[i] as ExtensionRep;
+				ExtensionRep er = m_reps[i];
 				er.Save(bw);
 			}
 			

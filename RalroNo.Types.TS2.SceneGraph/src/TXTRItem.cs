@@ -60,7 +60,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			TXTRElement item = (TXTRElement)m_items[mip];
 			if (item.DataType == 0)
 			{
-				bmp = new Bitmap((int)wid, (int)hgt, fmt);
+				bmp = new Bitmap(wid, hgt, fmt);
 				if (item.Image == null)
 				{
 					//decode image

@@ -85,10 +85,10 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		internal void Save(BinaryWriter bw)
 		{
-			bw.Write((short)m_unk1);
+			bw.Write(m_unk1);
 			// The header count comes from Entries.Count, and EntryCount is updated to match.
 			m_entrycount = m_s4entries.Count;
-			bw.Write((int)m_entrycount);
+			bw.Write(m_entrycount);
 
 			for (int i=0; i<m_s4entries.Count; i++)
 			{

@@ -265,14 +265,14 @@ namespace RalroNo.Types.TS2
 		protected virtual void Encode()
 		{
 			System.IO.MemoryStream outstream = new System.IO.MemoryStream();
-			System.IO.BinaryWriter outreader = new System.IO.BinaryWriter(outstream);
+			System.IO.BinaryWriter outwriter = new System.IO.BinaryWriter(outstream);
 
 			// Writes the same 14-byte layout Decode reads: three int32 values, then an int16.
-			outreader.Write((int)m_typeid);
-			outreader.Write((int)m_version);
-			outreader.Write((int)m_nullvar);
-			outreader.Write((short)m_unk1);
-			outreader.Flush();
+			outwriter.Write(m_typeid);
+			outwriter.Write(m_version);
+			outwriter.Write(m_nullvar);
+			outwriter.Write(m_unk1);
+			outwriter.Flush();
 			rawData = outstream.ToArray();
 		}
 		#endregion

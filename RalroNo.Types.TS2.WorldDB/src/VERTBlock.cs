@@ -288,8 +288,8 @@ namespace RalroNo.Types.TS2.WorldDB
 			// Layout is an Int32, two 4-byte floats, then a UInt32, little-endian. Save writes the
 			// same order.
 			m_Unk1 = br.ReadInt32();
-			m_Unk2 = (float)br.ReadSingle();
-			m_Unk3 = (float)br.ReadSingle();
+			m_Unk2 = br.ReadSingle();
+			m_Unk3 = br.ReadSingle();
 			m_Unk4 = br.ReadUInt32();
 		}
 

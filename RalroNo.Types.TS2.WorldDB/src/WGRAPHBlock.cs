@@ -271,7 +271,7 @@ namespace RalroNo.Types.TS2.WorldDB
 		{
 			WGRAPHEntryACollection c = new WGRAPHEntryACollection();
 			for (int i = 0; i < List.Count; i++)
-				c.Add((WGRAPHEntryA)this[i]);
+				c.Add(this[i]);
 			return c;
 		}
 	}
@@ -401,7 +401,7 @@ namespace RalroNo.Types.TS2.WorldDB
 		{
 			WGRAPHEntryBCollection c = new WGRAPHEntryBCollection();
 			for (int i = 0; i < List.Count; i++)
-				c.Add((WGRAPHEntryB)this[i]);
+				c.Add(this[i]);
 			return c;
 		}
 	}
@@ -497,7 +497,7 @@ namespace RalroNo.Types.TS2.WorldDB
 		{
 			WGRAPHEntryCCollection c = new WGRAPHEntryCCollection();
 			for (int i = 0; i < List.Count; i++)
-				c.Add((WGRAPHEntryC)this[i]);
+				c.Add(this[i]);
 			return c;
 		}
 	}

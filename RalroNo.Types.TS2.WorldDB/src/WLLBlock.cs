@@ -118,7 +118,7 @@ namespace RalroNo.Types.TS2.WorldDB
 		{
 			WLLEntryCollection c = new WLLEntryCollection();
 			for (int i = 0; i < List.Count; i++)
-				c.Add((WLLEntry)this[i]);
+				c.Add(this[i]);
 			return c;
 		}
 	}
