@@ -546,7 +546,6 @@ namespace RalroNo.Plugins.TS2.Charred
 			m_ghostPassWalls = ((m_owner.m_pdat.Entry.GhostFlags & 0x4) == 0x4);
 			m_ghostPassPeople = ((m_owner.m_pdat.Entry.GhostFlags & 0x8) == 0x8);
 			m_ghostIgnoreTravel = ((m_owner.m_pdat.Entry.GhostFlags & 0x10) == 0x10);
-			// Each cast to ushort keeps only the low 16 bits of a wider value.
 			m_lingeringHouse = m_owner.m_pdat.Entry.LingeringHouseNum;
 
 			m_lifeStage = m_owner.m_pdat.Entry.LifeStage.Current;

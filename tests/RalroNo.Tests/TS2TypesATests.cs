@@ -9,9 +9,9 @@ using static RalroNo.Tests.Build;
 namespace RalroNo.Tests
 {
 	/// <summary>
-	/// The TS2 type libraries AUS, PDAT, PSET, SPR2, LOT and NGBH: each registered format, saved by its encoder into a TS2 package
-	/// written with DatFile, opens through the type factory as its class with its fields, and saves
-	/// back to the same bytes.
+	/// The TS2 type libraries AUS, PDAT, PSET, SPR2, LOT and NGBH: each registered format, saved by
+	/// its encoder into a TS2 package written with DatFile, opens through the type factory as its
+	/// class with its fields, and saves back to the same bytes.
 	/// </summary>
 	public class TS2TypesATests : PackageTypeTests
 	{
