@@ -12,9 +12,28 @@ using DraleRen.Forms;
 using RalroNo.DBPF.IO;
 using RalroNo.Plugins;
 using RalroNo.Types.TS2;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: Xunit.TestFramework("RalroNo.Tests.ProgramFolderFramework", "RalroNo.Tests")]
 
 namespace RalroNo.Tests
 {
+	/// <summary>
+	/// Loads the type libraries and plug-ins into the tests' domain before any test runs, as the program
+	/// does at its start. The factory and plug-in manager load them by path (types\, plugins\), and the
+	/// tests bind to them by name. Mono shares a library's image between domains, so once a program
+	/// domain of another test has loaded it by path, a test that bound it by name first would hold a
+	/// second copy of its classes, and the objects the factory makes would not cast to them.
+	/// </summary>
+	public class ProgramFolderFramework : XunitTestFramework
+	{
+		public ProgramFolderFramework(IMessageSink sink) : base(sink)
+		{
+			Build.UseProgramFolder();
+		}
+	}
+
 	/// <summary>The program folder the build lays out (build/), which the tests run against.</summary>
 	static class Build
 	{
@@ -35,7 +54,7 @@ namespace RalroNo.Tests
 			Directory.CreateDirectory(d);
 			return d + "/";
 		}
-			/// <summary>Points the type factory at the program folder (it reads config\ and types\ there) and initializes it.</summary>
+		/// <summary>Points the type factory at the program folder (it reads config\ and types\ there) and initializes it.</summary>
 		public static void UseTypeFactory()
 		{
 			typeof(DatFileTypeClassFactory).GetField("m_basePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DatFileTypeClassFactory.Instance, Dir);
