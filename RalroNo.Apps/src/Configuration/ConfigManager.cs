@@ -188,9 +188,10 @@ namespace RalroNo.Apps.Configuration
                     filesElem = m_doc.CreateElement("recentfiles");
                     root.AppendChild(filesElem);
                 }
-                // Throws if the file had no recentfiles element at load time, since the section
+                // Skipped if the file had no recentfiles element at load time, since the section
                 // object was never created.
-                m_mruCfg.Save(filesElem, m_doc);
+                if(m_mruCfg!=null)
+                    m_mruCfg.Save(filesElem, m_doc);
                 filesElem=null;
                 XmlElement exceptElem = (XmlElement)root.GetElementsByTagName("exceptions")[0];
                 if(exceptElem==null)
@@ -198,9 +199,10 @@ namespace RalroNo.Apps.Configuration
                     exceptElem = m_doc.CreateElement("exceptions");
                     root.AppendChild(exceptElem);
                 }
-                // Throws if the file had no exceptions element at load time, since the section
+                // Skipped if the file had no exceptions element at load time, since the section
                 // object was never created.
-                m_errHandleCfg.Save(exceptElem, m_doc);
+                if(m_errHandleCfg!=null)
+                    m_errHandleCfg.Save(exceptElem, m_doc);
                 exceptElem=null;
                 m_doc.Save(m_cfgPath);
             }
