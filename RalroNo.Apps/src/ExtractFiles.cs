@@ -69,7 +69,7 @@ namespace RalroNo.Apps
 			// 
 			// rdoSubdirGID
 			// 
-			this.rdoSubdirGID.Location = new System.Drawing.Point(8, 200);
+			this.rdoSubdirGID.Location = new System.Drawing.Point(0, 24);
 			this.rdoSubdirGID.Name = "rdoSubdirGID";
 			this.rdoSubdirGID.Size = new System.Drawing.Size(376, 24);
 			this.rdoSubdirGID.TabIndex = 8;
@@ -77,7 +77,7 @@ namespace RalroNo.Apps
 			// 
 			// rdoSubdirTID
 			// 
-			this.rdoSubdirTID.Location = new System.Drawing.Point(8, 176);
+			this.rdoSubdirTID.Location = new System.Drawing.Point(0, 0);
 			this.rdoSubdirTID.Name = "rdoSubdirTID";
 			this.rdoSubdirTID.Size = new System.Drawing.Size(376, 24);
 			this.rdoSubdirTID.TabIndex = 7;
@@ -215,8 +215,12 @@ namespace RalroNo.Apps
 			this.Controls.Add(this.chkCrossDBPF);
 			this.Controls.Add(this.btnOutput);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.rdoSubdirGID);
-			this.Controls.Add(this.rdoSubdirTID);
+			System.Windows.Forms.Panel pnlSubdir = new System.Windows.Forms.Panel();
+			pnlSubdir.Location = new System.Drawing.Point(8, 176);
+			pnlSubdir.Size = new System.Drawing.Size(376, 48);
+			pnlSubdir.Controls.Add(this.rdoSubdirGID);
+			pnlSubdir.Controls.Add(this.rdoSubdirTID);
+			this.Controls.Add(pnlSubdir);
 			this.Controls.Add(this.chkSaveTGI);
 			this.DockPadding.All = 5;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
