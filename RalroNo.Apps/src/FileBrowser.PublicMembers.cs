@@ -467,8 +467,9 @@ namespace RalroNo.Apps {
 					try {
 						// FilterIndex is 1-based, so it is shifted by one to index the configured
 						// types.
-						FileType ft = types[sfd.FilterIndex-1];
-						nDat.GameName = ft.gamename;
+						FileType ft = (types != null && sfd.FilterIndex <= types.Length) ? types[sfd.FilterIndex-1] : null;
+						if (ft != null)
+							nDat.GameName = ft.gamename;
 						if (nDat.GameName == "TS2")
 							nDat.Create(sfd.FileName, 1, 1, (uint)DatIndexSubType.LONG);
 						else if (nDat.GameName == "SC4")
@@ -488,7 +489,8 @@ namespace RalroNo.Apps {
 						}
 						nDat.Save();
 						m_curSpace.DatFiles.Add(nDat);
-					} catch {
+					} catch (Exception x) {
+						MessageBox.Show(this, x.Message, "Save Marked As");
 						nDat.Close();
 						nDat = null;
 					}
@@ -522,15 +524,16 @@ namespace RalroNo.Apps {
 				ofd.Filter = filter + "All Files (*.*)|*.*";
 				ofd.FilterIndex = defindex;
 				ofd.DefaultExt = defext;
-				ofd.Multiselect = true;
+				ofd.Multiselect = false;
 				ofd.DereferenceLinks = true;
 				ofd.DefaultExt = defext;
 
 				if (ofd.ShowDialog(this) == DialogResult.OK) {
 					DatFile nDat = new DatFile();
 					try {
-						FileType ft = types[ofd.FilterIndex-1];
-						nDat.GameName = ft.gamename;
+						FileType ft = (types != null && ofd.FilterIndex <= types.Length) ? types[ofd.FilterIndex-1] : null;
+						if (ft != null)
+							nDat.GameName = ft.gamename;
 						nDat.Load(ofd.FileName);
 						// Load is waited on here because the entries below are added to the loaded
 						// archive.
@@ -547,7 +550,8 @@ namespace RalroNo.Apps {
 						}
 						nDat.Save();
 						m_curSpace.DatFiles.Add(nDat);
-					} catch {
+					} catch (Exception x) {
+						MessageBox.Show(this, x.Message, "Append Marked To");
 						nDat.Close();
 						nDat = null;
 					}
