@@ -523,9 +523,11 @@ namespace RalroNo.Apps
                 // The node icon is swapped to image 11 while the search runs and restored from
                 // imgIndex afterward. It is re-set inside each loop, presumably because the
                 // DoEvents pumping can let other handlers change it.
-                int imgIndex = this.m_curTreeNode.ImageIndex;
-                this.m_curTreeNode.ImageIndex = 11;
-                this.m_curTreeNode.SelectedImageIndex = 11;
+                TreeNode node = this.m_curTreeNode;
+                DatFile dat = this.m_curDat;
+                int imgIndex = node.ImageIndex;
+                node.ImageIndex = 11;
+                node.SelectedImageIndex = 11;
 
                 this.listFiles2.Items.Clear();
                 this.listFiles2.BeginUpdate();
@@ -536,16 +538,16 @@ namespace RalroNo.Apps
 
 
                 int index = -1;
-                int count = this.m_curDat.Index.Count;
+                int count = dat.Index.Count;
                 // The buffer is sized to the worst case where every entry matches. It is trimmed
                 // after the loop.
-                this.searchResults = new int[count];
+                int[] results = new int[count];
 
-                DatFileProgressEventArgs e = new DatFileProgressEventArgs(this.m_curDat, this.m_curDat.State, 0, count);
-                this.UpdateProgress(this.m_curDat, e.Progress, e.MaxProgress, false);
+                DatFileProgressEventArgs e = new DatFileProgressEventArgs(dat, dat.State, 0, count);
+                this.UpdateProgress(dat, e.Progress, e.MaxProgress, false);
 
-                DatIndex lst = this.m_curDat.Index;
-                DatSubFileCollection dscol = m_curDat.Files;
+                DatIndex lst = dat.Index;
+                DatSubFileCollection dscol = dat.Files;
 
                 // BaseBinary chooses hex-byte pattern matching. Otherwise criteria are matched as
                 // ASCII text. Both branches apply the same name and ID filters first.
@@ -553,8 +555,8 @@ namespace RalroNo.Apps
                     timer.Start();
                     for (int i = 0; i < count; i++) {
 
-                        this.m_curTreeNode.ImageIndex = 11;
-                        this.m_curTreeNode.SelectedImageIndex = 11;
+                        node.ImageIndex = 11;
+                        node.SelectedImageIndex = 11;
 
                         DatIndexEntry entry = lst[i];
                         DatSubFile file = dscol[entry.SubFileID];
@@ -698,7 +700,7 @@ namespace RalroNo.Apps
 
 									if (found) {
 										index++;
-										this.searchResults[index] = i;
+										results[index] = i;
 										break;
 									}
 								}
@@ -718,7 +720,7 @@ namespace RalroNo.Apps
 						}
 
 						e.Progress = i;
-						this.UpdateProgress(this.m_curDat, e.Progress, e.MaxProgress, false);
+						this.UpdateProgress(dat, e.Progress, e.MaxProgress, false);
 						Application.DoEvents();
 						
                     }
@@ -731,8 +733,8 @@ namespace RalroNo.Apps
 
                     for (int i = 0; i < count; i++) {
 						
-                        this.m_curTreeNode.ImageIndex = 11;
-                        this.m_curTreeNode.SelectedImageIndex = 11;
+                        node.ImageIndex = 11;
+                        node.SelectedImageIndex = 11;
 
                         DatIndexEntry entry = lst[i];
                         DatSubFile file = dscol[entry.SubFileID];
@@ -838,7 +840,7 @@ namespace RalroNo.Apps
                                     // comparison, not byte-exact matching.
                                     if (rawstring.IndexOf(crit, start, l) > -1) {
                                         index++;
-                                        this.searchResults[index] = i;
+                                        results[index] = i;
                                         break;
                                     }
                                 }
@@ -858,28 +860,28 @@ namespace RalroNo.Apps
                         }
 
                         e.Progress = i;
-                        this.UpdateProgress(this.m_curDat, e.Progress, e.MaxProgress, false);
+                        this.UpdateProgress(dat, e.Progress, e.MaxProgress, false);
                         Application.DoEvents();
                     }
 
                     timer.Stop();
                 }
 
-                this.DatFile_Loaded(null, new DatFileEventArgs(this.m_curDat, this.m_curDat.State));
+                this.DatFile_Loaded(null, new DatFileEventArgs(dat, dat.State));
 				
-				this.m_curTreeNode.ImageIndex = imgIndex;
-				this.m_curTreeNode.SelectedImageIndex = imgIndex;
+				node.ImageIndex = imgIndex;
+				node.SelectedImageIndex = imgIndex;
 
 				// The entry count is index + 1 because index is the last written slot. It stays -1
 				// when nothing matched, which gives an empty array rather than null. The full-size
 				// buffer from the start of the search is trimmed to the matches.
 				int[] s = new int[index + 1];
-                Array.Copy(this.searchResults, 0, s, 0, s.Length);
-                this.searchResults = s;
+                Array.Copy(results, 0, s, 0, s.Length);
+                if (dat == this.m_curDat) this.searchResults = s;
 
                 this.listFiles2.EndUpdate();
                 this.UpdateListing(this.m_curDat, null);
-                this.ResetProgress(this.m_curDat);
+                this.ResetProgress(dat);
             }
             else {
                 this.searchResults = null;
