@@ -177,6 +177,9 @@ namespace RalroNo.Apps
 			{
 				mnuListCompressed.Checked = !mnuListCompressed.Checked;
 				RalroNo.DBPF.IO.DatFile file = m_curFile.ParentDatFile;
+				RalroNo.DBPF.IO.DatIndexEntry index = file.Index[m_curFile.IndexID];
+				index.Compressed = mnuListCompressed.Checked;
+				file.Index[m_curFile.IndexID] = index;
 				ExtendedListSubItem subitem = listFiles2.Items[listFiles2.SelectedIndex].SubItems[6];
 				subitem.ControlValue = mnuListCompressed.Checked;
 				((RalroNo.DBPF.IO.IFileStats)m_curFile.FileObject).IsCompressed = mnuListCompressed.Checked;
