@@ -477,14 +477,21 @@ namespace RalroNo.Apps
 
 		public uint GroupID
 		{
-			// Parsed as decimal, so text such as 0x1F throws FormatException. A value above
+			// Parsed as decimal, or as hex when prefixed with 0x. A value above
 			// uint.MaxValue throws OverflowException. An empty box gives 0.
-			get { if ( txtSelGroupID.Text != "" ) return uint.Parse(txtSelGroupID.Text); else return 0; }
+			get { if ( txtSelGroupID.Text != "" ) return ParseID(txtSelGroupID.Text); else return 0; }
 		}
 
 		public uint InstanceID
 		{
-			get { if ( txtSelInstanceID.Text != "" ) return uint.Parse(txtSelInstanceID.Text); else return 0; }
+			get { if ( txtSelInstanceID.Text != "" ) return ParseID(txtSelInstanceID.Text); else return 0; }
+		}
+
+		private static uint ParseID(string text)
+		{
+			if ( text.StartsWith("0x") || text.StartsWith("0X") )
+				return uint.Parse(text.Substring(2), System.Globalization.NumberStyles.HexNumber);
+			return uint.Parse(text);
 		}
 
 		public bool OverwriteExisting
