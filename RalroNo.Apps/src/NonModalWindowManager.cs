@@ -79,7 +79,7 @@ namespace RalroNo.Apps
             window.Tag = !permanent;
             window.Closed += new EventHandler(window_Closed);
             // ListDictionary.Add throws on a duplicate name, so each name can be registered only
-            // once.
+            // once while its window is held.
             m_winDict.Add(name, window);
         }
 
@@ -93,8 +93,11 @@ namespace RalroNo.Apps
 
 			if ((bool)form.Tag)
 			{
-				// This clears only the local variable, so the dictionary keeps its reference to
-				// the closed form.
+				// Drop the dictionary's reference to the closed form so its name is free again.
+				object key = null;
+				foreach (System.Collections.DictionaryEntry entry in m_winDict)
+					if (entry.Value == form) key = entry.Key;
+				if (key != null) m_winDict.Remove(key);
 				form = null;
 			}
 		}
