@@ -37,6 +37,8 @@ namespace RalroNo.Apps
                 a.TypeID1 == b.TypeID1 && a.TypeID2 == b.TypeID2 &&
                 a.GroupID1 == b.GroupID1 && a.GroupID2 == b.GroupID2 &&
                 a.InstanceID1 == b.InstanceID1 && a.InstanceID2 == b.InstanceID2 &&
+                a.ResourceID1 == b.ResourceID1 && a.ResourceID2 == b.ResourceID2 &&
+                a.BaseBinary == b.BaseBinary && a.UseGroupEntryNames == b.UseGroupEntryNames &&
                 a.TIDRange == b.TIDRange && a.GIDRange == b.GIDRange && a.IIDRange == b.IIDRange && a.RIDRange == b.RIDRange &&
                 a.UseTIDs == b.UseTIDs && a.UseGIDs == b.UseGIDs && a.UseIIDs == b.UseIIDs && a.UseRIDs == b.UseRIDs)
                 return true;
@@ -53,6 +55,8 @@ namespace RalroNo.Apps
                 a.TypeID1 == b.TypeID1 && a.TypeID2 == b.TypeID2 &&
                 a.GroupID1 == b.GroupID1 && a.GroupID2 == b.GroupID2 &&
                 a.InstanceID1 == b.InstanceID1 && a.InstanceID2 == b.InstanceID2 &&
+                a.ResourceID1 == b.ResourceID1 && a.ResourceID2 == b.ResourceID2 &&
+                a.BaseBinary == b.BaseBinary && a.UseGroupEntryNames == b.UseGroupEntryNames &&
                 a.TIDRange == b.TIDRange && a.GIDRange == b.GIDRange && a.IIDRange == b.IIDRange && a.RIDRange == b.RIDRange &&
                 a.UseTIDs == b.UseTIDs && a.UseGIDs == b.UseGIDs && a.UseIIDs == b.UseIIDs && a.UseRIDs == b.UseRIDs)
                 return false;
