@@ -58,6 +58,9 @@ namespace RalroNo.Apps {
 		public static bool operator==(ReSearchSettings a, ReSearchSettings b) {
 			if (
 				a.GroupNames.Count == b.GroupNames.Count &&
+				a.ResourceID1 == b.ResourceID1 &&
+				a.ResourceID2 == b.ResourceID2 &&
+				a.UseGroupEntryNames == b.UseGroupEntryNames &&
 				a.EntryNames.Count == b.EntryNames.Count &&
 				a.TypeID1 == b.TypeID1 &&
 				a.TypeID2 == b.TypeID2 &&
@@ -89,6 +92,9 @@ namespace RalroNo.Apps {
 		public static bool operator!=(ReSearchSettings a, ReSearchSettings b) {
 			if (
 				a.GroupNames.Count == b.GroupNames.Count &&
+				a.ResourceID1 == b.ResourceID1 &&
+				a.ResourceID2 == b.ResourceID2 &&
+				a.UseGroupEntryNames == b.UseGroupEntryNames &&
 				a.EntryNames.Count == b.EntryNames.Count &&
 				a.TypeID1 == b.TypeID1 &&
 				a.TypeID2 == b.TypeID2 &&
