@@ -202,7 +202,7 @@ namespace RalroNo.Apps
 		public void Update(string Step, string SubStep, float Percent)
 		{
 			// Percent is a fraction, not a percentage: with Maximum 100, 0.25 gives 25.
-			progress.Value = progress.Maximum * Percent;
+			progress.Value = (int)(progress.Maximum * Percent);
 			lblStep.Text = Step;
 			lblSubStep.Text = SubStep;
 			// This calls the parameterless Control.Update and not this method. It repaints now,
