@@ -38,9 +38,9 @@ namespace RalroNo.Apps
 		}
 
 		/// <summary>
-		/// The items array is ignored, so no submenu items are added by this overload.
+		/// The items array is passed to the base and added as submenu items.
 		/// </summary>
-		public TaggedMenuItem(string text, MenuItem[] items) : base(text)
+		public TaggedMenuItem(string text, MenuItem[] items) : base(text, items)
 		{
 		}
 
