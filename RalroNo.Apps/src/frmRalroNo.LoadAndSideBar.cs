@@ -465,6 +465,7 @@ namespace RalroNo.Apps
             // ends it.
             do
             {
+                execute = false;
                 if (tool.ConfigureTool() == ToolResult.Success)
                 {
                     switch (tool.ExecuteTool())
@@ -553,6 +554,7 @@ namespace RalroNo.Apps
                 // ConfigureTool, anything else ends the loop.
                 do
                 {
+                    execute = false;
                     if (tool.ConfigureTool() == ToolResult.Success)
                     {
                         switch (tool.ExecuteTool())
