@@ -213,9 +213,9 @@ namespace RalroNo.DBPF
 			uSize = (data[2 + pad] << 16) + (data[3 + pad] << 8) + data[4 + pad];
 			offset = 5 + pad;
 			indOut = 0;
-			// With the low flag bit set, the stream body starts at offset 8 instead.
+			// With the low flag bit set, the stream body starts at offset 8 after any length prefix instead.
 			if((data[pad] & 0x1) > 0)
-				offset = 8;
+				offset = 8 + pad;
 			
 			try
 			{
