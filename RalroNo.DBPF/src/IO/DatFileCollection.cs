@@ -184,6 +184,9 @@ namespace RalroNo.DBPF.IO
 		public void Insert(int index, DatFile dat)
 		{
 			if ( disposed ) throw new ObjectDisposedException("DatFileCollection");
+			dat.IndexProcessingEnded+=new DatFileEventHandler(dat_IndexProcessingEnded);
+			if ( !dat.IsLoaded ) m_notLoadedCount++;
+			OnAdded(dat);
 			List.Insert(index, dat);
 		}
 			
