@@ -129,10 +129,10 @@ namespace RalroNo.DBPF.IO
 					if( el.GetElementsByTagName( "class" ) != null )
 					{
 						// GetElementsByTagName never returns null, so the check above always
-						// passes; this cast and the HasAttribute call need at least one class
-						// element under the definition.
+						// passes; a definition with no class element keeps the default class
+						// name and library path.
 						XmlElement classElement = (XmlElement) el.GetElementsByTagName( "class" )[ 0 ];
-						if( classElement.HasAttribute( "qualifiedname" ) && classElement.HasAttribute( "library" ) )
+						if( classElement != null && classElement.HasAttribute( "qualifiedname" ) && classElement.HasAttribute( "library" ) )
 						{
 							this.m_qualName = classElement.Attributes[ "qualifiedname" ].Value;
 							this.m_asmPath = classElement.Attributes[ "library" ].Value;
