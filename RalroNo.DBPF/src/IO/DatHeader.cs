@@ -254,20 +254,13 @@ namespace RalroNo.DBPF.IO
 		/// </summary>
 		public void SetFlag( bool flagged, int flag )
 		{
-			// The mask is built from two shifted all-ones words whose sum is applied to m_flags;
-			// the result depends on both shifts together, so check any change with a few bit
-			// positions.
-			uint	a = 0xFFFFFFFF ;
-			a <<= flag ;
-
-			uint	b = 0xFFFFFFFF ;
-			b >>= ( 32 - ( flag - 1 ) ) ;
-
-			a += b ;
+			// The mask has every bit set except the one at position flag; it is applied to
+			// m_flags to clear that bit, and its complement sets it.
+			uint	a = ~( 1u << flag ) ;
 			m_flags &= a ;
 
 			if ( flagged == true )
-				m_flags |= a ;
+				m_flags |= ~a ;
 		}
 
 		/// <summary>
@@ -794,6 +787,9 @@ namespace RalroNo.DBPF.IO
 		internal void Clear( ) 
 		{ 				
 			m_entries = new DatIndexEntry [ 0 ] ;
+			m_count = 0 ;
+			m_capacity = 0 ;
+			m_locList.Clear() ;
 		}
 
 		/// <summary>
@@ -883,8 +879,8 @@ namespace RalroNo.DBPF.IO
 		/// </summary>
 		private void ShiftAndRemove( int index ) 
 		{
-			// The last slot is left null after the shift. The location list is not updated here,
-			// so its stored positions after index now point one entry too far.
+			// The last slot is left null after the shift. The location list drops the removed
+			// entry and its stored positions after index move down by one.
 			DatIndexEntry[]	tmp = new DatIndexEntry[ m_capacity ] ;
 
 			// Copy all the items up to the one to be removed.
@@ -895,6 +891,17 @@ namespace RalroNo.DBPF.IO
 
 			// Shift the copied array to the DatIndex and decrement the count.
 			m_entries = tmp ;
+
+			int locPos = m_locList.IndexOfValue( index ) ;
+			if ( locPos >= 0 )
+				m_locList.RemoveAt( locPos ) ;
+
+			for ( int i = 0; i < m_locList.Count; i++ )
+			{
+				int pos = ( int ) m_locList.GetByIndex( i ) ;
+				if ( pos > index )
+					m_locList.SetByIndex( i, pos - 1 ) ;
+			}
 
 			m_count-- ;
 		}
