@@ -116,7 +116,9 @@ namespace RalroNo.DBPF.IO
 					s			= s.Substring(0,4);
 				else if(s.Length < 4)
 					s			= s.PadRight(4,'_');
-				TypeID			= BitConverter.ToUInt32(Encoding.ASCII.GetBytes(s),0);
+				byte[] b		= Encoding.ASCII.GetBytes(s);
+				Array.Reverse(b);
+				TypeID			= BitConverter.ToUInt32(b,0);
 			}//*** set
 		}//*** TypeCode
 		
@@ -276,6 +278,8 @@ namespace RalroNo.DBPF.IO
 			return GenerateGUID(GUIDGenMethod.Maxis);
 		}//*** GenerateGUIDNumber()
 
+		private static Random m_rand = new Random();
+
 		public static uint GenerateGUID(GUIDGenMethod method)
 		{
 			switch(method)
@@ -283,7 +287,7 @@ namespace RalroNo.DBPF.IO
 				//*** Safe method
 				case GUIDGenMethod.Maxis:
 					//*** Generate key
-					Random r		= new Random();
+					Random r		= m_rand;
 
 					//*** Counter
 					long g			= 0;
