@@ -247,7 +247,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.tidRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -268,7 +268,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.gidRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -286,7 +286,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.iidRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -305,7 +305,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.ridRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -334,7 +334,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     // When tid1 is "*", start keeps whatever TGIMapping.Empty
@@ -346,13 +346,13 @@ namespace RalroNo.Plugins
 								{
                                     val = _el.Attributes["tid2"].Value;
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     // The high value is parsed the same way as the low one. For
                                     // example, tid1="0x10" with tid2="0x1F" gives the range
                                     // 16..31.
-                                    map.tidRange.end = uint.Parse(val, NumberStyles.HexNumber);
+                                    map.tidRange.end = val == "*" ? IDRange.Full.end : uint.Parse(val, NumberStyles.HexNumber);
 								}
 								else
 									map.tidRange.end = map.tidRange.start;
@@ -371,7 +371,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.gidRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -380,10 +380,10 @@ namespace RalroNo.Plugins
 								{
                                     val = _el.Attributes["gid2"].Value;
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
-                                    map.gidRange.end = uint.Parse(val, NumberStyles.HexNumber);
+                                    map.gidRange.end = val == "*" ? IDRange.Full.end : uint.Parse(val, NumberStyles.HexNumber);
 								}
 								else
 									map.gidRange.end = map.gidRange.start;
@@ -402,7 +402,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.iidRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -411,10 +411,10 @@ namespace RalroNo.Plugins
 								{
                                     val = _el.Attributes["iid2"].Value;
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
-                                    map.iidRange.end = uint.Parse(val, NumberStyles.HexNumber);
+                                    map.iidRange.end = val == "*" ? IDRange.Full.end : uint.Parse(val, NumberStyles.HexNumber);
                                 }
 								else
 									map.iidRange.end = map.iidRange.start;
@@ -431,7 +431,7 @@ namespace RalroNo.Plugins
                                 if (val != "*")
                                 {
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
                                     map.ridRange.start = uint.Parse(val, NumberStyles.HexNumber);
@@ -440,10 +440,10 @@ namespace RalroNo.Plugins
 								{
                                     val = _el.Attributes["rid2"].Value;
                                     //cut off the 0x
-                                    if (val[1] == 'x' || val[1] == 'X')
+                                    if (val.Length > 1 && (val[1] == 'x' || val[1] == 'X'))
                                         val = val.Substring(2, val.Length - 2);
 
-                                    map.ridRange.end = uint.Parse(val, NumberStyles.HexNumber);
+                                    map.ridRange.end = val == "*" ? IDRange.Full.end : uint.Parse(val, NumberStyles.HexNumber);
 								}
 								else
 									map.ridRange.end = map.ridRange.start;
