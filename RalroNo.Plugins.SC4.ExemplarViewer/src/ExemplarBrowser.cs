@@ -169,6 +169,7 @@ namespace RalroNo.Plugins.SC4
       this.treeCohorts.SelectedImageIndex = 2;
       this.treeCohorts.Size = new System.Drawing.Size(192, 342);
       this.treeCohorts.TabIndex = 0;
+      this.treeCohorts.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeExemplars_AfterSelect);
       // 
       // lblBrowse
       // 
@@ -387,7 +388,7 @@ namespace RalroNo.Plugins.SC4
 
     private void Filter_Click(object sender, EventArgs e)
     {
-      if(tabsBrowse.TabIndex == 0)
+      if(tabsBrowse.SelectedIndex == 0)
       {
         ExemplarFilter ef = new ExemplarFilter();
         
@@ -395,7 +396,7 @@ namespace RalroNo.Plugins.SC4
         {
         }
       }
-      else if(tabsBrowse.TabIndex == 1)
+      else if(tabsBrowse.SelectedIndex == 1)
       {
         CohortFilter cf = new CohortFilter();
 
