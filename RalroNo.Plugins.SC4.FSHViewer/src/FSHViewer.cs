@@ -159,8 +159,12 @@ namespace RalroNo.Plugins.SC4
 
 				this.m_fileObject = (FSH)this.m_selFile.FileObject; // Get a FSH based file object
 
-				// The stored bitmap index is not reset here, so a newly selected file opens at the
-				// index left from the previous file.
+				// The stored bitmap index and the spinner are reset here, so a newly selected file
+				// opens at its first bitmap.
+				this.m_selBitmapIndex = 0;
+				this.numBitmapIndex.ValueChanged -= new System.EventHandler(this.NumChange);
+				this.numBitmapIndex.Value = 1;
+				this.numBitmapIndex.ValueChanged += new System.EventHandler(this.NumChange);
 				this.PopulateViewer();
 			}
 		}
@@ -180,9 +184,9 @@ namespace RalroNo.Plugins.SC4
 		/// </summary>
 		private void PopulateViewer()
 		{
-			// This uses m_selBitmapIndex without a bounds check. It is 0 at construction and is
-			// only changed by NumChange after a range check. A file with no bitmaps would fail
-			// here.
+			// This uses m_selBitmapIndex without a bounds check. It is 0 at construction and for
+			// each newly selected file, and is otherwise only changed by NumChange after a range
+			// check. A file with no bitmaps would fail here.
 			FSHLib.BitmapItem currentBmp = (FSHLib.BitmapItem)this.m_fileObject.BaseFSH.Bitmaps[this.m_selBitmapIndex];
 			this.imgViewer.Image = currentBmp.Bitmap;
 			string imgTypeName;
