@@ -1096,8 +1096,8 @@ namespace RalroNo.Plugins.TS2
 		{
 			if(!flagInitialize)
 			{
-				// The list index is stored as the type, so choosing "Portal" stores 1.
-				head.Type = (byte)cboTreeType.SelectedIndex;
+				// The list index is stored as the type, except that choosing "Portal" stores 22.
+				head.Type = (byte)(cboTreeType.SelectedIndex == 1 ? 22 : cboTreeType.SelectedIndex);
 				bhav.Header = head;
 			}
 		}
@@ -1211,6 +1211,12 @@ namespace RalroNo.Plugins.TS2
 					// Handle regular instructions translation of error, true, false statements
 					if(valTrue < 0) valTrue += 1;
 					if(valFalse < 0) valFalse += 1;
+				}
+				else
+				{
+					// Other signatures store Error, True and False as 253, 255 and 254.
+					if(valTrue == 253) valTrue = -3; else if(valTrue == 255) valTrue = -2; else if(valTrue == 254) valTrue = -1;
+					if(valFalse == 253) valFalse = -3; else if(valFalse == 255) valFalse = -2; else if(valFalse == 254) valFalse = -1;
 				}
 
 				// The +3 offset skips the Error, True and False entries. For example, a target of
