@@ -292,7 +292,7 @@ namespace RalroNo.Plugins.TS2.Charred
         public int Add(Aspiration item)
         {
             // Doubles the capacity when full. After TrimToSize on an empty list the size is 0, and
-            // 0 * 2 is still 0, so the write below would throw IndexOutOfRangeException.
+            // Expand then grows it to one slot.
             if (m_count == m_size)
                 Expand();
 
@@ -434,7 +434,7 @@ namespace RalroNo.Plugins.TS2.Charred
         /// </summary>
         private void Expand()
         {
-            m_size = m_size * 2;
+            m_size = Math.Max(m_size * 2, 1);
 
             Aspiration[] temp = new Aspiration[m_size];
             Array.Copy(m_list, 0, temp, 0, m_count);
