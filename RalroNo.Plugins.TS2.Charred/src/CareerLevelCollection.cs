@@ -246,7 +246,7 @@ namespace RalroNo.Plugins.TS2.Charred
         {
             // Doubles capacity: 10, 20, 40 and so on. The first m_count items are copied into the
             // new array.
-            m_size = m_size * 2;
+            m_size = Math.Max(m_size * 2, 1);
             CareerLevel[] tempList = new CareerLevel[m_size];
             Array.Copy(m_list, 0, tempList, 0, m_count);
             m_list = tempList;
