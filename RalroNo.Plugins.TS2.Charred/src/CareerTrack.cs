@@ -215,7 +215,7 @@ namespace RalroNo.Plugins.TS2.Charred
         objSubFile.Load();
         BCON objBCON = (BCON)objSubFile.FileObject;
         for (int ii=0; ii < m_numLvls; ii++)
-          m_levels[ii].WorkDays = objBCON.Entries[ii+1].Value;
+          m_levels[ii+1].WorkDays = objBCON.Entries[ii+1].Value;
         objSubFile.Unload();
       }
 
@@ -234,7 +234,7 @@ namespace RalroNo.Plugins.TS2.Charred
         objSubFile.Load();
         BCON objBCON = (BCON)objSubFile.FileObject;
         for (int ii=0; ii < m_numLvls; ii++)
-          m_levels[ii].StartHour = objBCON.Entries[ii+1].Value;
+          m_levels[ii+1].StartHour = objBCON.Entries[ii+1].Value;
         objSubFile.Unload();
       }
 
@@ -257,8 +257,8 @@ namespace RalroNo.Plugins.TS2.Charred
           // The entry holds the shift length, not the clock hour; e.g. start 9 plus 8 gives end
           // 17. Needs StartHour already set above.
           int iEnd = objBCON.Entries[ii+1].Value;
-          iEnd += m_levels[ii].StartHour;
-          m_levels[ii].EndHour = iEnd;
+          iEnd += m_levels[ii+1].StartHour;
+          m_levels[ii+1].EndHour = iEnd;
         }
         objSubFile.Unload();
       }
@@ -278,7 +278,7 @@ namespace RalroNo.Plugins.TS2.Charred
         objSubFile.Load();
         BCON objBCON = (BCON)objSubFile.FileObject;
         for (int ii=0; ii < m_numLvls; ii++)
-          m_levels[ii].Salary = objBCON.Entries[ii+1].Value;
+          m_levels[ii+1].Salary = objBCON.Entries[ii+1].Value;
         objSubFile.Unload();
       }
 
@@ -297,7 +297,7 @@ namespace RalroNo.Plugins.TS2.Charred
         objSubFile.Load();
         BCON objBCON = (BCON)objSubFile.FileObject;
         for (int ii=0; ii < m_numLvls; ii++)
-          m_levels[ii].PTOTuning = objBCON.Entries[ii+1].Value;
+          m_levels[ii+1].PTOTuning = objBCON.Entries[ii+1].Value;
         objSubFile.Unload();
       }
 
