@@ -495,7 +495,7 @@ namespace RalroNo.Plugins.TS2.Charred
         private void Expand()
         {
             // Doubles capacity: 10, 20, 40 and so on.
-            m_size = m_size * 2;
+            m_size = Math.Max(m_size * 2, 1);
             Major[] tempList = new Major[m_size];
             Array.Copy(m_list, 0, tempList, 0, m_count);
             m_list = tempList;
