@@ -647,7 +647,7 @@ namespace RalroNo.Plugins.TS2.Charred
 				myLife.PassThroughPeople = chkLifePassPeople.Checked;
 				myLife.IgnoreTravelCosts = chkLifeIgnoreTravelCost.Checked;
 				// UInt16.Parse throws unless the text is hex in 0000..FFFF; the numeric boxes
-				// below must likewise hold decimal 0..65535.
+				// below keep their stored value unless they hold decimal 0..65535.
 				myLife.LingeringHouseNum = UInt16.Parse(txtLifeHouseNum.Text, System.Globalization.NumberStyles.HexNumber);
 				// Cleared first so that only the Young Adult entry (index 5) sets it again.
 				if(m_owner.m_EP1)
@@ -688,10 +688,25 @@ namespace RalroNo.Plugins.TS2.Charred
 						myLife.LifeStage = 0x00;
 						break;
 				}
-				myLife.DaysInStage = UInt16.Parse(txtLifeDaysLeft.Text);
-				myLife.DaysInLastStage = UInt16.Parse(txtLifeDaysInLastStage.Text);
-				myLife.StageDuration = UInt16.Parse(txtLifeStageDuration.Text);
+				myLife.DaysInStage = ParseDays(txtLifeDaysLeft.Text, myLife.DaysInStage);
+				myLife.DaysInLastStage = ParseDays(txtLifeDaysInLastStage.Text, myLife.DaysInLastStage);
+				myLife.StageDuration = ParseDays(txtLifeStageDuration.Text, myLife.StageDuration);
 				myLife.Save();
+			}
+		}
+		private static UInt16 ParseDays(string text, UInt16 current)
+		{
+			try
+			{
+				return UInt16.Parse(text);
+			}
+			catch (FormatException)
+			{
+				return current;
+			}
+			catch (OverflowException)
+			{
+				return current;
 			}
 		}
 		/// <summary>
