@@ -410,6 +410,7 @@ namespace RalroNo.Plugins.TS2.Charred
                 prgSimPopulate.Value = 0;
                 thumbSims.BeginUpdate();
                 thumbSims.Items.Clear();
+                m_curSimIndex = -1;
 
                 // load all Sim Character Packages first into memory and cache for lookup by GUID
                 FileInfo fileinfo = new FileInfo(m_owner.m_curHood.Path);
