@@ -401,6 +401,7 @@ namespace Ralrono.Plugins.TS2
 
 			// The version is shown as read and never checked, so every version is displayed.
 			txtversion.Text = croref.Version.ToString();
+			lstentries.Items.Clear();
 
 			// With no routes the entry list stays empty and only the group id and two unknown
 			// values are shown; grpreg can then never be made visible.
@@ -413,8 +414,7 @@ namespace Ralrono.Plugins.TS2
 			}
 			else
 			{
-				// Items are appended, never cleared, so setting another file on this control adds
-				// its entries after the previous ones.
+				// The list is cleared above, so it holds only the entries of the current file.
 				for( int i = 0; i < croref.Routes.Count; i++ )
 				{
 					CREGEntry r = croref.Routes[i];
