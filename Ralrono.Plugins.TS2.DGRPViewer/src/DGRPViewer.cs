@@ -163,13 +163,16 @@ namespace Ralrono.Plugins.TS2
 		DGRP m_fileObject;
 
 		/// <summary>
-		/// Appends entries without clearing lstentries first, so selecting a second file adds its
-		/// draw lists after those of the first one. List positions map one to one to dgrp.Images
+		/// Clears lstentries first, so selecting a second file replaces the draw lists of the
+		/// first one. List positions map one to one to dgrp.Images
 		/// indices.
 		/// </summary>
 		private void PopulateViewer()
 		{
 			DGRP dgrp = m_fileObject;
+			lstentries.Items.Clear();
+			grpimage.Visible = false;
+			grpsprite.Visible = false;
 			txtfilename.Text = dgrp.Filename;
 			for (int i = 0; i < dgrp.Images.Count; i++)
 			{
