@@ -650,11 +650,12 @@ namespace Ralrono.Plugins.TS2
 
             txthoroffset.Text = hoffset.ToString();
             txtveroffset.Text = voffset.ToString();
-            txthorwork.Text = header.ChartHeight.ToString();
-            txtverwork.Text = header.ChartWidth.ToString();
+            txthorwork.Text = header.ChartWidth.ToString();
+            txtverwork.Text = header.ChartHeight.ToString();
             // X8 gives eight upper-case hex digits, zero padded. For example, 0x1A2B is shown as
             // "00001A2B".
             txtobjectguid.Text = header.GUID.ToString("X8");
+            lstETREEnodes.Items.Clear();
             int count = 0;
             string blocklist = "";
             // Nodes are listed in file order, and the prefix is the node's index. The selection
