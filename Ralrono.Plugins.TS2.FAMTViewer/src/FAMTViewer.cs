@@ -408,8 +408,8 @@ namespace Ralrono.Plugins.TS2
 					throw new PluginException("Invalid file type.");
 				
 				this.m_fileObject = (FAMT)this.m_selFile.FileObject;
-				// Population appends to lstentries without clearing it, so each assignment of a
-				// file adds its entries after any already listed.
+				// Population clears lstentries first, so each assignment of a file lists only
+				// that file's entries.
 				this.PopulateViewer();
 			}
 		}
@@ -430,6 +430,7 @@ namespace Ralrono.Plugins.TS2
 			FAMT family = this.m_fileObject;
 			FAMTHeader head = family.Header;
 			this.txtversion.Text = head.Format.ToString();
+			this.lstentries.Items.Clear();
 			for(int i=0; i<family.Entries.Count; i++)
 			{
 				FAMTEntry part = family.Entries[i];
