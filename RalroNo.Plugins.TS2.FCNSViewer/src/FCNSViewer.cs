@@ -547,7 +547,7 @@ namespace RalroNo.Plugins.TS2
 			float value;
 			// Text that does not parse, such as a lone "-" while a negative number is typed,
 			// leaves the stored value unchanged.
-			if (!flagInitialize && !flagChangeList && txtValue.Text != "-" && float.TryParse(txtValue.Text, out value))
+			if (!flagInitialize && !flagChangeList && lvEntries.SelectedIndices.Count > 0 && txtValue.Text != "-" && float.TryParse(txtValue.Text, out value))
 			{
 				fcns.Entries[curEntry].Value = value;
 				fcns.IsDirty = true;
@@ -558,7 +558,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtText_TextChanged(object sender, EventArgs e)
 		{
-			if (!flagInitialize && !flagChangeList)
+			if (!flagInitialize && !flagChangeList && lvEntries.SelectedIndices.Count > 0)
 			{
 				fcns.Entries[curEntry].Name = txtText.Text;
 				fcns.IsDirty = true;
@@ -568,7 +568,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtComment_TextChanged(object sender, EventArgs e)
 		{
-			if (!flagInitialize && !flagChangeList)
+			if (!flagInitialize && !flagChangeList && lvEntries.SelectedIndices.Count > 0)
 			{
 				fcns.Entries[curEntry].Description = txtComment.Text;
 				fcns.IsDirty = true;
