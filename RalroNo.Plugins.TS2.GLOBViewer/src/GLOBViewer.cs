@@ -299,11 +299,12 @@ namespace RalroNo.Plugins.TS2
 				if (rdoNormal.Checked)
 				{
 					this.cboNormal.Enabled = true;
-					// When the loaded name is a standard one, it is reselected. This writes it
-					// back into glob through cboNormal_SelectedIndexChanged.
+					// When the loaded name is a standard one, it is reselected and written
+					// back into glob.
 					if (cboNormal.Items.Contains(startVal))
 					{
 						cboNormal.SelectedItem = startVal;
+						glob.GlobalName = startVal;
 						this.lblNormal.Text = Hash().ToString("X8");
 					}
 					else
@@ -328,7 +329,7 @@ namespace RalroNo.Plugins.TS2
 					this.txtCustom.Enabled = true;
 					// A standard name at load gives an empty box, which leaves glob.GlobalName
 					// unchanged until the user types. Otherwise the loaded custom name is put
-					// back, and that assignment stores it again through txtCustom_TextChanged.
+					// back and stored in glob again.
 					if (cboNormal.Items.Contains(startVal))
 					{
 						this.txtCustom.Text = "";
@@ -337,6 +338,7 @@ namespace RalroNo.Plugins.TS2
 					else
 					{
 						this.txtCustom.Text = startVal;
+						glob.GlobalName = startVal;
 						this.lblCustom.Text = Hash().ToString("X8");
 					}
 					this.rdoNormal.Checked = false;
