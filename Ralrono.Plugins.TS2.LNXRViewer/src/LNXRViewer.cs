@@ -487,6 +487,9 @@ namespace Ralrono.Plugins.TS2
 			// The selection handlers read lnxr rather than m_fileObject, so it must be set here
 			// before any list holds items.
 			lnxr=m_fileObject;
+			lstdata.Items.Clear();
+			lstkey.Items.Clear();
+			lstvertex.Items.Clear();
 			txtvers.Text=lnxr.Version.ToString();
 			int i,j;
 			for (i=0;i<lnxr.Keys.Count;i++)
