@@ -1195,7 +1195,7 @@ namespace RalroNo.Plugins.TS2
 					// Two-step lookup: the person-data dictionary maps the group instance to a
 					// character GUID, and the character-file dictionary maps that GUID to a name.
 					// Only runs after btnNames has filled both dictionaries.
-					if ((string)cpfDict[(UInt32)idDict[grp.InstanceID]] != null)
+					if (idDict[grp.InstanceID] != null && (string)cpfDict[(UInt32)idDict[grp.InstanceID]] != null)
 						temp += (string)cpfDict[(UInt32)idDict[grp.InstanceID]];
 				}
 				else
@@ -1379,8 +1379,8 @@ namespace RalroNo.Plugins.TS2
 					}
 
 					// A GUID or name stays 0 or "" when its resource is missing. A second such
-					// file, or any repeated GUID, makes Add throw.
-					cpfDict.Add(gINST, simname);
+					// file, or any repeated GUID, replaces the earlier entry.
+					cpfDict[gINST] = simname;
 
 					charFile.Close();
 
