@@ -396,25 +396,26 @@ namespace RalroNo.Plugins.TS2
 
 		/// <summary>
 		/// Accepts the GUID with or without a lowercase "0x" prefix, e.g. "0x1A2B" and "1A2B" both
-		/// store 0x1A2B. The prefix is stripped because hex parsing does not accept it. Text
-		/// shorter than two characters makes Substring throw, and more than eight hex digits
-		/// overflows uint and throws.
+		/// store 0x1A2B. The prefix is stripped because hex parsing does not accept it. Empty text
+		/// and more than eight hex digits are rejected.
 		/// </summary>
 		private void txtGUID_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUID.Text.Substring(0,2) == "0x") {
+			if (txtGUID.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUID.Text.Substring(2,txtGUID.Text.Length-2);
 			} else {
 				numb = this.txtGUID.Text;
 			}
 			// The record is updated before the prefix is restored, so a parse failure leaves the
 			// box text unchanged as well.
-			this.objd.Data.GUID = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUID = parsed;
 			this.objd.IsDirty = true;
 			// Normalises the display to the prefixed form that PopulateViewer produces.
-			if (this.txtGUID.Text.Substring(0,2) != "0x") this.txtGUID.Text = "0x" + this.txtGUID.Text;
+			if (!this.txtGUID.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUID.Text = "0x" + this.txtGUID.Text;
 		}
 
 		private void txtGUIDDiag_LostFocus(object sender, System.EventArgs e)
