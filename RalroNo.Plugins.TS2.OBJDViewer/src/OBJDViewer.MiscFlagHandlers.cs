@@ -28,9 +28,10 @@ namespace RalroNo.Plugins.TS2
 				// HexNumber parsing does not accept a "0x" prefix, which is why it is stripped
 				// above. For a short, all four hex digits are read as the bit pattern, so "FFFF"
 				// gives -1 and "8000" gives -32768. An empty string, including a box holding only
-				// "0x", throws FormatException. Five or more significant digits throw
-				// OverflowException.
-				this.objd.Data.Hauntable = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				// "0x", is rejected, and so are five or more significant digits.
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.Hauntable = parsed;
 				this.objd.IsDirty = true;
 				// This runs only after a successful parse, so a rejected entry leaves both the
 				// field and the box text unchanged. The check keeps the prefix from doubling when
@@ -50,7 +51,9 @@ namespace RalroNo.Plugins.TS2
 				}
 				// Parsed as a short although the field name reads like a flag, so any hex value up
 				// to four digits is kept, not just 0 or 1.
-				this.objd.Data.IsGlobalObj = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.IsGlobalObj = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtGlobalObj.Text.StartsWith("0x")) { this.txtGlobalObj.Text = "0x" + this.txtGlobalObj.Text; }
 			}
@@ -65,7 +68,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtToolTip.Text;
 				}
-				this.objd.Data.ToolTipName = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.ToolTipName = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtToolTip.Text.StartsWith("0x")) { this.txtToolTip.Text = "0x" + this.txtToolTip.Text; }
 			}
@@ -80,7 +85,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtTemplateVer.Text;
 				}
-				this.objd.Data.TemplateVer = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.TemplateVer = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtTemplateVer.Text.StartsWith("0x")) { this.txtTemplateVer.Text = "0x" + this.txtTemplateVer.Text; }
 			}
@@ -95,7 +102,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtNoNewTemplate.Text;
 				}
-				this.objd.Data.NoNameTemplate = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.NoNameTemplate = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtNoNewTemplate.Text.StartsWith("0x")) { this.txtNoNewTemplate.Text = "0x" + this.txtNoNewTemplate.Text; }
 			}
@@ -112,7 +121,9 @@ namespace RalroNo.Plugins.TS2
 				}
 				// This field is unsigned, so the range is 0 to FFFF with no negative values,
 				// unlike the short fields. Five digits still overflow.
-				this.objd.Data.IgnoreCurrModID = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				ushort parsed;
+				if (!ushort.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.IgnoreCurrModID = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtIgnoreCurrModel.Text.StartsWith("0x")) { this.txtIgnoreCurrModel.Text = "0x" + this.txtIgnoreCurrModel.Text; }
 			}
@@ -129,7 +140,9 @@ namespace RalroNo.Plugins.TS2
 				}
 				// Four-digit hex with the top bit set, such as "FFFE", gives a negative offset (-2
 				// here).
-				this.objd.Data.LevelOffset = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.LevelOffset = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtLevelOffset.Text.StartsWith("0x")) { this.txtLevelOffset.Text = "0x" + this.txtLevelOffset.Text; }
 			}
@@ -144,7 +157,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtShadowType.Text;
 				}
-				this.objd.Data.ShadowType = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.ShadowType = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtShadowType.Text.StartsWith("0x")) { this.txtShadowType.Text = "0x" + this.txtShadowType.Text; }
 			}
@@ -161,7 +176,9 @@ namespace RalroNo.Plugins.TS2
 				}
 				// The count is stored as a short, so values from "8000" to "FFFF" become negative
 				// counts.
-				this.objd.Data.NumObjArrays = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.NumObjArrays = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtNumObjArrays.Text.StartsWith("0x")) { this.txtNumObjArrays.Text = "0x" + this.txtNumObjArrays.Text; }
 			}
@@ -176,7 +193,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtInhibitSuitCopy.Text;
 				}
-				this.objd.Data.NoSuitCopy = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.NoSuitCopy = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtInhibitSuitCopy.Text.StartsWith("0x")) { this.txtInhibitSuitCopy.Text = "0x" + this.txtInhibitSuitCopy.Text; }
 			}
@@ -193,7 +212,9 @@ namespace RalroNo.Plugins.TS2
 				}
 				// As a short, a mask with the top bit set, such as "8001", is stored as a negative
 				// number with the same bits.
-				this.objd.Data.FootprintMask = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.FootprintMask = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtFootprintMask.Text.StartsWith("0x")) { this.txtFootprintMask.Text = "0x" + this.txtFootprintMask.Text; }
 			}
@@ -209,7 +230,9 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtMiscFlags.Text;
 				}
 				// Unsigned like IgnoreCurrModID: "FFFF" stores 65535 rather than -1.
-				this.objd.Data.Flag_Misc = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				ushort parsed;
+				if (!ushort.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.Flag_Misc = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtMiscFlags.Text.StartsWith("0x")) { this.txtMiscFlags.Text = "0x" + this.txtMiscFlags.Text; }
 			}
@@ -224,7 +247,9 @@ namespace RalroNo.Plugins.TS2
 				} else {
 					val = this.txtResetLotAction.Text;
 				}
-				this.objd.Data.ResetLotAction = short.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				short parsed;
+				if (!short.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.ResetLotAction = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtResetLotAction.Text.StartsWith("0x")) { this.txtResetLotAction.Text = "0x" + this.txtResetLotAction.Text; }
 			}
@@ -240,7 +265,9 @@ namespace RalroNo.Plugins.TS2
 					val = this.txtDreamFlags.Text;
 				}
 				// Unsigned: any pattern from 0000 to FFFF is stored as is.
-				this.objd.Data.Flag_Dream = ushort.Parse(val, global::System.Globalization.NumberStyles.HexNumber);
+				ushort parsed;
+				if (!ushort.TryParse(val, global::System.Globalization.NumberStyles.HexNumber, null, out parsed)) { return; }
+				this.objd.Data.Flag_Dream = parsed;
 				this.objd.IsDirty = true;
 				if (!this.txtDreamFlags.Text.StartsWith("0x")) { this.txtDreamFlags.Text = "0x" + this.txtDreamFlags.Text; }
 			}
