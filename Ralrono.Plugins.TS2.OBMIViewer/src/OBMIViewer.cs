@@ -279,8 +279,9 @@ namespace Ralrono.Plugins.TS2
 		{
 			obmi = m_fileObject;
 			this.txtversion.Text = this.obmi.Version.ToString();
-			// Entries are only added and lstentries is not cleared here, so populating again
-			// appends to the existing list.
+			// lstentries and lstitems are cleared first, so populating again replaces the existing lists.
+			this.lstentries.Items.Clear();
+			this.lstitems.Items.Clear();
 			for (int i=0 ;i < this.obmi.Entries.Count ; i++)
 			{
 				OBMIEntry entry = this.obmi.Entries[i];
