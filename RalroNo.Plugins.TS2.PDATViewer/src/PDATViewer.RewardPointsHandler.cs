@@ -8,7 +8,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Aspiration.RewardPts = ushort.Parse(txtRewardPtsSpent.Text);
+				ushort rewardPts;
+				if (false == ushort.TryParse(txtRewardPtsSpent.Text, out rewardPts))
+					return;
+				entry.Aspiration.RewardPts = rewardPts;
 				pdat.Entry = entry;
 			}//if
 		}//txtRewardPtsSpent_TextChanged
