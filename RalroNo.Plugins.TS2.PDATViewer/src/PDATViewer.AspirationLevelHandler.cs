@@ -8,7 +8,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Aspiration.Level = ushort.Parse(txtAspirationRaw.Text);
+				ushort level;
+				if (false == ushort.TryParse(txtAspirationRaw.Text, out level)) return;
+				entry.Aspiration.Level = level;
 				pdat.Entry = entry;
 			}//if
 		}//function txtAspirationRaw_TextChanged
