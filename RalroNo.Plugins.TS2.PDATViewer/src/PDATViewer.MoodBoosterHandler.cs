@@ -8,7 +8,12 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Aspiration.MoodBooster = ushort.Parse(txtMoodBooster.Text);
+				ushort moodBooster;
+				if (false == ushort.TryParse(txtMoodBooster.Text, out moodBooster))
+				{
+					return;
+				}//if
+				entry.Aspiration.MoodBooster = moodBooster;
 				pdat.Entry = entry;
 			}//if
 		}//txtMoodBooster_TextChanged
