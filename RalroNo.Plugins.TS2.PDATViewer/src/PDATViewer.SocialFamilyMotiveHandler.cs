@@ -8,8 +8,12 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.MotiveDecay.SocialFamily = short.Parse(txtSocialFam.Text);
-				pdat.Entry = entry;
+				short socialFamily;
+				if (short.TryParse(txtSocialFam.Text, out socialFamily))
+				{
+					entry.MotiveDecay.SocialFamily = socialFamily;
+					pdat.Entry = entry;
+				}//if
 			}//if
 		}//txtSocialFam_TextChanged
 	}//PDATViewer
