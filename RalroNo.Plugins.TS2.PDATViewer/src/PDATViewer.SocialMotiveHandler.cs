@@ -8,8 +8,12 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.MotiveDecay.Social = short.Parse(txtSocial.Text);
-				pdat.Entry = entry;
+				short social;
+				if (short.TryParse(txtSocial.Text, out social))
+				{
+					entry.MotiveDecay.Social = social;
+					pdat.Entry = entry;
+				}//if
 			}//if
 		}//function txtSocial_TextChanged
 	}//PDATViewer
