@@ -159,7 +159,10 @@ namespace RalroNo.Plugins.TS2
 				string careerText = txtCareer.Text;
 				if (careerText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 					careerText = careerText.Substring(2);
-				entry.Career.Current.GUID = UInt32.Parse(careerText, System.Globalization.NumberStyles.HexNumber);
+				uint careerGuid;
+				if (!UInt32.TryParse(careerText, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out careerGuid))
+					return;
+				entry.Career.Current.GUID = careerGuid;
 				pdat.Entry = entry;
 			}//if
 		}//function txtCareer_TextChanged
