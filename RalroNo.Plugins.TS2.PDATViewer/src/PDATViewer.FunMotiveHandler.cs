@@ -6,9 +6,10 @@ namespace RalroNo.Plugins.TS2
 	{
 		private void txtFun_TextChanged(object sender, EventArgs e)
 		{
-			if (false == flagInitialize)
+			short fun;
+			if (false == flagInitialize && short.TryParse(txtFun.Text, out fun))
 			{
-				entry.MotiveDecay.Fun = short.Parse(txtFun.Text);
+				entry.MotiveDecay.Fun = fun;
 				pdat.Entry = entry;
 			}//if
 		}//function txtFun_TextChanged
