@@ -382,10 +382,13 @@ namespace RalroNo.Plugins.TS2 {
 				// flagInitialize is true while controls are filled from the record, so those
 				// programmatic changes are not written back into the header or entry.
 				if ( !flagInitialize ) {
-					// HexNumber accepts no "0x" prefix. Empty or non-hex text throws
-					// FormatException, and this runs on every keystroke.
-					head.Version = uint.Parse( txtVersion.Text, System.Globalization.NumberStyles.HexNumber );
-					pdat.Header = head;
+					// HexNumber accepts no "0x" prefix. Empty or non-hex text is ignored,
+					// as this runs on every keystroke.
+					uint version;
+					if ( uint.TryParse( txtVersion.Text, System.Globalization.NumberStyles.HexNumber, null, out version ) ) {
+						head.Version = version;
+						pdat.Header = head;
+					}
 				}
 			}
 			private void cboFileClass_SelectedIndexChanged(object sender, EventArgs e) {
@@ -514,10 +517,13 @@ namespace RalroNo.Plugins.TS2 {
 			}
 			private void txtAgeDaysLeft_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					// ushort.Parse throws FormatException on empty text and OverflowException
-					// outside 0–65535, e.g. "-1" or "70000".
-					entry.LifeStage.DaysRemaining = ushort.Parse( txtAgeDaysLeft.Text );
-					pdat.Entry = entry;
+					// Text that is empty or outside 0–65535, e.g. "-1" or "70000", is ignored
+					// until it parses.
+					ushort daysLeft;
+					if ( ushort.TryParse( txtAgeDaysLeft.Text, out daysLeft ) ) {
+						entry.LifeStage.DaysRemaining = daysLeft;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			private void txtAgeDuration_TextChanged(object sender, EventArgs e) {
@@ -677,28 +683,40 @@ namespace RalroNo.Plugins.TS2 {
 			}
 			private void txtHunger_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					// short.Parse accepts only -32768..32767 and throws on empty text, which
-					// occurs while the box is being retyped.
-					entry.MotiveDecay.Hunger = short.Parse( txtHunger.Text );
-					pdat.Entry = entry;
+					// Only -32768..32767 is accepted; empty text, which occurs while the box is
+					// being retyped, is ignored.
+					short hunger;
+					if ( short.TryParse( txtHunger.Text, out hunger ) ) {
+						entry.MotiveDecay.Hunger = hunger;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			private void txtComfort_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					entry.MotiveDecay.Comfort = short.Parse( txtComfort.Text );
-					pdat.Entry = entry;
+					short comfort;
+					if ( short.TryParse( txtComfort.Text, out comfort ) ) {
+						entry.MotiveDecay.Comfort = comfort;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			private void txtBladder_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					entry.MotiveDecay.Bladder = short.Parse( txtBladder.Text );
-					pdat.Entry = entry;
+					short bladder;
+					if ( short.TryParse( txtBladder.Text, out bladder ) ) {
+						entry.MotiveDecay.Bladder = bladder;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			private void txtEnergy_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					entry.MotiveDecay.Energy = short.Parse( txtEnergy.Text );
-					pdat.Entry = entry;
+					short energy;
+					if ( short.TryParse( txtEnergy.Text, out energy ) ) {
+						entry.MotiveDecay.Energy = energy;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			
