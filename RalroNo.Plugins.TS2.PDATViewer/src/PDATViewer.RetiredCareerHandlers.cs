@@ -101,7 +101,10 @@ namespace RalroNo.Plugins.TS2
 				string careerText = txtRetiredCareer.Text;
 				if (careerText.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
 					careerText = careerText.Substring(2);
-				entry.Career.Retired.GUID = UInt32.Parse(careerText, System.Globalization.NumberStyles.HexNumber);
+				uint guid;
+				if (!UInt32.TryParse(careerText, System.Globalization.NumberStyles.HexNumber, null, out guid))
+					return;
+				entry.Career.Retired.GUID = guid;
 				pdat.Entry = entry;
 			}//if
 		}//txtRetiredCareer_TextChanged
@@ -119,7 +122,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Career.Retired.Pension = ushort.Parse(txtPension.Text);
+				ushort pension;
+				if (!ushort.TryParse(txtPension.Text, out pension))
+					return;
+				entry.Career.Retired.Pension = pension;
 				pdat.Entry = entry;
 			}//if
 		}//txtPension_TextChanged
