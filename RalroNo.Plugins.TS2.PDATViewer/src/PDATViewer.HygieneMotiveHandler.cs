@@ -8,8 +8,12 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.MotiveDecay.Hygiene = short.Parse(txtHygiene.Text);
-				pdat.Entry = entry;
+				short hygiene;
+				if (short.TryParse(txtHygiene.Text, out hygiene))
+				{
+					entry.MotiveDecay.Hygiene = hygiene;
+					pdat.Entry = entry;
+				}//if
 			}//if
 		}//function txtHygiene_TextChanged
 	}//PDATViewer
