@@ -9,7 +9,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.MotiveDecay.MotivesNotInMood = System.UInt16.Parse(txtMotiveNot.Text, NumberStyles.HexNumber);
+				System.UInt16 motivesNotInMood;
+				if (false == System.UInt16.TryParse(txtMotiveNot.Text, NumberStyles.HexNumber, NumberFormatInfo.CurrentInfo, out motivesNotInMood))
+					return;
+				entry.MotiveDecay.MotivesNotInMood = motivesNotInMood;
 				pdat.Entry = entry;
 			}//if
 		}//function txtMotiveNot_TextChanged
