@@ -9,7 +9,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.MotiveDecay.EnvScoreOverride = System.UInt16.Parse(txtMotiveEnvOver.Text, NumberStyles.HexNumber);
+				System.UInt16 value;
+				if (System.UInt16.TryParse(txtMotiveEnvOver.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out value))
+					entry.MotiveDecay.EnvScoreOverride = value;
 				pdat.Entry = entry;
 			}//if
 		}//function txtMotiveEnvOver_TextChanged
