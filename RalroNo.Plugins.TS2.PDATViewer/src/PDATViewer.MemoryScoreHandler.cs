@@ -8,7 +8,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Aspiration.MemoryScore = ushort.Parse(txtMemScore.Text);
+				ushort memScore;
+				if (false == ushort.TryParse(txtMemScore.Text, out memScore))
+					return;
+				entry.Aspiration.MemoryScore = memScore;
 				pdat.Entry = entry;
 			}//if
 		}//function txtMemScore_TextChanged
