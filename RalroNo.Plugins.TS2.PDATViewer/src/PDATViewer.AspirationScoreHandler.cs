@@ -8,7 +8,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.Aspiration.Score = short.Parse(txtAspirationScore.Text);
+				short score;
+				if (false == short.TryParse(txtAspirationScore.Text, out score))
+					return;
+				entry.Aspiration.Score = score;
 				pdat.Entry = entry;
 			}//if
 		}//txtAspirationScore_TextChanged
