@@ -315,12 +315,15 @@ namespace Ralrono.Plugins.TS2
             txtversion.Text = header.ClassHandler.ToString();
             txtunk1.Text = header.Unk.ToString();
 
+            lstentries.Items.Clear();
+            lstanimations.Items.Clear();
+
             // One list line per entry; an empty Entries collection leaves the sets list blank.
             for(int i = 0; i < pmap.Entries.Count; i++)
             {
                 PMAPEntry entry = pmap.Entries[i];
 
-                // Items are added without clearing, so populating twice would append duplicate set
+                // Both lists are cleared first, so populating again shows only the new file's set
                 // lines.
                 lstentries.Items.Add("Entry Set #" + i.ToString());
             }
