@@ -764,6 +764,7 @@ namespace Ralrono.Plugins.TS2
 			this.txtendnodes.Text = header.NumGotos.ToString();
 
 			// Entries
+			this.lstentries.Items.Clear();
 			// Nodes
 			for(int i=0; i<posi.Nodes.Count; i++)
 			{
