@@ -536,6 +536,11 @@ namespace RalroNo.Plugins.TS2
 		private void FindDirectorySkins(string searchPath)
 		{
 			DirectoryInfo dir = new DirectoryInfo(searchPath);
+			if(!dir.Exists)
+			{
+				MessageBox.Show(this, "No skins were found to update.", "Skin Fixer");
+				return;
+			}
 			FileInfo[] files = dir.GetFiles("*.package");
 
 			// A fresh collection is made on each search, so the report shows only this folder's
@@ -729,6 +734,7 @@ namespace RalroNo.Plugins.TS2
 				MessageBox.Show(this, "You must choose a backup path before continuing.", "Skin Fixer");
 			else
 			{
+				StringCollection backedUp = new StringCollection();
 				for(int i=0; i<chklstSkins.Items.Count; i++)
 				{
 					cur_skin = "Unknown";
@@ -752,7 +758,11 @@ namespace RalroNo.Plugins.TS2
 							// The backup path is joined with a backslash. A path that already ends
 							// in a backslash, as the default one does, gives a doubled separator;
 							// Windows accepts this.
-							File.Copy(package.Path, txtBackPath.Text + "\\" + finfo.Name, true);
+							if(!backedUp.Contains(package.Path))
+							{
+								File.Copy(package.Path, txtBackPath.Text + "\\" + finfo.Name, true);
+								backedUp.Add(package.Path);
+							}
 							package.Connect();
 
 							DatSubFile sim = skin.Skin;
@@ -823,10 +833,9 @@ namespace RalroNo.Plugins.TS2
 										prop = props.Find("category");
 										if(prop != null)
 										{
-											// This cast only works when the category is stored as
-											// a boxed uint. An int-typed category throws here, and
-											// that skin is recorded in the error report.
-											uint thecat = (uint)prop.Data;
+											// An int-typed category holds a boxed int, so it is
+											// unboxed as int before the cast to uint.
+											uint thecat = (prop.DataType == 0x0C264712) ? (uint)(int)prop.Data : (uint)prop.Data;
 											// Keeps only the bits at 0x400 and above (mask 0xFC00)
 											// and clears the low clothing bits, so the checked
 											// entries fully replace the old categories. Bits
@@ -845,7 +854,10 @@ namespace RalroNo.Plugins.TS2
 													thecat |= acat;
 												}
 											}
-											prop.Data = thecat;
+											if(prop.DataType == 0x0C264712)
+												prop.Data = (int)thecat;
+											else
+												prop.Data = thecat;
 										}
 										break;
 								}
