@@ -223,6 +223,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			// Assumes block 0 is the CRESBlock; any other block type there makes this cast throw.
 			m_cres = (CRESBlock) m_fileObject.Blocks[0];
+			cboChains.Items.Clear();
 
 			// Items are added in Reps order, so a combo index doubles as an index into
 			// m_cres.Reps.
