@@ -567,6 +567,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 			
 			// build file list
 			string fileString = "";
+			Hashtable addedNames = new Hashtable();
 			for (int i=0; i < step2.Files.Count; i++)
 			{
 				ListViewItem lvi = step2.Files[i];
@@ -582,6 +583,19 @@ namespace RalroNo.Plugins.TS2.S2CIP
 				// compressed resource.
 				if (File.Exists(srcPath))
 				{
+					string nameKey = fileinfo.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
+					if (addedNames.ContainsKey(nameKey))
+					{
+						// The same source file listed again (for another destination) shares the
+						// resource already added.
+						if (String.Compare((string)addedNames[nameKey], fileinfo.FullName, true) == 0)
+							continue;
+						rw.Close();
+						PopupProgress.Remove();
+						MessageBox.Show(this,"More than one file is named \""+fileinfo.Name+"\". Each file in an installer must have a unique name.","Error Compiling");
+						return;
+					}
+					addedNames[nameKey] = fileinfo.FullName;
 					fs = new FileStream(srcPath,FileMode.Open, FileAccess.Read, FileShare.Read);
 					MemoryStream ms = new MemoryStream( (int)fs.Length );
 					PopupProgress.Display("Compiling Installer...",null,"Building File List","Compressing: "+temp,11,11);
