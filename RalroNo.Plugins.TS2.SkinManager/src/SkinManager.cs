@@ -670,6 +670,7 @@ namespace RalroNo.Plugins.TS2
 				// Add overriding components
 				if (hat != null)
 				{
+					overrideIsHat = false;
 					// If this file has no "proxy" property, proxyKey keeps the value from an
 					// earlier hair tone file. An empty key matches no case below, so the node is
 					// then not attached to any category.
@@ -681,10 +682,10 @@ namespace RalroNo.Plugins.TS2
 						TreeNode		parent		= null;
 						TreeNode		component	= null;
 
-						// Reset for every section so a hat flag from the previous section does not
-						// carry over. After the loop, overrideIsHat holds the value set by the
-						// last section examined, and that value decides the placement below.
-						overrideIsHat = false;
+						// Hat flag of this section only. overrideIsHat is set once a section that
+						// belongs to this hair tone is a hat variant, and that value decides the
+						// placement below.
+						bool sectionIsHat = false;
 						
 						DatIndexEntry	newSubEnt	= skins[j];
 						// addedIndex holds every section already placed in the tree. It stops a
@@ -707,7 +708,7 @@ namespace RalroNo.Plugins.TS2
 							// Bit value 2 of "flags" marks the section as a hat variant. It then
 							// goes under the Hats branch instead of Hair.
 							if ((flags & 2) == 2)
-								overrideIsHat = true;
+								sectionIsHat = true;
 						}
 
 						// Type
@@ -718,7 +719,11 @@ namespace RalroNo.Plugins.TS2
 							// under the custom hair tone node. The rest are left for the category
 							// pass below.
 							if (newProxyKey == hairtone)
+							{
 								parent = FindOrAddFamily(family, hat);
+								if (sectionIsHat)
+									overrideIsHat = true;
+							}
 							else
 								continue;
 						}
@@ -1435,7 +1440,7 @@ namespace RalroNo.Plugins.TS2
 					FileInfo[] files = dir.GetFiles("*.package");
 					foreach (FileInfo file in files)
 						if (file.Name.StartsWith("Sims"))
-							LoadToSpace(dubSpace, file.FullName, true);
+							LoadToSpace(dubSpace, file.FullName);
 				}
 			}
 
