@@ -1545,6 +1545,7 @@ namespace RalroNo.Plugins.TS2
 				stb.Text = "";
 				ELang.Items.Insert(max, stb);
 				strE.Languages[curELang] = ELang;
+				cboEntryName.Items.Insert(max, stb.Text);
 			}
 			SLOTEntry eSlot = new SLOTEntry();
 			slot.Entries.Add(eSlot);
@@ -1968,12 +1969,16 @@ namespace RalroNo.Plugins.TS2
 			if (flagInitialize == false && flagChangeList == false && flagSpacing == false)
 			{
 				flagSpacing = true;
-				// This expects "0x" followed by at least eight characters. Substring throws on
-				// shorter text, and the float parse throws on text it cannot read.
-				string temp = txtSpacing.Text.Substring(2, 8);
-				entry.SearchSpacing = float.Parse(temp, System.Globalization.NumberStyles.HexNumber);
-				slot.Entries[curEntry] = entry;	
-				txtSearchSpacing.Text = entry.SearchSpacing.ToString("F");
+				// This expects "0x" followed by up to eight hex digits holding the raw float bits.
+				// Text that cannot be read is left unapplied.
+				string temp = txtSpacing.Text.Length > 2 ? txtSpacing.Text.Substring(2, Math.Min(8, txtSpacing.Text.Length - 2)) : "";
+				uint raw;
+				if (uint.TryParse(temp, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out raw))
+				{
+					entry.SearchSpacing = BitConverter.ToSingle(BitConverter.GetBytes(raw), 0);
+					slot.Entries[curEntry] = entry;	
+					txtSearchSpacing.Text = entry.SearchSpacing.ToString("F");
+				}
 				flagSpacing = false;
 			}
 		}
