@@ -693,6 +693,12 @@ namespace Ralrono.Plugins.TS2
 			txtspritecount.Text = head.FrameCount.ToString();
 			txtpalid.Text = head.PaletteID.ToString("X8");
 			int i;
+			lstentries.Items.Clear();
+			lststreams.Items.Clear();
+			lstlines.Items.Clear();
+			lstpixels.Items.Clear();
+			grpsprite.Visible = false;
+			grpstream.Visible = false;
 			// List indices line up one-to-one with Frames, which the selection handlers rely on
 			// when they index by SelectedIndex.
 			for (i = 0; i < theobj.Frames.Count; i++)
