@@ -782,6 +782,8 @@ namespace RalroNo.Plugins.TS2
 				}
 
 				grpStrings.Enabled = true;
+				grpData.Enabled = false;
+				grpHash.Enabled = false;
 				flagChangeLang = false;
 			}
 		}
@@ -845,11 +847,13 @@ namespace RalroNo.Plugins.TS2
 			if (lvStrings.SelectedIndices.Count > 0)
 			{
 				// Removes by curItem rather than the live selection, so the table and the list
-				// stay in step only while curItem matches the selected row. The data boxes and
-				// item still hold the removed entry afterwards.
+				// stay in step only while curItem matches the selected row. The data boxes still
+				// show the removed entry, so they are disabled until another row is picked.
 				strt.Languages[curLang].Items.RemoveAt(curItem);
 				strt.IsDirty = true;
 				lvStrings.Items.RemoveAt(curItem);
+				grpData.Enabled = false;
+				grpHash.Enabled = false;
 			}
 		}
 
