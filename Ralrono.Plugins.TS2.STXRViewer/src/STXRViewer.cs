@@ -384,7 +384,8 @@ namespace Ralrono.Plugins.TS2
 			}
 			txttype.Text = textype;
 
-			// Items are appended to whatever the list already holds.
+			// Items from any earlier file are removed before the new entries are added.
+			lstentries.Items.Clear();
 			for (int i=0;i<stxr.Entries.Count;i++)
 			{
 				// The type name and the suffix are joined with no space, so entry 0 of a data
