@@ -383,6 +383,7 @@ namespace Ralrono.Plugins.TS2
 			
 			
 			/* Populate the Labels List */
+			lstlabels.Items.Clear();
 			int i;
 			// Numbering restarts at 0 for each kind, so entries read like "0: Param" and then "0:
 			// Local".
