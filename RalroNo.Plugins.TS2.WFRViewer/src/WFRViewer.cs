@@ -726,6 +726,7 @@ namespace RalroNo.Plugins.TS2
 					lstFears.SelectedIndex = -1;
 					lstWants.SelectedIndex = -1;
 					lstLifetime.SelectedIndex = -1;
+					ResetData();
 				}
 			}
 		}
@@ -782,8 +783,11 @@ namespace RalroNo.Plugins.TS2
 			{
 				// The prefix is stripped because HexNumber parsing rejects "0x". Hex digits are
 				// read as a bit pattern, so "0xFFFF" stores -1, and ShowData writes that back as
-				// "0xFFFF". This runs on each keystroke, so every intermediate text must parse.
-				record.SimID = short.Parse(StripHexPrefix(txtSimID.Text), System.Globalization.NumberStyles.HexNumber);
+				// "0xFFFF". This runs on each keystroke, so intermediate text that does not parse is ignored.
+				short simID;
+				if(!short.TryParse(StripHexPrefix(txtSimID.Text), System.Globalization.NumberStyles.HexNumber, null, out simID))
+					return;
+				record.SimID = simID;
 
 				if(flagPrev)
 				{
@@ -809,7 +813,10 @@ namespace RalroNo.Plugins.TS2
 			{
 				// Eight hex digits after the "0x" prefix, matching the X8 display and the box's
 				// MaxLength of 10.
-				record.WantID = uint.Parse(StripHexPrefix(txtWantID.Text), System.Globalization.NumberStyles.HexNumber);
+				uint wantID;
+				if(!uint.TryParse(StripHexPrefix(txtWantID.Text), System.Globalization.NumberStyles.HexNumber, null, out wantID))
+					return;
+				record.WantID = wantID;
 
 				if(flagPrev)
 				{
@@ -965,7 +972,10 @@ namespace RalroNo.Plugins.TS2
 			{
 				// The user can only reach this for the Sim and Object types, where the box is
 				// enabled. The prefix is stripped as for the Sim ID.
-				record.WantParam = uint.Parse(StripHexPrefix(txtWantParam.Text), System.Globalization.NumberStyles.HexNumber);
+				uint wantParam;
+				if(!uint.TryParse(StripHexPrefix(txtWantParam.Text), System.Globalization.NumberStyles.HexNumber, null, out wantParam))
+					return;
+				record.WantParam = wantParam;
 
 				if(flagPrev)
 				{
@@ -988,7 +998,10 @@ namespace RalroNo.Plugins.TS2
 			if(!flagChangeList)
 			{
 				// Parsed as decimal, not hex. MaxLength 6 leaves room for "-32768".
-				record.CompletionParam = short.Parse(txtCompletionParam.Text);
+				short completionParam;
+				if(!short.TryParse(txtCompletionParam.Text, out completionParam))
+					return;
+				record.CompletionParam = completionParam;
 
 				if(flagPrev)
 				{
@@ -1010,7 +1023,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if(!flagChangeList)
 			{
-				record.Timestamp = int.Parse(txtTimestamp.Text);
+				int timestamp;
+				if(!int.TryParse(txtTimestamp.Text, out timestamp))
+					return;
+				record.Timestamp = timestamp;
 
 				if(flagPrev)
 				{
@@ -1032,7 +1048,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if(!flagChangeList)
 			{
-				record.AspirationPoints = int.Parse(txtAspiration.Text);
+				int aspiration;
+				if(!int.TryParse(txtAspiration.Text, out aspiration))
+					return;
+				record.AspirationPoints = aspiration;
 
 				if(flagPrev)
 				{
@@ -1054,7 +1073,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if(!flagChangeList)
 			{
-				record.InfluencePts = int.Parse(txtInfluence.Text);
+				int influence;
+				if(!int.TryParse(txtInfluence.Text, out influence))
+					return;
+				record.InfluencePts = influence;
 
 				if(flagPrev)
 				{
@@ -1077,7 +1099,10 @@ namespace RalroNo.Plugins.TS2
 			if(!flagChangeList)
 			{
 				// The box allows one character, so Weight is entered as 0 to 9.
-				record.Weight = byte.Parse(txtWeight.Text);
+				byte weight;
+				if(!byte.TryParse(txtWeight.Text, out weight))
+					return;
+				record.Weight = weight;
 
 				if(flagPrev)
 				{
@@ -1331,8 +1356,12 @@ namespace RalroNo.Plugins.TS2
 					cboWantParam.EndUpdate();
 					// Category values are offset by 10000 from the list index, so 10005 selects
 					// index 5, "Sofas / Loveseats". A value below 10000 or past the end of
-					// catArray puts the index out of range and throws.
-					cboWantParam.SelectedIndex = (int)record.WantParam - 10000;
+					// catArray leaves the combo unselected.
+					int catIndex = (int)record.WantParam - 10000;
+					if(catIndex >= 0 && catIndex < catArray.Length)
+						cboWantParam.SelectedIndex = catIndex;
+					else
+						cboWantParam.SelectedIndex = -1;
 
 					lblCompletionParam.Text = "Price";
 				break;
