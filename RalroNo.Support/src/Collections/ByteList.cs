@@ -135,14 +135,13 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// Copies from the given source index to the start of the target array, so index is a
-		/// source offset here; an empty list always throws.
+		/// Copies all items into the target array, starting at the given index in that array.
 		/// </summary>
 		public void CopyTo(Array array, int index)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
-			System.Array.Copy(m_list, index, array, 0, m_count - index);
+			if( index < 0 )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0.");
+			System.Array.Copy(m_list, 0, array, index, m_count);
 		}
 
 		public object SyncRoot
