@@ -135,14 +135,14 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// The index is read as a source offset and the destination always starts at 0; an empty
-		/// list throws on any index.
+		/// The index is the destination offset in the array; all items are copied from the start
+		/// of the list.
 		/// </summary>
 		public void CopyTo(Array array, int index)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
-			System.Array.Copy(m_list, index, array, 0, m_count - index);
+			if( index < 0 )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0.");
+			System.Array.Copy(m_list, 0, array, index, m_count);
 		}
 
 		public object SyncRoot
