@@ -135,14 +135,14 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// The index is a source offset and the target is always filled from position 0; calling
-		/// this on an empty list throws.
+		/// The index is the position in the target where the first element is written; an empty
+		/// list copies nothing.
 		/// </summary>
 		public void CopyTo(Array array, int index)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
-			System.Array.Copy(m_list, index, array, 0, m_count - index);
+			if( index < 0 )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0.");
+			System.Array.Copy(m_list, 0, array, index, m_count);
 		}
 
 		public object SyncRoot
