@@ -134,14 +134,14 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// Reads from the given index of this list and writes from position 0 of the target; an
-		/// empty list throws.
+		/// Copies every item of this list into the target, writing from the given index of the
+		/// target; an empty list copies nothing.
 		/// </summary>
 		public void CopyTo(Array array, int index)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
-			System.Array.Copy(m_list, index, array, 0, m_count - index);
+			if( index < 0 )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0.");
+			System.Array.Copy(m_list, 0, array, index, m_count);
 		}
 
 		public object SyncRoot
