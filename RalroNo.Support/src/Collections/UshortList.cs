@@ -135,14 +135,14 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// The index selects where reading starts in this list, and writing always begins at
-		/// position 0 of the target; an empty list throws.
+		/// The index selects where writing starts in the target, and reading always begins at
+		/// position 0 of this list; an empty list copies nothing.
 		/// </summary>
 		public void CopyTo(Array array, int index)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
-			System.Array.Copy(m_list, index, array, 0, m_count - index);
+			if( index < 0 )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0.");
+			System.Array.Copy(m_list, 0, array, index, m_count);
 		}
 
 		public object SyncRoot
@@ -241,10 +241,9 @@ namespace RalroNo.Support.Collections
 		/// <param name="value">The value to insert.</param>
 		public void Insert(int index, ushort value)
 		{
-			// Positions from 0 to Count - 1 only: Insert cannot append and always throws on an
-			// empty list.
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
+			// Positions from 0 to Count: an index equal to Count appends.
+			if( index < 0 || index > m_count )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and <= Count.");
 			// Makes room first so the copy below has a slot for the extra element.
 			Expand();
 			ushort[] copy = new ushort[m_capacity];
