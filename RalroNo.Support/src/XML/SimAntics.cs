@@ -213,9 +213,13 @@ namespace RalroNo.Support.XML
 						int n = 0;
 						//check Version
 						Opcode o = (Opcode)m_opcodes[literal];
-						// Version is used as a list index, not compared with Version numbers; an
-						// index out of range throws rather than giving null.
-						OpcodeVersion ov = o.Versions[version];
+						// Version is compared with Version numbers; the first match is used, and
+						// no match gives null.
+						OpcodeVersion ov = null;
+						foreach (OpcodeVersion v in o.Versions)
+						{
+							if (v.Version == version) { ov = v; break; }
+						}
 
 						if (ov != null)
 						{
