@@ -85,14 +85,22 @@ namespace RalroNo.Support
 
 			OnAction(new BackupEventArgs("Preparing backup filename...", 1));
 			// Bumps the number before the extension until the name is free, e.g. "save1.dgbak"
-			// becomes "save2.dgbak", then "save3.dgbak". The path changes only if it contains the
-			// current number followed by ".dgbak".
+			// becomes "save2.dgbak", then "save3.dgbak". A name without the current number before
+			// its extension gets the next number inserted there.
 			while(File.Exists(destPath))
 			{
-				destPath = destPath.Replace(
+				string nextPath = destPath.Replace(
 					iterVal.ToString() + ".dgbak",
 					(iterVal + 1).ToString() + ".dgbak");
 
+				if(nextPath == destPath)
+				{
+					string ext = Path.GetExtension(destPath);
+					nextPath = destPath.Substring(0, destPath.Length - ext.Length)
+						+ (iterVal + 1).ToString() + ext;
+				}
+
+				destPath = nextPath;
 				++iterVal;
 			}
 
