@@ -25,6 +25,7 @@ namespace RalroNo.Types.Global
 		string m_name;
 		Targa m_targa;
 		bool m_IsTGA = false;
+		bool m_IsNamed = false;
 
 		#endregion
 
@@ -134,6 +135,7 @@ namespace RalroNo.Types.Global
 				try 
 				{
 					this.m_bitmap = new Bitmap(new MemoryStream(this.rawData, false));
+					this.m_imgFmt = this.m_bitmap.RawFormat;
 				} 
 				catch 
 				{
@@ -160,6 +162,7 @@ namespace RalroNo.Types.Global
 							Array.Copy(this.rawData, 64, jpegData, 0, jpegData.Length);
 
 							this.m_bitmap = new Bitmap(new MemoryStream(jpegData, false));
+							this.m_IsNamed = true;
 							this.m_imgFmt = this.m_bitmap.RawFormat;
 						}
 					} 
@@ -184,7 +187,16 @@ namespace RalroNo.Types.Global
 					MemoryStream ms = new MemoryStream();
 
 					if (this.m_IsTGA) this.m_targa.Save(ms, this.m_bitmap);
-					else this.m_bitmap.Save(ms, this.m_imgFmt);
+					else 
+					{
+						if (this.m_IsNamed) 
+						{
+							byte[] bName = new byte[64];
+							if (this.m_name != null) ASCIIEncoding.ASCII.GetBytes(this.m_name, 0, Math.Min(63, this.m_name.Length), bName, 0);
+							ms.Write(bName, 0, bName.Length);
+						}
+						this.m_bitmap.Save(ms, this.m_imgFmt);
+					}
 
 					this.rawData = ms.ToArray();
 					ms.Close();
