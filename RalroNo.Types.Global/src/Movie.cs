@@ -143,7 +143,7 @@ namespace RalroNo.Types.Global {
           uint u = System.BitConverter.ToUInt32(this.rawData, i);
           u &= 0x00FFFFFF;
 
-          if (u == 0x0044494D) {
+          if (u == 0x0044414D) {
             // MADHeader start tag
             if (i + 24 > this.rawData.Length) {
               break;
