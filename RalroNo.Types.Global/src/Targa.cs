@@ -315,7 +315,7 @@ namespace RalroNo.Types.Global
 			// write out the header
 			bw.Write(m_typeIdent);
 			bw.Write(m_typeMap);
-			bw.Write(m_typeCode);
+			bw.Write((byte)2);
 			bw.Write(m_mapOrigin);
 			bw.Write(m_mapLength);
 			bw.Write(m_mapEntrySize);
@@ -323,8 +323,8 @@ namespace RalroNo.Types.Global
 			bw.Write(m_imgY);
 			bw.Write((ushort)m_imgWidth);
 			bw.Write((ushort)m_imgHeight);
-			bw.Write(m_imgPixelSize);
-			bw.Write(m_imgDescriptor);
+			bw.Write(m_imgPixelSize == 32 ? (byte)32 : (byte)24);
+			bw.Write(m_imgPixelSize == 32 ? m_imgDescriptor : (byte)(m_imgDescriptor & 0xF0));
 				
 			// write out the content chunk
 			if (this.m_typeIdent > 0)
