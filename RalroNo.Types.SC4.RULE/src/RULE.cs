@@ -158,8 +158,8 @@ namespace RalroNo.Types.SC4
 		#region		Encode/Decode
 		/// <summary>
 		/// Parses line by line with a state flag: 0 nothing, 1 section, 2 set, 3 enabled
-		/// definition, 4 disabled definition. A definition is only added when the next definition
-		/// line starts, so the last one in the file is not added.
+		/// definition, 4 disabled definition. A definition is added when the next definition
+		/// line starts, and the last one in the file is added after the final line.
 		/// </summary>
 		protected virtual void	Decode()
 		{
@@ -213,6 +213,11 @@ namespace RalroNo.Types.SC4
 							rs.Sets.Add(set);
 							m_sections.Add (rs);
 						}
+						if (control == 1)
+						{
+							set = new RuleSet();
+							rs.Sets.Add(set);
+						}
 						if (control != 3)
 						{
 							// A pending disabled definition is stored before this enabled one
@@ -260,6 +265,12 @@ namespace RalroNo.Types.SC4
 							if (control != 2)
 							{
 								set = new RuleSet();
+								if (rs == null)
+								{
+									rs = new RuleSection();
+									m_sections.Add (rs);
+								}
+								rs.Sets.Add (set);
 								control = 2;
 							}
 							break;
@@ -284,11 +295,11 @@ namespace RalroNo.Types.SC4
 									break;
 								case '2':
 									if (control == 4)
-										definition = definition + temp;
+										definition = definition + "\n" + temp.Substring (1);
 									break;
 								case '3':
 									if (control == 4)
-										definition = definition + temp;
+										definition = definition + "\n" + temp.Substring (1);
 									break;
 							}
 						}
@@ -316,6 +327,7 @@ namespace RalroNo.Types.SC4
 							if (control != 1)
 							{
 								rs = new RuleSection();
+								m_sections.Add (rs);
 								control = 1;
 								secname = temp;
 							}
@@ -326,6 +338,15 @@ namespace RalroNo.Types.SC4
 					default:
 						break;
 				}
+			}
+			// The last definition has no following definition line, so it is added here.
+			if (set != null && (control == 3 || control == 4))
+			{
+				RuleDefinition rd = new RuleDefinition (definition, control == 3);
+				set.Definitions.Add (rd);
+				foreach (string s in scol)
+					rd.Comments.Add (s);
+				scol.Clear ();
 			}
 		}
 
