@@ -150,6 +150,7 @@ namespace RalroNo.Types.SC4
 		protected virtual void Decode ()
 		{
 			StreamReader sr = new StreamReader (new MemoryStream (rawData));
+			m_paths = new SC4PathCollection ();
 			m_SC4PathHeader.Load (sr);
 			
 			for (int i = 0; i < m_SC4PathHeader.MovementCount; i++)
