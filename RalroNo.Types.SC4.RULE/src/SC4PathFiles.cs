@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace RalroNo.Types.SC4
@@ -80,6 +81,8 @@ namespace RalroNo.Types.SC4
 				m_movementcount =	int.Parse (sr.ReadLine ());
 				if(m_version != "1.0")
 					m_stopcount =	int.Parse (sr.ReadLine ());
+				else
+					m_stopcount =	0;
 				m_variance =		int.Parse (sr.ReadLine ());
 			}
 			else
@@ -410,25 +413,25 @@ namespace RalroNo.Types.SC4
 		}
 		
 		/// <summary>
-		/// Expects "x,y,z" on one line. Parsing uses the current culture, so a comma decimal
-		/// separator would split the numbers wrongly.
+		/// Expects "x,y,z" on one line. Parsing uses the invariant culture, so the decimal
+		/// separator is always a period.
 		/// </summary>
 		internal void Load(StreamReader sr)
 		{
 			string data = sr.ReadLine();
 			string[] splitdata = data.Split (',');
-			m_xval = float.Parse (splitdata[0]);
-			m_yval = float.Parse (splitdata[1]);
-			m_zval = float.Parse (splitdata[2]);
+			m_xval = float.Parse (splitdata[0], CultureInfo.InvariantCulture);
+			m_yval = float.Parse (splitdata[1], CultureInfo.InvariantCulture);
+			m_zval = float.Parse (splitdata[2], CultureInfo.InvariantCulture);
 		}
 		internal void Save (StreamWriter sw)
 		{
 			string temp;
-			// Formatting also uses the current culture, so the decimal separator follows the
-			// machine's settings.
-			string xval = Convert.ToString (m_xval);
-			string yval = Convert.ToString (m_yval);
-			string zval = Convert.ToString (m_zval);
+			// Formatting also uses the invariant culture, so the decimal separator does not
+			// follow the machine's settings.
+			string xval = Convert.ToString (m_xval, CultureInfo.InvariantCulture);
+			string yval = Convert.ToString (m_yval, CultureInfo.InvariantCulture);
+			string zval = Convert.ToString (m_zval, CultureInfo.InvariantCulture);
 			temp = xval + "," + yval + "," + zval;
 			sw.WriteLine (temp);
 		}
