@@ -174,6 +174,7 @@ namespace RalroNo.Types.SC4
 			// All 64 bytes are decoded, so trailing NUL padding stays in the name.
 			m_sfilename = Encoding.ASCII.GetString (fname);
 			m_header.Load(br);
+			m_entries = new STXREntryCollection ();
 			// Identity 0xFFE00000 means two-uint data entries. Any other value means pairs of
 			// strings.
 			if(m_header.Identity == 0xFFE00000)
