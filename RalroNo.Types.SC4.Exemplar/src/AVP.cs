@@ -192,6 +192,8 @@ namespace RalroNo.Types.SC4
 				// The same variable is reused as the real frame count; zero gives an empty list.
 				size				= br.ReadUInt32();
 
+				this.m_frames		= new AVPFrameCollection( this );
+
 				for( int i = 0 ; i < size ; ++i )
 				{
 					// Each frame takes exactly 8 bytes, so N frames need 8 × N bytes after the
