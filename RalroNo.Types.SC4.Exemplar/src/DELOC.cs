@@ -140,7 +140,7 @@ namespace RalroNo.Types.SC4
 
 		protected virtual void Decode()
 		{
-			BinaryReader	br		= new BinaryReader( new MemoryStream(this.rawData) );
+			BinaryReader	br		= new BinaryReader( new MemoryStream(this.rawData), System.Text.Encoding.Unicode );
 
 			uint	blockSize		= br.ReadUInt32();
 
