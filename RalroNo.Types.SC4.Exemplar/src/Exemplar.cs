@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -256,7 +257,7 @@ namespace RalroNo.Types.SC4
 			MemoryStream	ms		= new MemoryStream();
 			BinaryWriter	bw		= new BinaryWriter(ms);
 
-			// Only the binary form writes a body; otherwise the raw data ends up empty.
+			// Only the binary form is rebuilt; otherwise the raw data is kept as loaded.
 			if( this.m_isBinary )
 			{
 				string	type		= "EQZB1###";
@@ -278,9 +279,9 @@ namespace RalroNo.Types.SC4
 				{
 					ExemplarProperty.Save( bw, true, this.m_properties[i] );
 				}
-			}
 
-			this.rawData	= ms.ToArray();
+				this.rawData	= ms.ToArray();
+			}
 		}
 
 		#endregion
@@ -405,7 +406,13 @@ namespace RalroNo.Types.SC4
 					case	ExemplarPropDataTypes.UInt32:
 					{
 						foreach( string val in vals )
-							this.Values.Add( UInt32.Parse(val) );
+						{
+							string	s	= val.Trim();
+							if( s.StartsWith("0x") || s.StartsWith("0X") )
+								this.Values.Add( UInt32.Parse(s.Substring(2), NumberStyles.HexNumber) );
+							else
+								this.Values.Add( UInt32.Parse(val) );
+						}
 						break;
 					}
 					case	ExemplarPropDataTypes.SInt64:
@@ -417,7 +424,7 @@ namespace RalroNo.Types.SC4
 					case	ExemplarPropDataTypes.UInt8:
 					{
 						foreach( string val in vals )
-							this.Values.Add( Byte.Parse(val) );
+							this.Values.Add( Byte.Parse(val, NumberStyles.HexNumber) );
 						break;
 					}
 					case	ExemplarPropDataTypes.Float32:
