@@ -242,7 +242,7 @@ namespace RalroNo.Types.TS2
 			internal void Save( StreamWriter sw )
 			{
 				// The leading tab is expected; Load's Trim removes it again.
-				sw.WriteLine( '\t' + m_vol.ToString() + '\t' + m_vrand.ToString() + '\t' + m_lr.ToString() + '\t' + m_fb.ToString() + '\t' +	m_srand.ToString() + '\t' + m_fin.ToString() + '\t' + m_fout.ToString() + '\t' + m_dly.ToString() + '\t' + m_drand.ToString() + '\t' + m_loopcount.ToString() + '\t' + m_loop.ToString() + '\t' + m_quant.ToString() + '\t' + m_prob.ToString() + '\t' +	m_pitchl.ToString() + '\t' + m_pitchh.ToString() + '\t' + m_fast.ToString() + '\t' + m_groupid.ToString() + '\t' + m_stereo.ToString() + '\t' + m_filename.ToString());
+				sw.WriteLine( '\t' + m_vol.ToString() + '\t' + m_vrand.ToString() + '\t' + m_lr.ToString() + '\t' + m_fb.ToString() + '\t' +	m_srand.ToString() + '\t' + m_fin.ToString() + '\t' + m_fout.ToString() + '\t' + m_dly.ToString() + '\t' + m_drand.ToString() + '\t' + m_loopcount.ToString() + '\t' + m_loop.ToString() + '\t' + m_quant.ToString() + '\t' + m_prob.ToString() + '\t' +	m_pitchl.ToString() + '\t' + m_pitchh.ToString() + '\t' + m_fast.ToString() + '\t' + m_groupid.ToString() + '\t' + m_stereo.ToString() + '\t' + m_filename.ToString() + ((m_exclusions != null && m_exclusions.Length > 0) ? '\t' + string.Join("\t", m_exclusions) : ""));
 			}
 
 
