@@ -272,21 +272,23 @@ namespace RalroNo.Types.TS2
             m_header.Save(writer);
  
             // prologue
-            writer.Write("TRAX");
+            writer.Write("TRAX".ToCharArray());
 
             // data
             for (int i = 0; i < m_entries.Count; i++)
             {
 
-                m_indices[i].Offset = (uint)writer.BaseStream.Position;
+                m_indices[i].Offset = (uint)writer.BaseStream.Position - 16;
                 m_entries[i].Save(writer);
             }
-            writer.Write("ENTP");
+            writer.Write("ENTP".ToCharArray());
             for (int i=0; i < m_indices.Count; i++)
             m_indices[i].Save(writer);
 
             // epilogue
-            writer.Write("EENT");
+            writer.Write("EENT".ToCharArray());
+            writer.Flush();
+            rawData = ostream.ToArray();
         }
         #endregion
 
