@@ -264,8 +264,9 @@ namespace RalroNo.Types.TS2
 		{
 			//save values to file stream
 			bw.Write(m_WantID);
-			// Load reads this many records back, so Cnt must equal WantRecord.Count or the rest of
-			// the stream goes out of step.
+			// Load reads this many records back, so Cnt is set from WantRecord.Count before it is
+			// written.
+			m_Cnt = m_WantRecord.Count;
 			bw.Write(m_Cnt);
 			// Capacity is set to Count before writing. This does not change what gets written.
 			m_WantRecord.TrimToSize();
