@@ -29,8 +29,8 @@ namespace RalroNo.Types.TS2
             m_faceEntryCount = 0;
             m_faceEntries = new FACEEntryCollection();
             // These subscriptions keep m_faceEntryCount and m_faceListCount equal to the
-            // collection counts after each Add, Insert or Remove. Encode writes the cached counts,
-            // not Count.
+            // collection counts after each Add, Insert or Remove. Encode writes the collections'
+            // Count.
             m_faceEntries.CountChanged += new EventHandler(entries_CountChanged);
             m_faceEntries.ItemChanged += new EventHandler(entries_ItemChanged);
             m_faceListCount = 0;
@@ -144,8 +144,8 @@ namespace RalroNo.Types.TS2
 
         public new bool IsNew
         {
-            get { return this.isLoaded; }
-            set { this.isLoaded = value; }
+            get { return !this.isLoaded; }
+            set { this.isLoaded = !value; }
         }
 
         public new bool IsCompressed
@@ -270,14 +270,14 @@ namespace RalroNo.Types.TS2
             BinaryWriter w = new BinaryWriter(ms);
             
             w.Write(m_faceVersion);
-            w.Write(m_faceEntryCount);
+            w.Write(this.m_faceEntries.Count);
             
             // Trimming only shrinks capacity and does not change what is written.
             this.m_faceEntries.TrimToSize();
             for (int i = 0; i < this.m_faceEntries.Count; i++)
                 this.m_faceEntries[i].Save(w);
 
-            w.Write(this.m_faceListCount);
+            w.Write(this.m_faceLists.Count);
             this.m_faceLists.TrimToSize();
             for (int i = 0; i < this.m_faceLists.Count; i++)
                 this.m_faceLists[i].Save(w);
