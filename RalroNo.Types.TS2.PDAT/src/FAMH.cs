@@ -82,10 +82,20 @@ namespace RalroNo.Types.TS2
         {
             FAMH copy = (FAMH)base.Clone();
 
-            // The header object is shared with the copy rather than cloned. The entry clone holds
+            // The header is copied through its own Save and Load. The entry clone holds
             // the same FAMHEntry objects.
-            copy.m_famhHeader = m_famhHeader;
+            MemoryStream hs = new MemoryStream();
+            BinaryWriter hw = new BinaryWriter(hs);
+            m_famhHeader.Save(hw);
+            hw.Flush();
+            hs.Position = 0;
+            copy.m_famhHeader = new FAMHHeader();
+            copy.m_famhHeader.Load(new BinaryReader(hs));
             copy.m_famhEntries = (FAMHEntryCollection)m_famhEntries.Clone();
+            copy.m_famhEntries.CountChanged -= new EventHandler(entries_CountChanged);
+            copy.m_famhEntries.ItemChanged -= new EventHandler(entries_ItemChanged);
+            copy.m_famhEntries.CountChanged += new EventHandler(copy.entries_CountChanged);
+            copy.m_famhEntries.ItemChanged += new EventHandler(copy.entries_ItemChanged);
 
             return copy;
         }
