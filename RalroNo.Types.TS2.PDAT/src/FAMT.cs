@@ -124,6 +124,16 @@ namespace RalroNo.Types.TS2
 			OnCountChanged();
 		}
 
+		protected override void OnClearComplete()
+		{
+			OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			OnCountChanged();
+		}
+
 		public void TrimToSize()
 		{
 			InnerList.Capacity = InnerList.Count;
@@ -257,7 +267,7 @@ namespace RalroNo.Types.TS2
 		{
 			bw.Write(m_SimID);
 			bw.Write(m_Version);
-			// m_NumTies equals Ties.Count after any Add, Insert or Remove, because
+			// m_NumTies equals Ties.Count after every change of count, because
 			// ties_CountChanged recomputes it. An entry takes 10 bytes plus 6 per tie, so 3 ties
 			// make 28 bytes.
 			bw.Write(m_NumTies);
