@@ -175,6 +175,9 @@ namespace RalroNo.Types.TS2
 						int ival = br.ReadInt32();
 						data = ival;
 						break;
+
+					default:
+						throw new InvalidDataException("Unknown property type code 0x" + groupId.ToString("X8") + " for property '" + name + "'.");
 				}
 
 				// construct/add property object
