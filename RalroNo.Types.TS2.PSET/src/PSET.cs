@@ -30,9 +30,9 @@ namespace RalroNo.Types.TS2
 		public new event LoadSaveEventHandler Loaded
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { loaded += value; }
+			add { base.Loaded += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { loaded -= value; }
+			remove { base.Loaded -= value; }
 		}
 
 		/// <summary>
@@ -69,9 +69,9 @@ namespace RalroNo.Types.TS2
 		public new event LoadSaveEventHandler Saved
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { saved += value; }
+			add { base.Saved += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { saved -= value; }
+			remove { base.Saved -= value; }
 		}
 
 		/// <summary>
