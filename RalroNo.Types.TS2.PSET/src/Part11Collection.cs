@@ -261,7 +261,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubles the capacity, e.g. 10 to 20, and keeps the first m_count items.
-			m_size <<= 1;
+			m_size = Math.Max(1, m_size << 1);
 			Part11[] temp = new Part11[m_size];
 			Array.Copy(m_list, 0, temp, 0, m_count);
 			m_list = temp;
