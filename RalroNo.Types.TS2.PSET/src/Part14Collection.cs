@@ -215,7 +215,7 @@ namespace RalroNo.Types.TS2
 
 		public void Insert(int index, Part14 item)
 		{
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			// Grow first so the new array has room for the count plus one.
@@ -261,7 +261,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubles the capacity, e.g. 10 to 20, and keeps the first m_count items.
-			m_size <<= 1;
+			m_size = Math.Max(m_size << 1, 1);
 			Part14[] temp = new Part14[m_size];
 			Array.Copy(m_list, 0, temp, 0, m_count);
 			m_list = temp;
