@@ -349,8 +349,8 @@ namespace RalroNo.Types.TS2
 
 		private void Expand()
 		{
-			// Doubles capacity, e.g. 10 becomes 20, then 40; only the filled slots are copied.
-			m_size = m_size * 2;
+			// Doubles capacity, e.g. 10 becomes 20, then 40, and zero becomes one; only the filled slots are copied.
+			m_size = Math.Max(1, m_size * 2);
 			Part2[] tmp = new Part2[m_size];
 
 			Array.Copy(m_list, 0, tmp, 0, m_count);
