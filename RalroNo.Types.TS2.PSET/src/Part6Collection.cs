@@ -350,7 +350,7 @@ namespace RalroNo.Types.TS2
 		private void Expand()
 		{
 			// Doubles capacity, e.g. 10 becomes 20, then 40; only the filled slots are copied.
-			m_size = m_size * 2;
+			m_size = Math.Max(m_size * 2, 1);
 			Part6[] tmp = new Part6[m_size];
 
 			Array.Copy(m_list, 0, tmp, 0, m_count);
