@@ -204,6 +204,7 @@ namespace RalroNo.Types.TS2
 		{
 			// Default StreamReader encoding is UTF-8 with byte-order-mark detection.
 			StreamReader sr = new StreamReader(new System.IO.MemoryStream(rawData));
+			m_items = new System.Collections.ArrayList();
 			string line="";
 			string data="";
 			string comd="";
@@ -534,7 +535,6 @@ namespace RalroNo.Types.TS2
 			item = item.PadRight(23, ' ');
 			item = item+"= "+m_id;
 			if(m_data1!=string.Empty) item = item+' '+m_data1;
-			else item = item+64;
 			if(m_data2!=string.Empty) item = item+' '+m_data2;
 			if(m_data3!=string.Empty) item = item+' '+m_data3;
 			// The name is always quoted, even when it is empty.
