@@ -217,6 +217,20 @@ namespace RalroNo.Types.TS2
 			w.m_PersonData = (PersonDataCollection)m_PersonData.Clone();
 			w.m_Skills = (SkillCollection)m_Skills.Clone();
 			w.m_Careers = (CareerCollection)m_Careers.Clone();
+			w.m_Goals.CountChanged += new EventHandler(w.goals_CountChanged);
+			w.m_Goals.ItemChanged += new EventHandler(w.goals_ItemChanged);
+			w.m_Wants.CountChanged += new EventHandler(w.wants_CountChanged);
+			w.m_Wants.ItemChanged += new EventHandler(w.wants_ItemChanged);
+			w.m_Levels.CountChanged += new EventHandler(w.lvls_CountChanged);
+			w.m_Levels.ItemChanged += new EventHandler(w.lvls_ItemChanged);
+			w.m_Categories.CountChanged += new EventHandler(w.cats_CountChanged);
+			w.m_Categories.ItemChanged += new EventHandler(w.cats_ItemChanged);
+			w.m_PersonData.CountChanged += new EventHandler(w.pdatas_CountChanged);
+			w.m_PersonData.ItemChanged += new EventHandler(w.pdatas_ItemChanged);
+			w.m_Skills.CountChanged += new EventHandler(w.skills_CountChanged);
+			w.m_Skills.ItemChanged += new EventHandler(w.skills_ItemChanged);
+			w.m_Careers.CountChanged += new EventHandler(w.careers_CountChanged);
+			w.m_Careers.ItemChanged += new EventHandler(w.careers_ItemChanged);
 			return w;
 		}
 
@@ -238,8 +252,8 @@ namespace RalroNo.Types.TS2
 		// IsNew
 		public new bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 
 		#endregion
@@ -710,6 +724,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(LifetimeGoal item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -787,6 +802,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(LifetimeWant item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -859,6 +875,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(Level item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -933,6 +950,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(Category item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -1007,6 +1025,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(PersonData item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -1081,6 +1100,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(Skill item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
@@ -1155,6 +1175,7 @@ namespace RalroNo.Types.TS2
 		public void Remove(Career item)
 		{
 			List.Remove(item);
+			OnCountChanged();
 		}
 		
 		public void TrimToSize()
