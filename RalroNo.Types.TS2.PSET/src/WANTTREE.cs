@@ -161,12 +161,12 @@ namespace RalroNo.Types.TS2
 			{
 			get
 				{
-				return isLoaded;
+				return isNew;
 				}
 
 			set
 				{
-				isLoaded = value;
+				isNew = value;
 				}
 			}
 
