@@ -42,6 +42,7 @@ namespace RalroNo.Types.TS2
 		private WNTProperty m_wntEventReqSim;
 		private WNTProperty m_wntEventReqObj; //optional
 		private WNTProperty m_wntEventDeprecated;
+		private bool? m_isNew;
 
 		public WNT() : base()
 		{
@@ -292,8 +293,8 @@ namespace RalroNo.Types.TS2
 
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return m_isNew ?? !isLoaded; }
+			set { m_isNew = value; }
 		}
 
 		#endregion
