@@ -78,8 +78,8 @@ namespace RalroNo.Types.TS2
 		}
 		new public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return base.IsNew; }
+			set { base.IsNew = value; }
 		}
 		new public bool IsCompressed
 		{
@@ -158,6 +158,8 @@ namespace RalroNo.Types.TS2
 				m_catsFilename = System.Text.Encoding.ASCII.GetString(filenameData);
 				// BinaryReader defaults to UTF-8 when reading chars. Without a zero terminator,
 				// ReadChar throws at the end of the data.
+				m_catsText = "";
+				m_catsComment = "";
 				while(r.PeekChar() != 0)
 					m_catsText += r.ReadChar();
 				// This skips the zero byte between the text and the comment.
