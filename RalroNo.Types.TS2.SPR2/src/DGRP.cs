@@ -72,6 +72,8 @@ namespace RalroNo.Types.TS2
 			clone.m_dgrpVersion = m_dgrpVersion;
 			clone.m_dgrpImageCount = m_dgrpImageCount;
 			clone.m_dgrpImages = (DGRPImageCollection)m_dgrpImages.Clone();
+			clone.m_dgrpImages.CountChanged += new EventHandler(clone.images_CountChanged);
+			clone.m_dgrpImages.ItemChanged += new EventHandler(clone.images_ItemChanged);
 			return clone;
 		}
 
@@ -95,8 +97,8 @@ namespace RalroNo.Types.TS2
 		}
 		new public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 		new public bool IsCompressed
 		{
@@ -182,6 +184,7 @@ namespace RalroNo.Types.TS2
 				m_dgrpFilename = System.Text.Encoding.ASCII.GetString(filenameData);
 				m_dgrpVersion = r.ReadUInt16();
 				// A zero or negative count loads no images.
+				m_dgrpImages.Clear();
 				int numSprites = m_dgrpImageCount = r.ReadInt32();
 				for (int i = 0; i < numSprites; i++)
 				{
