@@ -65,8 +65,9 @@ namespace RalroNo.Types.TS2
 			m_Direction = br.ReadUInt32();
 			m_Zoom = br.ReadInt32();
 			m_NumSprites = br.ReadInt32();
+			Int32 numSprites = m_NumSprites;
 			// The loop uses the count read from the file; a negative count reads no sprites.
-			for (Int32 iSprites = 0; iSprites < m_NumSprites; iSprites++)
+			for (Int32 iSprites = 0; iSprites < numSprites; iSprites++)
 			{
 				DGRPSprite Sprite = new DGRPSprite();
 				Sprite.Load(br);
