@@ -127,6 +127,7 @@ namespace RalroNo.Types.TS2
 		{
 			suppressLoadEvent = true;
 			base.Load(filename);
+			suppressLoadEvent = false;
 			Decode();
 			base.OnLoaded();
 		}
@@ -135,6 +136,7 @@ namespace RalroNo.Types.TS2
 		{
 			suppressLoadEvent = true;
 			base.Load(data);
+			suppressLoadEvent = false;
 			Decode();
 			base.OnLoaded();
 		}
@@ -143,6 +145,7 @@ namespace RalroNo.Types.TS2
 		{
 			suppressLoadEvent = true;
 			base.Load(stream, size);
+			suppressLoadEvent = false;
 			Decode();
 			base.OnLoaded();
 		}
