@@ -111,8 +111,8 @@ namespace RalroNo.Types.TS2
 
 		new public bool IsNew
 		{
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			get { return base.IsNew; }
+			set { base.IsNew = value; }
 		}
 
 		new public bool IsCompressed
