@@ -92,6 +92,8 @@ namespace RalroNo.Types.TS2 {
 			copy.m_descHeader = this.m_descHeader;
 			copy.m_descEntryCount = this.m_descEntryCount;
 			copy.m_descEntries = (DESCEntryCollection)this.m_descEntries.Clone();
+			copy.m_descEntries.CountChanged += new EventHandler(copy.entries_CountChanged);
+			copy.m_descEntries.ItemChanged += new EventHandler(copy.entries_ItemChanged);
 			copy.m_descFooter = this.m_descFooter;
 
 			return copy;
@@ -224,10 +226,11 @@ namespace RalroNo.Types.TS2 {
 				// stay as they are.
 				if(data.Length >= 53) {
 					m_descHeader = DESCHeader.Load(data, ref offset);
+					m_descEntries.Clear();
 					m_descEntryCount = BitConverter.ToInt32(data, offset);
 					offset += sizeof(Int32);
-					// The loop count comes from the data, not from Entries. Entries are added to
-					// the existing collection, which is not cleared first.
+					// The loop count comes from the data, not from Entries. Existing entries are
+					// cleared before the decoded ones are added.
 					for(int x = m_descEntryCount, i = 0; i < x; i++) {
 						DESCEntry tmpEntry = DESCEntry.Load(data, ref offset);
 						m_descEntries.Add(tmpEntry);
