@@ -230,8 +230,9 @@ namespace RalroNo.Types.TS2 {
 				// no filler.
 				byte[] filenameBytes = br.ReadBytes(64);
 				m_gtabFilename = Encoding.ASCII.GetString(filenameBytes);
+				m_gtabEntries.Clear();
 				m_gtabHeader.Load(br);
-				// Entries are added to the existing collection, which is not cleared first.
+				// Entries are added to the collection, which is cleared before the header is read.
 				for(int x = m_gtabHeader.Cnt, i = 0; i < x; i++) {
 					GTABEntry gtabEntry = new GTABEntry();
 					gtabEntry.Load(br);
