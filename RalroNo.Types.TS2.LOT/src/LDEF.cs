@@ -104,6 +104,8 @@ namespace RalroNo.Types.TS2
 			newLDEF.m_ldefHeader= this.m_ldefHeader;				// Header
 			newLDEF.m_ldefEntryCount = this.m_ldefEntryCount;		// Entry Count
 			newLDEF.m_ldefEntries	= (LDEFEntryCollection) this.m_ldefEntries.Clone(); // Entries
+			newLDEF.m_ldefEntries.CountChanged += new EventHandler(newLDEF.entries_CountChanged);
+			newLDEF.m_ldefEntries.ItemChanged += new EventHandler(newLDEF.entries_ItemChanged);
 			newLDEF.m_ldefFooter	= this.m_ldefFooter;			// Footer
 			return newLDEF;
 		}
@@ -244,7 +246,8 @@ namespace RalroNo.Types.TS2
 
 				//--- Decode Entries ---//
 				this.m_ldefEntryCount = stream.ReadInt32();
-				for(int iIndex=0; iIndex<this.m_ldefEntryCount; iIndex++)
+				int entryCount = this.m_ldefEntryCount;
+				for(int iIndex=0; iIndex<entryCount; iIndex++)
 				{
 					LDEFEntry ldefEntry = new LDEFEntry();
 					ldefEntry.Load(stream);
