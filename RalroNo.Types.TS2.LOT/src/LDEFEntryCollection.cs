@@ -12,8 +12,8 @@ namespace RalroNo.Types.TS2
 		#region Events
 
 		/// <summary>
-		/// Raised after Add, Insert and Remove. Replacing an item through the indexer does not
-		/// raise it.
+		/// Raised after Add, Insert, Remove, RemoveAt and Clear. Replacing an item through the
+		/// indexer raises ItemChanged instead.
 		/// </summary>
 		internal event EventHandler CountChanged;
 
@@ -103,6 +103,24 @@ namespace RalroNo.Types.TS2
 				ItemChanged(this, null);
 			}
 		}		
+
+		protected override void OnSetComplete(int index, object oldValue, object newValue)
+		{
+			base.OnSetComplete(index, oldValue, newValue);
+			OnItemChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			base.OnRemoveComplete(index, value);
+			OnCountChanged();
+		}
+
+		protected override void OnClearComplete()
+		{
+			base.OnClearComplete();
+			OnCountChanged();
+		}
 
 		#endregion // Methods
 
