@@ -119,8 +119,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			get { return base.IsNew; }
+			set { base.IsNew = value; }
 		}
 		
 		public new bool IsCompressed
@@ -238,6 +238,7 @@ namespace RalroNo.Types.TS2
 				m_mobjtHeader.Load(stream);
 
 				//--- Decode Entries ---//
+				m_mobjtEntries.Clear();
 				uint entryOffset = stream.ReadUInt32();
 				// A zero offset ends the entry list. If the data ends before a zero offset is
 				// reached, ReadUInt32 throws EndOfStreamException.
