@@ -106,8 +106,12 @@ namespace RalroNo.Types.TS2
             // The collections are copied through their own Clone, so adding or removing entries on
             // the copy does not change this instance's lists.
             _clone.m_objmEntries = (OBJMEntryCollection)this.m_objmEntries.Clone();
+            _clone.m_objmEntries.CountChanged += new EventHandler(_clone.entries_CountChanged);
+            _clone.m_objmEntries.ItemChanged += new EventHandler(_clone.entries_ItemChanged);
             _clone.m_objmItemCount = this.m_objmItemCount;
             _clone.m_objmItems = (OBJMItemCollection)this.m_objmItems.Clone();
+            _clone.m_objmItems.CountChanged += new EventHandler(_clone.items_CountChanged);
+            _clone.m_objmItems.ItemChanged += new EventHandler(_clone.items_ItemChanged);
             _clone.m_objmIUnk1 = this.m_objmIUnk1;
             _clone.m_objmIUnk2 = this.m_objmIUnk2;
             _clone.m_objmIUnk3 = this.m_objmIUnk3;
@@ -214,6 +218,8 @@ namespace RalroNo.Types.TS2
                 m_objmFilename = Encoding.ASCII.GetString(reader.ReadBytes(64));
                 m_objmHeader.Load(reader);
                 // Reference Table
+                m_objmEntries.Clear();
+                m_objmItems.Clear();
                 Int32 count = m_objmEntryCount = reader.ReadInt32();
                 for (int i = 0; i < count; i++)
                 {
@@ -343,6 +349,8 @@ namespace RalroNo.Types.TS2
             _clone.m_obmiVersion = this.m_obmiVersion;
             _clone.m_obmiEntryCount = this.m_obmiEntryCount;
             _clone.m_obmiEntries = (OBMIEntryCollection)this.m_obmiEntries.Clone();
+            _clone.m_obmiEntries.CountChanged += new EventHandler(_clone.entries_CountChanged);
+            _clone.m_obmiEntries.ItemChanged += new EventHandler(_clone.entries_ItemChanged);
 
             return _clone;
         }
@@ -435,6 +443,7 @@ namespace RalroNo.Types.TS2
                 m_obmiFilename = Encoding.ASCII.GetString(reader.ReadBytes(64));
                 m_obmiVersion = reader.ReadUInt32();
                 // Reference Table
+                m_obmiEntries.Clear();
                 Int32 count = m_obmiEntryCount = reader.ReadInt32();
                 for (int i = 0; i < count; i++)
                 {
