@@ -232,6 +232,8 @@ namespace RalroNo.Types.TS2
 
                 int count = m_tmapHeader.NumTextures;
 
+                m_tmapEntries.Clear();
+
                 for(int i = 0; i < count; i++)
                 {
                     TMAPEntry entry = new TMAPEntry();
