@@ -195,6 +195,8 @@ namespace RalroNo.Types.TS2
 			bw.Write(m_YCount);
 			if((m_GroupName != null) && (m_GroupName.Length != 0))
 				bw.Write(m_GroupName);
+			else
+				bw.Write("");
 			bw.Write(m_NumTextures);
 		}
 	}
