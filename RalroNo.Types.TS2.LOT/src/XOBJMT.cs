@@ -19,8 +19,8 @@ namespace RalroNo.Types.TS2
 		///<summary>Create a TS2XOBJMT file.</summary>
 		public XOBJMT() 
 		{
-			// The constructor must create every collection, because Decode only adds to them and
-			// never creates or clears them.
+			// The constructor creates every collection so that they exist before any load. Decode
+			// replaces them with new ones before it reads.
 			m_entries = new XOBJMTEntryCollection();
 			m_structures = new XOBJMTStructureCollection();
 			m_objmats = new XOBJMTMat1Collection();
@@ -33,8 +33,8 @@ namespace RalroNo.Types.TS2
 			m_mat1count = 0;
 			m_mat2count = 0;
 
-			// Decode appends to these lists, so a second Decode on the same instance would add to
-			// the items already there.
+			// Decode replaces these lists with new ones, so a second Decode on the same instance
+			// starts from empty lists.
 			m_blist1 = new ByteList();
 			m_slist1 = new ShortList();
 			m_slist2 = new ShortList();
@@ -791,6 +791,18 @@ namespace RalroNo.Types.TS2
 			// ASCII decoding maps every byte above 127 to '?', so such header bytes do not survive
 			// a load and save.
 			m_filename = System.Text.Encoding.ASCII.GetString(b64);
+
+			m_entries = new XOBJMTEntryCollection();
+			m_structures = new XOBJMTStructureCollection();
+			m_objmats = new XOBJMTMat1Collection();
+			m_mtomats = new XOBJMTMat2Collection();
+			m_blist1 = new ByteList();
+			m_slist1 = new ShortList();
+			m_slist2 = new ShortList();
+			m_slist3 = new ShortList();
+			m_slist4 = new ShortList();
+			m_slist5 = new ShortList();
+			m_stringlist = new StringCollection();
 
 			// Fixed block: 64 name bytes + 16 bytes + 4+4+4+2+4+4+2 = 104 bytes come before the
 			// first list count.
