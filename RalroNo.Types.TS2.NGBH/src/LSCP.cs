@@ -108,8 +108,8 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
     /// </summary>
     public new bool IsNew
     {
-        get { return isLoaded; }
-        set { isLoaded = value; }
+        get { return !isLoaded; }
+        set { isLoaded = !value; }
     }
 
     #region ICompressable Members
