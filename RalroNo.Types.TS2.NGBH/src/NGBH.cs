@@ -24,6 +24,8 @@ namespace RalroNo.Types.TS2
         NGBHBlock m_ngbhBlockSim;
         byte m_ngbhUnkByte;
         uint m_ngbhUnkUInt;
+        byte[] m_ngbhUnk1;
+        uint m_ngbhUnk2;
 
 		#endregion Attributes
 
@@ -131,6 +133,8 @@ namespace RalroNo.Types.TS2
             clone.m_ngbhBlockSim = m_ngbhBlockSim;
             clone.m_ngbhUnkByte = m_ngbhUnkByte;
             clone.m_ngbhUnkUInt = m_ngbhUnkUInt;
+            clone.m_ngbhUnk1 = m_ngbhUnk1;
+            clone.m_ngbhUnk2 = m_ngbhUnk2;
 
             return (object)clone;
 		}
@@ -256,25 +260,29 @@ namespace RalroNo.Types.TS2
     public override void Save(string filename)
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
         base.Save(filename);
+        suppressSaveEvent = false;
+        base.OnSaved();
     }
 
     public override byte[] Save()
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
-        return base.Save();
+        byte[] data = base.Save();
+        suppressSaveEvent = false;
+        base.OnSaved();
+        return data;
     }
 
     public override void Save(Stream stream)
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
         base.Save(stream);
+        suppressSaveEvent = false;
+        base.OnSaved();
     }
 
     #region Coding Routines
@@ -290,14 +298,17 @@ namespace RalroNo.Types.TS2
                 byte[] Unk1;
                 Unk1 = new byte[36];
                 Unk1 = br.ReadBytes(36);
+                m_ngbhUnk1 = Unk1;
             }
             else
             {
                 byte[] Unk1;
                 Unk1 = new byte[32];
                 Unk1 = br.ReadBytes(32);
+                m_ngbhUnk1 = Unk1;
                 m_ngbhHasDowntown = br.ReadUInt32();
                 uint Unk2 = br.ReadUInt32();
+                m_ngbhUnk2 = Unk2;
             }
             m_ngbhHasUni = br.ReadInt32();
             if (m_ngbhHasUni == 1)
@@ -337,15 +348,19 @@ namespace RalroNo.Types.TS2
         {
             byte[] Unk1;
             Unk1 = new byte[36];
+            if (m_ngbhUnk1 != null)
+                Array.Copy(m_ngbhUnk1, Unk1, Math.Min(m_ngbhUnk1.Length, Unk1.Length));
             bw.Write(Unk1);
         }
         else
         {
             byte[] Unk1;
             Unk1 = new byte[32];
+            if (m_ngbhUnk1 != null)
+                Array.Copy(m_ngbhUnk1, Unk1, Math.Min(m_ngbhUnk1.Length, Unk1.Length));
             bw.Write(Unk1);
             bw.Write(m_ngbhHasDowntown);
-            uint Unk2 = 0;
+            uint Unk2 = m_ngbhUnk2;
             bw.Write(Unk2);
         }
         bw.Write(m_ngbhHasUni);
