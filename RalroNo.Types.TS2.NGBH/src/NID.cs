@@ -226,6 +226,7 @@ namespace RalroNo.Types.TS2
                 m_nidStrLenH	= mReader.ReadInt32();
                 // BinaryReader's default UTF-8 decoding reads one character per count, so a plain
                 // ASCII prefix uses one byte per character.
+                m_nidPrefixH = "";
                 for (int a = 0; a < m_nidStrLenH; a++)
                     m_nidPrefixH += mReader.ReadChar();
                 m_nidID = mReader.ReadInt32();
@@ -235,6 +236,7 @@ namespace RalroNo.Types.TS2
                 {
                     m_nidType       = mReader.ReadInt32();
                     m_nidStrLenC	= mReader.ReadInt32();
+                    m_nidPrefixC = "";
                     for (int a = 0; a < m_nidStrLenC; a++)
                         m_nidPrefixC += mReader.ReadChar();
                 }
