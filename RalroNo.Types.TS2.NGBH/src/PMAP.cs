@@ -186,6 +186,7 @@ namespace RalroNo.Types.TS2
 
 				m_pmapHeader.Load(mReader);
 				var mCnt = m_pmapHeader.Cnt;
+				m_pmapEntries.Clear();
 				for (int a = 0; a < mCnt; a++)
 				{
 					var pmEntry = new PMAPEntry();
