@@ -72,8 +72,9 @@ namespace RalroNo.Types.TS2
 			m_ClassHandler	= br.ReadUInt32(); 
 			
 			m_NameLen		= br.ReadInt32(); 
-			// Each name byte is read as one char and appended; Filename keeps its constructor
-			// value, so a second Load on the same object appends to the earlier name.
+			// Each name byte is read as one char and appended; Filename is cleared first,
+			// so a second Load on the same object replaces the earlier name.
+			m_Filename		= "";
 			for(int i=0;i<m_NameLen;i++)
 				m_Filename		+= br.ReadChar();
 
