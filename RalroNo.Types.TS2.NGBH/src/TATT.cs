@@ -202,6 +202,7 @@ namespace RalroNo.Types.TS2
                 // entries are read.
                 m_tattHeader.Load(mReader);
                 var mCnt = m_tattHeader.Cnt;
+                m_tattEntries.Clear();
                 for (int a = 0; a < mCnt; a++)
                 {
                     var ta = new TATTEntry();
