@@ -34,7 +34,7 @@ namespace RalroNo.Types.TS2
 			m_bconEntries  = new BCONEntryCollection();
 			// These handlers keep the header count and the dirty flag in step with edits made
 			// through the collection. Only Add, Insert and Remove raise CountChanged, so Clear and
-			// indexer writes leave the header count unchanged.
+			// indexer writes leave the header count unchanged until Encode sets it.
 			m_bconEntries.CountChanged += new System.EventHandler(entries_CountChanged);
 			m_bconEntries.ItemChanged  += new System.EventHandler(entries_ItemChanged);
 		}
@@ -150,6 +150,8 @@ namespace RalroNo.Types.TS2
 			// The new collection holds the same entry objects. Changing an entry value affects
 			// both instances, while adding or removing entries affects only one.
 			bconClone.m_bconEntries		= (BCONEntryCollection)m_bconEntries.Clone();
+			bconClone.m_bconEntries.CountChanged += new System.EventHandler(bconClone.entries_CountChanged);
+			bconClone.m_bconEntries.ItemChanged  += new System.EventHandler(bconClone.entries_ItemChanged);
 			
 			return bconClone;
 		}
@@ -383,7 +385,7 @@ namespace RalroNo.Types.TS2
 			// Layout: a 64-byte ASCII name, a 2-byte header (count, flag), then count 16-bit
 			// little-endian entries. Three entries make 64 + 2 + 6 = 72 bytes. When the data is
 			// too short, the existing structures are left as they are.
-			if ((rawData != null) && (rawData.Length > (64+2)))
+			if ((rawData != null) && (rawData.Length >= (64+2)))
 			{
 				MemoryStream  msData = new MemoryStream(rawData);
 				BinaryReader brData = new BinaryReader(msData);
@@ -398,6 +400,8 @@ namespace RalroNo.Types.TS2
 				// The count is copied before the loop because each Add below raises CountChanged,
 				// and that overwrites Cnt with the running entry count.
 				int numEntries = m_bconHeader.Cnt;
+
+				m_bconEntries.Clear();
 
 				for (int x = 0 ; x < numEntries ; x++)
 				{
@@ -430,8 +434,8 @@ namespace RalroNo.Types.TS2
 			Byte[] padBytes = new Byte[64 - m_bconFilename.Length];
 			bwData.Write(padBytes);
 
-			// Cnt is written as the header holds it. The collection events keep it equal to the
-			// entry count, modulo 256.
+			// Cnt is set from the entry count, modulo 256, before the header is written.
+			m_bconHeader.Cnt = (byte)m_bconEntries.Count;
 			m_bconHeader.Save(bwData);
 
 
