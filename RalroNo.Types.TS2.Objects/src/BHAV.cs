@@ -322,9 +322,10 @@ namespace RalroNo.Types.TS2
         /// </param>
         public override void Save(string filename)
 		{
-			// Encode runs first. It throws on an empty name before OnSaved or the base write is
-			// reached.
-			Encode();
+			// Encode runs first unless raw data was set manually. It throws on an empty name
+			// before OnSaved or the base write is reached.
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -342,7 +343,8 @@ namespace RalroNo.Types.TS2
         /// </returns>
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -359,7 +361,8 @@ namespace RalroNo.Types.TS2
 		/// </param>
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -394,6 +397,7 @@ namespace RalroNo.Types.TS2
 				// Copied before the loop because each Add raises CountChanged, which overwrites
 				// the header Cnt.
 				int numInstructions = m_bhavHeader.Cnt;
+				m_bhavInstructions.Clear();
 
 				if (m_bhavHeader.Cnt > 0)
 				{
