@@ -30,7 +30,7 @@ namespace RalroNo.Types.TS2
 			m_treeHeader   = new ETREEHeader();
 			m_treeNodes    = new ETREENodeCollection();
 			// Only Add, Insert and Remove raise CountChanged. Clear and indexer writes leave
-			// NumNodes as it was.
+			// NumNodes as it was until Encode sets it from the node count.
 			m_treeNodes.CountChanged += new System.EventHandler(nodes_CountChanged);
 			m_treeNodes.ItemChanged  += new System.EventHandler(nodes_ItemChanged);
 		}
@@ -144,6 +144,8 @@ namespace RalroNo.Types.TS2
 			treeClone.m_treeHeader	= m_treeHeader;
 			// The new collection holds the same node objects as this one.
 			treeClone.m_treeNodes	= (ETREENodeCollection)m_treeNodes.Clone();
+			treeClone.m_treeNodes.CountChanged += new System.EventHandler(treeClone.nodes_CountChanged);
+			treeClone.m_treeNodes.ItemChanged  += new System.EventHandler(treeClone.nodes_ItemChanged);
 			
 			return treeClone;
 		}
@@ -388,6 +390,7 @@ namespace RalroNo.Types.TS2
 				// Copied before the loop because each Add overwrites NumNodes. A zero or negative
 				// stored count reads no nodes.
 				int numNodes = m_treeHeader.NumNodes;
+				m_treeNodes.Clear();
 
 				for (int x = 0 ; x < numNodes ; x++)
 				{
@@ -428,7 +431,8 @@ namespace RalroNo.Types.TS2
 			bwData.Write(padBytes);
 
 
-            // NumNodes is written as stored. nodes_CountChanged keeps it equal to the node count.
+            // NumNodes is set to the node count before it is written.
+            m_treeHeader.NumNodes = m_treeNodes.Count;
             m_treeHeader.Save(bwData);
 
 			// Make sure the collection has no empty space
