@@ -109,9 +109,9 @@ namespace RalroNo.Types.TS2
 		/// <value><c>true</c> if this instance is new; otherwise, <c>false</c>.</value>
 		public bool IsNew 
 		{
-			// IsNew reads and writes isLoaded, the same field IsLoaded returns.
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			// IsNew is the inverse of isLoaded, the field IsLoaded returns.
+			get { return !this.isLoaded; }
+			set { this.isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -134,9 +134,9 @@ namespace RalroNo.Types.TS2
 			get { return this.rawData; }
 			set 
 			{
-				// Setting bytes here marks dirty without decoding; Name keeps its old value until
-				// the next Load.
+				// Setting bytes here decodes them into Name and marks dirty.
 				this.rawData = value; 
+				this.Decode();
 				this.newRawData = true;
 				this.isDirty = true;
 			}
@@ -194,9 +194,10 @@ namespace RalroNo.Types.TS2
 		{ 
 			// Encode replaces rawData from Name before base.Save writes it.
 			this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
   
 		/// <summary>
@@ -206,9 +207,11 @@ namespace RalroNo.Types.TS2
 		public override byte[] Save() 
 		{
 			this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
-			return base.Save(); 
+			byte[] result = base.Save(); 
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return result;
 		}
 		/// <summary>
 		/// Saves the current rawdata to a stream.
@@ -217,9 +220,10 @@ namespace RalroNo.Types.TS2
 		public override void Save(Stream stream) 
 		{ 
 			this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(stream); 
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata
