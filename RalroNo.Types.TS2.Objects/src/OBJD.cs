@@ -147,9 +147,9 @@ namespace RalroNo.Types.TS2
 		/// <value><c>true</c> if this instance is new; otherwise, <c>false</c>.</value>
 		public bool IsNew 
 		{
-			// IsNew reads and writes isLoaded, the same field IsLoaded returns.
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			// IsNew is the inverse of isLoaded, the field IsLoaded returns.
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -272,6 +272,7 @@ namespace RalroNo.Types.TS2
 			{
 			    // Copies bytes as characters until a zero byte or the 64th byte; the body always
 			    // runs once, and zero bytes are skipped.
+			    m_objdFilename = "";
 			    do              // 64 bytes dummy filename
 			    {
 				   if (data[i] != 0x00)
