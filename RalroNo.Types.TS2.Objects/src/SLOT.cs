@@ -103,8 +103,8 @@ namespace RalroNo.Types.TS2
 		public new bool IsLoaded { get { return isLoaded; } }
 		public new bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 		public new bool IsCompressed
 		{
@@ -550,6 +550,7 @@ namespace RalroNo.Types.TS2
 				m_strtHeader.Load(br);
 
 				ushort langCnt = m_strtHeader.LangCnt;
+				m_strtLangs.Clear();
 				// Forty-five empty language slots are always created so items can be filed by
 				// their language value. Each Add raises CountChanged, which overwrites LangCnt
 				// with the collection count.
