@@ -82,8 +82,11 @@ namespace RalroNo.Types.TS2
 						// keeps its defaults. A string with no NUL before the end makes ReadChar
 						// throw.
 						if( br.BaseStream.Position + 0x1 <= br.BaseStream.Length )
+						{
 							while( br.PeekChar() != 0x00 )
 								m_Text = m_Text + br.ReadChar();
+							br.ReadByte();			//NUL
+						}
 						break;
 
 					case 0xFFFE:
@@ -178,24 +181,16 @@ namespace RalroNo.Types.TS2
 						break;
 
 					case 0xFFFC:
-						bw.Write((byte)(m_Language - 1));		//Pre-decrement
-						bw.Write((byte)m_Text.Length);
-						if( m_Text != null && m_Text != String.Empty )
-							bw.Write(Encoding.UTF8.GetBytes(m_Text));
-						bw.Write((byte)m_Comment.Length);
-						if( m_Comment != null && m_Comment != String.Empty )
-							bw.Write(Encoding.UTF8.GetBytes(m_Comment));
+						bw.Write(m_Language);
+						bw.Write(m_Text);
+						bw.Write(m_Comment);
 						break;
 
 					case 0xFFF6:
 						bw.Write(m_Unused1);
 						bw.Write(m_Unused2);
-						bw.Write((byte)m_Text.Length);
-						if( m_Text != null && m_Text != String.Empty )
-							bw.Write(Encoding.UTF8.GetBytes(m_Text));
-						bw.Write((byte)m_Comment.Length);
-						if( m_Comment != null && m_Comment != String.Empty )
-							bw.Write(Encoding.UTF8.GetBytes(m_Comment));
+						bw.Write(m_Text);
+						bw.Write(m_Comment);
 						break;
 					default:
 						throw new NotSupportedException("No valid string format code detected.");
@@ -302,8 +297,8 @@ namespace RalroNo.Types.TS2
 		#endregion
 
 		/// <summary>
-		/// This keeps the header count equal to the list size, because Encode writes the header
-		/// count as-is before the labels.
+		/// This keeps the header count equal to the list size between saves; Encode also sets
+		/// it from the list size before writing the header.
 		/// </summary>
 		private void params_CountChanged(object sender, EventArgs e)
 		{
@@ -352,13 +347,19 @@ namespace RalroNo.Types.TS2
 
 			NewClone.m_tprpFilename = m_tprpFilename;
 			
-			// The clone shares this header object and the flags array by reference, so a change to
-			// either is seen by both.
-			NewClone.m_tprpHeader = m_tprpHeader;
+			// The clone shares the flags array by reference, so a change to it is seen by both.
+			NewClone.m_tprpHeader = new TPRPHeader();
+			NewClone.m_tprpHeader.TypeHandler = m_tprpHeader.TypeHandler;
+			NewClone.m_tprpHeader.ClassHandler = m_tprpHeader.ClassHandler;
+			NewClone.m_tprpHeader.Subclass = m_tprpHeader.Subclass;
+			NewClone.m_tprpHeader.NumParamLabels = m_tprpHeader.NumParamLabels;
+			NewClone.m_tprpHeader.NumLocalLabels = m_tprpHeader.NumLocalLabels;
 			// The label collections are new lists, but they hold the same TPRPLabel objects as
 			// this instance.
 			NewClone.m_tprpParamLabels = (TPRPLabelCollection)m_tprpParamLabels.Clone();
+			NewClone.m_tprpParamLabels.CountChanged += new EventHandler(NewClone.params_CountChanged);
 			NewClone.m_tprpLocalLabels = (TPRPLabelCollection)m_tprpLocalLabels.Clone();
+			NewClone.m_tprpLocalLabels.CountChanged += new EventHandler(NewClone.locals_CountChanged);
 			NewClone.m_tprpReserved1 = m_tprpReserved1;
 			NewClone.m_tprpParamFlags = m_tprpParamFlags;
 			NewClone.m_tprpDisplayCode = m_tprpDisplayCode;
@@ -551,8 +552,10 @@ namespace RalroNo.Types.TS2
 			byte[] sizepadding = new byte[0x40 - (m_tprpFilename.Length)];
 			bw.Write(sizepadding);
 
-			// The header is written before the labels. Its counts stay correct only because the
-			// CountChanged handlers keep them equal to the collection sizes.
+			// The header is written before the labels, so its counts are copied from the
+			// collection sizes right before it is written.
+			m_tprpHeader.NumParamLabels = m_tprpParamLabels.Count;
+			m_tprpHeader.NumLocalLabels = m_tprpLocalLabels.Count;
 			m_tprpHeader.Save(bw);
 			// This changes only the list capacity. The bytes written are the same either way.
 			m_tprpParamLabels.TrimToSize();
@@ -563,7 +566,9 @@ namespace RalroNo.Types.TS2
 				m_tprpLocalLabels[i].Save(bw);
 
 			bw.Write(m_tprpReserved1);
-			bw.Write(m_tprpParamFlags);
+			byte[] paramflags = new byte[m_tprpHeader.NumParamLabels];
+			Array.Copy(m_tprpParamFlags, paramflags, Math.Min(paramflags.Length, m_tprpParamFlags.Length));
+			bw.Write(paramflags);
 			bw.Write(m_tprpDisplayCode);
 			bw.Write(m_tprpReserved2);
 
