@@ -78,10 +78,16 @@ namespace RalroNo.Types.TS2
 		{
 			TTAB clone = (TTAB)base.Clone();
 			clone.m_ttabFilename = this.m_ttabFilename;
-			// The header object and the entry objects are shared with the original. Only the entry
-			// list itself is new, so editing an entry or the header affects both.
-			clone.m_ttabHeader = this.m_ttabHeader;
+			// The entry objects are shared with the original. The header and the entry list are
+			// new, so editing an entry affects both.
+			clone.m_ttabHeader = new TTABHeader();
+			clone.m_ttabHeader.TypeHandler = this.m_ttabHeader.TypeHandler;
+			clone.m_ttabHeader.ClassHandler = this.m_ttabHeader.ClassHandler;
+			clone.m_ttabHeader.Subclass = this.m_ttabHeader.Subclass;
+			clone.m_ttabHeader.NumEntries = this.m_ttabHeader.NumEntries;
 			clone.m_ttabEntries = (TTABEntryCollection)this.m_ttabEntries.Clone();
+			clone.m_ttabEntries.CountChanged += new EventHandler(clone.entries_CountChanged);
+			clone.m_ttabEntries.ItemChanged += new EventHandler(clone.entries_ItemChanged);
 			clone.m_ttabStrLen = this.m_ttabStrLen;
 			clone.m_ttabFilename2 = this.m_ttabFilename2;
 
@@ -212,6 +218,7 @@ namespace RalroNo.Types.TS2
 				// The count is copied before the loop because each Add below fires CountChanged,
 				// which rewrites Header.NumEntries with the running list count.
 				int count = m_ttabHeader.NumEntries;
+				this.m_ttabEntries.Clear();
 				for (int i = 0; i < count; i++)
 				{
 					TTABEntry item = new TTABEntry();
