@@ -482,14 +482,14 @@ namespace RalroNo.Types.TS2.SceneGraph
             textLength = 0;
 
             // P2 entries
-            for (int p1Index = 0; p1Index < m_count1; p1Index++)
+            for (int p1Index = 0; p1Index < m_p1.Count; p1Index++)
             {
                 for (int p2Index = 0; p2Index < m_p1[p1Index].P2.Count; p2Index++)
                     m_p1[p1Index].P2[p2Index].Save(bw);
             }
 
             // transform names
-            for (int p1Index = 0; p1Index < m_count1; p1Index++)
+            for (int p1Index = 0; p1Index < m_p1.Count; p1Index++)
             {
                 for (int p2Index = 0; p2Index < m_p1[p1Index].P2.Count; p2Index++)
                 {
@@ -500,7 +500,7 @@ namespace RalroNo.Types.TS2.SceneGraph
             WriteFillArray(textLength, bw);
 
             // P3 entries
-            for (int p1Index = 0; p1Index < m_count1; p1Index++)
+            for (int p1Index = 0; p1Index < m_p1.Count; p1Index++)
             {
                 for (int p2Index = 0; p2Index < m_p1[p1Index].P2.Count; p2Index++)
                 {
@@ -511,7 +511,7 @@ namespace RalroNo.Types.TS2.SceneGraph
             }
 
             // P4 entries
-            for (int p1Index = 0; p1Index < m_count1; p1Index++)
+            for (int p1Index = 0; p1Index < m_p1.Count; p1Index++)
             {
                 for (int p2Index = 0; p2Index < m_p1[p1Index].P2.Count; p2Index++)
                 {
@@ -741,6 +741,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         public ANIMP1() 
         {
             m_p2 = new ANIMP2Collection();
+            m_p5 = new ANIMP5Collection();
         }
 
         /// <summary>
@@ -781,8 +782,8 @@ namespace RalroNo.Types.TS2.SceneGraph
             bw.Write(ANIMBlock.filler);
             bw.Write(m_unk1);
             bw.Write((short)m_p2.Count);
-            // P5 must be set before saving. It is only assigned during ANIMBlock.Load, not in the
-            // constructor.
+            // P5 must be set before saving. The constructor sets it to an empty collection and
+            // ANIMBlock.Load replaces it.
             bw.Write((byte)m_p5.Count);
             bw.Write(m_unk2);
             bw.Write(m_unk3);
