@@ -101,7 +101,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			for (int i = 0; i < bcnt; i++)
 			{
 				byte[,] alpha;
-				ImageDecoder.UnpackDXTFlatAlpha(pr, out alpha);
+				ImageDecoder.UnpackDXTAlpha(pr, out alpha);
 				pr += 8;
 
 				ImageDecoder.DecodeDXTColor(pr, pb, bx, by, wid, hgt, alpha, false);
@@ -131,10 +131,10 @@ namespace RalroNo.Types.TS2.SceneGraph
 			uint mask;
 			for (int y = 3; y >= 0; y--)
 			{
-				if ((by + y < 0) || (by + y >= hgt)) return;
+				if ((by + y < 0) || (by + y >= hgt)) { i += 4; continue; }
 				for (int x = 0; x < 4; x++, i++)
 				{
-					if ((bx + x < 0) || (bx + x >= wid)) break;
+					if ((bx + x < 0) || (bx + x >= wid)) continue;
 					mask = (pixel >> (i * 2)) & 3;
 					ofs = ((by + y) * (wid * 4)) + ((bx * 4) + (x * 4));
 					switch (mask)
@@ -169,9 +169,35 @@ namespace RalroNo.Types.TS2.SceneGraph
 		private static unsafe void UnpackDXTAlpha(byte* pr, out byte[,] alpha)
 		{
 			alpha = new byte[4,4];
+			byte a0 = *(pr);
+			byte a1 = *(pr + 1);
+			byte[] values = new byte[8];
+			values[0] = a0;
+			values[1] = a1;
+			if (a0 > a1)
+			{
+				for (int k = 1; k < 7; k++)
+					values[k + 1] = (byte)(((7 - k) * a0 + k * a1) / 7);
+			}
+			else
+			{
+				for (int k = 1; k < 5; k++)
+					values[k + 1] = (byte)(((5 - k) * a0 + k * a1) / 5);
+				values[6] = 0;
+				values[7] = 255;
+			}
+
+			ulong bits = 0;
+			for (int k = 0; k < 6; k++)
+				bits |= ((ulong)*(pr + 2 + k)) << (8 * k);
+
+			int i = 0;
 			for (int y = 0; y < 4; y++)
 				for (int x = 0; x < 4; x++)
-					alpha[y,x] = 255;
+				{
+					alpha[y,x] = values[(int)((bits >> (i * 3)) & 7)];
+					i++;
+				}
 		}
 
 		private static unsafe void UnpackDXTColors(byte* pr, out uint color1, out uint color2, out uint color3, out uint color4, bool dxt1)
@@ -243,7 +269,8 @@ namespace RalroNo.Types.TS2.SceneGraph
 
 				bw.Close();
 
-				raw = fs.ToArray();
+				byte[] encoded = fs.ToArray();
+				Array.Copy(encoded, raw, Math.Min(encoded.Length, raw.Length));
 			}
 			else throw new Exception("Invalid bitmap size. Cannot encode images that are not multiples of 4 in width/height.");
 		}
@@ -309,8 +336,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 					byte ac = (byte)((alphas[bx,by] >> 24) & 0xFF);
 					ac = (byte)((ac * 15) / 255);
 
-					av <<= 4;
-					av |= (ushort)(ac & 0xF);
+					av |= (ushort)((ac & 0xF) << (bx * 4));
 				}
 
 				bw.Write(av);
@@ -361,8 +387,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 							bestIndex = (byte)i;
 						}
 					}
-					bits <<= 3;
-					bits |= bestIndex;
+					bits |= ((ulong)bestIndex) << (3 * (by * 4 + bx));
 				}
 			}
 
@@ -395,13 +420,13 @@ namespace RalroNo.Types.TS2.SceneGraph
 			//set the block colors
 			if (minMax[0].ToArgb() <= minMax[1].ToArgb())
 			{
-				minMax[2] = ImageDecoder.MixColors(minMax[1], minMax[2], (double)(1f/2), (double)(1f/2));
+				minMax[2] = ImageDecoder.MixColors(minMax[0], minMax[1], (double)(1f/2), (double)(1f/2));
 				minMax[3] = Color.Black;
 			}
 			else
 			{
-				minMax[2] = ImageDecoder.MixColors(minMax[1], minMax[2], 2.0/3, 1.0/3);
-				minMax[3] = ImageDecoder.MixColors(minMax[1], minMax[2], 1.0/3, 2.0/3);
+				minMax[2] = ImageDecoder.MixColors(minMax[0], minMax[1], 2.0/3, 1.0/3);
+				minMax[3] = ImageDecoder.MixColors(minMax[0], minMax[1], 1.0/3, 2.0/3);
 			}
 
 			//pack the colors for the colorblock
@@ -412,7 +437,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			for (int by = 0; by < 4; by++)
 			{
 				int packed_colors = 0x00000000;
-				for (int bx = 2; bx >= 0; bx--)
+				for (int bx = 3; bx >= 0; bx--)
 				{
 					packed_colors <<= 2;						
 					packed_colors |= (ImageDecoder.GetNearestTableColor(minMax, Color.FromArgb(colors[bx,by])) & 0x3);
@@ -665,7 +690,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 				}
 				case 3:
 				{
-					ImageDecoder.EncodeGrayscaleColor(pb, bw, bmp.Width, bmp.Height);
+					ImageDecoder.EncodeGrayscaleColor(pb + 3, bw, bmp.Width, bmp.Height);
 					break;
 				}
 				case 6:
