@@ -194,7 +194,10 @@ namespace RalroNo.Types.TS2.SceneGraph
 		/// </summary>
 		public override byte[] Save()
 		{
-			Encode();
+			if (problem)
+				isCompressed = false;
+			else
+				Encode();
 			return base.Save ();
 		}
 
@@ -203,7 +206,10 @@ namespace RalroNo.Types.TS2.SceneGraph
 		/// </summary>
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (problem)
+				isCompressed = false;
+			else
+				Encode();
 			base.Save (stream);
 		}
 		#endregion	
