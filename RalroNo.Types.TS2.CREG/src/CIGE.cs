@@ -205,6 +205,7 @@ namespace RalroNo.Types.TS2
 				if(entrySize == 104) m_cigeHasRID = true;
 				else m_cigeHasRID = false;
 
+				m_cigeEntries.Clear();
 				for(int i=0;i<tmpNumEntries;i++)
 				{
 					CIGEEntry newEntry = new CIGEEntry();
