@@ -514,12 +514,12 @@ namespace RalroNo.Types.TS2
 
 		/// <summary>
 		/// Field order must match Load exactly. Each BinaryWriter.Write overload takes its width
-		/// from the field's declared type (byte 1, ushort 2, uint and float 4), so changing a
+		/// from the type of the value passed (byte 1, ushort 2, uint and float 4), so changing a
 		/// field's type changes the on-disk layout.
 		/// </summary>
 		internal void Save(System.IO.BinaryWriter bw, bool HasResourceIDs)
 		{
-			bw.Write(m_Unk1);
+			bw.Write((ushort)m_Unk1);
 			bw.Write(m_Unk2);
 			bw.Write(m_Unk3);
 			bw.Write(m_Unk4);
