@@ -195,8 +195,8 @@ namespace RalroNo.Plugins.TS2.Charred
 			m_list = temp;
 		}
 		/// <summary>
-		/// Shrinks capacity to Count. When Count is 0 the size becomes 0 and Expand doubles 0, so a
-		/// later Add needs the size to be non-zero.
+		/// Shrinks capacity to Count. When Count is 0 the size becomes 0, and Expand then grows it
+		/// to 1 on a later Add.
 		/// </summary>
 		private void Collapse()
 		{
@@ -449,12 +449,11 @@ namespace RalroNo.Plugins.TS2.Charred
 				if (item.TokenID == 0x0DA265F4) // danceinfo
 				{
 					m_sDance.Index = i;
-					// Reading dance info stops at the first 0x0DA265F4 item because of the break.
-					// No later A-list item lands in Others, and dance info must have at least two
-					// property entries.
+					// The dance info item is not copied into Others; later A-list items still are.
+					// Dance info must have at least two property entries.
 					m_sDance.Value = item.PropEntries[0].Property;
 					m_sDance.Completed = item.PropEntries[1].Property;
-					break;
+					continue;
 				}
 				Token token = Token.Blank;
 				token.Index = i;
