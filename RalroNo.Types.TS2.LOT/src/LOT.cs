@@ -136,8 +136,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			get { return this.isNew; }
+			set { this.isNew = value; }
 		}
 		
 		public new bool IsCompressed
@@ -258,8 +258,9 @@ namespace RalroNo.Types.TS2
 				m_lotText.Load(stream);
 
 				//--- Decode Entries ---//
-				this.m_lotNumEntries = stream.ReadInt32();
-				for(int iIndex=0; iIndex<this.m_lotNumEntries; iIndex++)
+				int numEntries = stream.ReadInt32();
+				this.m_lotNumEntries = numEntries;
+				for(int iIndex=0; iIndex<numEntries; iIndex++)
 				{
 					LOTEntry lotEntry = new LOTEntry();
 					lotEntry.Load(stream);
