@@ -209,10 +209,10 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 					byte signExt = (byte)((exp >> 3) & 0x01);
 					byte notSignExt = (byte)(~signExt & 0x01);
 					// Widens the 4-bit exponent to the 8-bit float exponent. Exponent bit 3 is
-					// copied to the top bit, its inverse fills bits 4-6, and bits 0-2 are kept.
-					// For example, 0x3C00 has exponent 7, which becomes 0x77 (119), so the value
-					// is 2^-8 = 0.00390625. Exponent 8 becomes 128.
-					top = (uint)((((byte)((signExt << 7) | (notSignExt << 6) | (notSignExt << 5) | (notSignExt << 4) | (notSignExt << 4) | ((exp & 0x07)))) & 0xFF));
+					// copied to the top bit, its inverse fills bits 3-6, and bits 0-2 are kept.
+					// For example, 0x3C00 has exponent 7, which becomes 0x7F (127), so the value
+					// is 1.0. Exponent 8 becomes 128.
+					top = (uint)((((byte)((signExt << 7) | (notSignExt << 6) | (notSignExt << 5) | (notSignExt << 4) | (notSignExt << 3) | ((exp & 0x07)))) & 0xFF));
 					top <<= 23;
 					// The 11 mantissa bits become the top of the 23-bit float fraction.
 					bot = ((mant << 12) & 0x7FF000);
@@ -225,7 +225,7 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 					// exponent field of 110, so the value is 2^-17.
 					uint num = 0;
 					int bits = 0;
-					for (bits = 9; bits >= 0; bits--)
+					for (bits = 10; bits >= 0; bits--)
 					{
 						num = mant >> bits;
 						if (num != 0) 
@@ -237,7 +237,7 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 					top = (uint)((120 - exponent));
 					top <<= 23;
 					uint andVal = (uint)(0x7FF >> (exponent+1));
-					bot = (mant & andVal) << 12;
+					bot = (uint)((mant & andVal) << (23 - bits));
 					dec += (top + bot);
 				}
 				// Exponent 0 with mantissa 0 leaves only the sign, so the value shows as 0 or -0.
