@@ -415,6 +415,7 @@ namespace RalroNo.Types.TS2
             m_sheaderstring = reader.ReadLine();
 
             line = string.Empty;
+            m_entries.Clear();
 
             // Each remaining non-empty line becomes one entry. Blank lines, including trailing
             // newlines, add nothing.
@@ -431,6 +432,7 @@ namespace RalroNo.Types.TS2
                 }
 
             }
+            isDirty = false;
 
         }
  
@@ -460,6 +462,8 @@ namespace RalroNo.Types.TS2
                 entry.Save(writer);
 
             }
+            writer.Flush();
+            rawData = ostream.ToArray();
 
         }
 
