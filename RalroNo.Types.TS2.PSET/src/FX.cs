@@ -45,6 +45,7 @@ namespace RalroNo.Types.TS2
 			p12 = new Part12Collection();
 			p14 = new Part14Collection();
 			dir = new FXDirectory();
+			u3 = 2;
 		}
 
 		public ushort U1 { get { return u1; } set { u1 = value; } }
@@ -249,8 +250,8 @@ namespace RalroNo.Types.TS2
 			p1.Save(bw);
 			p2.Save(bw);
 			p3.Save(bw);
-			bw.Write((int)0);
-			bw.Write((int)0);
+			bw.Write(p4);
+			bw.Write(p5);
 			p6.Save(bw);
 			p7.Save(bw);
 			p8.Save(bw);
@@ -260,9 +261,9 @@ namespace RalroNo.Types.TS2
 			if (p9.Count == 0)
 			{
 				p12.Save(bw);
-				bw.Write((int)0);
+				bw.Write(p13);
 			}
-			bw.Write((short)2);
+			bw.Write(u3);
 			p14.Save(bw);
 			dir.Save(bw);
 			bw.Write((int)0);
