@@ -459,15 +459,15 @@ namespace RalroNo.Types.TS2
 			bw.Write(header.BUnk2);
 			bw.Write(header.IUnk);
 			// The length is refreshed from the string, overwriting any Name1Len a caller set.
-			// ASCII gives one byte per char, which keeps the prefix equal to the bytes written.
+			// Latin-1 gives one byte per char, matching Load, which keeps the prefix equal to the bytes written.
 			header.Name1Len = header.Name1.Length;
 			bw.Write(header.Name1Len);
 			if (header.Name1Len!=0)
-				bw.Write(Encoding.ASCII.GetBytes( header.Name1));
+				bw.Write(Encoding.GetEncoding("iso-8859-1").GetBytes( header.Name1));
 			header.Name2Len = header.Name2.Length;
 			bw.Write(header.Name2Len);
 			if (header.Name2Len!=0)
-				bw.Write(Encoding.ASCII.GetBytes( header.Name2));
+				bw.Write(Encoding.GetEncoding("iso-8859-1").GetBytes( header.Name2));
 		}
 	}
 
@@ -593,7 +593,7 @@ namespace RalroNo.Types.TS2
 			footer.TextureLen = footer.Texture.Length;
 			bw.Write(footer.TextureLen);
 			if (footer.TextureLen!=0)
-				bw.Write(Encoding.ASCII.GetBytes( footer.Texture));
+				bw.Write(Encoding.GetEncoding("iso-8859-1").GetBytes( footer.Texture));
 			bw.Write(footer.BUnk2);
 		}
 	}
