@@ -324,8 +324,8 @@ namespace RalroNo.Plugins.TS2.Charred
 
         public int Add(Zodiac item)
         {
-            // Doubles when full. After TrimToSize on an empty list the capacity stays 0, and this
-            // write throws.
+            // Doubles when full. After TrimToSize on an empty list the capacity is 0, and Expand
+            // then grows it to one slot.
             if (m_count == m_size)
                 Expand();
 
@@ -453,7 +453,7 @@ namespace RalroNo.Plugins.TS2.Charred
         private void Expand()
         {
             // Doubles capacity, for example 10 to 20.
-            m_size = m_size * 2;
+            m_size = Math.Max(m_size * 2, 1);
 
             Zodiac[] temp = new Zodiac[m_size];
             Array.Copy(m_list, 0, temp, 0, m_count);
