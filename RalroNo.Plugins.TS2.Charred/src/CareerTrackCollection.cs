@@ -210,7 +210,7 @@ namespace RalroNo.Plugins.TS2.Charred
 
     /// <summary>
     /// Sets capacity equal to count; on an empty list this leaves capacity 0, and Expand then
-    /// doubles 0 to 0, so a following Add writes past the array.
+    /// grows it to one slot on a following Add.
     /// </summary>
     public void TrimToSize()
     {
