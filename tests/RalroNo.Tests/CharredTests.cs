@@ -181,6 +181,7 @@ namespace RalroNo.Tests
 						Assert.True((bool)tab.FieldType.GetProperty("IsLoaded").GetValue(tab.GetValue(charred), null), tab.Name);
 				TabRelationships tabRel = ShowRelationship(charred, 0);
 				((NumericUpDown)Get(tabRel, "numRelationMeDaily")).Value = 42;
+				((TextBox)Get(Get(charred, "m_tabLife"), "txtLifeDaysLeft")).Text = "";	// a cleared days box
 				Assert.True((bool)Call(charred, "SimHasChanged"));
 				Call(charred, "SaveChangedSim");
 				Assert.False((bool)Call(charred, "SimHasChanged"));
@@ -265,6 +266,42 @@ namespace RalroNo.Tests
 				load.PerformClick();
 				Assert.Equal("Bob", ((SimObject)Get(charred, "m_simObj")).FirstName);
 			});
+		}
+
+		/// <summary>A career's level data (count, names, start hours, salaries) lands on its own levels, after
+		/// Unemployed.</summary>
+		[Fact]
+		public void CareerLevelsGetTheirOwnHoursAndSalary()
+		{
+			const uint group = 2143142888;		// the first career the job list reads
+			Func<short[], byte[]> bcon = values =>
+			{
+				MemoryStream ms = new MemoryStream();
+				BinaryWriter w = new BinaryWriter(ms);
+				w.Write(new byte[64]); w.Write((byte)values.Length); w.Write((byte)0);
+				foreach (short v in values) w.Write(v);
+				return ms.ToArray();
+			};
+			string path = Build.TempDir() + "objects.package";
+			DatFile pkg = new DatFile();
+			pkg.GameName = "TS2";
+			pkg.Create(path, 1, 1, 2);
+			Add(pkg, 0x42434F4E, group, 4121, bcon(new short[] { 1 }));
+			Add(pkg, STRType, group, 147, Strings("", "Recruit", "New"));
+			Add(pkg, 0x42434F4E, group, 4097, bcon(new short[] { 0, 9 }));
+			Add(pkg, 0x42434F4E, group, 4096, bcon(new short[] { 0, 250 }));
+			pkg.Save();
+			pkg.Close();
+			pkg = new DatFile();
+			pkg.GameName = "TS2";
+			pkg.Load(path);
+			JobObject jobs = new JobObject();
+			jobs.Load(ref pkg, false);
+			CareerLevel recruit = jobs.CareerTracks[1].Levels[1];
+			Assert.Equal("Recruit", recruit.Name);
+			Assert.Equal(9, recruit.StartHour);
+			Assert.Equal(250, recruit.Salary);
+			pkg.Close();
 		}
 	}
 }

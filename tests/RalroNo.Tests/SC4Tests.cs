@@ -207,6 +207,8 @@ namespace RalroNo.Tests
 
 			exemplars.SelectedNode = buildings.Nodes[0];
 			Assert.Equal("R$_House", Find<ListView>(browser, "lstProps").Items[0].SubItems[3].Text);
+			cohorts.SelectedNode = farms.Nodes[0];
+			Assert.Equal("IR Farms", Find<ListView>(browser, "lstProps").Items[0].SubItems[3].Text);
 			ns.CloseAll();
 		}
 

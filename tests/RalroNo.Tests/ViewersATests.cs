@@ -69,6 +69,25 @@ namespace RalroNo.Tests
 			Assert.Equal(7, ((BHAV)SaveAndReopen(ns, 0x42484156)[0]).Instructions[0].Operands[0]);
 		}
 
+		/// <summary>Below signature 0x8007 a branch set to Error shows again when its instruction is reselected; a tree
+		/// set to Portal is saved with type 22.</summary>
+		[Fact]
+		public void BhavBranchSetToErrorShowsAgainAndAPortalTreeIsSavedAs22()
+		{
+			DatNamespace ns = Package(0x42484156u, B(N("behaviour"), (ushort)0x8005, (ushort)1, (byte)0, (byte)0, (byte)0, (byte)0, 0,
+				(ushort)0x0002, (byte)0xFE, (byte)0xFF, (byte)0, new byte[16]));
+			Control viewer = View(ns, 0x42484156, "RalroNo.Plugins.TS2.BHAVViewer");
+			ListView list = Find<ListView>(viewer, "lvInstructions");
+			ComboBox onTrue = Find<ComboBox>(viewer, "cboTrue");
+			list.Items[0].Selected = true;
+			onTrue.SelectedIndex = 0;
+			list.Items[0].Selected = false;
+			list.Items[0].Selected = true;
+			Assert.Equal(0, onTrue.SelectedIndex);
+			Find<ComboBox>(viewer, "cboTreeType").SelectedIndex = 1;
+			Assert.Equal(22, ((BHAV)SaveAndReopen(ns, 0x42484156)[0]).Header.Type);
+		}
+
 		[Fact]
 		public void CregViewerListsTheRoutes()
 		{
@@ -97,6 +116,7 @@ namespace RalroNo.Tests
 				BlockType.Comment, (ushort)10, (ushort)10, (ushort)1, (ushort)2, (ushort)5, 0u, 0u, "note", 0u));
 			Control viewer = View(ns, 0x54524545, "Ralrono.Plugins.TS2.ETREEViewer");
 			Assert.Equal("00001234", Find<TextBox>(viewer, "txtobjectguid").Text);
+			Assert.Equal("100", Find<TextBox>(viewer, "txthorwork").Text);
 			Assert.Equal("0: Comment", Find<ListBox>(viewer, "lstETREEnodes").Items[0]);
 			ns.CloseAll();
 		}
@@ -119,6 +139,10 @@ namespace RalroNo.Tests
 			Control viewer = View(ns, 0x474C4F42, "RalroNo.Plugins.TS2.GLOBViewer");
 			TextBox custom = Find<TextBox>(viewer, "txtCustom");
 			Assert.Equal("MyGlobal", custom.Text);
+			Find<RadioButton>(viewer, "rdoNormal").Checked = true;
+			Find<ComboBox>(viewer, "cboNormal").SelectedIndex = 0;
+			Find<RadioButton>(viewer, "rdoCustom").Checked = true;
+			Assert.Equal("MyGlobal", ((GLOB)Reflect.Get(viewer, "glob")).GlobalName);
 			custom.Text = "OtherGlobal";
 			Assert.Equal("OtherGlobal", ((GLOB)SaveAndReopen(ns, 0x474C4F42)[0]).GlobalName);
 		}
@@ -207,6 +231,8 @@ namespace RalroNo.Tests
 			Assert.Equal("c", list.Items[0].Text);
 			Assert.Equal(1.5f.ToString("F"), list.Items[0].SubItems[1].Text);
 			Assert.Equal("d", list.Items[0].SubItems[2].Text);
+			Find<TextBox>(viewer, "txtText").Text = "stray";		// no row chosen yet
+			Assert.Equal("c", list.Items[0].Text);
 			list.Items[0].Selected = true;
 			Find<TextBox>(viewer, "txtValue").Text = 2.25f.ToString();
 			Assert.Equal(2.25f, ((FCNS)SaveAndReopen(ns, 0x46434E53)[0]).Entries[0].Value);
@@ -247,6 +273,9 @@ namespace RalroNo.Tests
 				sim.InstanceID = family.InstanceID = 0x1000;
 				ngbh.Sims.Groups.Add(sim);
 				ngbh.Families.Groups.Add(family);
+				NGBHGroup stranger = new NGBHGroup(0xBE);		// no person data names it
+				stranger.InstanceID = 0x2000;
+				ngbh.Sims.Groups.Add(stranger);
 				PDAT person = new PDAT();
 				person.Header.Version = 112;
 				person.Entry.SimGUID = 0xABC;
@@ -265,6 +294,7 @@ namespace RalroNo.Tests
 				File.Move(charPath, folder + "N001_User00000.package");
 				Find<Button>(viewer, "btnNames").PerformClick();
 				Assert.Equal("1000: Bella Goth", Find<ListBox>(viewer, "lstSim").Items[0]);
+				Assert.Equal("2000: ", Find<ListBox>(viewer, "lstSim").Items[1]);
 				Assert.Equal("0x1000: Goths", Find<ListBox>(viewer, "lstFam").Items[0]);
 				ns.CloseAll();
 			}
