@@ -85,7 +85,10 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (false == flagInitialize)
 			{
-				entry.College.GradingTimeLeft = ushort.Parse(txtEP1TimeLeft.Text);
+				ushort timeLeft;
+				if (false == ushort.TryParse(txtEP1TimeLeft.Text, out timeLeft))
+					return;
+				entry.College.GradingTimeLeft = timeLeft;
 				pdat.Entry = entry;
 			}//if
 		}//function txtEP1TimeLeft_TextChanged
