@@ -528,8 +528,11 @@ namespace RalroNo.Plugins.TS2 {
 			}
 			private void txtAgeDuration_TextChanged(object sender, EventArgs e) {
 				if ( !flagInitialize ) {
-					entry.LifeStage.Duration = ushort.Parse( txtAgeDuration.Text );
-					pdat.Entry = entry;
+					ushort duration;
+					if ( ushort.TryParse( txtAgeDuration.Text, out duration ) ) {
+						entry.LifeStage.Duration = duration;
+						pdat.Entry = entry;
+					}
 				}
 			}
 			private void nudGenderPrefM_ValueChanged(object sender, EventArgs e) {
