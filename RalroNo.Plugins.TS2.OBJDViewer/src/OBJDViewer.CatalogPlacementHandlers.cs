@@ -23,9 +23,11 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtPopup.Text;
                 // Parse runs before the prefix is added, so bad input (empty, "0x" alone, a
-                // non-hex digit, or more than FFFF) throws before either the record or the box
+                // non-hex digit, or more than FFFF) is rejected before either the record or the box
                 // changes.
-                objd.Data.CatPopupID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.CatPopupID = parsed;
                 objd.IsDirty = true;
                 // The prefix is added only after a successful parse, so the box always shows the
                 // same "0x" form that a later read strips again.
@@ -43,8 +45,10 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtThumbnail.Text.Substring(2, txtThumbnail.Text.Length - 2);
                 else
                     tempy = txtThumbnail.Text;
-                // An empty box or "0x" alone leaves nothing to parse and throws a FormatException.
-                objd.Data.D_ThumbID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                // An empty box or "0x" alone leaves nothing to parse and is rejected.
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.D_ThumbID = parsed;
                 objd.IsDirty = true;
                 if (!txtThumbnail.Text.StartsWith("0x"))
                     txtThumbnail.Text = "0x" + txtThumbnail.Text;
@@ -60,7 +64,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtMotiveEffects.Text.Substring(2, txtMotiveEffects.Text.Length - 2);
                 else
                     tempy = txtMotiveEffects.Text;
-                objd.Data.MotiveEffectsID = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.MotiveEffectsID = parsed;
                 objd.IsDirty = true;
                 if (!txtMotiveEffects.Text.StartsWith("0x"))
                     txtMotiveEffects.Text = "0x" + txtMotiveEffects.Text;
@@ -76,7 +82,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtCatUse.Text.Substring(2, txtCatUse.Text.Length - 2);
                 else
                     tempy = txtCatUse.Text;
-                objd.Data.CatUseFlags = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.CatUseFlags = parsed;
                 objd.IsDirty = true;
                 if (!txtCatUse.Text.StartsWith("0x"))
                     txtCatUse.Text = "0x" + txtCatUse.Text;
@@ -92,7 +100,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtRoomSort.Text.Substring(2, txtRoomSort.Text.Length - 2);
                 else
                     tempy = txtRoomSort.Text;
-                objd.Data.Flag_RoomSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_RoomSort = parsed;
                 objd.IsDirty = true;
                 if (!txtRoomSort.Text.StartsWith("0x"))
                     txtRoomSort.Text = "0x" + txtRoomSort.Text;
@@ -105,7 +115,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtFuncSort.Text.Substring(2, txtFuncSort.Text.Length - 2);
                 else
                     tempy = txtFuncSort.Text;
-                objd.Data.Flag_FuncSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_FuncSort = parsed;
                 objd.IsDirty = true;
                 if (!txtFuncSort.Text.StartsWith("0x"))
                     txtFuncSort.Text = "0x" + txtFuncSort.Text;
@@ -118,7 +130,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtBuildType.Text.Substring(2, txtBuildType.Text.Length - 2);
                 else
                     tempy = txtBuildType.Text;
-                objd.Data.BuildModeType = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.BuildModeType = parsed;
                 objd.IsDirty = true;
                 if (!txtBuildType.Text.StartsWith("0x"))
                     txtBuildType.Text = "0x" + txtBuildType.Text;
@@ -131,7 +145,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtBuildSort.Text.Substring(2, txtBuildSort.Text.Length - 2);
                 else
                     tempy = txtBuildSort.Text;
-                objd.Data.BuildModeSubSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.BuildModeSubSort = parsed;
                 objd.IsDirty = true;
                 if (!txtBuildSort.Text.StartsWith("0x"))
                     txtBuildSort.Text = "0x" + txtBuildSort.Text;
@@ -144,7 +160,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtFuncSubSort.Text.Substring(2, txtFuncSubSort.Text.Length - 2);
                 else
                     tempy = txtFuncSubSort.Text;
-                objd.Data.Flag_FuncSubSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_FuncSubSort = parsed;
                 objd.IsDirty = true;
                 if (!txtFuncSubSort.Text.StartsWith("0x"))
                     txtFuncSubSort.Text = "0x" + txtFuncSubSort.Text;
@@ -157,7 +175,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtDowntownSort.Text.Substring(2, txtDowntownSort.Text.Length - 2);
                 else
                     tempy = txtDowntownSort.Text;
-                objd.Data.Flag_DowntownSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_DowntownSort = parsed;
                 objd.IsDirty = true;
                 if (!txtDowntownSort.Text.StartsWith("0x"))
                     txtDowntownSort.Text = "0x" + txtDowntownSort.Text;
@@ -176,7 +196,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtKeepBuying.Text;
                 // short.Parse with HexNumber reads the digits as a raw 16-bit pattern, so "FFFF"
                 // becomes -1 and "8000" becomes -32768; five or more significant digits overflow.
-                objd.Data.KeepBuying= short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.KeepBuying = parsed;
                 objd.IsDirty = true;
                 if (!txtKeepBuying.Text.StartsWith("0x"))
                     txtKeepBuying.Text = "0x" + txtKeepBuying.Text;
@@ -192,7 +214,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtVacationSort.Text.Substring(2, txtVacationSort.Text.Length - 2);
                 else
                     tempy = txtVacationSort.Text;
-                objd.Data.Flag_VacationSort = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_VacationSort = parsed;
                 objd.IsDirty = true;
                 if (!txtVacationSort.Text.StartsWith("0x"))
                     txtVacationSort.Text = "0x" + txtVacationSort.Text;
@@ -208,7 +232,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtCommunitySort.Text.Substring(2, txtCommunitySort.Text.Length - 2);
                 else
                     tempy = txtCommunitySort.Text;
-                objd.Data.CommunitySortCats = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.CommunitySortCats = parsed;
                 objd.IsDirty = true;
                 if (!txtCommunitySort.Text.StartsWith("0x"))
                     txtCommunitySort.Text = "0x" + txtCommunitySort.Text;
@@ -220,46 +246,60 @@ namespace RalroNo.Plugins.TS2 {
             // Ratings are decimal, not hex, and are never given a "0x" prefix; short.Parse uses
             // the current culture and accepts -32768 to 32767 with an optional sign.
             if (flagInitialize == false) {
-                objd.Data.RatingHunger = short.Parse( txtRateHunger.Text);
+                short parsed;
+                if (!short.TryParse(txtRateHunger.Text, out parsed)) return;
+                objd.Data.RatingHunger = parsed;
                 objd.IsDirty = true;
             }
         }
         /// <summary>
-        /// Decimal rating; values outside the short range throw an OverflowException.
+        /// Decimal rating; values outside the short range are rejected.
         /// </summary>
         private void txtRateComfort_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingComfort = short.Parse(txtRateComfort.Text);
+                short parsed;
+                if (!short.TryParse(txtRateComfort.Text, out parsed)) return;
+                objd.Data.RatingComfort = parsed;
                 objd.IsDirty = true;
             }
         }
         private void txtRateHygiene_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingHygiene = short.Parse(txtRateHygiene.Text);
+                short parsed;
+                if (!short.TryParse(txtRateHygiene.Text, out parsed)) return;
+                objd.Data.RatingHygiene = parsed;
                 objd.IsDirty = true;
             }
         }
         private void txtRateBladder_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingBladder = short.Parse(txtRateBladder.Text);
+                short parsed;
+                if (!short.TryParse(txtRateBladder.Text, out parsed)) return;
+                objd.Data.RatingBladder = parsed;
                 objd.IsDirty = true;
             }
         }
         private void txtRateEnergy_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingEnergy = short.Parse(txtRateEnergy.Text);
+                short parsed;
+                if (!short.TryParse(txtRateEnergy.Text, out parsed)) return;
+                objd.Data.RatingEnergy = parsed;
                 objd.IsDirty = true;
             }
         }
         private void txtRateFun_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingFun = short.Parse(txtRateFun.Text);
+                short parsed;
+                if (!short.TryParse(txtRateFun.Text, out parsed)) return;
+                objd.Data.RatingFun = parsed;
                 objd.IsDirty = true;
             }
         }
         private void txtRateRoom_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.RatingRoom = short.Parse(txtRateRoom.Text);
+                short parsed;
+                if (!short.TryParse(txtRateRoom.Text, out parsed)) return;
+                objd.Data.RatingRoom = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -274,7 +314,9 @@ namespace RalroNo.Plugins.TS2 {
                 else
                     tempy = txtRateSkill.Text;
                 // Signed 16-bit hex, so "FFFF" is stored as -1.
-                objd.Data.Flag_Skill = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_Skill = parsed;
                 objd.IsDirty = true;
                 if (!txtRateSkill.Text.StartsWith("0x"))
                     txtRateSkill.Text = "0x" + txtRateSkill.Text;
@@ -290,7 +332,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtAspirationFlags.Text.Substring(2, txtAspirationFlags.Text.Length - 2);
                 else
                     tempy = txtAspirationFlags.Text;
-                objd.Data.Flag_Aspiration = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_Aspiration = parsed;
                 objd.IsDirty = true;
                 if (!txtAspirationFlags.Text.StartsWith("0x"))
                     txtAspirationFlags.Text = "0x" + txtAspirationFlags.Text;
@@ -306,7 +350,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtMemGoodBad.Text.Substring(2, txtMemGoodBad.Text.Length - 2);
                 else
                     tempy = txtMemGoodBad.Text;
-                objd.Data.MemNiceBad = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.MemNiceBad = parsed;
                 objd.IsDirty = true;
                 if (!txtMemGoodBad.Text.StartsWith("0x"))
                     txtMemGoodBad.Text = "0x" + txtMemGoodBad.Text;
@@ -322,7 +368,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtNiceness.Text.Substring(2, txtNiceness.Text.Length - 2);
                 else
                     tempy = txtNiceness.Text;
-                objd.Data.NicenessMult = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.NicenessMult = parsed;
                 objd.IsDirty = true;
                 if (!txtNiceness.Text.StartsWith("0x"))
                     txtNiceness.Text = "0x" + txtNiceness.Text;
@@ -350,7 +398,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtLookAt.Text.Substring(2, txtLookAt.Text.Length - 2);
                 else
                     tempy = txtLookAt.Text;
-                objd.Data.LookAtScore = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.LookAtScore = parsed;
                 objd.IsDirty = true;
                 if (!txtLookAt.Text.StartsWith("0x"))
                     txtLookAt.Text = "0x" + txtLookAt.Text;
@@ -359,9 +409,11 @@ namespace RalroNo.Plugins.TS2 {
 
         //Economy
         private void txtPrice_LostFocus(object sender, EventArgs e) {
-            // Price is decimal and unsigned: 0 to 65535, so a leading minus sign throws.
+            // Price is decimal and unsigned: 0 to 65535, so a leading minus sign is rejected.
             if (flagInitialize == false) {
-                objd.Data.Price = ushort.Parse(txtPrice.Text);
+                ushort parsed;
+                if (!ushort.TryParse(txtPrice.Text, out parsed)) return;
+                objd.Data.Price = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -371,7 +423,9 @@ namespace RalroNo.Plugins.TS2 {
         /// </summary>
         private void txtSalePrice_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.SalePrice = short.Parse(txtSalePrice.Text);
+                short parsed;
+                if (!short.TryParse(txtSalePrice.Text, out parsed)) return;
+                objd.Data.SalePrice = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -380,16 +434,20 @@ namespace RalroNo.Plugins.TS2 {
         /// </summary>
         private void txtInitDeprecate_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.Depreciate_Init = short.Parse(txtInitDeprecate.Text);
+                short parsed;
+                if (!short.TryParse(txtInitDeprecate.Text, out parsed)) return;
+                objd.Data.Depreciate_Init = parsed;
                 objd.IsDirty = true;
             }
         }
         /// <summary>
-        /// Signed decimal short; an empty box throws a FormatException.
+        /// Signed decimal short; an empty box is rejected.
         /// </summary>
         private void txtDailyDeprecate_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.Depreciate_Daily = short.Parse(txtDailyDeprecate.Text);
+                short parsed;
+                if (!short.TryParse(txtDailyDeprecate.Text, out parsed)) return;
+                objd.Data.Depreciate_Daily = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -398,7 +456,9 @@ namespace RalroNo.Plugins.TS2 {
         /// </summary>
         private void txtSelfDeprecate_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.Depreciate_Self = short.Parse(txtSelfDeprecate.Text);
+                short parsed;
+                if (!short.TryParse(txtSelfDeprecate.Text, out parsed)) return;
+                objd.Data.Depreciate_Self = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -407,7 +467,9 @@ namespace RalroNo.Plugins.TS2 {
         /// </summary>
         private void txtDeprecateLimit_LostFocus(object sender, EventArgs e) {
             if (flagInitialize == false) {
-                objd.Data.Depreciate_Limit = short.Parse(txtDeprecateLimit.Text);
+                short parsed;
+                if (!short.TryParse(txtDeprecateLimit.Text, out parsed)) return;
+                objd.Data.Depreciate_Limit = parsed;
                 objd.IsDirty = true;
             }
         }
@@ -421,7 +483,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtMultiMaster.Text.Substring(2, txtMultiMaster.Text.Length - 2);
                 else
                     tempy = txtMultiMaster.Text;
-                objd.Data.MultiID_Master = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.MultiID_Master = parsed;
                 objd.IsDirty = true;
                 if (!txtMultiMaster.Text.StartsWith("0x"))
                     txtMultiMaster.Text = "0x" + txtMultiMaster.Text;
@@ -437,7 +501,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtMultiSub.Text.Substring(2, txtMultiSub.Text.Length - 2);
                 else
                     tempy = txtMultiSub.Text;
-                objd.Data.MultiID_Sub = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.MultiID_Sub = parsed;
                 objd.IsDirty = true;
                 if (!txtMultiSub.Text.StartsWith("0x"))
                     txtMultiSub.Text = "0x" + txtMultiSub.Text;
@@ -453,7 +519,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtFrontDir.Text.Substring(2, txtFrontDir.Text.Length - 2);
                 else
                     tempy = txtFrontDir.Text;
-                objd.Data.FrontDir = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.FrontDir = parsed;
                 objd.IsDirty = true;
                 if (!txtFrontDir.Text.StartsWith("0x"))
                     txtFrontDir.Text = "0x" + txtFrontDir.Text;
@@ -469,7 +537,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtMultiLead.Text.Substring(2, txtMultiLead.Text.Length - 2);
                 else
                     tempy = txtMultiLead.Text;
-                objd.Data.MultiLeadObj = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.MultiLeadObj = parsed;
                 objd.IsDirty = true;
                 if (!txtMultiLead.Text.StartsWith("0x"))
                     txtMultiLead.Text = "0x" + txtMultiLead.Text;
@@ -486,7 +556,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtChairEntry.Text.Substring(2, txtChairEntry.Text.Length - 2);
                 else
                     tempy = txtChairEntry.Text;
-                objd.Data.Flag_ChairEntry = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_ChairEntry = parsed;
                 objd.IsDirty = true;
                 if (!txtChairEntry.Text.StartsWith("0x"))
                     txtChairEntry.Text = "0x" + txtChairEntry.Text;
@@ -502,7 +574,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtTileWidth.Text.Substring(2, txtTileWidth.Text.Length - 2);
                 else
                     tempy = txtTileWidth.Text;
-                objd.Data.TileWidth = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.TileWidth = parsed;
                 objd.IsDirty = true;
                 if (!txtTileWidth.Text.StartsWith("0x"))
                     txtTileWidth.Text = "0x" + txtTileWidth.Text;
@@ -518,7 +592,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtWallAdj.Text.Substring(2, txtWallAdj.Text.Length - 2);
                 else
                     tempy = txtWallAdj.Text;
-                objd.Data.DFlag_WallAdj = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.DFlag_WallAdj = parsed;
                 objd.IsDirty = true;
                 if (!txtWallAdj.Text.StartsWith("0x"))
                     txtWallAdj.Text = "0x" + txtWallAdj.Text;
@@ -534,7 +610,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtPlacement.Text.Substring(2, txtPlacement.Text.Length - 2);
                 else
                     tempy = txtPlacement.Text;
-                objd.Data.DFlag_Place = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.DFlag_Place = parsed;
                 objd.IsDirty = true;
                 if (!txtPlacement.Text.StartsWith("0x"))
                     txtPlacement.Text = "0x" + txtPlacement.Text;
@@ -550,7 +628,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtWallPlacement.Text.Substring(2, txtWallPlacement.Text.Length - 2);
                 else
                     tempy = txtWallPlacement.Text;
-                objd.Data.DFlag_WallPlace = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.DFlag_WallPlace = parsed;
                 objd.IsDirty = true;
                 if (!txtWallPlacement.Text.StartsWith("0x"))
                     txtWallPlacement.Text = "0x" + txtWallPlacement.Text;
@@ -566,7 +646,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtHeight.Text.Substring(2, txtHeight.Text.Length - 2);
                 else
                     tempy = txtHeight.Text;
-                objd.Data.DFlag_Height = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.DFlag_Height = parsed;
                 objd.IsDirty = true;
                 if (!txtHeight.Text.StartsWith("0x"))
                     txtHeight.Text = "0x" + txtHeight.Text;
@@ -582,7 +664,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtDefault.Text.Substring(2, txtDefault.Text.Length - 2);
                 else
                     tempy = txtDefault.Text;
-                objd.Data.Use_DFlags = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Use_DFlags = parsed;
                 objd.IsDirty = true;
                 if (!txtDefault.Text.StartsWith("0x"))
                     txtDefault.Text = "0x" + txtDefault.Text;
@@ -599,7 +683,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtNoDup.Text.Substring(2, txtNoDup.Text.Length - 2);
                 else
                     tempy = txtNoDup.Text;
-                objd.Data.NoDupOnPlace = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.NoDupOnPlace = parsed;
                 objd.IsDirty = true;
                 if (!txtNoDup.Text.StartsWith("0x"))
                     txtNoDup.Text = "0x" + txtNoDup.Text;
@@ -615,7 +701,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtUnlock.Text.Substring(2, txtUnlock.Text.Length - 2);
                 else
                     tempy = txtUnlock.Text;
-                objd.Data.Unlockable = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Unlockable = parsed;
                 objd.IsDirty = true;
                 if (!txtUnlock.Text.StartsWith("0x"))
                     txtUnlock.Text = "0x" + txtUnlock.Text;
@@ -631,7 +719,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtObjOwnership.Text.Substring(2, txtObjOwnership.Text.Length - 2);
                 else
                     tempy = txtObjOwnership.Text;
-                objd.Data.Flag_Ownership = ushort.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                ushort parsed;
+                if (!ushort.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.Flag_Ownership = parsed;
                 objd.IsDirty = true;
                 if (!txtObjOwnership.Text.StartsWith("0x"))
                     txtObjOwnership.Text = "0x" + txtObjOwnership.Text;
@@ -647,7 +737,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtIgnoreGS.Text.Substring(2, txtIgnoreGS.Text.Length - 2);
                 else
                     tempy = txtIgnoreGS.Text;
-                objd.Data.CAS_GSIgnore = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.CAS_GSIgnore = parsed;
                 objd.IsDirty = true;
                 if (!txtIgnoreGS.Text.StartsWith("0x"))
                     txtIgnoreGS.Text = "0x" + txtIgnoreGS.Text;
@@ -663,7 +755,9 @@ namespace RalroNo.Plugins.TS2 {
                     tempy = txtNoMoveOut.Text.Substring(2, txtNoMoveOut.Text.Length - 2);
                 else
                     tempy = txtNoMoveOut.Text;
-                objd.Data.NoMoveOutWith = short.Parse(tempy, System.Globalization.NumberStyles.HexNumber);
+                short parsed;
+                if (!short.TryParse(tempy, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+                objd.Data.NoMoveOutWith = parsed;
                 objd.IsDirty = true;
                 if (!txtNoMoveOut.Text.StartsWith("0x"))
                     txtNoMoveOut.Text = "0x" + txtNoMoveOut.Text;
