@@ -363,8 +363,9 @@ namespace RalroNo.Plugins.TS2
 		private void txtStackSize_LostFocus(object sender, System.EventArgs e)
 		{
 			// The text is parsed as signed decimal. Input outside -32768..32767 or non-numeric
-			// text throws instead of being clamped.
-			if (!flagInitialize) { this.objd.Data.StackSize = Int16.Parse(this.txtStackSize.Text); this.objd.IsDirty = true; }
+			// text is rejected instead of being clamped.
+			Int16 parsed;
+			if (!flagInitialize && Int16.TryParse(this.txtStackSize.Text, out parsed)) { this.objd.Data.StackSize = parsed; this.objd.IsDirty = true; }
 		}
 
 		private void cboType_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -376,22 +377,26 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtObjVersion_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) { this.objd.Data.ObjectVer = Int16.Parse(this.txtObjVersion.Text); this.objd.IsDirty = true; }
+			Int16 parsed;
+			if (!flagInitialize && Int16.TryParse(this.txtObjVersion.Text, out parsed)) { this.objd.Data.ObjectVer = parsed; this.objd.IsDirty = true; }
 		}
 
 		private void txt3DObjType_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) { this.objd.Data.ObjType3D = Int16.Parse(this.txt3DObjType.Text); this.objd.IsDirty = true; }
+			Int16 parsed;
+			if (!flagInitialize && Int16.TryParse(this.txt3DObjType.Text, out parsed)) { this.objd.Data.ObjType3D = parsed; this.objd.IsDirty = true; }
 		}
 
 		private void txtNumAttr_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) { this.objd.Data.NumAttribs = Int16.Parse(this.txtNumAttr.Text); this.objd.IsDirty = true; }
+			Int16 parsed;
+			if (!flagInitialize && Int16.TryParse(this.txtNumAttr.Text, out parsed)) { this.objd.Data.NumAttribs = parsed; this.objd.IsDirty = true; }
 		}
 
 		private void txtNumTypeAttr_LostFocus(object sender, System.EventArgs e)
 		{
-			if (!flagInitialize) { this.objd.Data.NumTypeAttribs = Int16.Parse(this.txtNumTypeAttr.Text); this.objd.IsDirty = true; }
+			Int16 parsed;
+			if (!flagInitialize && Int16.TryParse(this.txtNumTypeAttr.Text, out parsed)) { this.objd.Data.NumTypeAttribs = parsed; this.objd.IsDirty = true; }
 		}
 
 		/// <summary>
@@ -422,176 +427,200 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDDiag.Text.Substring(0,2) == "0x") {
+			if (txtGUIDDiag.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDDiag.Text.Substring(2,this.txtGUIDDiag.Text.Length-2);
 			} else {
 				numb = this.txtGUIDDiag.Text;
 			}
-			this.objd.Data.GUIDDiagSelect = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDDiagSelect = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDDiag.Text.Substring(0,2) != "0x") this.txtGUIDDiag.Text = "0x" + this.txtGUIDDiag.Text;
+			if (!this.txtGUIDDiag.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDDiag.Text = "0x" + this.txtGUIDDiag.Text;
 		}
 
 		private void txtGUIDGrid_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDGrid.Text.Substring(0,2) == "0x") {
+			if (txtGUIDGrid.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDGrid.Text.Substring(2,this.txtGUIDGrid.Text.Length-2);
 			} else {
 				numb = this.txtGUIDGrid.Text;
 			}
-			this.objd.Data.GUIDGridAlign = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDGridAlign = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDGrid.Text.Substring(0,2) != "0x") this.txtGUIDGrid.Text = "0x" + this.txtGUIDGrid.Text;
+			if (!this.txtGUIDGrid.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDGrid.Text = "0x" + this.txtGUIDGrid.Text;
 		}
 
 		private void txtGUIDProxy_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDProxy.Text.Substring(0,2) == "0x") {
+			if (txtGUIDProxy.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDProxy.Text.Substring(2,this.txtGUIDProxy.Text.Length-2);
 			} else {
 				numb = this.txtGUIDProxy.Text;
 			}
-			this.objd.Data.GUIDProxy = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDProxy = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDProxy.Text.Substring(0,2) != "0x") this.txtGUIDProxy.Text = "0x" + this.txtGUIDProxy.Text;
+			if (!this.txtGUIDProxy.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDProxy.Text = "0x" + this.txtGUIDProxy.Text;
 		}
 
 		private void txtGUIDJobObject_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDJobObject.Text.Substring(0,2) == "0x") {
+			if (txtGUIDJobObject.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDJobObject.Text.Substring(2,this.txtGUIDJobObject.Text.Length-2);
 			} else {
 				numb = this.txtGUIDJobObject.Text;
 			}
-			this.objd.Data.GUIDJobObj = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDJobObj = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDJobObject.Text.Substring(0,2) != "0x") this.txtGUIDJobObject.Text = "0x" + this.txtGUIDJobObject.Text;
+			if (!this.txtGUIDJobObject.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDJobObject.Text = "0x" + this.txtGUIDJobObject.Text;
 		}
 
 		private void txtGUIDOriginal_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDOriginal.Text.Substring(0,2) == "0x") {
+			if (txtGUIDOriginal.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDOriginal.Text.Substring(2,this.txtGUIDOriginal.Text.Length-2);
 			} else {
 				numb = this.txtGUIDOriginal.Text;
 			}
-			this.objd.Data.GUIDOriginal = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDOriginal = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDOriginal.Text.Substring(0,2) != "0x") this.txtGUIDOriginal.Text = "0x" + this.txtGUIDOriginal.Text;
+			if (!this.txtGUIDOriginal.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDOriginal.Text = "0x" + this.txtGUIDOriginal.Text;
 		}
 
 		private void txtGUIDObjModel_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtGUIDObjModel.Text.Substring(0,2) == "0x") {
+			if (txtGUIDObjModel.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtGUIDObjModel.Text.Substring(2,this.txtGUIDObjModel.Text.Length-2);
 			} else {
 				numb = this.txtGUIDObjModel.Text;
 			}
-			this.objd.Data.GUIDObjModel = uint.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			uint parsed;
+			if (!uint.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.GUIDObjModel = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtGUIDObjModel.Text.Substring(0,2) != "0x") this.txtGUIDObjModel.Text = "0x" + this.txtGUIDObjModel.Text;
+			if (!this.txtGUIDObjModel.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtGUIDObjModel.Text = "0x" + this.txtGUIDObjModel.Text;
 		}
 
 		/// <summary>
 		/// Same prefix handling as the GUID fields, but the value is parsed into sixteen bits, so
-		/// more than four hex digits throws.
+		/// more than four hex digits is rejected.
 		/// </summary>
 		private void txtTTAB_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtTTAB.Text.Substring(0,2) == "0x") {
+			if (txtTTAB.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtTTAB.Text.Substring(2,this.txtTTAB.Text.Length-2);
 			} else {
 				numb = this.txtTTAB.Text;
 			}
-			this.objd.Data.InteractID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			ushort parsed;
+			if (!ushort.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.InteractID = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtTTAB.Text.Substring(0,2) != "0x") this.txtTTAB.Text = "0x" + this.txtTTAB.Text;
+			if (!this.txtTTAB.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtTTAB.Text = "0x" + this.txtTTAB.Text;
 		}
 
 		private void txtTTABGroup_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtTTABGroup.Text.Substring(0,2) == "0x") {
+			if (txtTTABGroup.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtTTABGroup.Text.Substring(2,this.txtTTABGroup.Text.Length-2);
 			} else {
 				numb = this.txtTTABGroup.Text;
 			}
 			// This field is parsed as signed sixteen-bit hex. "FFFF" stores -1, and the sign-bit
 			// form round-trips through the "X4" display.
-			this.objd.Data.InteractGrp = Int16.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			Int16 parsed;
+			if (!Int16.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.InteractGrp = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtTTABGroup.Text.Substring(0,2) != "0x") this.txtTTABGroup.Text = "0x" + this.txtTTABGroup.Text;
+			if (!this.txtTTABGroup.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtTTABGroup.Text = "0x" + this.txtTTABGroup.Text;
 		}
 
 		private void txtBodyStrings_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtBodyStrings.Text.Substring(0,2) == "0x") {
+			if (txtBodyStrings.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtBodyStrings.Text.Substring(2,this.txtBodyStrings.Text.Length-2);
 			} else {
 				numb = this.txtBodyStrings.Text;
 			}
 			// Same prefix and sixteen-bit rules as txtTTAB_LostFocus.
-			this.objd.Data.BodyStrID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			ushort parsed;
+			if (!ushort.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.BodyStrID = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtBodyStrings.Text.Substring(0,2) != "0x") this.txtBodyStrings.Text = "0x" + this.txtBodyStrings.Text;
+			if (!this.txtBodyStrings.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtBodyStrings.Text = "0x" + this.txtBodyStrings.Text;
 		}
 
 		private void txtSLOT_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtSLOT.Text.Substring(0,2) == "0x") {
+			if (txtSLOT.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtSLOT.Text.Substring(2,this.txtSLOT.Text.Length-2);
 			} else {
 				numb = this.txtSLOT.Text;
 			}
-			this.objd.Data.SlotID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			ushort parsed;
+			if (!ushort.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.SlotID = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtSLOT.Text.Substring(0,2) != "0x") this.txtSLOT.Text = "0x" + this.txtSLOT.Text;
+			if (!this.txtSLOT.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtSLOT.Text = "0x" + this.txtSLOT.Text;
 		}
 
 		private void txtSLOTGroup_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtSLOTGroup.Text.Substring(0,2) == "0x") {
+			if (txtSLOTGroup.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtSLOTGroup.Text.Substring(2,this.txtSLOTGroup.Text.Length-2);
 			} else {
 				numb = this.txtSLOTGroup.Text;
 			}
-			this.objd.Data.SlotGrp = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			ushort parsed;
+			if (!ushort.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.SlotGrp = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtSLOTGroup.Text.Substring(0,2) != "0x") this.txtSLOTGroup.Text = "0x" + this.txtSLOTGroup.Text;
+			if (!this.txtSLOTGroup.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtSLOTGroup.Text = "0x" + this.txtSLOTGroup.Text;
 		}
 
 		private void txtCatStrings_LostFocus(object sender, System.EventArgs e)
 		{
 			if (flagInitialize) return;		//ignore field changes when populating the form
 			string numb = "";
-			if (txtCatStrings.Text.Substring(0,2) == "0x") {
+			if (txtCatStrings.Text.StartsWith("0x", StringComparison.Ordinal)) {
 				numb = this.txtCatStrings.Text.Substring(2,this.txtCatStrings.Text.Length-2);
 			} else {
 				numb = this.txtCatStrings.Text;
 			}
 			// Same prefix and sixteen-bit rules as txtTTAB_LostFocus; the value goes to CatalogID.
-			this.objd.Data.CatalogID = ushort.Parse(numb, System.Globalization.NumberStyles.HexNumber);
+			ushort parsed;
+			if (!ushort.TryParse(numb, System.Globalization.NumberStyles.HexNumber, null, out parsed)) return;
+			this.objd.Data.CatalogID = parsed;
 			this.objd.IsDirty = true;
-			if (this.txtCatStrings.Text.Substring(0,2) != "0x") this.txtCatStrings.Text = "0x" + this.txtCatStrings.Text;
+			if (!this.txtCatStrings.Text.StartsWith("0x", StringComparison.Ordinal)) this.txtCatStrings.Text = "0x" + this.txtCatStrings.Text;
 		}
 
         #endregion
