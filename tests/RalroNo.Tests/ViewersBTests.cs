@@ -95,9 +95,13 @@ namespace RalroNo.Tests
 
 			Find<NumericUpDown>(v, "nudRelDailyMe").Value = 55;
 			Find<NumericUpDown>(v, "nudNeatCurr").Value = 7;
+			// A motive box is emptied before the new value is typed.
+			Find<TextBox>(v, "txtHunger").Text = "";
+			Find<TextBox>(v, "txtHunger").Text = "-3";
 			shown.Unload();
 			object[] back = SaveAndReopen(ns, 0xAACE2EFB, SREL.TypeID);
 			Assert.Equal(700, ((PDAT)back[0]).Entry.Personality.Current.Neat);
+			Assert.Equal(-3, ((PDAT)back[0]).Entry.MotiveDecay.Hunger);
 			Assert.Equal(55, ((SREL)back[1]).Data.DailyScore);
 		}
 
