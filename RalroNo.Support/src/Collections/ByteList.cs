@@ -220,13 +220,12 @@ namespace RalroNo.Support.Collections
 		}
 
 		/// <summary>
-		/// Index must be below Count, so Insert can never append at the end and throws on an empty
-		/// list; use Add for that.
+		/// Index may be from 0 to Count; an index equal to Count appends.
 		/// </summary>
 		public void Insert(int index, byte value)
 		{
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
+			if( index < 0 || index > m_count )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and <= Count.");
 			// Expand runs first so the new array has room for m_count + 1 items.
 			Expand();
 			byte[] copy = new byte[m_capacity];
