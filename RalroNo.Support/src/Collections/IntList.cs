@@ -241,10 +241,9 @@ namespace RalroNo.Support.Collections
 		/// <param name="value">The value to insert.</param>
 		public void Insert(int index, int value)
 		{
-			// Index must name an existing element, so Insert throws on an empty list and cannot
-			// append; Add appends.
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
+			// Positions from 0 to Count: an index equal to Count appends.
+			if( index < 0 || index > m_count )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and <= Count.");
 			// Expand runs before the copy so the new array fits m_count + 1 items.
 			Expand();
 			int[] copy = new int[m_capacity];
