@@ -222,10 +222,9 @@ namespace RalroNo.Support.Collections
 
 		public void Insert(int index, short value)
 		{
-			// Only existing positions are accepted, so inserting at Count or into an empty list
-			// throws rather than appending.
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
+			// Positions from 0 to Count: an index equal to Count appends.
+			if( index < 0 || index > m_count )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and <= Count.");
 			// Growing before the copy ensures the new array holds m_count + 1 elements.
 			Expand();
 			short[] copy = new short[m_capacity];
