@@ -240,10 +240,9 @@ namespace RalroNo.Support.Collections
 		/// <param name="value">The value to insert.</param>
 		public void Insert(int index, uint value)
 		{
-			// Valid positions are 0 to Count - 1, so an empty list cannot take an insert and
-			// appending needs Add.
-			if( index < 0 || index >= m_count )
-				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and < Count.");
+			// Positions from 0 to Count: an index equal to Count appends.
+			if( index < 0 || index > m_count )
+				throw new IndexOutOfRangeException("The index is out of bounds. Must be >= 0 and <= Count.");
 			// Growing first gives the copied array room for one more element.
 			Expand();
 			uint[] copy = new uint[m_capacity];
