@@ -51,6 +51,11 @@ namespace RalroNo.Tests
 			stub.Load(Stored(dat, 0x53545223, 2));
 			Assert.Equal(dir + "b.package", stub.Languages[0].Items[0].Text);
 			dat.Close();
+
+			// A taken name without a counter digit gets the next number inserted before its extension.
+			File.WriteAllBytes(dir + "save.dgbak", second);
+			Assert.True(System.Threading.Tasks.Task.Run(() => backup.CreateBackup(dir + "save.dgbak", new StringCollection { dir + "b.package" })).Wait(30000));
+			Assert.True(File.Exists(dir + "save2.dgbak"));
 		}
 	}
 }

@@ -193,9 +193,13 @@ namespace RalroNo.Tests
 			ANIMP4Viewer v4 = new ANIMP4Viewer();
 			v4.Populate(p4);
 			ListBox dec = (ListBox)Get(v4, "lstValsDec");
-			Assert.Equal(new object[] { 0.00390625f.ToString(), (-0.00390625f).ToString(), ((float)Math.Pow(2, -17)).ToString(), "0" },
+			Assert.Equal(new object[] { 1f.ToString(), (-1f).ToString(), ((float)Math.Pow(2, -17)).ToString(), "0" },
 				new ArrayList(dec.Items).ToArray());
 			Assert.Equal("B800", ((ListBox)Get(v4, "lstValsHex")).Items[1]);
+			p4 = new ANIMP4();
+			p4.Values.Add((ushort)0x0403);	// exponent 0, mantissa bits 10, 1 and 0
+			v4.Populate(p4);
+			Assert.Equal(((float)(0x403 * Math.Pow(2, -17))).ToString(), dec.Items[0]);
 		}
 	}
 }

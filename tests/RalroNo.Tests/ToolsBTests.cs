@@ -81,6 +81,12 @@ namespace RalroNo.Tests
 			Assert.Equal(File.ReadAllBytes(dir + "a.package"), File.ReadAllBytes(dir + "dest/a.package"));
 			Assert.Equal("hello hello hello", File.ReadAllText(dir + "dest/b.txt"));
 			Assert.False(File.Exists(dir + "dest/gone.txt"));
+
+			// Two files of one name from different folders are refused with a message.
+			Directory.CreateDirectory(dir + "sub");
+			File.WriteAllText(dir + "sub/b.txt", "other");
+			Wizard(dir, dir + "Twice.exe", dir + "b.txt", dir + "sub/b.txt");
+			Assert.False(File.Exists(dir + "Twice.exe"));
 		}
 
 		[Fact]

@@ -244,6 +244,8 @@ namespace RalroNo.Tests
 			Assert.False(Find<GroupBox>(v, "grpContainer").Visible);
 			Assert.Equal("7", Find<TextBox>(v, "txtSlotTarget").Text);
 			Assert.True(Find<CheckBox>(v, "chkDirNE").Checked);
+			Find<TextBox>(v, "txtSpacing").Text = "0x40A00000";	// the raw bits of 5
+			Assert.Equal(5f.ToString("F"), Find<TextBox>(v, "txtSearchSpacing").Text);
 
 			Find<CheckBox>(v, "chkDirN").Checked = true;
 			Assert.Equal(3, Saved<SLOT>().Entries[0].ControlFlags & 3);
@@ -282,6 +284,8 @@ namespace RalroNo.Tests
 			Assert.Equal("Hello", saved.Languages[1].Items[1].Text);
 			Assert.Equal(3, saved.Languages[1].Items.Count);
 			Assert.Equal(3, saved.Header.ItemCnt);
+			Find<Button>(v, "btnRemove").PerformClick();
+			Assert.False(Find<GroupBox>(v, "grpData").Enabled);	// no box left to type the removed string into
 		}
 
 		[Fact]
@@ -292,13 +296,17 @@ namespace RalroNo.Tests
 			want.Version = 7;
 			want.WantID = 0x1234;
 			wfr.CurrWants.Add(want);
+			wfr.PreviousEntries.Add(new WFRPreviousEntry());
 			Control v = View("RalroNo.Plugins.TS2.WFRViewer", 0xCD95548Eu, 1u, wfr);
 			ListBox wants = Find<ListBox>(v, "lstWants");
 			Assert.Equal("0: 0x00001234", wants.Items[0]);
 
 			wants.SelectedIndex = 0;
 			Assert.Equal("0x00001234", Find<TextBox>(v, "txtWantID").Text);
+			Find<TextBox>(v, "txtWantID").Text = "0x";	// retyped: the prefix alone for a moment
 			Find<TextBox>(v, "txtWantID").Text = "0x00005678";
+			Find<ListBox>(v, "lstPrevious").SelectedIndex = 0;
+			Assert.False(Find<GroupBox>(v, "grpData").Enabled);	// the shown want is not typed into the entry
 			Assert.Equal(0x5678u, Saved<WFR>().CurrWants[0].WantID);
 		}
 
