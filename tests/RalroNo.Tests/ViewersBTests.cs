@@ -252,6 +252,18 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
+		public void SlotEntryAddedBesideItsNameTableGetsANameRow()
+		{
+			SLOT slot = new SLOT();
+			slot.Header.TypeHandler = 0x534C4F54;
+			slot.Header.ClassHandler = 0x44;
+			slot.Entries.Add(new SLOTEntry());
+			Control v = View("RalroNo.Plugins.TS2.SLOTViewer", 0x534C4F54u, 1u, slot, 0x53545223u, 0x101u, B(N("names"), (ushort)0xFFFD, (ushort)1, (byte)1, A("Hi"), (byte)0, (byte)0));
+			Find<Button>(v, "btnAdd").PerformClick();
+			Assert.Equal(2, Find<ComboBox>(v, "cboEntryName").Items.Count);
+		}
+
+		[Fact]
 		public void SrelShowsBothDirectionsAndSavesAnEdit()
 		{
 			SREL mine = new SREL(), theirs = new SREL();
