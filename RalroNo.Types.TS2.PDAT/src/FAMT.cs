@@ -50,6 +50,16 @@ namespace RalroNo.Types.TS2
 			OnCountChanged();
 		}
 
+		protected override void OnClearComplete()
+		{
+			OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			OnCountChanged();
+		}
+
 		public void TrimToSize()
 		{
 			InnerList.Capacity = InnerList.Count;
