@@ -5,8 +5,8 @@ using System.Runtime.CompilerServices;
 namespace RalroNo.Types.TS2
 {
 	/// <summary>
-	/// Typed list of FAMHEntry. Only Add, Insert and Remove raise CountChanged. The indexer setter
-	/// and the inherited Clear and RemoveAt change the list without notice.
+	/// Typed list of FAMHEntry. Add, Insert, Remove and the inherited Clear and RemoveAt raise
+	/// CountChanged. The indexer setter changes the list without notice.
 	/// </summary>
 	public class FAMHEntryCollection : CollectionBase, ICloneable 
 	{
@@ -88,6 +88,16 @@ namespace RalroNo.Types.TS2
 		public void Remove(FAMHEntry item)
 		{
 			base.List.Remove(item);
+			this.OnCountChanged();
+		}
+
+		protected override void OnClearComplete()
+		{
+			this.OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
 			this.OnCountChanged();
 		}
 
