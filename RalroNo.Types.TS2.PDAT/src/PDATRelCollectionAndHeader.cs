@@ -81,6 +81,16 @@ namespace RalroNo.Types.TS2
 			List.Remove(item);
 			OnCountChanged();
 		}
+
+		protected override void OnClearComplete()
+		{
+			OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			OnCountChanged();
+		}
 		/// <summary>
 		/// Minimizes the memory requirements of the collection
 		/// </summary>
