@@ -91,6 +91,16 @@ namespace RalroNo.Types.TS2
 			OnCountChanged();
 		}
 
+		protected override void OnClearComplete()
+		{
+			OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			OnCountChanged();
+		}
+
 		/// <summary>
 		/// Trims to the size of the actual entry list.
 		/// </summary>
