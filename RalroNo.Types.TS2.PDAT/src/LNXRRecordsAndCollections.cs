@@ -88,6 +88,16 @@ namespace RalroNo.Types.TS2
             List.Remove(item);
             OnCountChanged();
         }
+
+        protected override void OnClearComplete()
+        {
+            OnCountChanged();
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            OnCountChanged();
+        }
         /// <summary>
         /// Minimizes the memory requirements of the collection
         /// </summary>
@@ -98,8 +108,8 @@ namespace RalroNo.Types.TS2
         }
 
         /// <summary>
-        /// Only Add, Insert and Remove call this. Clear and RemoveAt, inherited from
-        /// CollectionBase, change the count without notice. Handlers receive null event args.
+        /// Add, Insert and Remove call this, and so do Clear and RemoveAt, inherited from
+        /// CollectionBase. Handlers receive null event args.
         /// </summary>
         private void OnCountChanged()
         {
@@ -201,6 +211,16 @@ namespace RalroNo.Types.TS2
         {
             // Throws ArgumentException for an absent item, before any event.
             List.Remove(item);
+            OnCountChanged();
+        }
+
+        protected override void OnClearComplete()
+        {
+            OnCountChanged();
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
             OnCountChanged();
         }
         /// <summary>
@@ -308,6 +328,16 @@ namespace RalroNo.Types.TS2
         {
             // Throws ArgumentException for an absent item, before any event.
             List.Remove(item);
+            OnCountChanged();
+        }
+
+        protected override void OnClearComplete()
+        {
+            OnCountChanged();
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
             OnCountChanged();
         }
         /// <summary>
