@@ -72,6 +72,16 @@ namespace RalroNo.Types.TS2
 			List.Remove(item);
 			this.OnCountChanged();
 		}
+
+		protected override void OnClearComplete()
+		{
+			this.OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			this.OnCountChanged();
+		}
 		/// <summary>
 		/// Minimise the amount of space for this structure in memory.
 		/// </summary>
@@ -165,6 +175,16 @@ namespace RalroNo.Types.TS2
 		public void Remove(WFRPreviousEntry item)
 		{
 			List.Remove(item);
+			this.OnCountChanged();
+		}
+
+		protected override void OnClearComplete()
+		{
+			this.OnCountChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
 			this.OnCountChanged();
 		}
 		/// <summary>
