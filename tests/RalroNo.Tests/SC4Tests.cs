@@ -71,6 +71,11 @@ namespace RalroNo.Tests
 			stxr.Load(data);
 			Assert.Equal(2, stxr.Entries.Count);
 			Assert.Equal(data, stxr.Save());
+
+			// A section title, then two definitions: both land in the section's first set.
+			RULE rule = new RULE();
+			rule.Load(Encoding.ASCII.GetBytes("#rules\n;Roads\n1,0,1,0,1\n1,1,0,1,0\n"));
+			Assert.Equal(2, rule.Sections[0].Sets[0].Definitions.Count);
 		}
 
 		[Fact]
@@ -98,6 +103,11 @@ namespace RalroNo.Tests
 			Assert.Equal(0x21u, ex.ExemplarType);
 			Assert.Equal("Exemplar Name", ex.Properties[0].Name);
 			Assert.Equal(data, ex.Save());
+
+			byte[] text = Encoding.ASCII.GetBytes("EQZT1###\n");
+			Exemplar textEx = new Exemplar();
+			textEx.Load(text);
+			Assert.Equal(text, textEx.Save());
 		}
 
 		[Fact]

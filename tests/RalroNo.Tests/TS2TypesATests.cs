@@ -231,12 +231,18 @@ namespace RalroNo.Tests
 			aus.ScriptType = "snd";
 			Assert.Equal("snd", Again(aus).ScriptType);
 
-			// FSC and HIT encoders leave the bytes as loaded: loading only.
+			// FSC and HIT: loading, then an edit saved and loaded back.
 			FSC fsc = new FSC();
 			fsc.Load(System.Text.Encoding.ASCII.GetBytes("version 7\nhead\n\t1\t2\t3\t4\t5\t6\t120\t4\t9\t10\t11\t12\t13\t14\nhead2\n\t50\t1\t2\t3\t4\t5\t6\t7\t8\t9\t10\t11\t12\t13\t14\t15\t16\t17\t18\n"));
 			Assert.Equal(120, fsc.Tempo);
 			Assert.Equal(1, fsc.Entries.Count);
 			Assert.Equal(50, fsc.Entries[0].Volume);
+			fsc.Tempo = 90;
+			fsc.Entries[0].Exclusions = new string[] { "(3" };
+			FSC fscAgain = new FSC();
+			fscAgain.Load(fsc.Save());
+			Assert.Equal(90, fscAgain.Tempo);
+			Assert.Equal(new string[] { "(3" }, fscAgain.Entries[0].Exclusions);
 			Assert.Throws<DBPFException>(() => new FSC().Load(System.Text.Encoding.ASCII.GetBytes("version 6\n")));
 
 			// "HIT!", one section at 8, then the index between ENTP and EENT; entries start 16 bytes past their offset.
@@ -244,6 +250,11 @@ namespace RalroNo.Tests
 			hit.Load(Bin(0x21544948u, 1, 8u, 0, 0x50544E45u, 0x11u, 16u, 0x544E4545u, (byte)1, (byte)8));
 			Assert.Equal(0x11u, hit.Indices[0].GUID);
 			Assert.Equal(2, hit.Entries[0].Instructions.Count);
+			hit.Indices[0].GUID = 0x22;
+			HIT hitAgain = new HIT();
+			hitAgain.Load(hit.Save());
+			Assert.Equal(0x22u, hitAgain.Indices[0].GUID);
+			Assert.Equal(2, hitAgain.Entries[0].Instructions.Count);
 			Assert.Throws<DBPFException>(() => new HIT().Load(Bin(0x21544948u, 2, 8u)));
 		}
 
