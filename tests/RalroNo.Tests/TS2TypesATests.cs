@@ -46,6 +46,8 @@ namespace RalroNo.Tests
 			Assert.Equal(1u, pdat.Entry.NumSimRelations);
 			Assert.Equal(4u, pdat.Relations[0].RelationID);
 			Assert.Equal((byte)1, pdat.LifeStatus);
+			pdat.Relations.Clear();
+			Assert.Equal(0u, Reload(0xAACE2EFB, pdat).Entry.NumSimRelations);
 
 			FACE face = new FACE();
 			face.Version = 3;
