@@ -119,7 +119,7 @@ namespace RalroNo.Types.TS2
 		
 		public bool IsDirty { get { return isDirty; } set { base.IsDirty = value; } }
 		public bool IsLoaded { get { return isLoaded; } }
-		public bool IsNew { get { return isLoaded; } set { isLoaded = value; } }
+		public bool IsNew { get { return isNew; } set { isNew = value; } }
 		public bool IsCompressed { get { return isCompressed; } set { isCompressed = value; } }
 
 		#endregion
