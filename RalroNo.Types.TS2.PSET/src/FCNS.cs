@@ -94,7 +94,7 @@ namespace RalroNo.Types.TS2
 	
 		public bool IsDirty { get { return isDirty; } set { base.IsDirty = value; } }
 		public bool IsLoaded { get { return isLoaded; } }
-		public bool IsNew { get { return isLoaded; } set { isLoaded = value; } }
+		public bool IsNew { get { return isNew; } set { isNew = value; } }
 		public bool IsCompressed { get { return isCompressed; } set { isCompressed = value; } }
 
 		#endregion
@@ -252,7 +252,7 @@ namespace RalroNo.Types.TS2
 		public bool Contains(FCNSEntry item) { return List.Contains(item); }
 		public int IndexOf(FCNSEntry item) { return List.IndexOf(item); }
 		public void Insert(int index, FCNSEntry item) { List.Insert(index, item); OnCountChanged(); }
-		public void Remove(FCNSEntry item) { List.Remove(item); }
+		public void Remove(FCNSEntry item) { List.Remove(item); OnCountChanged(); }
 		public void TrimToSize() { InnerList.Capacity = InnerList.Count; }
 		
 		private void OnCountChanged() { if (CountChanged != null) CountChanged(this, null); }
