@@ -111,8 +111,8 @@ namespace RalroNo.Types.TS2
 
 		public bool IsNew
 		{
-			get{ return isLoaded; }
-			set{ isLoaded = value; }
+			get{ return isNew; }
+			set{ isNew = value; }
 		}
 
 		public bool IsCompressed
