@@ -91,8 +91,8 @@ namespace RalroNo.Types.TS2
 		}
 		new public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 		new public bool IsCompressed
 		{
