@@ -215,7 +215,7 @@ namespace RalroNo.Types.TS2
 
 		public void Insert(int index, Part11 item)
 		{
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			// Grow first so the new array has room for the count plus one.
