@@ -298,7 +298,7 @@ namespace RalroNo.Types.TS2
 		/// <exception cref="ArgumentOutOfRangeException">The index was not in the range of the collection.</exception>
 		public void Insert(int index, Part6a item)
 		{
-			if(index < 0 || index >= m_count)
+			if(index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			// resize if needed
