@@ -101,6 +101,11 @@ namespace RalroNo.Tests
 			FX fx = new FX();
 			fx.U2 = 6;
 			Assert.Equal((ushort)6, Again(fx).U2);
+			fx.P4 = 4; fx.P13 = 13; fx.U3 = 3;
+			fx = Again(fx);
+			Assert.Equal(4u, fx.P4);
+			Assert.Equal(13u, fx.P13);
+			Assert.Equal((ushort)3, fx.U3);
 			WANTSIM sim = new WANTSIM();
 			sim.Comment = "wants";
 			Assert.Equal("wants", Again(sim).Comment);
@@ -112,6 +117,10 @@ namespace RalroNo.Tests
 			KeyDefinition key = Assert.IsType<KeyDefinition>(tab.Items[1]);
 			Assert.Equal("A", key.Key2);
 			Assert.Equal("7", key.FunctID);
+			// A key with no data after its ID keeps that ID.
+			TAB bare = new TAB();
+			bare.Load(System.Text.Encoding.ASCII.GetBytes("B = 8 \"Go\"\n"));
+			Assert.Equal("8", Assert.IsType<KeyDefinition>(Again(bare).Items[0]).FunctID);
 		}
 
 		[Fact]
@@ -131,6 +140,19 @@ namespace RalroNo.Tests
 			palt = Reload(0x50414C54, palt);
 			Assert.Equal(1, palt.Header.NumEntries);
 			Assert.Equal((byte)200, palt.Entries[0].Green);
+
+			// An image with two sprites loads both.
+			DGRP dgrp = new DGRP();
+			dgrp.Version = 0x4E24;
+			DGRPImage image = new DGRPImage(dgrp);
+			image.Sprites.Add(new DGRPSprite());
+			DGRPSprite second = new DGRPSprite();
+			second.SpriteID = 9;
+			image.Sprites.Add(second);
+			dgrp.Images.Add(image);
+			dgrp = Reload(0x44475250, dgrp);
+			Assert.Equal(2, dgrp.Images[0].Sprites.Count);
+			Assert.Equal(9u, dgrp.Images[0].Sprites[1].SpriteID);
 		}
 
 		[Fact]
