@@ -86,10 +86,10 @@ namespace RalroNo.Types.TS2 {
 		}
 		public new bool IsNew {
 			get {
-				return isLoaded;
+				return isNew;
 			}
 			set {
-				isLoaded = value;
+				isNew = value;
 			}
 		}
 		public new bool IsCompressed {
