@@ -127,8 +127,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			get { return this.isNew; }
+			set { this.isNew = value; }
 		}
 		
 		public new bool IsCompressed
