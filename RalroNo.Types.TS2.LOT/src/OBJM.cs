@@ -123,7 +123,7 @@ namespace RalroNo.Types.TS2
         public string Filename { get { return m_objmFilename; } set { m_objmFilename = value; isDirty = true; } }
         public new bool IsDirty { get { return isDirty; } set { isDirty = value; } }
         public new bool IsLoaded { get { return isLoaded; } }
-        public new bool IsNew { get { return isLoaded; } set { isLoaded = value; } }
+        public new bool IsNew { get { return isNew; } set { isNew = value; } }
         public new bool IsCompressed { get { return isCompressed; } set { isCompressed = value; } }
 
         public override byte[] RawData
@@ -358,7 +358,7 @@ namespace RalroNo.Types.TS2
         public string Filename { get { return m_obmiFilename; } set { m_obmiFilename = value; isDirty = true; } }
         public new bool IsDirty { get { return isDirty; } set { isDirty = value; } }
         public new bool IsLoaded { get { return isLoaded; } }
-        public new bool IsNew { get { return isLoaded; } set { isLoaded = value; } }
+        public new bool IsNew { get { return isNew; } set { isNew = value; } }
         public new bool IsCompressed { get { return isCompressed; } set { isCompressed = value; } }
 
         public override byte[] RawData
