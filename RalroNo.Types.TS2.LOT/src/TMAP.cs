@@ -114,8 +114,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 
 		public new bool IsCompressed
