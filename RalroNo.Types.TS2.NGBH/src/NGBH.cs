@@ -165,8 +165,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
         public new bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		#region ICompressable Members
