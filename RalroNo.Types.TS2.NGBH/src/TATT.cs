@@ -107,8 +107,8 @@ namespace RalroNo.Types.TS2
 
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { this.isLoaded = value; }
+			get { return isNew; }
+			set { this.isNew = value; }
 		}
 
 		public bool IsCompressed
