@@ -266,6 +266,7 @@ namespace RalroNo.Types.TS2 {
 				bw.Write(filler);
 
 				// write the header
+				m_gtabHeader.Cnt = m_gtabEntries.Count;
 				m_gtabHeader.Save(bw);
 
 				// write each entry
