@@ -262,6 +262,7 @@ namespace RalroNo.Types.TS2
             m_objmHeader.Save(writer);
 
             // Reference Table
+            m_objmEntryCount = m_objmEntries.Count;
             writer.Write(m_objmEntryCount);
             m_objmEntries.TrimToSize();
             for (int i = 0; i < m_objmEntries.Count; i++)
@@ -270,6 +271,7 @@ namespace RalroNo.Types.TS2
             }
 
             // Object Reference Table
+            m_objmItemCount = m_objmItems.Count;
             writer.Write(m_objmItemCount);
             m_objmItems.TrimToSize();
             for (int i = 0; i < m_objmItems.Count; i++)
@@ -472,6 +474,7 @@ namespace RalroNo.Types.TS2
             writer.Write(pad);
             writer.Write(m_obmiVersion);
             // Reference Table
+            m_obmiEntryCount = m_obmiEntries.Count;
             writer.Write(m_obmiEntryCount);
             m_obmiEntries.TrimToSize();
             for (int i = 0; i < m_obmiEntries.Count; i++)
