@@ -273,8 +273,8 @@ namespace RalroNo.Types.TS2
             byte[] padding = new byte[64-m_tmapFilename.Length];
             bw.Write(padding);
 
-            // The texture count written here is the one kept by entries_CountChanged; it is not
-            // recomputed from the collection before saving.
+            // The texture count written here is recomputed from the collection before saving.
+            m_tmapHeader.NumTextures = (ushort)m_tmapEntries.Count;
             m_tmapHeader.Save( bw );
 
             m_tmapEntries.TrimToSize();
