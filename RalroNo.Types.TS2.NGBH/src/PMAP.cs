@@ -213,6 +213,7 @@ namespace RalroNo.Types.TS2
 
             var mStream = new MemoryStream();
             var mWriter = new BinaryWriter(mStream);
+            m_pmapHeader.Cnt = (byte)(m_pmapEntries.Count);
             m_pmapHeader.Save(mWriter);
 
 			// This only shrinks the backing capacity and leaves entries and count unchanged.
