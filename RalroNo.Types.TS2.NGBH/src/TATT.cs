@@ -239,6 +239,7 @@ namespace RalroNo.Types.TS2
 			var null_filename = new byte[0x40 - m_tattFilename.Length];
 			mWriter.Write(null_filename);
 
+			m_tattHeader.Cnt = (byte)(m_tattEntries.Count);
 			m_tattHeader.Save(mWriter);
 
 			m_tattEntries.TrimToSize();
