@@ -65,8 +65,8 @@ namespace RalroNo.Types.TS2
 		internal void Save(System.IO.BinaryWriter bw)
 		{
 			bw.Write(m_GUID);
-			// Cnt is written as stored; if it was set directly and differs from Values.Count, the
-			// written count will not match the values that follow.
+			// Cnt is refreshed from Values.Count, so the written count matches the values that follow.
+			m_Cnt		= m_Values.Count;
 			bw.Write(m_Cnt);
 
 			m_Values.TrimToSize();
