@@ -186,33 +186,35 @@ namespace RalroNo.Types.TS2 {
 			// encode the property values
 			rawData = Encode();
 
-			// The saved event is raised here, after Encode has refreshed rawData, and
-			// suppressSaveEvent is set before base.Save writes those bytes.
-			base.OnSaved();
+			// The saved event is raised here, after base.Save has written the bytes Encode
+			// refreshed; suppressSaveEvent keeps base.Save from raising it too.
 
 			// write the data to file
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save() {
 			// encode the property values
 			rawData = Encode();
 
-			base.OnSaved();
-
 			// write the data to file
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream) {
 			// encode the property values
 			rawData = Encode();
 
-			base.OnSaved();
-
 			// write the data to file
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
