@@ -157,33 +157,34 @@ namespace RalroNo.Types.TS2 {
 			// encode the property values
 			Encode();
 
-			// The saved event is raised after Encode has refreshed rawData and before base.Save
-			// writes it.
-			base.OnSaved();
+			// The saved event is raised after base.Save has written the bytes Encode refreshed.
 
 			// write the data to file
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save() {
 			// encode the property values
 			Encode();
 
-			base.OnSaved();
-
 			// write the data to file
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream) {
 			// encode the property values
 			Encode();
 
-			base.OnSaved();
-
 			// write the data to file
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
