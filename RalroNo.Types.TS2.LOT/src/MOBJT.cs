@@ -186,33 +186,34 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode Data in preperation for saving
 			this.Encode();
-			base.OnSaved();
-
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			// Encode Data in preperation for saving
 			this.Encode();
-			base.OnSaved();
-
 			// Save
 			this.suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
 			// Encode Data in preperation for saving
 			this.Encode();
-			base.OnSaved();
-
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(stream);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		#endregion
