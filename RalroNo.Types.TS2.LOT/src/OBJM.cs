@@ -179,27 +179,31 @@ namespace RalroNo.Types.TS2
             // means edits made through the properties are what get stored.
             Encode();
 
-            base.OnSaved();
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         public override byte[] Save()
         {
             Encode();
 
-            base.OnSaved();
-            // The load event is raised here directly. This flag is set before the base save runs
-            // and is left set afterwards.
+            // The saved event is raised here directly, after the base save. This flag keeps the
+            // base save from raising it and is cleared afterwards.
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
         public override void Save(Stream stream)
         {
             Encode();
 
-            base.OnSaved();
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         #endregion
         #region data I/O
@@ -410,25 +414,29 @@ namespace RalroNo.Types.TS2
         {
             Encode();
 
-            base.OnSaved();
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         public override byte[] Save()
         {
             Encode();
 
-            base.OnSaved();
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
         public override void Save(Stream stream)
         {
             Encode();
 
-            base.OnSaved();
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         #endregion
         #region data I/O
