@@ -204,25 +204,29 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
     public override void Save(string filename)
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
         base.Save(filename);
+        suppressSaveEvent = false;
+        base.OnSaved();
     }
 
     public override byte[] Save()
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
-        return base.Save();
+        byte[] data = base.Save();
+        suppressSaveEvent = false;
+        base.OnSaved();
+        return data;
     }
 
     public override void Save(Stream stream)
     {
         Encode();
-        base.OnSaved();
         suppressSaveEvent = true;
         base.Save(stream);
+        suppressSaveEvent = false;
+        base.OnSaved();
     }
 
     #region Coding Routines
