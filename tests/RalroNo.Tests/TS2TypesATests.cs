@@ -189,16 +189,26 @@ namespace RalroNo.Tests
 			tmap = Reload(0x4B58975B, tmap);
 			Assert.Equal(1, tmap.Header.NumTextures);
 			Assert.Equal("grass", tmap.Entries[0].TextureName);
+			// The default (empty) group name still writes its zero length prefix.
+			tmap.Header.GroupName = "";
+			Assert.Equal("grass", Reload(0x4B58975B, tmap).Entries[0].TextureName);
 
 			LOT lot = new LOT();
 			lot.Filename = "lot";
 			Assert.Equal("lot", Name(Again(lot).Filename));
+			lot.Entries.Add(new LOTEntry()); lot.Entries.Add(new LOTEntry());
+			Assert.Equal(2, Again(lot).Entries.Count);
 			LDEF ldef = new LDEF();
 			ldef.Header.LotWidth = 3;
 			Assert.Equal(3, Again(ldef).Header.LotWidth);
+			for (int i = 0; i < 3; i++) ldef.Entries.Add(new LDEFEntry());
+			ldef.Entries.RemoveAt(0);
+			Assert.Equal(2, Again(ldef).Entries.Count);
 			DESC desc = new DESC();
 			desc.Header.Name1 = "name"; desc.Header.Name2 = ""; desc.Footer.Texture = "";
 			Assert.Equal("name", Again(desc).Header.Name1);
+			desc.Header.Name2 = "caf\u00e9";
+			Assert.Equal("caf\u00e9", Again(desc).Header.Name2);
 			OBJM objm = new OBJM();
 			objm.IUnk2 = 8;
 			Assert.Equal(8u, Again(objm).IUnk2);
@@ -220,6 +230,10 @@ namespace RalroNo.Tests
 			ngbh = Reload(0x4E474248, ngbh);
 			Assert.Equal(0xBEu, ngbh.Header.ClassHandler);
 			Assert.Equal(1u, ngbh.HasDowntown);
+			// An unknown header byte (after the 24-byte header) survives a load and save.
+			byte[] hood = ngbh.Save();
+			hood[24] = 7;
+			Assert.Equal(hood, Load<NGBH>(hood).Save());
 
 			NID nid = new NID();
 			nid.Version = 7; nid.BaseHood = "N001"; nid.ID = 2; nid.SubHood = "U"; nid.IsDowntown = 1;
