@@ -163,9 +163,8 @@ namespace RalroNo.DBPF.IO
 									if( tid != "*" )
 									{
 										// An optional 0x or 0X prefix is stripped before parsing
-										// as hex, e.g. "0x7F" becomes 0x7F. Values must be at
-										// least two characters long, since index 1 is read.
-										if( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' )
+										// as hex, e.g. "0x7F" becomes 0x7F.
+										if( tid.Length > 1 && ( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' ) )
 											tid = tid.Substring( 2, tid.Length - 2 );
 										// A single instance maps to a range of one ID, so start
 										// and end are equal.
@@ -183,7 +182,7 @@ namespace RalroNo.DBPF.IO
 
 									if( gid != "*" )
 									{
-										if( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' )
+										if( gid.Length > 1 && ( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' ) )
 											gid = gid.Substring( 2, gid.Length - 2 );
 										tgiMap.gidRange.start = tgiMap.gidRange.end = uint.Parse( gid, System.Globalization.NumberStyles.HexNumber );
 									}
@@ -199,7 +198,7 @@ namespace RalroNo.DBPF.IO
 
 									if( iid != "*" )
 									{
-										if( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' )
+										if( iid.Length > 1 && ( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' ) )
 											iid = iid.Substring( 2, iid.Length - 2 );
 										tgiMap.iidRange.start = tgiMap.iidRange.end = uint.Parse( iid, System.Globalization.NumberStyles.HexNumber );
 									}
@@ -215,7 +214,7 @@ namespace RalroNo.DBPF.IO
 
 									if( rid != "*" )
 									{
-										if( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' )
+										if( rid.Length > 1 && ( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' ) )
 											rid = rid.Substring( 2, rid.Length - 2 );
 										tgiMap.ridRange.start = tgiMap.ridRange.end = uint.Parse( rid, System.Globalization.NumberStyles.HexNumber );
 									}
@@ -246,7 +245,7 @@ namespace RalroNo.DBPF.IO
 									// to 0, not Full.
 									if( tid != "*" ) // yes there is!
 									{
-										if( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' )
+										if( tid.Length > 1 && ( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' ) )
 											tid = tid.Substring( 2, tid.Length - 2 );
 
 										tgiMap.tidRange.start = uint.Parse( tid, System.Globalization.NumberStyles.HexNumber );
@@ -256,12 +255,12 @@ namespace RalroNo.DBPF.IO
 									{
 										tid = el2.Attributes[ "tid2" ].Value;
 
-										// The end value is not checked for "*", so it must be a
-										// hex number.
-										if( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' )
+										// An end value of "*" ends the range at the top of the
+										// full range.
+										if( tid.Length > 1 && ( tid[ 1 ] == 'x' || tid[ 1 ] == 'X' ) )
 											tid = tid.Substring( 2, tid.Length - 2 );
 
-										tgiMap.tidRange.end = uint.Parse( tid, System.Globalization.NumberStyles.HexNumber );
+										tgiMap.tidRange.end = tid == "*" ? IDRange.Full.end : uint.Parse( tid, System.Globalization.NumberStyles.HexNumber );
 									}
 									else
 										tgiMap.tidRange.end = tgiMap.tidRange.start;
@@ -275,7 +274,7 @@ namespace RalroNo.DBPF.IO
 
 									if( gid != "*" ) // yes there is!
 									{
-										if( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' )
+										if( gid.Length > 1 && ( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' ) )
 											gid = gid.Substring( 2, gid.Length - 2 );
 
 										tgiMap.gidRange.start = uint.Parse( gid, System.Globalization.NumberStyles.HexNumber );
@@ -285,10 +284,10 @@ namespace RalroNo.DBPF.IO
 									{
 										gid = el2.Attributes[ "gid2" ].Value;
 
-										if( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' )
+										if( gid.Length > 1 && ( gid[ 1 ] == 'x' || gid[ 1 ] == 'X' ) )
 											gid = gid.Substring( 2, gid.Length - 2 );
 
-										tgiMap.gidRange.end = uint.Parse( gid, System.Globalization.NumberStyles.HexNumber );
+										tgiMap.gidRange.end = gid == "*" ? IDRange.Full.end : uint.Parse( gid, System.Globalization.NumberStyles.HexNumber );
 									}
 									else
 										tgiMap.gidRange.end = tgiMap.gidRange.start;
@@ -302,7 +301,7 @@ namespace RalroNo.DBPF.IO
 
 									if( iid != "*" ) // yes there is!
 									{
-										if( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' )
+										if( iid.Length > 1 && ( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' ) )
 											iid = iid.Substring( 2, iid.Length - 2 );
 
 										tgiMap.iidRange.start = uint.Parse( iid, System.Globalization.NumberStyles.HexNumber );
@@ -312,10 +311,10 @@ namespace RalroNo.DBPF.IO
 									{
 										iid = el2.Attributes[ "iid2" ].Value;
 
-										if( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' )
+										if( iid.Length > 1 && ( iid[ 1 ] == 'x' || iid[ 1 ] == 'X' ) )
 											iid = iid.Substring( 2, iid.Length - 2 );
 
-										tgiMap.iidRange.end = uint.Parse( iid, System.Globalization.NumberStyles.HexNumber );
+										tgiMap.iidRange.end = iid == "*" ? IDRange.Full.end : uint.Parse( iid, System.Globalization.NumberStyles.HexNumber );
 									}
 									else
 										tgiMap.iidRange.end = tgiMap.iidRange.start;
@@ -329,7 +328,7 @@ namespace RalroNo.DBPF.IO
 
 									if( rid != "*" ) // yes there is!
 									{
-										if( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' )
+										if( rid.Length > 1 && ( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' ) )
 											rid = rid.Substring( 2, rid.Length - 2 );
 
 										tgiMap.ridRange.start = uint.Parse( rid, System.Globalization.NumberStyles.HexNumber );
@@ -339,10 +338,10 @@ namespace RalroNo.DBPF.IO
 									{
 										rid = el2.Attributes[ "rid2" ].Value;
 
-										if( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' )
+										if( rid.Length > 1 && ( rid[ 1 ] == 'x' || rid[ 1 ] == 'X' ) )
 											rid = rid.Substring( 2, rid.Length - 2 );
 
-										tgiMap.ridRange.end = uint.Parse( rid, System.Globalization.NumberStyles.HexNumber );
+										tgiMap.ridRange.end = rid == "*" ? IDRange.Full.end : uint.Parse( rid, System.Globalization.NumberStyles.HexNumber );
 									}
 									else
 										tgiMap.ridRange.end = tgiMap.ridRange.start;
