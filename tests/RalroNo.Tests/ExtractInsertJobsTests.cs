@@ -345,6 +345,11 @@ namespace RalroNo.Tests
 			Assert.False(Directory.Exists(dir + "none/x"));
 			Assert.Contains("ErrorListing: Errors encountered during extraction", r.Seen());
 			Assert.Equal(new[] { "", "", "", "consts", "" }, r.Tags());	// Extract Tags: the BCON's name
+
+			// Export files: choosing a subfolder option keeps the marked files chosen.
+			ExtractFiles dlg = new ExtractFiles();
+			((RadioButton)typeof(ExtractFiles).GetField("rdoSubdirTID", Any).GetValue(dlg)).Checked = true;
+			Assert.True(dlg.ExportMarked && dlg.DirsForTypes);
 		}
 
 		[Fact]

@@ -449,6 +449,9 @@ namespace RalroNo.Tests
 			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListCompressed_Click", null);
 			Assert.Contains("cTrue", Row(w, 0x35));
+			w.Browser("mnuListRefresh_Click", null);			// listed again from the index
+			Assert.Contains("cTrue", Row(w, 0x35));
+			w.SelectRow(0x35, false);
 			w.Browser("mnuList_Popup", null);			// the file list's menu opens
 			w.Browser("mnuListDeletedMARK_Click", null);
 			Assert.Contains("dTrue", Row(w, 0x35));

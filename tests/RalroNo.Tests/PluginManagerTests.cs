@@ -136,5 +136,21 @@ namespace TestPlugins {
 			Assert.Empty(remote.ViewersFor(0x7E570020, 0x1, 0x2, 0x3));
 			Assert.Empty(remote.ViewersFor(0x7E570002, 0x11, 0x22, 0x33));
 		}
+
+		[Fact]
+		public void TgiMapReadsOneCharacterIdsOfAnEditedFactory()
+		{
+			string appDir, plugin;
+			Remote remote = Start(out appDir, out plugin);
+			remote.Install(plugin);
+			XmlDocument doc = new XmlDocument();
+			doc.Load(appDir + "config/plugins.factory.xml");
+			XmlElement range = (XmlElement)doc.SelectSingleNode("//plugin[class/@qualifiedname='TestPlugins.TinyViewer']/tgimap/tgirange");
+			range.SetAttribute("gid1", "0");
+			range.SetAttribute("rid2", "*");
+			doc.Save(appDir + "config/plugins.factory.xml");
+			Assert.Single(remote.ViewersFor(0x7E570001, 0x11, 0x22, 0x33));
+			Assert.Single(remote.ViewersFor(0x7E570012, 0x1, 0x2, 0x3));
+		}
 	}
 }
