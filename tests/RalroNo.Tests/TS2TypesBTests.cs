@@ -110,12 +110,20 @@ namespace RalroNo.Tests
 			Assert.Equal(2, bcon.Entries.Count);
 			Assert.Equal(-1, bcon.Entries[1].Value);
 			SavesBack(bcon, d);
+			// A removal the collection raises no event for still saves the new count.
+			bcon.Entries.RemoveAt(0);
+			Assert.Equal(1, Load<BCON>(bcon.Save()).Entries.Count);
 
 			d = B(N("behaviour"), (ushort)0x8007, (ushort)1, (byte)0, (byte)2, (byte)1, (byte)0, 5, (ushort)0x0102, (short)-3, (short)-2, (byte)0, new byte[16]);
 			BHAV bhav = (BHAV)Open(0x42484156, "BHAV", d);
 			Assert.Equal(0x0102, bhav.Instructions[0].OpCode);
 			Assert.Equal(-3, bhav.Instructions[0].GoOnTrue);
 			SavesBack(bhav, d);
+			// Bytes set by hand, as the hex editor sets them, are the bytes saved.
+			byte[] e = (byte[])d.Clone();
+			e[0] = (byte)'B';
+			bhav.RawData = e;
+			Assert.Equal(e, bhav.Save());
 
 			d = B(N("tree"), 0u, 0u, 0x54524545u, 0u, 0u, 100u, 50u, 1, 0x1234u,
 				BlockType.Comment, (ushort)10, (ushort)10, (ushort)1, (ushort)2, (ushort)5, 0u, 0u, "note", 0u);
@@ -143,6 +151,8 @@ namespace RalroNo.Tests
 			NREF nref = (NREF)Open(0x4E524546, "NREF", d);
 			Assert.Equal("reference", nref.Name);
 			SavesBack(nref, d);
+			nref.RawData = A("other");
+			Assert.Equal(A("other"), nref.Save());
 
 			OBJD made = new OBJD();
 			made.Filename = "chair";
@@ -164,11 +174,21 @@ namespace RalroNo.Tests
 			Assert.Equal("Yo", strt.Languages[1].Items[1].Text);
 			Assert.Equal("c", strt.Languages[1].Items[0].Comment);
 			SavesBack(strt, d);
+			d = B(N("strings"), (ushort)0xFFFF, (ushort)2, A("a"), (byte)0, A("b"), (byte)0);
+			strt = (STRT)Open(0x53545223, "STR#", d);
+			Assert.Equal("b", strt.Languages[0].Items[1].Text);
+			SavesBack(strt, d);
+			d = B(N("strings"), (ushort)0xFFFC, (byte)1, (ushort)1, (byte)1, "\u00e9t\u00e9", "c");
+			strt = (STRT)Open(0x53545223, "STR#", d);
+			Assert.Equal("\u00e9t\u00e9", strt.Languages[0].Items[0].Text);
+			SavesBack(strt, d);
 
 			d = B(N("params"), 0x54505250u, 0u, 0u, 1, 0, "arg", 0u, (byte)1, 0u, 0u);
 			TPRP tprp = (TPRP)Open(0x54505250, "TPRP", d);
 			Assert.Equal("arg", tprp.ParamLabels[0].Label);
 			SavesBack(tprp, d);
+			d = B(N("params"), 0x54505250u, 0u, 0u, 0, 0, 0u, 0u, 0u);
+			SavesBack(Open(0x54505250, "TPRP", d), d);
 
 			d = B(N("labels"), 0x5452434Eu, 0u, 0u, 1, 1u, 5u, "Max", (ushort)10, (ushort)0, (ushort)99);
 			TRCN trcn = (TRCN)Open(0x5452434E, "TRCN", d);
