@@ -17,6 +17,17 @@ namespace RalroNo.Tests
 			Assert.Equal("lifo_name", lifo.SGRes.Filename);
 			Assert.Equal(2, lifo.Wid);
 			SavesBack(rcol, d);
+
+			// A DXT5 texture element keeps the type byte that precedes its data, and its alpha
+			// (endpoints 255 and 0, every pixel index 1) decodes as fully transparent.
+			d = B(0, 1, 0x1C4A276Cu, "cImageData", 0x1C4A276Cu, 8u, "cSGResource", 0u, 2u, "tex", 4u, 4u, 8u, 1u, 0f, 1u, 0u,
+				(byte)0, 16, new byte[] { 255, 0, 0x49, 0x92, 0x24, 0x49, 0x92, 0x24 }, 0u, 0u, 0u, 0u);
+			rcol = (RCOL)Open(0x1C4A276C, "TXTR", d);
+			Assert.Equal(0, ((TXTRBlock)rcol.Blocks[0]).GetImage(0, 0).GetPixel(3, 3).A);
+			SavesBack(rcol, d);
+			// A block of an unknown kind saves the resource as it was loaded.
+			d = B(0, 1, 0x12345678u, new byte[8]);
+			SavesBack(Open(0xED534136, "LIFO", d), d);
 		}
 	}
 }
