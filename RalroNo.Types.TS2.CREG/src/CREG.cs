@@ -202,7 +202,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (filename);
@@ -210,7 +211,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -218,7 +220,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (stream);
