@@ -131,7 +131,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (filename);
@@ -139,7 +140,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -147,7 +149,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (stream);
