@@ -124,7 +124,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (filename);
@@ -132,7 +133,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -140,7 +142,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save (stream);
