@@ -169,7 +169,9 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode must run before the base write so rawData holds the current entries.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -177,7 +179,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -185,7 +188,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;			
 			base.Save(stream);
