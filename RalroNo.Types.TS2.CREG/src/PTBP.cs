@@ -151,7 +151,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -159,7 +160,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -167,7 +169,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;			
 			base.Save(stream);
