@@ -203,7 +203,8 @@ namespace RalroNo.Types.TS2
 		#region ISavable Members
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -211,7 +212,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -219,7 +221,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;			
 			base.Save(stream);
