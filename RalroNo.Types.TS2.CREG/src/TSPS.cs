@@ -217,7 +217,9 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode must run first so the base writes the current version, count and entries
 			// rather than stale rawData.
-			Encode ();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode ();
 			// Ensure only a single Saved event is fired.
 			base.OnSaved ();
 			// Saved has already been raised here. The flag keeps the base save from raising it a
@@ -235,7 +237,8 @@ namespace RalroNo.Types.TS2
 		{
 			// As in Save(string): encode first, raise Saved once, then let the base return the
 			// bytes.
-			Encode ();
+			if (!newRawData)
+				Encode ();
 			// Ensure only a single Saved event is fired.
 			base.OnSaved ();
 			suppressSaveEvent = true;
@@ -249,7 +252,8 @@ namespace RalroNo.Types.TS2
 		public override void Save(Stream stream)
 		{
 			// As in Save(string): encode first, raise Saved once, then write to the stream.
-			Encode ();
+			if (!newRawData)
+				Encode ();
 			// Ensure only a single Saved event is fired.
 			base.OnSaved ();
 			suppressSaveEvent = true;
