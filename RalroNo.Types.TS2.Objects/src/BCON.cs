@@ -211,8 +211,8 @@ namespace RalroNo.Types.TS2
 		/// </remarks>
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -331,7 +331,9 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first so rawData matches the current name, header and entries before the
 			// base class writes it.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -349,7 +351,8 @@ namespace RalroNo.Types.TS2
         /// </returns>
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -366,7 +369,8 @@ namespace RalroNo.Types.TS2
 		/// </param>
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
