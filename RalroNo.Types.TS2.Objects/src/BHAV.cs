@@ -207,8 +207,8 @@ namespace RalroNo.Types.TS2
 		/// </remarks>
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -441,6 +441,7 @@ namespace RalroNo.Types.TS2
 			Byte[] padBytes = new Byte[64 - m_bhavFilename.Length];
 			bwData.Write(padBytes);
 
+			m_bhavHeader.Cnt = (UInt16)m_bhavInstructions.Count;
 			m_bhavHeader.Save(bwData);
 
 			// Make sure the collection has no empty space
