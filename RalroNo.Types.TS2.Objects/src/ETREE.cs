@@ -205,8 +205,8 @@ namespace RalroNo.Types.TS2
 		/// </remarks>
 		public bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -322,7 +322,9 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first. A header without the expected TypeHandler throws before OnSaved
 			// or the base write is reached.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -340,7 +342,8 @@ namespace RalroNo.Types.TS2
         /// </returns>
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
@@ -357,7 +360,8 @@ namespace RalroNo.Types.TS2
 		/// </param>
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 
 			OnSaved();
 
