@@ -122,10 +122,9 @@ namespace RalroNo.Types.TS2
 		/// <value><c>true</c> if this instance is new; otherwise, <c>false</c>.</value>
 		public bool IsNew 
 		{
-			// IsNew reads and writes the same isLoaded field that IsLoaded returns, so both always
-			// report the same value.
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			// IsNew is the inverse of isLoaded, the field IsLoaded returns.
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -209,7 +208,9 @@ namespace RalroNo.Types.TS2
 		{ 
 			// Encode must run first so that base.Save writes bytes rebuilt from the current fields
 			// rather than the last loaded ones.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -221,7 +222,8 @@ namespace RalroNo.Types.TS2
 		/// <returns>rawdata</returns>
 		public override byte[] Save() 
 		{ 
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save(); 
@@ -232,7 +234,8 @@ namespace RalroNo.Types.TS2
 		/// <param name="stream">stream to save to</param>
 		public override void Save(Stream stream) 
 		{ 
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream); 
