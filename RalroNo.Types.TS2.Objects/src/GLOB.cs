@@ -122,9 +122,9 @@ namespace RalroNo.Types.TS2
 		/// <value><c>true</c> if this instance is new; otherwise, <c>false</c>.</value>
 		public bool IsNew 
 		{
-			// IsNew reads and writes isLoaded, the same field IsLoaded returns.
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			// IsNew is the inverse of isLoaded, the field IsLoaded returns.
+			get { return !this.isLoaded; }
+			set { this.isLoaded = !value; }
 		}
 
 		/// <summary>
@@ -206,7 +206,9 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename) 
 		{ 
 			// Rebuild rawData from the names first; base.Save writes whatever rawData holds.
-			this.Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
@@ -218,7 +220,8 @@ namespace RalroNo.Types.TS2
 		/// <returns>rawdata</returns>
 		public override byte[] Save() 
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			return base.Save(); 
@@ -229,7 +232,8 @@ namespace RalroNo.Types.TS2
 		/// <param name="stream">stream to save to</param>
 		public override void Save(Stream stream) 
 		{ 
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(stream); 
