@@ -228,7 +228,9 @@ namespace RalroNo.Types.TS2
 		{ 
 			// Rebuild rawData from Filename and Data first; base.Save writes whatever rawData
 			// holds.
-			rawData = Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				rawData = Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -240,7 +242,8 @@ namespace RalroNo.Types.TS2
 		/// <returns>rawdata</returns>
 		public override byte[] Save() 
 		{ 
-			rawData = Encode();
+			if (!newRawData)
+				rawData = Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save(); 
@@ -251,7 +254,8 @@ namespace RalroNo.Types.TS2
 		/// <param name="stream">stream to save to</param>
 		public override void Save(Stream stream) 
 		{ 
-			rawData = Encode();
+			if (!newRawData)
+				rawData = Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream); 
