@@ -149,21 +149,25 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode runs first so the base save writes the current rawData.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
 		}
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
 		}
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
@@ -217,6 +221,7 @@ namespace RalroNo.Types.TS2
 			byte[] tmpBytes = new byte[64 - m_slotFilename.Length];
 			bw.Write(tmpBytes);
 			//
+			m_slotHeader.Cnt = (byte)m_slotEntries.Count;
 			m_slotHeader.Save(bw);
 			m_slotEntries.TrimToSize();
 			for (int i = 0; i < m_slotEntries.Count; i++)
@@ -471,8 +476,8 @@ namespace RalroNo.Types.TS2
 		public new bool IsLoaded { get { return isLoaded; } }
 		public new bool IsNew
 		{
-			get { return isLoaded; }
-			set { isLoaded = value; }
+			get { return !isLoaded; }
+			set { isLoaded = !value; }
 		}
 		public new bool IsCompressed
 		{
@@ -516,21 +521,25 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode runs first so the base save writes the current rawData.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
 		}
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
 		}
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
