@@ -392,8 +392,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get{ return isLoaded; }
-			set{ isLoaded = value; }
+			get{ return !isLoaded; }
+			set{ isLoaded = !value; }
 		}
 
 		public new bool IsCompressed
@@ -407,8 +407,8 @@ namespace RalroNo.Types.TS2
 			get{ return rawData; }
 			set
 			{
-				// Assigning RawData does not re-run Decode, and the next Save replaces rawData
-				// with the encoded fields.
+				// Assigning RawData does not re-run Decode; the next Save writes these bytes as
+				// they are.
 				rawData = value;
 				newRawData = true;
 				isDirty = true;
@@ -448,7 +448,9 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// rawData is rebuilt from the fields before the base class writes it out.
-			Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -456,7 +458,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -464,7 +467,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
@@ -847,8 +851,8 @@ namespace RalroNo.Types.TS2
 
 		public new bool IsNew
 		{
-			get{ return isLoaded; }
-			set{ isLoaded = value; }
+			get{ return !isLoaded; }
+			set{ isLoaded = !value; }
 		}
 
 		public new bool IsCompressed
@@ -901,7 +905,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
@@ -909,7 +914,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			return base.Save();
@@ -917,7 +923,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
