@@ -120,8 +120,8 @@ namespace RalroNo.Types.TS2
 		}
 		public bool IsNew
 		{
-			get { return this.isLoaded; }
-			set { this.isLoaded = value; }
+			get { return !this.isLoaded; }
+			set { this.isLoaded = !value; }
 		}
 
 		public bool IsCompressed
@@ -178,7 +178,9 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode rebuilds rawData from the fields before the base save is called.
-			this.Encode();
+			// Bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
@@ -186,7 +188,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			return base.Save();
@@ -194,7 +197,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(stream);
@@ -260,6 +264,7 @@ namespace RalroNo.Types.TS2
 			// equals the bytes written above.
 			byte[] padding = new byte[64 - m_ttabFilename.Length];
 			bw.Write(padding);
+			this.m_ttabHeader.NumEntries = (ushort)this.m_ttabEntries.Count;
 			this.m_ttabHeader.Save(bw);
 			this.m_ttabEntries.TrimToSize();
 			for (int i = 0; i < this.m_ttabEntries.Count; i++)
