@@ -184,7 +184,8 @@ namespace RalroNo.Types.TS2.SceneGraph
           isCompressed = false;
           base.Save (filename);
       } else {
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save (filename);
       }
 	  	}
@@ -196,7 +197,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 		{
 			if (problem)
 				isCompressed = false;
-			else
+			else if (!newRawData)
 				Encode();
 			return base.Save ();
 		}
@@ -208,7 +209,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 		{
 			if (problem)
 				isCompressed = false;
-			else
+			else if (!newRawData)
 				Encode();
 			base.Save (stream);
 		}
