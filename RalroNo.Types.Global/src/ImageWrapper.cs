@@ -109,19 +109,22 @@ namespace RalroNo.Types.Global
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			return base.Save();
 		}
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(stream);
 		}
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(filename);
 		}
 		#endregion
