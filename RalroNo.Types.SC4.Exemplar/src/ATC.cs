@@ -121,8 +121,10 @@ namespace RalroNo.Types.SC4
 		/// <param name="filename">The filename of the file to save the raw data into.</param>
 		public override void Save(string filename)
 		{
-			// Encode runs first so the base writes bytes that match the current fields.
-			this.Encode();
+			// Encode runs first so the base writes bytes that match the current fields, unless the
+			// bytes were set by hand through RawData; those are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
@@ -132,7 +134,8 @@ namespace RalroNo.Types.SC4
 		/// <returns>A byte array containing the raw data.</returns>
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
@@ -142,7 +145,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="stream">The stream into which to save the raw data.</param>
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
