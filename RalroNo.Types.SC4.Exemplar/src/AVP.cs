@@ -83,7 +83,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="filename">The filename of the file to save the raw data into.</param>
 		public override void Save(string filename)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
@@ -93,7 +94,8 @@ namespace RalroNo.Types.SC4
 		/// <returns>A byte array containing the raw data.</returns>
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
@@ -103,7 +105,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="stream">The stream into which to save the raw data.</param>
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
