@@ -120,7 +120,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="filename">The file to save to.</param>
 		public override void Save(string filename)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
@@ -130,7 +131,8 @@ namespace RalroNo.Types.SC4
 		/// <returns>The bytes array containing the raw data.</returns>
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
@@ -140,7 +142,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="stream">The stream into which to save the object.</param>
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
@@ -150,7 +153,7 @@ namespace RalroNo.Types.SC4
 		public override byte[] RawData
 		{
 			get { return rawData; }
-			set { rawData = value; }
+			set { base.RawData = value; }
 		}
 
 		public override bool IsNew
