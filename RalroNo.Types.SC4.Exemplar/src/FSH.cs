@@ -60,26 +60,29 @@ namespace RalroNo.Types.SC4
 
 		public override void Save(string filename)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
 		public override byte[] RawData
 		{
 			get { return rawData; }
-			set { rawData = value; }
+			set { base.RawData = value; }
 		}
 
 		public override bool IsNew
@@ -151,8 +154,8 @@ namespace RalroNo.Types.SC4
 		{
 			MemoryStream	ms	= new MemoryStream();
 
-			// The raw data is replaced with whatever the image writes, so edits made directly to
-			// RawData are lost on save.
+			// The raw data is replaced with whatever the image writes; Save skips this when the
+			// bytes were set by hand through RawData.
 			this.m_fsh.Save(ms);
 			this.rawData		= ms.ToArray();		
 		}
