@@ -137,7 +137,8 @@ namespace RalroNo.Types.SC4
 		{
 			
 			//encode DATA string
-			Encode();
+			if (!newRawData)
+				Encode();
 			
 			//call base Save method
 			base.Save (filename);
@@ -151,7 +152,8 @@ namespace RalroNo.Types.SC4
 		{
 			
 			//encode DATA string
-			Encode();
+			if (!newRawData)
+				Encode();
 			
 			//call base Save method
 			return base.Save();
@@ -165,7 +167,8 @@ namespace RalroNo.Types.SC4
 		{
 			
 			//encode DATA string
-			Encode();
+			if (!newRawData)
+				Encode();
 			
 			//call base Save method
 			base.Save(stream);
@@ -187,7 +190,7 @@ namespace RalroNo.Types.SC4
 			// throws.
 			set { 
 				// set rawdata element
-				this.rawData = value;
+				base.RawData = value;
 				
 				// interpret rawdata
 				Decode();
