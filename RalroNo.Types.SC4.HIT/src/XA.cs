@@ -51,21 +51,24 @@ namespace RalroNo.Types.SC4
 
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(filename);
 		}
 
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			return base.Save();
 		}
 
 
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(stream);
 		}
 
