@@ -61,8 +61,9 @@ namespace RalroNo.Types.SC4.Core
 		public override void Save(string filename)
 		{
 			// Encode runs before the base save, so the bytes written are whatever Encode leaves in
-			// rawData.
-			this.Encode();
+			// rawData; bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
@@ -72,7 +73,8 @@ namespace RalroNo.Types.SC4.Core
 		/// <returns>The <see cref="byte[]"/> with the uncompressed data.</returns>
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
@@ -82,7 +84,8 @@ namespace RalroNo.Types.SC4.Core
 		/// <param name="stream">The <see cref="Stream"/> where to save to.</param>
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
