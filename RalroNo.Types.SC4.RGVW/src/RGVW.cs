@@ -83,8 +83,9 @@ namespace RalroNo.Types.SC4
 		public override void Save(string filename)
 		{
 			// Encode rebuilds rawData from the fields first, so edits made through the properties
-			// reach the saved bytes.
-			this.Encode();
+			// reach the saved bytes; bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (filename);
 		}
 
@@ -94,7 +95,8 @@ namespace RalroNo.Types.SC4
 		/// <returns>The <see cref="byte[]"/> with the uncompressed data.</returns>
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save ();
 		}
 
@@ -104,7 +106,8 @@ namespace RalroNo.Types.SC4
 		/// <param name="stream">The <see cref="Stream"/> where to save to.</param>
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save (stream);
 		}
 
