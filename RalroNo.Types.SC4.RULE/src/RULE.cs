@@ -73,20 +73,23 @@ namespace RalroNo.Types.SC4
 		public override void Save(string filename)
 		{
 			// Encode runs before the base save so the written bytes reflect the current object
-			// state.
-			this.Encode ();
+			// state; bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode ();
 			base.Save (filename);
 		}
 		
 		public override byte[] Save()
 		{
-			this.Encode ();
+			if (!this.newRawData)
+				this.Encode ();
 			return base.Save ();
 		}
 		
 		public override void Save(Stream stream)
 		{
-			this.Encode ();
+			if (!this.newRawData)
+				this.Encode ();
 			base.Save (stream);
 		}
 		
