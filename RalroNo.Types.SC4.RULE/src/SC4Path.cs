@@ -63,19 +63,22 @@ namespace RalroNo.Types.SC4
 		
 		public override void Save(string filename)
 		{
-			Encode ();
+			if (!newRawData)
+				Encode ();
 			base.Save (filename);
 		}
 		
 		public override byte[] Save()
 		{
-			Encode ();
+			if (!newRawData)
+				Encode ();
 			return base.Save ();
 		}
 		
 		public override void Save(Stream stream)
 		{
-			Encode ();
+			if (!newRawData)
+				Encode ();
 			base.Save (stream);
 		}
 		
