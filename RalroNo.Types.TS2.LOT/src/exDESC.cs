@@ -258,12 +258,12 @@ namespace RalroNo.Types.TS2
 		}
 
 		/// <summary>
-		/// index must be an existing position. Expand runs first so the new array has room for
-		/// count plus one.
+		/// index may be from 0 to Count; an index equal to Count appends. Expand runs first so the
+		/// new array has room for count plus one.
 		/// </summary>
 		public void Insert(int index, DESCEntry item)
 		{
-			if ( index < 0 || index >= m_count )
+			if ( index < 0 || index > m_count )
 			{
 				throw new ArgumentOutOfRangeException("index", (object) index, "The requested index is out of bounds of the collection.");
 			}
