@@ -184,7 +184,8 @@ namespace RalroNo.Types.TS2 {
 		// ISavable implementations
 		public override void Save(string filename) {
 			// encode the property values
-			rawData = Encode();
+			if(!newRawData)
+				rawData = Encode();
 
 			// The saved event is raised here, after base.Save has written the bytes Encode
 			// refreshed; suppressSaveEvent keeps base.Save from raising it too.
@@ -197,7 +198,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override byte[] Save() {
 			// encode the property values
-			rawData = Encode();
+			if(!newRawData)
+				rawData = Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
@@ -208,7 +210,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override void Save(Stream stream) {
 			// encode the property values
-			rawData = Encode();
+			if(!newRawData)
+				rawData = Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
