@@ -186,7 +186,8 @@ namespace RalroNo.Types.TS2 {
 		// ISavable implementations
 		public override void Save(string filename) {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
@@ -196,7 +197,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override byte[] Save() {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
@@ -207,7 +209,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override void Save(Stream stream) {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
