@@ -155,7 +155,8 @@ namespace RalroNo.Types.TS2 {
 		// ISavable implementations
 		public override void Save(string filename) {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// The saved event is raised after base.Save has written the bytes Encode refreshed.
 
@@ -167,7 +168,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override byte[] Save() {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
@@ -178,7 +180,8 @@ namespace RalroNo.Types.TS2 {
 		}
 		public override void Save(Stream stream) {
 			// encode the property values
-			Encode();
+			if(!newRawData)
+				Encode();
 
 			// write the data to file
 			suppressSaveEvent = true;
