@@ -202,7 +202,8 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(filename);
@@ -213,7 +214,8 @@ namespace RalroNo.Types.TS2
 		public override byte[] Save()
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
@@ -225,7 +227,8 @@ namespace RalroNo.Types.TS2
 		public override void Save(Stream stream)
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(stream);
