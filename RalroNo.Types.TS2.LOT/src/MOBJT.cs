@@ -185,7 +185,8 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(filename);
@@ -196,7 +197,8 @@ namespace RalroNo.Types.TS2
 		public override byte[] Save()
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
@@ -208,7 +210,8 @@ namespace RalroNo.Types.TS2
 		public override void Save(Stream stream)
 		{
 			// Encode Data in preperation for saving
-			this.Encode();
+			if(!this.newRawData)
+				this.Encode();
 			// Save
 			this.suppressSaveEvent = true;
 			base.Save(stream);
