@@ -175,9 +175,10 @@ namespace RalroNo.Types.TS2
 
         public override void Save(string filename)
         {
-            // Encode rebuilds rawData from the fields before the base save writes it out. This
-            // means edits made through the properties are what get stored.
-            Encode();
+            // Encode rebuilds rawData from the fields before the base save writes it out, unless
+            // bytes were set by hand through RawData; those are stored as they are.
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(filename);
@@ -186,7 +187,8 @@ namespace RalroNo.Types.TS2
         }
         public override byte[] Save()
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             // The saved event is raised here directly, after the base save. This flag keeps the
             // base save from raising it and is cleared afterwards.
@@ -198,7 +200,8 @@ namespace RalroNo.Types.TS2
         }
         public override void Save(Stream stream)
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(stream);
@@ -412,7 +415,8 @@ namespace RalroNo.Types.TS2
 
         public override void Save(string filename)
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(filename);
@@ -421,7 +425,8 @@ namespace RalroNo.Types.TS2
         }
         public override byte[] Save()
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             byte[] data = base.Save();
@@ -431,7 +436,8 @@ namespace RalroNo.Types.TS2
         }
         public override void Save(Stream stream)
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(stream);
