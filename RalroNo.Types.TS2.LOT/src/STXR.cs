@@ -178,8 +178,10 @@ namespace RalroNo.Types.TS2
         public override void Save( string filename )
         {
             // Encode runs first so the base class writes rawData built from the current fields
-            // rather than the last loaded bytes.
-            Encode();
+            // rather than the last loaded bytes. Bytes set by hand through RawData are written as
+            // they are.
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
@@ -190,7 +192,8 @@ namespace RalroNo.Types.TS2
 
         public override byte[] Save()
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
@@ -202,7 +205,8 @@ namespace RalroNo.Types.TS2
 
         public override void Save( Stream stream )
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
