@@ -182,8 +182,9 @@ namespace RalroNo.Types.TS2
         public override void Save( string filename )
         {
             // Encode runs first so base.Save writes bytes built from the current fields rather
-            // than the last loaded ones.
-            Encode();
+            // than the last loaded ones. Bytes set by hand through RawData are written as they are.
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
@@ -194,7 +195,8 @@ namespace RalroNo.Types.TS2
 
         public override byte[] Save()
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
@@ -206,7 +208,8 @@ namespace RalroNo.Types.TS2
 
         public override void Save( Stream stream )
         {
-            Encode();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
 
