@@ -1262,22 +1262,26 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode must run first so that the base save writes rawData built from the current
-			// field values and not from stale data.
-			Encode();
+			// field values and not from stale data. Bytes set by hand through RawData are written
+			// as they are.
+			if (!newRawData)
+				Encode();
 			base.Save (filename);
 		}
 
 		///<summary>Encodes the fields and returns the built-in resource return.</summary>
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			return base.Save ();
 		}
 
 		///<summary>Encodes the fields and writes the data to the stream.</summary>
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save (stream);
 		}
 
