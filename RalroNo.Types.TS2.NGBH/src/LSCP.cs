@@ -203,7 +203,8 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
 
     public override void Save(string filename)
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         base.Save(filename);
         suppressSaveEvent = false;
@@ -212,7 +213,8 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
 
     public override byte[] Save()
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         byte[] data = base.Save();
         suppressSaveEvent = false;
@@ -222,7 +224,8 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
 
     public override void Save(Stream stream)
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         base.Save(stream);
         suppressSaveEvent = false;
