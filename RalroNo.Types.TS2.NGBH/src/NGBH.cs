@@ -259,7 +259,8 @@ namespace RalroNo.Types.TS2
 
     public override void Save(string filename)
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         base.Save(filename);
         suppressSaveEvent = false;
@@ -268,7 +269,8 @@ namespace RalroNo.Types.TS2
 
     public override byte[] Save()
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         byte[] data = base.Save();
         suppressSaveEvent = false;
@@ -278,7 +280,8 @@ namespace RalroNo.Types.TS2
 
     public override void Save(Stream stream)
     {
-        Encode();
+        if (!newRawData)
+            Encode();
         suppressSaveEvent = true;
         base.Save(stream);
         suppressSaveEvent = false;
