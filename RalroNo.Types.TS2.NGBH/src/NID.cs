@@ -185,8 +185,9 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename)
 		{
 			// Encode runs first so the raw bytes the base class saves reflect the current field
-			// values.
-			Encode();
+			// values. Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
 			suppressSaveEvent = false;
@@ -195,7 +196,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			byte[] data = base.Save();
 			suppressSaveEvent = false;
@@ -205,7 +207,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
 			suppressSaveEvent = false;
