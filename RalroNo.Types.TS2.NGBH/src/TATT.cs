@@ -161,7 +161,8 @@ namespace RalroNo.Types.TS2
 		#region ISavable Members
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
 			suppressSaveEvent = false;
@@ -170,7 +171,8 @@ namespace RalroNo.Types.TS2
 
 		public override byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			byte[] data = base.Save();
 			suppressSaveEvent = false;
@@ -180,7 +182,8 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
 			suppressSaveEvent = false;
