@@ -221,12 +221,13 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			base.OnSaved ();
-			// Saved has already been raised here. The flag keeps the base save from raising it a
-			// second time.
+			// The flag keeps the base save from raising it; Saved is raised once after the
+			// write.
 			suppressSaveEvent = true;
 			// Save the raw data
 			base.Save (filename);
+			suppressSaveEvent = false;
+			base.OnSaved ();
 		}
 		/// <summary>
 		/// Save object data to a byte array.
@@ -235,14 +236,16 @@ namespace RalroNo.Types.TS2
 		/// <returns></returns>
 		public override byte[] Save()
 		{
-			// As in Save(string): encode first, raise Saved once, then let the base return the
-			// bytes.
+			// As in Save(string): encode first, let the base return the bytes, then raise Saved
+			// once.
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			base.OnSaved ();
 			suppressSaveEvent = true;
-			return base.Save ();
+			byte[] data = base.Save ();
+			suppressSaveEvent = false;
+			base.OnSaved ();
+			return data;
 		}
 		/// <summary>
 		/// Save object data to a stream.
@@ -251,13 +254,14 @@ namespace RalroNo.Types.TS2
 		/// <param name="stream"></param>
 		public override void Save(Stream stream)
 		{
-			// As in Save(string): encode first, raise Saved once, then write to the stream.
+			// As in Save(string): encode first, write to the stream, then raise Saved once.
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			base.OnSaved ();
 			suppressSaveEvent = true;
 			base.Save (stream);
+			suppressSaveEvent = false;
+			base.OnSaved ();
 		}
 		#endregion
 
