@@ -335,11 +335,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
         /// <summary>
@@ -354,11 +354,12 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 		
 		/// <summary>
@@ -372,11 +373,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
 		#endregion
