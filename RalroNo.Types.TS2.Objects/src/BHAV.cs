@@ -327,11 +327,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
         /// <summary>
@@ -346,11 +346,12 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 		
 		/// <summary>
@@ -364,11 +365,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
 		#endregion
