@@ -326,11 +326,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
         /// <summary>
@@ -345,11 +345,12 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 		
 		/// <summary>
@@ -363,11 +364,11 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			OnSaved();
-
 			suppressSaveEvent = true;
 
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
 		#endregion
