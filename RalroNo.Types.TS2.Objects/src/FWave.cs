@@ -211,9 +211,10 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
   
 		/// <summary>
@@ -224,9 +225,11 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
-			return base.Save(); 
+			byte[] data = base.Save(); 
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		/// <summary>
 		/// Saves the current rawdata to a stream.
@@ -236,9 +239,10 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream); 
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata
