@@ -209,9 +209,10 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
   
 		/// <summary>
@@ -222,9 +223,11 @@ namespace RalroNo.Types.TS2
 		{
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
-			return base.Save(); 
+			byte[] data = base.Save(); 
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		/// <summary>
 		/// Saves the current rawdata to a stream.
@@ -234,9 +237,10 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(stream); 
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata
