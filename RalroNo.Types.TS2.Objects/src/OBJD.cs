@@ -231,9 +231,10 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				rawData = Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
   
 		/// <summary>
@@ -244,9 +245,11 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				rawData = Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
-			return base.Save(); 
+			byte[] data = base.Save(); 
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		/// <summary>
 		/// Saves the current rawdata to a stream.
@@ -256,9 +259,10 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				rawData = Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream); 
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
     
