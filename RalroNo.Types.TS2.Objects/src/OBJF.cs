@@ -79,25 +79,29 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream)
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		void Decode()
