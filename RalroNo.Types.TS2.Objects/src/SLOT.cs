@@ -152,25 +152,29 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream)
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		#endregion
@@ -524,25 +528,29 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream)
 		{
 			if (!newRawData)
 				Encode();
-			base.OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
