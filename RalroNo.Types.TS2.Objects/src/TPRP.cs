@@ -451,27 +451,31 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 		#endregion
 
@@ -907,27 +911,31 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
 			if (!newRawData)
 				Encode();
-			OnSaved();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 		#endregion
 
