@@ -181,27 +181,31 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
 			if (!this.newRawData)
 				this.Encode();
-			base.OnSaved();
 			this.suppressSaveEvent = true;
 			base.Save(stream);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		#endregion
