@@ -161,30 +161,34 @@ namespace RalroNo.Types.TS2
         }
         public override void Save(string filename)
         {
-            Encode();
-
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         public override byte[] Save()
         {
-            Encode();
-
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
         public override void Save(Stream stream)
         {
-            Encode();
-
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
 
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
         #endregion
 
