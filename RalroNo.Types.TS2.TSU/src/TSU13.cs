@@ -133,7 +133,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		public override void Save(string filename)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(filename);
 		}
 
@@ -142,7 +143,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		override public byte[] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			return base.Save();
 		}
 
@@ -151,7 +153,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		override public void Save(System.IO.Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(stream);
 		}
 
