@@ -229,10 +229,12 @@ namespace RalroNo.Types.TS2
         {
             // Encode runs first so rawData holds the current fields before the base class writes
             // it; suppressSaveEvent keeps the base from raising the saved event a second time.
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         /// <summary>
@@ -241,10 +243,13 @@ namespace RalroNo.Types.TS2
         /// <returns>A Byte Array</returns>
         public override byte[] Save()
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         /// <summary>
@@ -253,10 +258,12 @@ namespace RalroNo.Types.TS2
         /// <param name="stream">Stream to write to</param>
         public override void Save(Stream stream)
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         #endregion
