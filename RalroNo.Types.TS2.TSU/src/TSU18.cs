@@ -152,25 +152,32 @@ namespace RalroNo.Types.TS2
 		public override void Save (string filename)
 		{
 			// Encode runs first so the bytes handed to the base hold the current entries. Bytes
-			// assigned through RawData are replaced here.
-			Encode ();
-			base.OnSaved();
+			// assigned through RawData are written as they are.
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
-			return base.Save ();
+			byte[] data = base.Save ();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		private void Decode ()
 		{
