@@ -154,26 +154,33 @@ namespace RalroNo.Types.TS2
 		}
 		public override void Save (string filename)
 		{
-			// The entries are encoded into the raw bytes before the base writes them, which
-			// overwrites any bytes set directly through RawData.
-			Encode ();
-			base.OnSaved();
+			// The entries are encoded into the raw bytes before the base writes them, unless
+			// bytes were set directly through RawData.
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
-			return base.Save ();
+			byte[] data = base.Save ();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		private void Decode ()
 		{
