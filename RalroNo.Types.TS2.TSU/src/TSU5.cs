@@ -76,17 +76,20 @@ namespace RalroNo.Types.TS2
         public override void Save(string filename)
         {
             // Encode runs before the base writes its data.
-            Encode();
+            if (!newRawData)
+                Encode();
             base.Save(filename);
         }
         public override byte[] Save()
         {
-            Encode();
+            if (!newRawData)
+                Encode();
             return base.Save();
         }
         public override void Save(Stream stream)
         {
-            Encode();
+            if (!newRawData)
+                Encode();
             base.Save(stream);
         }
         #endregion /Load, Save
