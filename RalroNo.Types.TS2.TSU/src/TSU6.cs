@@ -169,25 +169,32 @@ namespace RalroNo.Types.TS2
 		public override void Save (string filename)
 		{
 			// Encoding comes first so the base writes the current entries. Any bytes set through
-			// RawData are replaced.
-			Encode ();
-			base.OnSaved();
+			// RawData are written as they are.
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
-			return base.Save ();
+			byte[] data = base.Save ();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(System.IO.Stream stream)
 		{
-			Encode ();
-			base.OnSaved();
+			if (!newRawData)
+				Encode ();
 			suppressSaveEvent = true;
 			base.Save (stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		private void Decode ()
 		{
