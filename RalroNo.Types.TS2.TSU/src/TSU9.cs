@@ -66,19 +66,22 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save(filename);
 		}
 
 		public override byte[] Save()
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			return base.Save();
 		}
 
 		public override void Save(Stream stream)
 		{
-			this.Encode();
+			if (!this.newRawData)
+				this.Encode();
 			base.Save(stream);
 		}
 
