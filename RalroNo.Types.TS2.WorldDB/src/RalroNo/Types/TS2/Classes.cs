@@ -321,9 +321,8 @@ namespace RalroNo.Types.TS2
 		/// <param name="item">The SMAP entry to insert.</param>
 		public void Insert(int index, SMAPEntry item)
 		{
-			// Only an existing position from 0 to m_count-1 is accepted; appending at the end goes
-			// through Add.
-			if (index < 0 || index >= m_count) throw new System.ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+			// Positions from 0 to m_count are accepted; an index equal to m_count appends.
+			if (index < 0 || index > m_count) throw new System.ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 			// Must expand first so that the new array built below has room for m_count+1 entries.
 			if (m_count == m_size) Expand();
 
