@@ -280,9 +280,7 @@ namespace RalroNo.Types.TS2
 
 		public void Insert(int index, DirectoryEntry item)
 		{
-			// index must name an existing item, so this never appends and always throws on an
-			// empty list; use Add to append.
-			if (index < 0 || index>=m_count)
+			if (index < 0 || index>m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 			// Expand first so the new array has room for m_count + 1 items.
 			if (m_count == m_size)
