@@ -214,14 +214,13 @@ namespace RalroNo.Types.TS2
 		}
 
 		/// <summary>
-		/// index must name an existing item, so inserting at Count is rejected and appending goes
-		/// through Add. With count 4 and index 1, slot 0 copies, the item lands at 1, and old slots
-		/// 1..3 move to 2..4.
+		/// index may also be Count, which appends. With count 4 and index 1, slot 0 copies, the
+		/// item lands at 1, and old slots 1..3 move to 2..4.
 		/// </summary>
 		public void Insert(int index, uint item)
 		{
 			// Check index validity
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			// check whether we need to expand
