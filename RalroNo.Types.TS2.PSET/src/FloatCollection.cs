@@ -214,13 +214,13 @@ namespace RalroNo.Types.TS2
 		}
 
 		/// <summary>
-		/// Only an existing index is accepted, so use Add to append. Capacity is grown before the
-		/// copy so that the shifted last item has room.
+		/// An index equal to Count appends. Capacity is grown before the copy so that the shifted
+		/// last item has room.
 		/// </summary>
 		public void Insert(int index, float item)
 		{
 			// Check index validity
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			// check whether we need to expand
