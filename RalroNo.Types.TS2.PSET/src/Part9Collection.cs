@@ -227,9 +227,9 @@ namespace RalroNo.Types.TS2
 		}
 		public void Insert (int index, Part9 item)
 		{	
-			// Index must name an existing item. The new item goes before it and the rest shift one
-			// place right.
-			if (index < 0 || index >= m_count) throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
+			// Index may name an existing item, or be Count to append. The new item goes before it
+			// and the rest shift one place right.
+			if (index < 0 || index > m_count) throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 			// Grow first so the new array has room for Count + 1 items.
 			if (m_count == m_size) Expand();
 			Part9 [] temp = new Part9[m_size];
