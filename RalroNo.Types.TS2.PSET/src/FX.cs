@@ -174,26 +174,33 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			rawData = Encode();
-			OnSaved();
+			if (!newRawData)
+				rawData = Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 		
 		public override byte[] Save()
 		{
-			rawData = Encode();
-			OnSaved();
+			if (!newRawData)
+				rawData = Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			OnSaved();
+			return data;
 		}
 		
 		public override void Save(Stream stream)
 		{
-			rawData = Encode();
-			OnSaved();
+			if (!newRawData)
+				rawData = Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			OnSaved();
 		}
 		
 		#endregion
@@ -453,9 +460,7 @@ namespace RalroNo.Types.TS2
 		
 		public void Insert(int index, Part1 item)
 		{
-			// The index must name an existing item. Appending at position m_count goes through
-			// Add.
-			if(index < 0 || index >= m_count)
+			if(index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 			if(m_count == m_size)
 				Expand();
