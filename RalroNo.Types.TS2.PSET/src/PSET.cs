@@ -75,24 +75,27 @@ namespace RalroNo.Types.TS2
 		}
 
 		/// <summary>
-		/// Encode must run first so that rawData holds the current properties when the base writes
-		/// it.
+		/// Encode must run first, unless raw data was set by hand, so that rawData holds the current
+		/// properties when the base writes it.
 		/// </summary>
 		public override void Save(string filename) 
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(filename);
 		}
 
 		public override byte [] Save()
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			return base.Save();
 		}
 
 		public override void Save(Stream stream)
 		{
-			Encode();
+			if (!newRawData)
+				Encode();
 			base.Save(stream);
 		}
 		#endregion
@@ -162,8 +165,8 @@ namespace RalroNo.Types.TS2
 					string tval = node.Attributes["type"].Value;
 					tval = tval.ToLower();
 					// Strips a "0x" prefix, so "0x0C264712" becomes "0c264712" and parses as hex
-					// 0x0C264712. The type text needs at least two characters.
-					if(tval[1]=='x') tval = tval.Substring(2,tval.Length-2);
+					// 0x0C264712.
+					if(tval.Length > 1 && tval[1]=='x') tval = tval.Substring(2,tval.Length-2);
 					val = UInt32.Parse(tval, System.Globalization.NumberStyles.HexNumber); 
 					switch(val){
 							//Values within XML as defined in dbpf.dtd that are not found under the EATEXT's Resource.cfg
