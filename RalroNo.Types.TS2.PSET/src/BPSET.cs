@@ -79,9 +79,9 @@ namespace RalroNo.Types.TS2
 		/// Encode rebuilds rawData from the current properties before base writes it, so edits
 		/// reach the output.
 		/// </summary>
-		public override void Save(string filename) { Encode(); base.Save(filename); }
-		public override byte[] Save() { Encode(); return base.Save(); }
-		public override void Save(Stream stream) { Encode(); base.Save(stream); }
+		public override void Save(string filename) { if (!newRawData) Encode(); base.Save(filename); }
+		public override byte[] Save() { if (!newRawData) Encode(); return base.Save(); }
+		public override void Save(Stream stream) { if (!newRawData) Encode(); base.Save(stream); }
 
 		#endregion
  
