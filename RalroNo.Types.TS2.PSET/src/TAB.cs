@@ -171,31 +171,38 @@ namespace RalroNo.Types.TS2
 
 		#region ISavable Members
 		/// <summary>
-		/// rawData is refreshed first. Saved is raised before the data is written, and
-		/// suppressSaveEvent is set only after that.
+		/// rawData is refreshed first, unless it was set by hand. suppressSaveEvent is set while the
+		/// base writes the data, and Saved is raised after that.
 		/// </summary>
 		public override void Save(string filename) 
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent=true;
 			base.Save(filename);
+			suppressSaveEvent=false;
+			base.OnSaved();
 		}
 
 		public override byte [] Save()
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent=true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent=false;
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent=true;
 			base.Save(stream);
+			suppressSaveEvent=false;
+			base.OnSaved();
 		}
 		#endregion
 
