@@ -333,28 +333,35 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first so the base save writes bytes built from the current collections,
 			// not the ones last loaded.
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		// Save (to RawData)
 		public override byte[] Save()
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		// Save (to Stream)
 		public override void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		#endregion
