@@ -247,14 +247,17 @@ namespace RalroNo.Types.TS2
 		/// <param name="filename">Filename to save as</param>
 		public override void Save (string filename)
 			{
-			// Encode must run before the base save so the raw data reflects the current fields.
-			this.Encode();
-			base.OnSaved();
+			// Encode must run before the base save, unless raw data was set by hand, so the raw
+			// data reflects the current fields.
+			if (!this.newRawData)
+				this.Encode();
 
-			// Set after OnSaved has been raised here and before the base save runs.
+			// Set before the base save runs, so that OnSaved is raised once, after it.
 			this.suppressSaveEvent = true;
 
 			base.Save (filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 			}
 
 		/// <summary>
@@ -262,12 +265,15 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		public override byte[] Save()
 			{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			this.suppressSaveEvent = true;
 
-			return base.Save();
+			byte[] data = base.Save();
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 			}
 
 		/// <summary>
@@ -276,12 +282,14 @@ namespace RalroNo.Types.TS2
 		/// <param name="stream"></param>
 		public override void Save(System.IO.Stream stream)
 			{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			this.suppressSaveEvent = true;
 
 			base.Save (stream);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 			}
 
 		#endregion Public Methods 
