@@ -356,34 +356,41 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			// Encode must run first so the base save writes the current properties and not the
-			// bytes from the last load.
-			Encode();
-
-			base.OnSaved();
+			// Encode must run first, unless raw data was set by hand, so the base save writes the
+			// current properties and not the bytes from the last load.
+			if (!newRawData)
+				Encode();
 
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
-			Encode();
-
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
-			Encode();
-
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+
+			base.OnSaved();
 		}
 
 		#endregion
