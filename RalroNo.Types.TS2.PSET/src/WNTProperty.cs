@@ -86,9 +86,8 @@ namespace RalroNo.Types.TS2
                 
                     //handle type parsing
                     dataType = dataType.ToLower();
-                    // This needs a type string of at least two characters. "0x0B8BEA18" becomes
-                    // "0b8bea18" before the hex parse.
-                    if (dataType[1] == 'x') dataType = dataType.Substring(2, dataType.Length - 2);
+                    // "0x0B8BEA18" becomes "0b8bea18" before the hex parse.
+                    if (dataType.Length > 1 && dataType[1] == 'x') dataType = dataType.Substring(2, dataType.Length - 2);
                     m_dataType = UInt32.Parse(dataType, System.Globalization.NumberStyles.HexNumber);
 
                     switch (m_dataType)
