@@ -20,8 +20,8 @@ namespace RalroNo.Types.TS2
 			m_dgrpVersion = 0;
 			m_dgrpImageCount = 0;
 			m_dgrpImages = new DGRPImageCollection();
-			// Count changes keep m_dgrpImageCount in step with the list, because Encode writes
-			// that field, not Images.Count.
+			// Count changes keep m_dgrpImageCount in step with the list; Encode takes it from
+			// Images.Count before writing it.
 			m_dgrpImages.CountChanged += new EventHandler(images_CountChanged);
 			m_dgrpImages.ItemChanged += new EventHandler(images_ItemChanged);
 		}
@@ -146,28 +146,35 @@ namespace RalroNo.Types.TS2
 		#region ISavable Members
 		override public void Save(string filename)
 		{
-			// Encode runs before base.Save, so the saved bytes are rebuilt from the fields; if
-			// Encode throws, nothing is saved.
-			Encode();
-			base.OnSaved();
+			// Encode runs before base.Save, unless raw data was set by hand, so the saved bytes are
+			// rebuilt from the fields; if Encode throws, nothing is saved.
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		override public byte[] Save()
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		override public void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 		#region Protected Methods
@@ -211,6 +218,7 @@ namespace RalroNo.Types.TS2
 			byte[] spaces = new byte[64-m_dgrpFilename.Length];
 			w.Write(spaces);
 			w.Write(m_dgrpVersion);
+			m_dgrpImageCount = m_dgrpImages.Count;
 			w.Write(m_dgrpImageCount);
 			m_dgrpImages.TrimToSize();
 			for(int i = 0; i < m_dgrpImages.Count; i++)
