@@ -175,29 +175,36 @@ namespace RalroNo.Types.TS2
 
 		public override void Save( String filename )
 		{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
 			base.Save( filename );
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
-			return base.Save ();
+			byte[] data = base.Save ();
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save( Stream stream )
 		{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
 			base.Save( stream );
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		#endregion ISavable Members
@@ -248,6 +255,7 @@ namespace RalroNo.Types.TS2
             Byte [] zeroPad = new Byte[64 - this.m_spr2Filename.Length];
 			bw.Write( zeroPad );
 
+			this.m_spr2Header.FrameCount = this.m_spr2Frames.Count;
 			this.m_spr2Header.Save( bw );
 
 			this.m_spr2Frames.TrimToSize();
