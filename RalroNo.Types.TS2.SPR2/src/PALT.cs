@@ -138,26 +138,33 @@ namespace RalroNo.Types.TS2
 		#region ISavable Members
 		override public void Save(string filename)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		override public byte[] Save()
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		override public void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 		#region Protected Methods
@@ -197,6 +204,7 @@ namespace RalroNo.Types.TS2
 			// Encode throws.
 			byte[] spaces = new byte[64-m_paltFilename.Length];
 			w.Write(spaces);
+			m_paltHeader.NumEntries = m_paltEntries.Count;
 			m_paltHeader.Save(w);
 			m_paltEntries.TrimToSize();
 			for(int i = 0; i < m_paltEntries.Count; i++)
