@@ -190,26 +190,33 @@ namespace RalroNo.Types.TS2
 
         public override void Save(string filename)
         {
-            Encode();
-            OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            OnSaved();
         }
 
         public override byte[] Save()
         {
-            Encode();
-            OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            OnSaved();
+            return data;
         }
 
         public override void Save(Stream stream)
         {
-            Encode();
-            OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            OnSaved();
         }
         #endregion
 		#region Data IO
