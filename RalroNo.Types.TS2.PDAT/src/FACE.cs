@@ -202,26 +202,34 @@ namespace RalroNo.Types.TS2
         {
             // Encode must run first so that base.Save writes rawData rebuilt from the current
             // fields.
-            Encode();
-            base.OnSaved();
+            // Bytes set by hand through RawData are written as they are.
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
             base.Save(filename);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         public override byte[] Save()
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            this.suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         public override void Save(Stream stream)
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
             base.Save(stream);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
         #endregion
 
