@@ -404,26 +404,33 @@ namespace RalroNo.Types.TS2
 
 		public override void Save(string filename)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			this.suppressSaveEvent = true;
 			base.Save(filename);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			this.suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			this.suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		public override void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			this.suppressSaveEvent = true;
 			base.Save(stream);
+			this.suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		private void Decode()
