@@ -178,29 +178,37 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first so the base save writes rawData built from the current name,
 			// header and entries.
-			this.Encode();
-			base.OnSaved();
+			// Bytes set by hand through RawData are written as they are.
+			if (!this.newRawData)
+				this.Encode();
 
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			suppressSaveEvent = true;
-			return base.Save ();
+			byte[] data = base.Save ();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
         public override void Save(System.IO.Stream stream)
         {
-			this.Encode();
-			base.OnSaved();
+			if (!this.newRawData)
+				this.Encode();
 
 			suppressSaveEvent = true;
 			base.Save (stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
         }
 
 		// our functions
