@@ -117,8 +117,8 @@ namespace RalroNo.Types.TS2
 
         public new bool IsNew
         {
-            get { return this.isLoaded; }
-            set { this.isLoaded = value; }
+            get { return this.isNew; }
+            set { this.isNew = value; }
         }
 
         public new bool IsCompressed
@@ -173,26 +173,34 @@ namespace RalroNo.Types.TS2
         {
             // Encode runs first so base.Save writes rawData rebuilt from the header and entries.
             // An unexpected TypeHandler stops the save before anything is written.
-            Encode();
-            base.OnSaved();
+            // Bytes set by hand through RawData are written as they are.
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
             base.Save(filename);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         public override byte[] Save()
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            this.suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         public override void Save(Stream stream)
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             this.suppressSaveEvent = true;
             base.Save(stream);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         #endregion
