@@ -169,8 +169,8 @@ namespace RalroNo.Types.TS2
         }
         public bool IsNew
         {
-            get { return this.isLoaded; }
-            set { this.isLoaded = value; }
+            get { return this.isNew; }
+            set { this.isNew = value; }
         }
         public bool IsCompressed 
         { 
@@ -230,26 +230,34 @@ namespace RalroNo.Types.TS2
         public override void Save (string filename)
         {
             // Encode runs first so the base writes bytes built from the current fields.
-            this.Encode();	
-            base.OnSaved();
+            // Bytes set by hand through RawData are written as they are.
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
             base.Save (filename);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         public override byte[] Save ()
         {
-            this.Encode();	
-            base.OnSaved();
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            this.suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         public override void Save (Stream stream)
         {
-            this.Encode();	
-            base.OnSaved();
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
             base.Save(stream);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         #endregion
