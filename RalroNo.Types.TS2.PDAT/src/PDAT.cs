@@ -123,8 +123,8 @@ namespace RalroNo.Types.TS2
         }
         public bool IsNew
         {
-            get { return this.isLoaded; }
-            set { this.isLoaded = value; }
+            get { return this.isNew; }
+            set { this.isNew = value; }
         }
         public bool IsCompressed 
         { 
@@ -185,26 +185,34 @@ namespace RalroNo.Types.TS2
         {
             // Encode runs first so the base writes bytes built from the current fields, and it
             // throws before OnSaved if the version is not 112.
-            this.Encode();	
-            base.OnSaved();
+            // Bytes set by hand through RawData are written as they are.
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
             base.Save (filename);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         public override byte[] Save ()
         {
-            this.Encode();	
-            base.OnSaved();
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            this.suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         public override void Save (Stream stream)
         {
-            this.Encode();	
-            base.OnSaved();
+            if (!this.newRawData)
+                this.Encode();	
             this.suppressSaveEvent = true;
             base.Save(stream);
+            this.suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         #endregion
@@ -246,8 +254,8 @@ namespace RalroNo.Types.TS2
         
         void Encode()	
         {
-            // Only header version 112 is written. Any other version makes every Save throw before
-            // OnSaved and before anything reaches the base.
+            // Only header version 112 is written. Any other version makes every Save that encodes throw
+            // before OnSaved and before anything reaches the base.
             if (m_pdatHeader.Version != 112u)
                 throw new NullReferenceException("File is not of type PDAT.");
 
