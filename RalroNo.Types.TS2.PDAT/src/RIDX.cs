@@ -129,11 +129,11 @@ namespace RalroNo.Types.TS2
         {
             get
             {
-                return isLoaded;
+                return isNew;
             }
             set
             {
-                isLoaded = value;
+                isNew = value;
             }
         }
         public new bool IsCompressed
@@ -160,8 +160,8 @@ namespace RalroNo.Types.TS2
 			set
 			{
 				rawData = value;
-				// Setting raw bytes does not refresh the header or entries, and the next save
-				// overwrites these bytes with whatever Encode builds from them.
+				// Setting raw bytes does not refresh the header or entries; the next save writes
+				// these bytes as they are.
 				newRawData = true;
 				isDirty = true;
 			}
@@ -218,30 +218,38 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first so the base save writes bytes built from the current header and
 			// entries.
-			Encode();
-			base.OnSaved();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		///	<summary>
 		///	</summary>
 		public override byte[] Save() 
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		/// <summary>
 		/// </summary>
 		public override void Save(Stream stream) 
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
