@@ -167,11 +167,11 @@ namespace RalroNo.Types.TS2
 		{ 
 			get 
 			{ 
-				return isLoaded; 
+				return isNew; 
 			}
 			set 
 			{ 
-				isLoaded = value; 
+				isNew = value; 
 			}
 		}
 
@@ -199,8 +199,8 @@ namespace RalroNo.Types.TS2
 			{
 				rawData = value;
 				newRawData = true;
-				// Setting raw bytes does not refresh the name, header, main or entries, and the
-				// next save replaces these bytes with what Encode builds from them.
+				// Setting raw bytes does not refresh the name, header, main or entries; the next
+				// save writes these bytes as they are.
 				isDirty = true;
 			}
 		}
@@ -252,30 +252,38 @@ namespace RalroNo.Types.TS2
 		public override void Save(string filename) 
 		{
 			// Encode runs first so the base save writes bytes built from the current fields.
-			Encode();
-			base.OnSaved();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 
 		///	<summary>
 		///	</summary>
 		public override byte[] Save() 
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 
 		/// <summary>
 		/// </summary>
 		public override void Save(Stream stream) 
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
