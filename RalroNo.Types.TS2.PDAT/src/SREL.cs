@@ -7,7 +7,7 @@ namespace RalroNo.Types.TS2
 {
     /// <summary>
     /// Relationship resource that keeps its decoded form in Data and rebuilds the raw bytes from it
-    /// on every save.
+    /// on every save, unless raw bytes were set by hand through RawData.
     /// </summary>
     public class SREL: Unknown
     {
@@ -61,8 +61,8 @@ namespace RalroNo.Types.TS2
 
         public new bool IsNew
         {
-            get { return isLoaded; }
-            set { isLoaded = value; }
+            get { return isNew; }
+            set { isNew = value; }
         }
 
         public new bool IsCompressed
@@ -113,27 +113,35 @@ namespace RalroNo.Types.TS2
         {
             // Encode must run before base.Save so the written bytes reflect any edits made through
             // Data.
-            Encode();
-            base.OnSaved();
+            // Bytes set by hand through RawData are written as they are.
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(filename);
+            suppressSaveEvent = false;
+            base.OnSaved();
             return;
         }
 
         public override byte[] Save()
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
-            return base.Save();
+            byte[] data = base.Save();
+            suppressSaveEvent = false;
+            base.OnSaved();
+            return data;
         }
 
         public override void Save(Stream stream)
         {
-            Encode();
-            base.OnSaved();
+            if (!newRawData)
+                Encode();
             suppressSaveEvent = true;
             base.Save(stream);
+            suppressSaveEvent = false;
+            base.OnSaved();
         }
 
         void Decode()
