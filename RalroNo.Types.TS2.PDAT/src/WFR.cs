@@ -195,8 +195,8 @@ namespace RalroNo.Types.TS2
 		}
 		public new bool IsNew
 		{
-			get {return isLoaded;}
-			set {isLoaded = value;}
+			get {return isNew;}
+			set {isNew = value;}
 		}
 		public new bool IsCompressed
 		{
@@ -242,26 +242,34 @@ namespace RalroNo.Types.TS2
 		{
 			// Encode runs first so that rawData holds the current fields before the base writes it
 			// out.
-			Encode();
-			base.OnSaved();
+			// Bytes set by hand through RawData are written as they are.
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(filename);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
-			Encode();
-			base.OnSaved();
-			// The saved notification has already been raised above, so the base's own one is
-			// suppressed.
+			if (!newRawData)
+				Encode();
+			// The saved notification is raised below, after the base has written, so the base's
+			// own one is suppressed.
 			suppressSaveEvent = true;
-			return base.Save();
+			byte[] data = base.Save();
+			suppressSaveEvent = false;
+			base.OnSaved();
+			return data;
 		}
 		public override void Save(Stream stream)
 		{
-			Encode();
-			base.OnSaved();
+			if (!newRawData)
+				Encode();
 			suppressSaveEvent = true;
 			base.Save(stream);
+			suppressSaveEvent = false;
+			base.OnSaved();
 		}
 		#endregion
 
