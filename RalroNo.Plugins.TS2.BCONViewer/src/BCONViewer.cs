@@ -570,7 +570,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtValue_TextChanged(object sender, System.EventArgs e)
 		{
-			if (!flagChangeList)
+			if (!flagChangeList && lvConstants.SelectedIndices.Count > 0)
 				if (txtValue.Text != "-")
 			{
 				short newValue;
@@ -585,7 +585,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtLabel_TextChanged(object sender, System.EventArgs e)
 		{
-			if (!flagChangeList && !flagInitialize)
+			if (!flagChangeList && !flagInitialize && lvConstants.SelectedIndices.Count > 0)
 			{
 				trcn.Labels[curLabel].Label = txtLabel.Text;
 				trcn.IsDirty = true;
