@@ -492,7 +492,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtGID_TextChanged(object sender, System.EventArgs e)
 		{
-			if(!flagInitialize && !flagChangeList)
+			if(!flagInitialize && !flagChangeList && lvMaps.SelectedIndices.Count > 0)
 			{
 				// Shorter text cannot hold eight hex digits, so the entry keeps its old value
 				// while the user is still typing.
@@ -524,7 +524,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtIID_TextChanged(object sender, System.EventArgs e)
 		{
-			if(!flagInitialize && !flagChangeList)
+			if(!flagInitialize && !flagChangeList && lvMaps.SelectedIndices.Count > 0)
 			{
 				if(txtIID.Text.Length >= 8)
 				{
@@ -551,7 +551,7 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtName_TextChanged(object sender, System.EventArgs e)
 		{
-			if(!flagInitialize && !flagChangeList)
+			if(!flagInitialize && !flagChangeList && lvMaps.SelectedIndices.Count > 0)
 			{
 				// No validation is done here, and an empty name is stored as it is.
 				nmap.Entries[curEntry].Name = txtName.Text;
