@@ -1127,20 +1127,23 @@ namespace RalroNo.Plugins.TS2
 			if(!flagInitialize)
 			{
 				// Parsed as hexadecimal, matching the "X2" format used to display it.
-				head.Flag = byte.Parse(txtFlag.Text,
+				byte flag;
+				if(!byte.TryParse(txtFlag.Text,
 					System.Globalization.NumberStyles.AllowHexSpecifier |
-					System.Globalization.NumberStyles.HexNumber);
+					System.Globalization.NumberStyles.HexNumber, null, out flag)) return;
+				head.Flag = flag;
 				bhav.Header = head;
 			}
 		}
 
 		private void txtVersion_TextChanged(object sender, EventArgs e)
 		{
-			// Only a lone "-" is skipped. Any other text that is not an integer, including empty
-			// text, makes int.Parse throw.
+			// A lone "-", empty text and any other text that is not an integer are skipped.
 			if(!flagInitialize && txtVersion.Text != "-")
 			{
-				head.Revision = int.Parse(txtVersion.Text);
+				int revision;
+				if(!int.TryParse(txtVersion.Text, out revision)) return;
+				head.Revision = revision;
 				bhav.Header = head;
 			}
 		}
