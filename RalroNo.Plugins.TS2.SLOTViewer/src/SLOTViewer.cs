@@ -1519,18 +1519,21 @@ namespace RalroNo.Plugins.TS2
 
 		private void txtTypeHandler_LostFocus(object sender, System.EventArgs e)
 		{
-			// The text is parsed as hexadecimal, and uint.Parse throws on empty or non-hex input.
-			if (flagInitialize == false) { slot.Header.TypeHandler = uint.Parse(txtTypeHandler.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
+			// The text is parsed as hexadecimal; empty or non-hex input is ignored.
+			uint parsed;
+			if (flagInitialize == false && uint.TryParse(txtTypeHandler.Text, System.Globalization.NumberStyles.HexNumber, null, out parsed)) { slot.Header.TypeHandler = parsed; slot.IsDirty = true; }
 		}
 
 		private void txtClassHandler_LostFocus(object sender, System.EventArgs e)
 		{
-			if (flagInitialize == false) { slot.Header.ClassHandler = uint.Parse(txtClassHandler.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
+			uint parsed;
+			if (flagInitialize == false && uint.TryParse(txtClassHandler.Text, System.Globalization.NumberStyles.HexNumber, null, out parsed)) { slot.Header.ClassHandler = parsed; slot.IsDirty = true; }
 		}
 
 		private void txtSubclass_LostFocus(object sender, System.EventArgs e)
 		{
-			if (flagInitialize == false) { slot.Header.Subclass = uint.Parse(txtSubclass.Text, System.Globalization.NumberStyles.HexNumber); slot.IsDirty = true; }
+			uint parsed;
+			if (flagInitialize == false && uint.TryParse(txtSubclass.Text, System.Globalization.NumberStyles.HexNumber, null, out parsed)) { slot.Header.Subclass = parsed; slot.IsDirty = true; }
 		}
 
 		private void btnAdd_Click(object sender, System.EventArgs e)
@@ -1698,9 +1701,11 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				// float.Parse uses the current culture and throws on empty or invalid text. The
+				// The text is read in the current culture; empty or invalid text is ignored. The
 				// value is then shown back with two decimals, so 1.5 displays as "1.50".
-				entry.XOffset = float.Parse(txtXOffset.Text);
+				float parsed;
+				if (!float.TryParse(txtXOffset.Text, out parsed)) return;
+				entry.XOffset = parsed;
 				slot.Entries[curEntry] = entry;
 				txtXOffset.Text = entry.XOffset.ToString("F");
 			}
@@ -1710,7 +1715,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.YOffset = float.Parse(txtYOffset.Text);
+				float parsed;
+				if (!float.TryParse(txtYOffset.Text, out parsed)) return;
+				entry.YOffset = parsed;
 				slot.Entries[curEntry] = entry;
 				txtYOffset.Text = entry.YOffset.ToString("F");
 			}
@@ -1720,7 +1727,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.ZOffset = float.Parse(txtAltitude.Text);
+				float parsed;
+				if (!float.TryParse(txtAltitude.Text, out parsed)) return;
+				entry.ZOffset = parsed;
 				slot.Entries[curEntry] = entry;
 				txtAltitude.Text = entry.ZOffset.ToString("F");
 			}
@@ -1763,9 +1772,11 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				// int.Parse throws on empty or non-numeric text, so clearing this box and leaving
-				// it raises an exception.
-				entry.MaxSize = int.Parse(txtMaxSize.Text);
+				// Empty or non-numeric text is ignored, so clearing this box and leaving it keeps
+				// the old value.
+				int parsed;
+				if (!int.TryParse(txtMaxSize.Text, out parsed)) return;
+				entry.MaxSize = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1783,7 +1794,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.StandMult = int.Parse(txtStandMult.Text);
+				int parsed;
+				if (!int.TryParse(txtStandMult.Text, out parsed)) return;
+				entry.StandMult = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1792,7 +1805,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SitMult = int.Parse(txtSitMult.Text);
+				int parsed;
+				if (!int.TryParse(txtSitMult.Text, out parsed)) return;
+				entry.SitMult = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1801,7 +1816,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.GroundMult = int.Parse(txtGroundMult.Text);
+				int parsed;
+				if (!int.TryParse(txtGroundMult.Text, out parsed)) return;
+				entry.GroundMult = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1906,7 +1923,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SlotTarget = int.Parse(txtSlotTarget.Text);
+				int parsed;
+				if (!int.TryParse(txtSlotTarget.Text, out parsed)) return;
+				entry.SlotTarget = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1915,7 +1934,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SearchMin = float.Parse(txtSearchMin.Text);
+				float parsed;
+				if (!float.TryParse(txtSearchMin.Text, out parsed)) return;
+				entry.SearchMin = parsed;
 				slot.Entries[curEntry] = entry;
 			}		
 		}
@@ -1924,7 +1945,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SearchMax = float.Parse(txtSearchMax.Text);
+				float parsed;
+				if (!float.TryParse(txtSearchMax.Text, out parsed)) return;
+				entry.SearchMax = parsed;
 				slot.Entries[curEntry] = entry;
 			}		
 		}
@@ -1933,7 +1956,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SearchOptimal = float.Parse(txtSearchOptimal.Text);
+				float parsed;
+				if (!float.TryParse(txtSearchOptimal.Text, out parsed)) return;
+				entry.SearchOptimal = parsed;
 				slot.Entries[curEntry] = entry;
 			}		
 		}
@@ -1942,7 +1967,9 @@ namespace RalroNo.Plugins.TS2
 		{
 			if (flagInitialize == false && flagChangeList == false)
 			{
-				entry.SearchGradient = float.Parse(txtSearchGradient.Text);
+				float parsed;
+				if (!float.TryParse(txtSearchGradient.Text, out parsed)) return;
+				entry.SearchGradient = parsed;
 				slot.Entries[curEntry] = entry;
 			}
 		}
@@ -1953,8 +1980,10 @@ namespace RalroNo.Plugins.TS2
 			// loop. The text "0.00" is skipped and not written back.
 			if (flagInitialize == false && flagChangeList == false && flagSpacing == false && txtSearchSpacing.Text != "0.00")
 			{
+				float parsed;
+				if (!float.TryParse(txtSearchSpacing.Text, out parsed)) return;
 				flagSpacing = true;
-				entry.SearchSpacing = float.Parse(txtSearchSpacing.Text);
+				entry.SearchSpacing = parsed;
 				slot.Entries[curEntry] = entry;	
 				// The float is truncated toward zero before display, so 2.75 becomes 2 and is
 				// shown as "0x2".
