@@ -177,9 +177,8 @@ namespace RalroNo.Plugins.TS2.Charred
 		/// <summary>Inserts a Semester into the collection at the given postion.</summary>
 		public void Insert(int index, Semester item)
 		{
-			// index must be below Count, so this cannot append or insert into an empty collection;
-			// Add covers those cases.
-			if(index < 0 || index >= m_count)
+			// index may be from 0 to Count; an index equal to Count appends.
+			if(index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, 
 					"The requested index is out of bounds of the collection.");
 			// Grow first so the new array has room for the extra item.
