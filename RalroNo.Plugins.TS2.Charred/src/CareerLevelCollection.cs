@@ -175,9 +175,8 @@ namespace RalroNo.Plugins.TS2.Charred
         }
         public void Insert(int index, CareerLevel item)
         {
-            // The index must name an existing item, so Insert cannot append or insert into an
-            // empty list. Appending goes through Add.
-            if (index < 0 || index >= m_count)
+            // The index may be from 0 to Count; an index equal to Count appends.
+            if (index < 0 || index > m_count)
                 throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
             if (m_count == m_size)
                 Expand();
