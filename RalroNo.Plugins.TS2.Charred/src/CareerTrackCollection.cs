@@ -177,9 +177,8 @@ namespace RalroNo.Plugins.TS2.Charred
 
     public void Insert(int index, CareerTrack item)
     {
-      // Index must refer to an existing item, so Insert cannot append at index m_count and fails
-      // on an empty list; use Add for that.
-      if (index < 0 || index >= m_count)
+      // Index may be from 0 to Count; an index equal to Count appends.
+      if (index < 0 || index > m_count)
         throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
       if (m_count == m_size)
