@@ -434,8 +434,8 @@ namespace RalroNo.Plugins.TS2.Charred
         }
         public void Insert(int index, Major item)
         {
-            // The index must name an existing item. Appending goes through Add.
-            if (index < 0 || index >= m_count)
+            // The index may be from 0 to Count; an index equal to Count appends.
+            if (index < 0 || index > m_count)
                 throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
             if (m_count == m_size)
                 Expand();
