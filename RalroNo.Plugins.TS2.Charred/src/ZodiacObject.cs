@@ -390,9 +390,8 @@ namespace RalroNo.Plugins.TS2.Charred
 
         public void Insert(int index, Zodiac item)
         {
-            // index == m_count is rejected, so Insert cannot append, and it always throws on an
-            // empty list.
-            if (index < 0 || index >= m_count)
+            // index may be from 0 to Count; an index equal to Count appends.
+            if (index < 0 || index > m_count)
                 throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
             if (m_count == m_size)
