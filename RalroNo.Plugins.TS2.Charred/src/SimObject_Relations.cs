@@ -133,12 +133,11 @@ namespace RalroNo.Plugins.TS2.Charred
 		}
 
 		/// <summary>
-		/// The index must refer to an existing item, so this cannot append at position Count; use
-		/// Add for that. An empty collection always throws.
+		/// The index may be from 0 to Count; an index equal to Count appends.
 		/// </summary>
 		public void Insert(int index, Relation item)
 		{
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
             if (m_count == m_size)
@@ -656,12 +655,11 @@ namespace RalroNo.Plugins.TS2.Charred
 		}
 
 		/// <summary>
-		/// The index must lie within the existing items, so inserting at Count throws. Append with
-		/// Add instead.
+		/// The index may be from 0 to Count; an index equal to Count appends.
 		/// </summary>
 		public void Insert(int index, Token item)
 		{
-			if (index < 0 || index >= m_count)
+			if (index < 0 || index > m_count)
 				throw new ArgumentOutOfRangeException("index", index, "The requested index is out of bounds of the collection.");
 
 			if (m_count == m_size)
