@@ -28,6 +28,10 @@ namespace RalroNo.Tests
 			Assert.Equal(2, list.Items.Count);
 			Assert.Equal("-1", list.Items[1].SubItems[1].Text);
 			Assert.Equal("High", list.Items[1].SubItems[2].Text);
+			Find<TextBox>(viewer, "txtValue").Text = "5";		// no row chosen yet
+			Find<TextBox>(viewer, "txtLabel").Text = "stray";
+			Assert.Equal("7", list.Items[0].SubItems[1].Text);
+			Assert.Equal("Low", list.Items[0].SubItems[2].Text);
 
 			list.Items[1].Selected = true;
 			Find<TextBox>(viewer, "txtValue").Text = "42";
