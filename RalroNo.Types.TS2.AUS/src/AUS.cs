@@ -175,19 +175,14 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			OnSaved();
 			return data;
 		}
@@ -196,10 +191,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
 		#endregion

@@ -192,19 +192,14 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            OnSaved();
         }
 
         public override byte[] Save()
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             OnSaved();
             return data;
         }
@@ -213,10 +208,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            OnSaved();
         }
         #endregion
 		#region Data IO

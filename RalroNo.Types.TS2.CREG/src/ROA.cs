@@ -205,19 +205,14 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -226,10 +221,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;			
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 

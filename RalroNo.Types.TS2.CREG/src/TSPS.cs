@@ -221,13 +221,9 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			// The flag keeps the base save from raising it; Saved is raised once after the
-			// write.
-			suppressSaveEvent = true;
+			// The base save raises Saved once, after the write.
 			// Save the raw data
 			base.Save (filename);
-			suppressSaveEvent = false;
-			base.OnSaved ();
 		}
 		/// <summary>
 		/// Save object data to a byte array.
@@ -241,9 +237,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			suppressSaveEvent = true;
 			byte[] data = base.Save ();
-			suppressSaveEvent = false;
 			base.OnSaved ();
 			return data;
 		}
@@ -258,10 +252,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode ();
 			// Ensure only a single Saved event is fired.
-			suppressSaveEvent = true;
 			base.Save (stream);
-			suppressSaveEvent = false;
-			base.OnSaved ();
 		}
 		#endregion
 

@@ -187,14 +187,10 @@ namespace RalroNo.Types.TS2 {
 			if(!newRawData)
 				rawData = Encode();
 
-			// The saved event is raised here, after base.Save has written the bytes Encode
-			// refreshed; suppressSaveEvent keeps base.Save from raising it too.
+			// base.Save raises the saved event after it has written the bytes Encode refreshed.
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save() {
 			// encode the property values
@@ -202,9 +198,7 @@ namespace RalroNo.Types.TS2 {
 				rawData = Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -214,10 +208,7 @@ namespace RalroNo.Types.TS2 {
 				rawData = Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 

@@ -190,10 +190,7 @@ namespace RalroNo.Types.TS2 {
 				Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save() {
 			// encode the property values
@@ -201,9 +198,7 @@ namespace RalroNo.Types.TS2 {
 				Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -213,10 +208,7 @@ namespace RalroNo.Types.TS2 {
 				Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 

@@ -161,10 +161,7 @@ namespace RalroNo.Types.TS2 {
 			// The saved event is raised after base.Save has written the bytes Encode refreshed.
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save() {
 			// encode the property values
@@ -172,9 +169,7 @@ namespace RalroNo.Types.TS2 {
 				Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -184,10 +179,7 @@ namespace RalroNo.Types.TS2 {
 				Encode();
 
 			// write the data to file
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 

@@ -201,10 +201,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -213,9 +210,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -226,10 +221,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(stream);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		#endregion

@@ -205,10 +205,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -217,9 +214,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -230,10 +225,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(stream);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		#endregion

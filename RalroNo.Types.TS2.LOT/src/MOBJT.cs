@@ -188,10 +188,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -200,9 +197,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -213,10 +208,7 @@ namespace RalroNo.Types.TS2
 			if(!this.newRawData)
 				this.Encode();
 			// Save
-			this.suppressSaveEvent = true;
 			base.Save(stream);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		#endregion

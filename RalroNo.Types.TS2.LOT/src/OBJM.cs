@@ -180,21 +180,16 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         public override byte[] Save()
         {
             if (!newRawData)
                 Encode();
 
-            // The saved event is raised here directly, after the base save. This flag keeps the
-            // base save from raising it and is cleared afterwards.
-            suppressSaveEvent = true;
+            // The saved event is raised here directly, after the base save, which raises none
+            // when it returns the bytes.
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -203,10 +198,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         #endregion
         #region data I/O
@@ -418,19 +410,14 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         public override byte[] Save()
         {
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -439,10 +426,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         #endregion
         #region data I/O

@@ -183,11 +183,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             base.Save (filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         public override byte[] Save()
@@ -195,10 +191,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             byte[] data = base.Save ();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -208,11 +201,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         #endregion        
 

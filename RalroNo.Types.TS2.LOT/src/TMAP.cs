@@ -186,11 +186,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             base.Save (filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         public override byte[] Save()
@@ -198,10 +194,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             byte[] data = base.Save ();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -211,11 +204,7 @@ namespace RalroNo.Types.TS2
             if (!newRawData)
                 Encode();
 
-            suppressSaveEvent = true;
-
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
         #endregion        
 

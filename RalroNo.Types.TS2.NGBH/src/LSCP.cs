@@ -205,19 +205,14 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
     {
         if (!newRawData)
             Encode();
-        suppressSaveEvent = true;
         base.Save(filename);
-        suppressSaveEvent = false;
-        base.OnSaved();
     }
 
     public override byte[] Save()
     {
         if (!newRawData)
             Encode();
-        suppressSaveEvent = true;
         byte[] data = base.Save();
-        suppressSaveEvent = false;
         base.OnSaved();
         return data;
     }
@@ -226,10 +221,7 @@ public class LSCP : Unknown, IDisposable, ICloneable, IFileStats, IRawData, ILoa
     {
         if (!newRawData)
             Encode();
-        suppressSaveEvent = true;
         base.Save(stream);
-        suppressSaveEvent = false;
-        base.OnSaved();
     }
 
     #region Coding Routines

@@ -335,11 +335,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(filename);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
         /// <summary>
@@ -354,10 +350,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			OnSaved();
 			return data;
 		}
@@ -373,11 +366,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(stream);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
 		#endregion

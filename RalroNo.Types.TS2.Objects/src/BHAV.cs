@@ -327,11 +327,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(filename);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
         /// <summary>
@@ -346,10 +342,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			OnSaved();
 			return data;
 		}
@@ -365,11 +358,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(stream);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
 		#endregion

@@ -326,11 +326,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(filename);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
         /// <summary>
@@ -345,10 +341,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			OnSaved();
 			return data;
 		}
@@ -364,11 +357,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
-
 			base.Save(stream);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 
 		#endregion

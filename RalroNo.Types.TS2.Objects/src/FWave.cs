@@ -211,10 +211,7 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
   
 		/// <summary>
@@ -225,9 +222,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save(); 
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -239,10 +234,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(stream); 
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata

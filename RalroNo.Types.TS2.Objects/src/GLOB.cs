@@ -209,10 +209,7 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!this.newRawData)
 				this.Encode();
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
   
 		/// <summary>
@@ -223,9 +220,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!this.newRawData)
 				this.Encode();
-			this.suppressSaveEvent = true;
 			byte[] data = base.Save(); 
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -237,10 +232,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!this.newRawData)
 				this.Encode();
-			this.suppressSaveEvent = true;
 			base.Save(stream); 
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata

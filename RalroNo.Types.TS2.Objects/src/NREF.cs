@@ -194,10 +194,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			// Encode replaces rawData from Name before base.Save writes it.
 			this.Encode();
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
   
 		/// <summary>
@@ -207,9 +204,7 @@ namespace RalroNo.Types.TS2
 		public override byte[] Save() 
 		{
 			this.Encode();
-			this.suppressSaveEvent = true;
 			byte[] result = base.Save(); 
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return result;
 		}
@@ -220,10 +215,7 @@ namespace RalroNo.Types.TS2
 		public override void Save(Stream stream) 
 		{ 
 			this.Encode();
-			this.suppressSaveEvent = true;
 			base.Save(stream); 
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 		#region methods manipulating the rawdata

@@ -231,10 +231,7 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
   
 		/// <summary>
@@ -245,9 +242,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save(); 
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -259,10 +254,7 @@ namespace RalroNo.Types.TS2
 		{ 
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			base.Save(stream); 
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
     

@@ -79,18 +79,13 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -98,10 +93,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		void Decode()

@@ -152,18 +152,13 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -171,10 +166,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		#endregion
@@ -528,18 +520,13 @@ namespace RalroNo.Types.TS2
 			// Bytes set by hand through RawData are written as they are.
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -547,10 +534,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		#endregion
 

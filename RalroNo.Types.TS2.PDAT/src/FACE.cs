@@ -205,19 +205,14 @@ namespace RalroNo.Types.TS2
             // Bytes set by hand through RawData are written as they are.
             if (!newRawData)
                 Encode();
-            this.suppressSaveEvent = true;
             base.Save(filename);
-            this.suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         public override byte[] Save()
         {
             if (!newRawData)
                 Encode();
-            this.suppressSaveEvent = true;
             byte[] data = base.Save();
-            this.suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -226,10 +221,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            this.suppressSaveEvent = true;
             base.Save(stream);
-            this.suppressSaveEvent = false;
-            base.OnSaved();
         }
         #endregion
 

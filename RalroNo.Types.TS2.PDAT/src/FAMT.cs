@@ -406,19 +406,14 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			this.suppressSaveEvent = true;
 			base.Save(filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode();
-			this.suppressSaveEvent = true;
 			byte[] data = base.Save();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -427,10 +422,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode();
-			this.suppressSaveEvent = true;
 			base.Save(stream);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		private void Decode()

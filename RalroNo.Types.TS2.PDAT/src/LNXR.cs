@@ -233,19 +233,14 @@ namespace RalroNo.Types.TS2
             // Bytes set by hand through RawData are written as they are.
             if (!this.newRawData)
                 this.Encode();	
-            this.suppressSaveEvent = true;
             base.Save (filename);
-            this.suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         public override byte[] Save ()
         {
             if (!this.newRawData)
                 this.Encode();	
-            this.suppressSaveEvent = true;
             byte[] data = base.Save();
-            this.suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -254,10 +249,7 @@ namespace RalroNo.Types.TS2
         {
             if (!this.newRawData)
                 this.Encode();	
-            this.suppressSaveEvent = true;
             base.Save(stream);
-            this.suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         #endregion

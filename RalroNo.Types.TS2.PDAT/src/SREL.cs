@@ -116,10 +116,7 @@ namespace RalroNo.Types.TS2
             // Bytes set by hand through RawData are written as they are.
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
             return;
         }
 
@@ -127,9 +124,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -138,10 +133,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         void Decode()

@@ -176,19 +176,14 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 		
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 			OnSaved();
 			return data;
 		}
@@ -197,10 +192,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				rawData = Encode();
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
-			OnSaved();
 		}
 		
 		#endregion

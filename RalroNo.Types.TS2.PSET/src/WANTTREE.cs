@@ -252,12 +252,9 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			// Set before the base save runs, so that OnSaved is raised once, after it.
-			this.suppressSaveEvent = true;
+			// The base save raises OnSaved once, after the write.
 
 			base.Save (filename);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 			}
 
 		/// <summary>
@@ -268,10 +265,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			this.suppressSaveEvent = true;
-
 			byte[] data = base.Save();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 			}
@@ -285,11 +279,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			this.suppressSaveEvent = true;
-
 			base.Save (stream);
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 			}
 
 		#endregion Public Methods 

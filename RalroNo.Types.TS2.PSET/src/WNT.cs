@@ -361,11 +361,8 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
 
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -373,9 +370,7 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
 			byte[] data = base.Save();
-			suppressSaveEvent = false;
 
 			base.OnSaved();
 			return data;
@@ -386,11 +381,8 @@ namespace RalroNo.Types.TS2
 			if (!newRawData)
 				Encode();
 
-			suppressSaveEvent = true;
 			base.Save(stream);
-			suppressSaveEvent = false;
 
-			base.OnSaved();
 		}
 
 		#endregion

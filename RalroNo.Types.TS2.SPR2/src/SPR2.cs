@@ -178,10 +178,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
 			base.Save( filename );
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -189,9 +186,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
 			byte[] data = base.Save ();
-			this.suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -201,10 +196,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			this.suppressSaveEvent = true;	// guard against recursive raw Save calls
 			base.Save( stream );
-			this.suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		#endregion ISavable Members

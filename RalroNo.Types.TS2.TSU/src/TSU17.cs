@@ -228,13 +228,10 @@ namespace RalroNo.Types.TS2
         public override void Save(string filename)
         {
             // Encode runs first so rawData holds the current fields before the base class writes
-            // it; suppressSaveEvent keeps the base from raising the saved event a second time.
+            // it; the base then raises the saved event after the write.
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         /// <summary>
@@ -245,9 +242,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             base.OnSaved();
             return data;
         }
@@ -260,10 +255,7 @@ namespace RalroNo.Types.TS2
         {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            base.OnSaved();
         }
 
         #endregion

@@ -158,18 +158,13 @@ namespace RalroNo.Types.TS2
 			// bytes were set directly through RawData.
 			if (!newRawData)
 				Encode ();
-			suppressSaveEvent = true;
 			base.Save (filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		public override byte[] Save()
 		{
 			if (!newRawData)
 				Encode ();
-			suppressSaveEvent = true;
 			byte[] data = base.Save ();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -177,10 +172,7 @@ namespace RalroNo.Types.TS2
 		{
 			if (!newRawData)
 				Encode ();
-			suppressSaveEvent = true;
 			base.Save (stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 		private void Decode ()
 		{

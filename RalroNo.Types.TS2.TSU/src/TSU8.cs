@@ -148,18 +148,13 @@ namespace RalroNo.Types.TS2 {
             // OnSaved is raised after it.
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(filename);
-            suppressSaveEvent = false;
-            OnSaved();
         }
 
         public override byte[] Save() {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             byte[] data = base.Save();
-            suppressSaveEvent = false;
             OnSaved();
             return data;
         }
@@ -167,10 +162,7 @@ namespace RalroNo.Types.TS2 {
         public override void Save(Stream stream) {
             if (!newRawData)
                 Encode();
-            suppressSaveEvent = true;
             base.Save(stream);
-            suppressSaveEvent = false;
-            OnSaved();
         }
         #endregion
 

@@ -182,10 +182,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			suppressSaveEvent = true;
 			base.Save(filename);
-			suppressSaveEvent = false;
-			base.OnSaved();
 		}
 
 		public override byte[] Save()
@@ -193,9 +190,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			suppressSaveEvent = true;
 			byte[] data = base.Save ();
-			suppressSaveEvent = false;
 			base.OnSaved();
 			return data;
 		}
@@ -205,10 +200,7 @@ namespace RalroNo.Types.TS2
 			if (!this.newRawData)
 				this.Encode();
 
-			suppressSaveEvent = true;
 			base.Save (stream);
-			suppressSaveEvent = false;
-			base.OnSaved();
         }
 
 		// our functions
