@@ -13,11 +13,6 @@ namespace RalroNo.Types.TS2
 	/// </summary>
 	public class PSET : BasePSET, ILoadable, ISavable, IRawData, ICloneable, IDisposable
 	{
-		#region Vars
-		private LoadSaveEventHandler loaded;
-		private LoadSaveEventHandler saved;
-		#endregion
-
 		#region Constructors / Destructors
 		public PSET() : base()
 		{
