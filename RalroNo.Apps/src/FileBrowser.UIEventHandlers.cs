@@ -110,7 +110,7 @@ namespace RalroNo.Apps
 						Unknown uknFile = (Unknown)m_curFile.FileObject;
 						if(uknFile != null)
 						{
-							IRawData rd = uknFile as IRawData;
+							IRawData rd = uknFile;
 
 							// The text view works on a copy; the hex editor gets the untouched
 							// RawData below.
@@ -739,7 +739,7 @@ namespace RalroNo.Apps
 				{
 					// Rows are flagged deleted in column 8 from their mark in column 7, which
 					// mirrors DeleteMarked on the archive.
-					if((bool)(this.listFiles2.Items[i].SubItems[7].ControlValue))
+					if(this.listFiles2.Items[i].SubItems[7].ControlValue)
 					{
 						this.listFiles2.Items[i].SubItems[8].ControlValue	= true;
 						this.listFiles2.Items[i].SubItems[8].Value			= "Yes";

@@ -253,7 +253,7 @@ namespace RalroNo.Apps
 				//cbOpen
 				cbOpen = new CommandBarItem();
 				cbOpen.Text = "Open";
-				cbOpen.Image = (Image) GetResourceImage("toolbar_open.png");
+				cbOpen.Image = GetResourceImage("toolbar_open.png");
 				cbOpen.Style = CommandBarItemStyle.Button;
 				cbOpen.Click += new EventHandler(cbOpen_Click);
 				cmdBarToolbar.Items.Add(cbOpen);
@@ -261,7 +261,7 @@ namespace RalroNo.Apps
 				//cbSave
 				cbSave = new CommandBarItem();
 				cbSave.Text = "Save";
-				cbSave.Image = (Image) GetResourceImage("toolbar_save.png");
+				cbSave.Image = GetResourceImage("toolbar_save.png");
 				cbSave.Style = CommandBarItemStyle.Button;
 				cbSave.Click += new EventHandler(cbSave_Click);
 				cmdBarToolbar.Items.Add(cbSave);
@@ -269,7 +269,7 @@ namespace RalroNo.Apps
 				//cbNew
 				cbNew = new CommandBarItem();
 				cbNew.Text = "Create New DBPF File";
-				cbNew.Image = (Image) GetResourceImage("toolbar_new.png");
+				cbNew.Image = GetResourceImage("toolbar_new.png");
 				cbNew.Style = CommandBarItemStyle.Button;
 				cbNew.Click += new EventHandler(cbNew_Click);
 				cmdBarToolbar.Items.Add(cbNew);
@@ -282,7 +282,7 @@ namespace RalroNo.Apps
 				//cbExit
 				cbExit = new CommandBarItem();
 				cbExit.Text = "Exit RalroNo";
-				cbExit.Image = (Image) GetResourceImage("toolbar_exit.png");
+				cbExit.Image = GetResourceImage("toolbar_exit.png");
 				cbExit.Style = CommandBarItemStyle.Button;
 				cbExit.Click += new EventHandler(cbExit_Click);
 				cmdBarToolbar.Items.Add(cbExit);
@@ -295,7 +295,7 @@ namespace RalroNo.Apps
 				//cbOptions
 				cbOptions = new CommandBarItem();
 				cbOptions.Text = "Configure options";
-				cbOptions.Image = (Image) GetResourceImage("toolbar_options.png");
+				cbOptions.Image = GetResourceImage("toolbar_options.png");
 				cbOptions.Style = CommandBarItemStyle.Button;
 				cbOptions.Click += new EventHandler(cbOptions_Click);
 				cmdBarToolbar.Items.Add(cbOptions);
@@ -308,12 +308,12 @@ namespace RalroNo.Apps
 				//cbLayout
 				cbLayout = new CommandBarItem();
 				cbLayout.Text = "Change layout";
-				cbLayout.Image = (Image) GetResourceImage("toolbar_layout_hbottom.png");
+				cbLayout.Image = GetResourceImage("toolbar_layout_hbottom.png");
 				cbLayout.Style = CommandBarItemStyle.DropDown;
-				cbLayout.Items.Add(new CommandBarItem((Image) GetResourceImage("toolbar_layout_hbottom.png"), "Horizontal Bottom (Default)", new EventHandler(mnuToolsLayoutHorizontalBottom_Click)));
-				cbLayout.Items.Add(new CommandBarItem((Image) GetResourceImage("toolbar_layout_htop.png"), "Horizontal Top", new EventHandler(mnuToolsLayoutHorizontalTop_Click)));
-				cbLayout.Items.Add(new CommandBarItem((Image) GetResourceImage("toolbar_layout_vleft.png"), "Vertical Left", new EventHandler(mnuToolsLayoutVerticalLeft_Click)));
-				cbLayout.Items.Add(new CommandBarItem((Image) GetResourceImage("toolbar_layout_vright.png"), "Vertical Right", new EventHandler(mnuToolsLayoutVerticalRight_Click)));
+				cbLayout.Items.Add(new CommandBarItem(GetResourceImage("toolbar_layout_hbottom.png"), "Horizontal Bottom (Default)", new EventHandler(mnuToolsLayoutHorizontalBottom_Click)));
+				cbLayout.Items.Add(new CommandBarItem(GetResourceImage("toolbar_layout_htop.png"), "Horizontal Top", new EventHandler(mnuToolsLayoutHorizontalTop_Click)));
+				cbLayout.Items.Add(new CommandBarItem(GetResourceImage("toolbar_layout_vleft.png"), "Vertical Left", new EventHandler(mnuToolsLayoutVerticalLeft_Click)));
+				cbLayout.Items.Add(new CommandBarItem(GetResourceImage("toolbar_layout_vright.png"), "Vertical Right", new EventHandler(mnuToolsLayoutVerticalRight_Click)));
 				cmdBarToolbar.Items.Add(cbLayout);
 
 				// separator
@@ -324,7 +324,7 @@ namespace RalroNo.Apps
 				//cbFilter
 				cbFilter = new CommandBarItem();
 				cbFilter.Text = "Filter Files";
-				cbFilter.Image = (Image) GetResourceImage("toolbar_filter.png");
+				cbFilter.Image = GetResourceImage("toolbar_filter.png");
 				cbFilter.Style = CommandBarItemStyle.Button;
 				cbFilter.Click += new EventHandler(cbFilter_Click);
 				cmdBarToolbar.Items.Add(cbFilter);
@@ -332,7 +332,7 @@ namespace RalroNo.Apps
 				//cbSearch
 				cbSearch = new CommandBarItem();
 				cbSearch.Text = "Search Files";
-				cbSearch.Image = (Image) GetResourceImage("toolbar_search.png");
+				cbSearch.Image = GetResourceImage("toolbar_search.png");
 				cbSearch.Style = CommandBarItemStyle.Button;
 				cbSearch.Click += new EventHandler(cbSearch_Click);
 				cmdBarToolbar.Items.Add(cbSearch);
@@ -349,28 +349,28 @@ namespace RalroNo.Apps
 				//cbEI_Reindex
 				cbEI_Reindex = new CommandBarItem();
 				cbEI_Reindex.Text = "Recompute index";
-				cbEI_Reindex.Image = (Image) GetResourceImage("toolbar_ei_reindex.png");
+				cbEI_Reindex.Image = GetResourceImage("toolbar_ei_reindex.png");
 				cbEI_Reindex.Style = CommandBarItemStyle.Button;
 				cmdBarEditorIndex.Items.Add(cbEI_Reindex);
 
 				//cbEI_Refresh
 				cbEI_Refresh = new CommandBarItem();
 				cbEI_Refresh.Text = "Refresh index";
-				cbEI_Refresh.Image = (Image) GetResourceImage("toolbar_refresh.png");
+				cbEI_Refresh.Image = GetResourceImage("toolbar_refresh.png");
 				cbEI_Refresh.Style = CommandBarItemStyle.Button;
 				cmdBarEditorIndex.Items.Add(cbEI_Refresh);
 
 				//cbEI_IndexDown
 				cbEI_IndexDown = new CommandBarItem();
 				cbEI_IndexDown.Text = "Move entry down";
-				cbEI_IndexDown.Image = (Image) GetResourceImage("toolbar_ei_down.png");
+				cbEI_IndexDown.Image = GetResourceImage("toolbar_ei_down.png");
 				cbEI_IndexDown.Style = CommandBarItemStyle.Button;
 				cmdBarEditorIndex.Items.Add(cbEI_IndexDown);
 
 				//cbEI_IndexUp
 				cbEI_IndexUp = new CommandBarItem();
 				cbEI_IndexUp.Text = "Move entry up";
-				cbEI_IndexUp.Image = (Image) GetResourceImage("toolbar_ei_up.png");
+				cbEI_IndexUp.Image = GetResourceImage("toolbar_ei_up.png");
 				cbEI_IndexUp.Style = CommandBarItemStyle.Button;
 				cmdBarEditorIndex.Items.Add(cbEI_IndexUp);
 

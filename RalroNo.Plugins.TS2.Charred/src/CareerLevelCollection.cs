@@ -102,7 +102,7 @@ namespace RalroNo.Plugins.TS2.Charred
         {
             // The enumerator records Count now. Any later Add, Insert, RemoveAt or Clear makes
             // MoveNext throw.
-            return (IEnumerator)(new EntryEnumerator(this));
+            return new EntryEnumerator(this);
         }
 
         /// <summary>

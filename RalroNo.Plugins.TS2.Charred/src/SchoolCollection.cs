@@ -378,7 +378,7 @@ namespace RalroNo.Plugins.TS2.Charred
         #region IList required overrides
         public IEnumerator GetEnumerator()
         {
-            return (IEnumerator)(new EntryEnumerator(this));
+            return new EntryEnumerator(this);
         }
 
         /// <summary>

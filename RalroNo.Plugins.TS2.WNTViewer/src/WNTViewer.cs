@@ -838,7 +838,7 @@ namespace RalroNo.Plugins.TS2
 		{
 			get
 			{
-				return (UserControl)this;
+				return this;
 			}
 		}
 		#endregion

@@ -367,7 +367,7 @@ namespace RalroNo.Types.TS2
 
 			root.AppendChild(mainNode);
 			
-			XmlNode rootNode = (XmlNode)root;
+			XmlNode rootNode = root;
 			// The node tree is appended between the property set and the comment, keeping the
 			// positions Decode reads.
 			this.m_wtreeNode.Save(ref rootNode, this.m_wtreeVersion);

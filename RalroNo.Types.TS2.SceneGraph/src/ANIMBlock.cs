@@ -875,7 +875,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         /// <param name="index">the index to write too</param>
         public void CopyTo(ANIMP1[] array, int index)
         {
-            ((ICollection)List).CopyTo(array, index);
+            List.CopyTo(array, index);
         }
 
         object System.ICloneable.Clone()
@@ -1115,7 +1115,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         /// <param name="index">the index to write too</param>
         public void CopyTo(ANIMP2[] array, int index)
         {
-            ((ICollection)List).CopyTo(array, index);
+            List.CopyTo(array, index);
         }
 
         object System.ICloneable.Clone()
@@ -1384,7 +1384,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         /// <param name="index">the index to write too</param>
         public void CopyTo(ANIMP3[] array, int index)
         {
-            ((ICollection)List).CopyTo(array, index);
+            List.CopyTo(array, index);
         }
 
         // explicitely implement the ICloneable interface
@@ -1501,7 +1501,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         public void Insert(int index, ANIMP4 value) { List.Insert(index, value); }
         public void Remove(ANIMP4 value) { List.Remove(value); }
         public bool Contains(ANIMP4 value) { return (List.Contains(value)); }
-        public void CopyTo(ANIMP4[] array, int index) { ((ICollection)List).CopyTo(array, index); }
+        public void CopyTo(ANIMP4[] array, int index) { List.CopyTo(array, index); }
 
         // explicitely implement the ICloneable interface
 
@@ -1823,7 +1823,7 @@ namespace RalroNo.Types.TS2.SceneGraph
         public void Insert(int index, ANIMP5 value) { List.Insert(index, value); }
         public void Remove(ANIMP5 value) { List.Remove(value); }
         public bool Contains(ANIMP5 value) { return (List.Contains(value)); }
-        public void CopyTo(ANIMP5[] array, int index) { ((ICollection)List).CopyTo(array, index); }
+        public void CopyTo(ANIMP5[] array, int index) { List.CopyTo(array, index); }
 
         // explicitely implement the ICloneable interface
 

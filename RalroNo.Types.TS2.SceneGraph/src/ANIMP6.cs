@@ -177,7 +177,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 		public void Insert(int index, ANIMP6 value) { List.Insert(index, value); }
 		public void Remove(ANIMP6 value) { List.Remove(value); }
 		public bool Contains(ANIMP6 value) { return List.Contains(value); }
-		public void CopyTo(ANIMP6[] array, int index) { ((ICollection) List).CopyTo(array, index); }
+		public void CopyTo(ANIMP6[] array, int index) { List.CopyTo(array, index); }
 
 		/// <summary>
 		/// The untyped clone returns null. Callers that want a copy must use the typed Clone below.

@@ -84,7 +84,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 		public void Insert(int index, ANIMP7 value) { List.Insert(index, value); }
 		public void Remove(ANIMP7 value) { List.Remove(value); }
 		public bool Contains(ANIMP7 value) { return List.Contains(value); }
-		public void CopyTo(ANIMP7[] array, int index) { ((ICollection) List).CopyTo(array, index); }
+		public void CopyTo(ANIMP7[] array, int index) { List.CopyTo(array, index); }
 
 		object ICloneable.Clone()
 		{

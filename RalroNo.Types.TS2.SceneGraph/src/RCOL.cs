@@ -339,7 +339,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			{
 				// Each block is saved at the position of its id, so on load Decode picks the
 				// matching class for it.
-				IRCOLBlock block = m_blocks[i] as IRCOLBlock;
+				IRCOLBlock block = m_blocks[i];
 				block.Save(bw);	
 			}
 

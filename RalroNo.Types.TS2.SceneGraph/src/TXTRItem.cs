@@ -200,7 +200,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 			for (int i = 0; i < m_intCount; i++)
 			{
 				TXTRElement item = (TXTRElement)m_items[i];
-				bw.Write((byte)item.DataType);
+				bw.Write(item.DataType);
 				if (item.DataType == 0)
 				{
 					byte[] txtr = (byte[])item.Data;

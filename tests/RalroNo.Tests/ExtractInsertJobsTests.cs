@@ -168,7 +168,7 @@ namespace RalroNo.Tests
 				Answer("EditIndexEntry", delegate(Form f)
 				{
 					((TextBox[])Get(f, "txtIDs"))[2].Text = instance;
-					((Form)f).AcceptButton.PerformClick();
+					f.AcceptButton.PerformClick();
 				});
 				Call(browser, "mnuListEditIndex_Click", null, EventArgs.Empty);
 				Call(browser, "mnuListRefresh_Click", null, EventArgs.Empty);

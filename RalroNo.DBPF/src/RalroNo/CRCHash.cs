@@ -125,7 +125,7 @@ namespace RalroNo
 				{
 					lcrc = data[i];
 					index = ((int)crc>>16 ^ (int)lcrc)&(0xFF);
-					crc = (uint)((crc << 8) ^ crcTable24[index]);
+					crc = (crc << 8) ^ crcTable24[index];
 				}
 			}
 			return crc & 0x00FFFFFF;

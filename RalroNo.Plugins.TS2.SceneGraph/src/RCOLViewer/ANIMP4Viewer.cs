@@ -237,7 +237,7 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 					top = (uint)((120 - exponent));
 					top <<= 23;
 					uint andVal = (uint)(0x7FF >> (exponent+1));
-					bot = (uint)((mant & andVal) << (23 - bits));
+					bot = (mant & andVal) << (23 - bits);
 					dec += (top + bot);
 				}
 				// Exponent 0 with mantissa 0 leaves only the sign, so the value shows as 0 or -0.
