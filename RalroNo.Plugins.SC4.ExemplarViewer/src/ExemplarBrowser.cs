@@ -433,8 +433,7 @@ namespace RalroNo.Plugins.SC4
 			Assembly a = Assembly.GetExecutingAssembly();
 			Stream resStr = a.GetManifestResourceStream("RalroNo.Plugins.SC4." + name);
 
-			Bitmap bitmap = new Bitmap(resStr);
-			return bitmap;
+			return new Bitmap(resStr);
 		}
 
 

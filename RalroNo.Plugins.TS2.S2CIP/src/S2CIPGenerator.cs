@@ -413,8 +413,7 @@ namespace RalroNo.Plugins.TS2.S2CIP
 		{
 			Assembly assem = Assembly.GetExecutingAssembly();
 			Stream stream = assem.GetManifestResourceStream("RalroNo.Plugins.TS2.S2CIP."+name);
-			Icon icon = new Icon(stream,w,h);
-			return icon;
+			return new Icon(stream,w,h);
 		}
 
 		private void btnClose_Click(object sender, System.EventArgs e)

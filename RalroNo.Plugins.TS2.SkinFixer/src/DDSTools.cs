@@ -486,8 +486,7 @@ namespace RalroNo.Plugins.TS2
 			Assembly cur = Assembly.GetExecutingAssembly();
 			Stream stm = cur.GetManifestResourceStream("RalroNo.Plugins.TS2." + name);
 			
-			Icon returnIcon = new Icon(stm, w, h);
-			return returnIcon;
+			return new Icon(stm, w, h);
 		}
 
 

@@ -191,8 +191,7 @@ namespace RalroNo.Types.SC4
 		/// <returns>An object containing a clone of the existing object.</returns>
 		public new object Clone()
 		{
-			ATC	to = (ATC)base.Clone();
-			return to;
+			return (ATC)base.Clone();
 		}
 
 		#endregion

@@ -151,8 +151,7 @@ namespace RalroNo.Types.SC4
 		/// <returns>An object containing a clone of the existing object.</returns>
 		public new object Clone()
 		{
-			AVP	to = (AVP)base.Clone();
-			return to;
+			return (AVP)base.Clone();
 		}
 
 		#endregion

@@ -188,8 +188,7 @@ namespace RalroNo.Types.SC4
 		/// <returns>An object containing a clone of the existing object.</returns>
 		public new object Clone()
 		{
-			Exemplar	to = (Exemplar)base.Clone();
-			return to;
+			return (Exemplar)base.Clone();
 		}
 
 		#endregion

@@ -239,8 +239,7 @@ namespace RalroNo.Types.SC4
 		public override object Clone()
 		{
 			// No LTEXT fields are copied here; the clone holds whatever the base copy carries.
-			LTEXT obj = (LTEXT) base.Clone();
-			return obj;
+			return (LTEXT) base.Clone();
 		}
 		
 		/// <summary>

@@ -148,8 +148,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			HIT hitEntries = (HIT)base.Clone();
-			return hitEntries;
+			return (HIT)base.Clone();
 		}
 
 		#endregion

@@ -127,8 +127,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			HLS hlsFile = (HLS)base.Clone();
-			return hlsFile;
+			return (HLS)base.Clone();
 		}
 
 		#endregion

@@ -118,8 +118,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			LEV levFile = (LEV)base.Clone();
-			return levFile;
+			return (LEV)base.Clone();
 		}
 
 		#endregion

@@ -118,8 +118,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			TLO tloFile = (TLO)base.Clone();
-			return tloFile;
+			return (TLO)base.Clone();
 		}
 
 		#endregion

@@ -118,8 +118,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			TRK trkFile = (TRK)base.Clone();
-			return trkFile;
+			return (TRK)base.Clone();
 		}
 
 		#endregion

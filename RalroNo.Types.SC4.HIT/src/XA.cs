@@ -118,8 +118,7 @@ namespace RalroNo.Types.SC4
 
 		public new object Clone()
 		{
-			XA xaFile = (XA)base.Clone();
-			return xaFile;
+			return (XA)base.Clone();
 		}
 
 		#endregion

@@ -136,8 +136,7 @@ namespace RalroNo.Types.SC4
 		
 		public override object Clone ()
 		{
-			SC4Path copy = (SC4Path)base.Clone();
-			return copy;
+			return (SC4Path)base.Clone();
 		}
 		
 		protected override void Dispose (bool disposing)

@@ -158,8 +158,7 @@ namespace RalroNo.Types.SC4
 		
 		public override object Clone ()
 		{
-			STXR copy = (STXR)base.Clone();
-			return copy;
+			return (STXR)base.Clone();
 		}
 		
 		protected override void Dispose (bool disposing)

@@ -1301,8 +1301,7 @@ namespace RalroNo.Types.TS2
 		{
 			// Only the base class duplication is used here. No decoded field or collection is
 			// copied in this method.
-			XOBJMT f = (XOBJMT)base.Clone();
-			return f;
+			return (XOBJMT)base.Clone();
 		}
 
 		///<summary>Cleans up the files.</summary>

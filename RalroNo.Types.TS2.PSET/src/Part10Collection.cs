@@ -189,8 +189,7 @@ namespace RalroNo.Types.TS2
 		{
 			// Searching only the first m_count slots keeps unused slots from matching. A result of
 			// -1 means absent.
-			int res = Array.IndexOf(m_list, item, 0, m_count);
-			return res;
+			return Array.IndexOf(m_list, item, 0, m_count);
 		}
 
 		public void Remove(Part10 item)

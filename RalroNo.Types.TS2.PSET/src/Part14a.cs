@@ -373,8 +373,7 @@ namespace RalroNo.Types.TS2
 		{
 			get
 			{
-				Part14a p = new Part14a();
-				return p;
+				return new Part14a();
 			}
 		}
 		#endregion

@@ -109,8 +109,7 @@ namespace RalroNo.Types.TS2
 		{
 			get
 			{
-				SevenFloat s = new SevenFloat();
-				return s;
+				return new SevenFloat();
 			}
 		}
 		#endregion

@@ -57,8 +57,7 @@ namespace RalroNo.Types.TS2
 		{
 			get
 			{
-				ThreeFloat s = new ThreeFloat();
-				return s;
+				return new ThreeFloat();
 			}
 		}
 		#endregion

@@ -478,14 +478,12 @@ namespace RalroNo.Types.TS2
 		
 		public bool Contains(WTREENode item)
 		{
-			bool result = base.List.Contains(item);
-			return result;
+			return base.List.Contains(item);
 			}
 		
 		public int IndexOf(WTREENode item)
 		{
-			int result = base.List.IndexOf(item);
-			return result;
+			return base.List.IndexOf(item);
 			}
 
 		public void Insert(int index, WTREENode item)

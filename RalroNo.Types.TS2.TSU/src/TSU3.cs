@@ -126,8 +126,7 @@ namespace RalroNo.Types.TS2
         public override object Clone()
         {
             // The cast throws if base.Clone returns anything other than a TSU3.
-            TSU3 unk = (TSU3)base.Clone();
-            return unk;
+            return (TSU3)base.Clone();
         }
         #endregion /ICloneable Members
         ////////////////////////////////////////////////////////////////////////////////////////

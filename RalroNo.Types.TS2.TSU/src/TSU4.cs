@@ -134,8 +134,7 @@ namespace RalroNo.Types.TS2
         public override object Clone()
         {
             // The cast throws if base.Clone returns anything other than a TSU4.
-            TSU4 unk = (TSU4)base.Clone();
-            return unk;
+            return (TSU4)base.Clone();
         }
         #endregion /ICloneable Members
         ////////////////////////////////////////////////////////////////////////////////////////

@@ -124,8 +124,7 @@ namespace RalroNo.Types.TS2
         public override object Clone()
         {
             // The cast throws if base.Clone returns anything other than a TSU5.
-            TSU5 unk = (TSU5)base.Clone();
-            return unk;
+            return (TSU5)base.Clone();
         }
         #endregion /ICloneable Members
         ////////////////////////////////////////////////////////////////////////////////////////

@@ -158,8 +158,7 @@ namespace RalroNo.Types.TS2
 
 		public override object Clone()
 		{
-			TSU7 _tmp = (TSU7)base.Clone();
-			return _tmp;
+			return (TSU7)base.Clone();
 		}
 
 		protected override void Dispose(bool disposing)

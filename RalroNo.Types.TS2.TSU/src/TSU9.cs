@@ -143,8 +143,7 @@ namespace RalroNo.Types.TS2
 
 		public override object Clone()
 		{
-			TSU9 _tmp = (TSU9)base.Clone();
-			return _tmp;
+			return (TSU9)base.Clone();
 		}
 
 		protected override void Dispose(bool disposing)

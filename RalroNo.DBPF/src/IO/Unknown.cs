@@ -95,8 +95,7 @@ namespace RalroNo.DBPF.IO
 			// so later saves write it raw.
 			if( rawData.Length > 256)
 			{
-				byte[] returnData = Compression.Comp(rawData, true);
-				return returnData;
+				return Compression.Comp(rawData, true);
 			}
 			else
 			{
@@ -118,8 +117,7 @@ namespace RalroNo.DBPF.IO
 			if(rawData.Length > 5 && rawData[4] == 0x10 && rawData[5] == 0xFB)
 			{
 				isCompressed = true;
-				byte[] returnData = Compression.Decomp(rawData);
-				return returnData;
+				return Compression.Decomp(rawData);
 			}
 			return rawData;
 		}

@@ -129,8 +129,7 @@ namespace RalroNo.Types.SC4.Core
 		{
 			// Copying is left entirely to the base Clone, because this class adds no fields of its
 			// own.
-			TMAP t = (TMAP)base.Clone ();
-			return t;
+			return (TMAP)base.Clone ();
 		}
 
 		
