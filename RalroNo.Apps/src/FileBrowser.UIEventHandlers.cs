@@ -110,14 +110,12 @@ namespace RalroNo.Apps
 						Unknown uknFile = (Unknown)m_curFile.FileObject;
 						if(uknFile != null)
 						{
-							IRawData rd = uknFile;
-
 							// The text view works on a copy; the hex editor gets the untouched
 							// RawData below.
-							byte[] temp = new byte[rd.RawData.Length];
+							byte[] temp = new byte[uknFile.RawData.Length];
 							for(int i=0; i<temp.Length; i++)
 							{
-								temp[i] = rd.RawData[i];
+								temp[i] = uknFile.RawData[i];
 
 								// Bytes 0x00 and 0x80 become '.' (0x2E) so the ASCII view shows a
 								// visible placeholder for them. Example: bytes 41 00 42 display as
@@ -126,7 +124,7 @@ namespace RalroNo.Apps
 									temp[i] = 0x2E;
 							}	
 
-							hexEd.Load(rd.RawData);
+							hexEd.Load(uknFile.RawData);
 							rtfASCII.Text = System.Text.Encoding.ASCII.GetString(temp);
 							temp = null;
 
