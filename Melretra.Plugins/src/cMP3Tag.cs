@@ -85,8 +85,6 @@ namespace Melretra.Plugins
 
 		public void SetTagInfo(String path, string Artist, string SongTitle, string Album, string Year, string Comment)
 		{
-			DialogResult msgbox = new DialogResult ();
-
 			try
 			{
 				FileExists = File.Exists(path);

@@ -580,7 +580,7 @@ namespace RalroNo.Types.TS2.SceneGraph
 
 		private static unsafe void AverageColorToAlpha(byte* pb, int wid, int hgt)
 		{
-			byte r, g, b, a;
+			byte r, g, b;
 			for (int j = 0; j < hgt; j++)
 			{
 				for (int i = 0; i < wid; i++)

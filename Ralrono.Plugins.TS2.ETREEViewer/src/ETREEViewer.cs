@@ -706,7 +706,6 @@ namespace Ralrono.Plugins.TS2
                 // the combo items being in the same order as the enum values. A value past the
                 // last item makes the ComboBox throw an ArgumentOutOfRangeException.
                 cboETREEnodetype.SelectedIndex = type;
-                int display=0;
                 switch (entry.BlockType)
                 {
                     case BlockType.Normal:
@@ -715,8 +714,8 @@ namespace Ralrono.Plugins.TS2
                             // Only display code 0x05 maps to the "Normal" item. Every other code
                             // selects "Unknown", so the combo shows which style was stored but not
                             // its exact code.
-                            case 0x05: display = 0; cboETREEdisplaytype.SelectedIndex = 0; break;
-                            default: display = 1; cboETREEdisplaytype.SelectedIndex = 1; break;
+                            case 0x05: cboETREEdisplaytype.SelectedIndex = 0; break;
+                            default: cboETREEdisplaytype.SelectedIndex = 1; break;
                         }
                         cboETREEdisplaytype.Visible = true;
                         label16.Visible = true;
@@ -735,8 +734,8 @@ namespace Ralrono.Plugins.TS2
                     case BlockType.TrueNode:
                         switch (entry.DisplayCode)
                         {
-                            case 0x05: display = 0; cboETREEdisplaytype.SelectedIndex = 0; break;
-                            default: display = 1; cboETREEdisplaytype.SelectedIndex = 1; break;
+                            case 0x05: cboETREEdisplaytype.SelectedIndex = 0; break;
+                            default: cboETREEdisplaytype.SelectedIndex = 1; break;
                         }
                         cboETREEdisplaytype.Visible = true;
                         label16.Visible = true;
@@ -750,8 +749,8 @@ namespace Ralrono.Plugins.TS2
                     case BlockType.FalseNode:
                         switch (entry.DisplayCode)
                         {
-                            case 0x05: display = 0; cboETREEdisplaytype.SelectedIndex = 0; break;
-                            default: display = 1; cboETREEdisplaytype.SelectedIndex = 1; break;
+                            case 0x05: cboETREEdisplaytype.SelectedIndex = 0; break;
+                            default: cboETREEdisplaytype.SelectedIndex = 1; break;
                         }
                         cboETREEdisplaytype.Visible = true;
                         label16.Visible = true;
