@@ -89,8 +89,10 @@ namespace RalroNo.Plugins
 		{
 			// The domain is created before the plugin libraries are added and released after the
 			// loop. The release also runs when the factory file is missing, and m_initialized is
-			// then set even though no sets were read.
+			// then set with empty collections, so the Get methods find no plugins.
 			this.m_asmCache.CreateDomain();
+			this.m_pluginsets = new ListDictionary();
+			this.m_flatplugins = new BucketList();
 
 			if ( File.Exists(this.m_basePath + "config\\plugins.factory.xml")	== true ) {
 				XmlDocument doc = new XmlDocument();
@@ -98,11 +100,6 @@ namespace RalroNo.Plugins
 				XmlElement root = doc.DocumentElement;
 
 				try {
-					// The collections are created only when the factory file exists. Without the
-					// file m_flatplugins stays null, and the Get methods then fail on their first
-					// index lookup.
-					this.m_pluginsets = new ListDictionary();
-					this.m_flatplugins = new BucketList();
 					//	first we need to read the plugin set database and load
 					//	all the plugins that are found for each game.
 					// first we pull all the plugin sets out, the plugin sets

@@ -112,6 +112,15 @@ namespace TestPlugins {
 		}
 
 		[Fact]
+		public void WithoutAFactoryFileNoViewerIsFound()
+		{
+			string appDir, plugin;
+			Remote remote = Start(out appDir, out plugin);
+			File.Delete(appDir + "config/plugins.factory.xml");
+			Assert.Empty(remote.ViewersFor(0x7E570001, 0x11, 0x22, 0x33));
+		}
+
+		[Fact]
 		public void InstallingTwiceRegistersOnce()
 		{
 			string appDir, plugin;
