@@ -491,12 +491,9 @@ namespace RalroNo.Plugins.TS2
 				txtValue.Text = bcon.Entries[curEntry].Value.ToString();
 				if (flagTRCN)
 				{
-					uint[] tempList = new uint[labelList.Count];
-				    labelList.Keys.CopyTo(tempList, 0);
-					// The row number picks the curEntry-th smallest LabelID from the sorted keys,
-					// and that ID's position in labelArray gives its index in trcn.Labels. With
-					// IDs 5, 0, 1 in file order, row 2 maps to ID 5 and label index 0.
-					curLabel = labelArray.IndexOf(tempList[curEntry]);
+					// Row i shows trcn.Labels[i], as PopulateViewer fills it, so the row number is
+					// also the label index, whatever order the LabelIDs are stored in.
+					curLabel = curEntry;
 					txtLabel.Text = trcn.Labels[curLabel].Label;
 				}
 				flagChangeList = false;
@@ -540,13 +537,13 @@ namespace RalroNo.Plugins.TS2
 			if (lvConstants.SelectedIndices.Count > 0)
 			{
 				// Uses curEntry and curLabel from the last selection. The label leaves trcn.Labels
-				// and labelArray at its file position, and labelList at its sorted position.
+				// and labelArray at its file position, and labelList by its LabelID.
 				bcon.Entries.Remove(bcon.Entries[curEntry]);
 				if (flagTRCN)
 				{
+					labelList.Remove(trcn.Labels[curLabel].LabelID);
 					trcn.Labels.Remove(trcn.Labels[curLabel]);
 					labelArray.RemoveAt(curLabel);
-					labelList.RemoveAt(curEntry);
 				}
 				lvConstants.Items.RemoveAt(curEntry);
 				// Rows after the removed one shift up, so every row is renumbered and its value
@@ -556,12 +553,7 @@ namespace RalroNo.Plugins.TS2
 					lvConstants.Items[i].Text = i.ToString();
 					lvConstants.Items[i].SubItems[1].Text = bcon.Entries[i].Value.ToString();
 					if (flagTRCN)
-					{
-						uint[] tempList = new uint[labelList.Count];
-					    labelList.Keys.CopyTo(tempList, 0);
-						lvConstants.Items[i].SubItems[2].Text 
-							= (string)labelList[tempList[i]];
-					}
+						lvConstants.Items[i].SubItems[2].Text = trcn.Labels[i].Label;
 					else
 						lvConstants.Items[i].SubItems[2].Text = "";
 				}
@@ -598,11 +590,17 @@ namespace RalroNo.Plugins.TS2
 			System.Windows.Forms.DialogResult confirm = System.Windows.Forms.MessageBox.Show(this, "File will revert to the last saved instance and all changes will be lost. Continue?", "Revert to last save", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 			if(confirm == System.Windows.Forms.DialogResult.OK)
 			{
-				// Only the BCON is rebuilt from its RawData and swapped into the sub-file. The
-				// TRCN object is not reloaded, so PopulateViewer shows its current labels.
+				// The BCON and its TRCN are rebuilt from their RawData and swapped into their
+				// sub-files, so labels added or removed since the last save go with the entries.
 				RalroNo.Types.TS2.BCON newFile = new RalroNo.Types.TS2.BCON();
 				newFile.Load(bcon.RawData);
 				m_file.FileObject = newFile;
+				if (flagTRCN)
+				{
+					RalroNo.Types.TS2.TRCN newLabels = new RalroNo.Types.TS2.TRCN();
+					newLabels.Load(trcn.RawData);
+					trcnFile.FileObject = newLabels;
+				}
 				this.PopulateViewer();
 			}
 		}

@@ -41,6 +41,28 @@ namespace RalroNo.Tests
 			Assert.Equal("Top", ((TRCN)back[1]).Labels[1].Label);
 		}
 
+		/// <summary>Labels stored out of LabelID order are shown and edited at their own row; Revert after
+		/// Add drops the added label with the added constant.</summary>
+		[Fact]
+		public void BconLabelsFollowTheirRowsAndRevertDropsAnAddedLabel()
+		{
+			DatNamespace ns = Package(0x42434F4Eu, B(N("consts"), (byte)2, (byte)0, (short)7, (short)8),
+				0x5452434Eu, B(N("labels"), 0x5452434Eu, 0u, 0u, 2, 1u, 5u, "Five", (ushort)0, (ushort)0, (ushort)9, 1u, 0u, "Zero", (ushort)0, (ushort)0, (ushort)9));
+			Control viewer = View(ns, 0x42434F4E, "RalroNo.Plugins.TS2.BCONViewer");
+			ListView list = Find<ListView>(viewer, "lvConstants");
+			Assert.Equal("Five", list.Items[0].SubItems[2].Text);
+			list.Items[0].Selected = true;
+			Assert.Equal("Five", Find<TextBox>(viewer, "txtLabel").Text);
+
+			Find<Button>(viewer, "btnAdd").PerformClick();
+			Assert.Equal(3, list.Items.Count);
+			ViewersBTests.AnswerOk();
+			Find<Button>(viewer, "btnRevert").PerformClick();
+			Assert.Equal(2, list.Items.Count);
+			Assert.Equal("Zero", list.Items[1].SubItems[2].Text);
+			ns.CloseAll();
+		}
+
 		[Fact]
 		public void BconWithoutLabelsLeavesTheLabelBoxOffAndAViewerRefusesAnEntryOfAnotherType()
 		{

@@ -37,7 +37,7 @@ namespace RalroNo.Tests
 		}
 
 		/// <summary>Presses the OK button of the message box the next action opens.</summary>
-		static void AnswerOk()
+		internal static void AnswerOk()
 		{
 			Timer t = new Timer();
 			t.Interval = 100;
