@@ -37,7 +37,8 @@ namespace RalroNo.Plugins.TS2 {
 
 				// The list is rebuilt on every populate because its length depends on file class
 				// and life stage. Switch indexes must follow the order of sCareers, and indexes
-				// 12–15 exist only in the 16-item list.
+				// 12–15 exist only in the 16-item list; with the short list those careers show as
+				// Custom with their GUID.
 				cboCareer.BeginUpdate();
 				cboCareer.Items.Clear();
 				cboCareer.Items.AddRange( sCareers );
@@ -91,15 +92,19 @@ namespace RalroNo.Plugins.TS2 {
 					cboCareer.SelectedIndex = 11;
 					break;
 				case 0x4e6fffbc: // EP1-only careers: Artist
+					if (cboCareer.Items.Count <= 12) goto default;
 					cboCareer.SelectedIndex = 12;
 					break;
 				case 0xee70001c: // Natural Scientist
+					if (cboCareer.Items.Count <= 13) goto default;
 					cboCareer.SelectedIndex = 13;
 					break;
 				case 0x2e6fff87: // Paranormal
+					if (cboCareer.Items.Count <= 14) goto default;
 					cboCareer.SelectedIndex = 14;
 					break;
 				case 0xae6fffb0: // Show Business
+					if (cboCareer.Items.Count <= 15) goto default;
 					cboCareer.SelectedIndex = 15;
 					break;
 				default:

@@ -105,6 +105,18 @@ namespace RalroNo.Tests
 			Assert.Equal(55, ((SREL)back[1]).Data.DailyScore);
 		}
 
+		[Fact]
+		public void PdatOfAnAdultInAUniversityFileShowsAUniversityCareerAsCustom()
+		{
+			PDAT pdat = Sim(0x1234ABCD);
+			pdat.Header.FileClass = (uint)PDAT.TYPE.EP1;
+			pdat.Entry.LifeStage.Current = (ushort)PDATEntry.AGE.YoungMiddleAge;
+			pdat.Entry.Career.Current.GUID = 0x4E6FFFBC;
+			Control v = View("RalroNo.Plugins.TS2.PDATViewer", 0xAACE2EFBu, 3u, pdat);
+			Assert.Equal("Custom", Find<ComboBox>(v, "cboCareer").Text);
+			Assert.Equal("0x4E6FFFBC", Find<TextBox>(v, "txtCareer").Text);
+		}
+
 		/// <summary>The PDAT of the sim with that GUID, related to the sims of the given PDAT instances.</summary>
 		static PDAT Sim(uint guid, params uint[] relations)
 		{
