@@ -180,6 +180,12 @@ namespace RalroNo.Tests
 			v2.Populate(p2);
 			Assert.Equal("root_rot", ((TextBox)Get(v2, "txtTransforms")).Text);
 			Assert.Equal("0000000A", ((TextBox)Get(v2, "txtUnk1Hex")).Text);
+			// Text that is no number is not stored, and the edits after it still are.
+			((TextBox)Get(v2, "txtUnk1Dec")).Text = "-";
+			((TextBox)Get(v2, "txtUnk2Dec")).Text = "x";
+			((TextBox)Get(v2, "txtUnk1Dec")).Text = "12";
+			((TextBox)Get(v2, "txtUnk2Dec")).Text = "7";
+			Assert.Equal(new uint[] { 12, 7 }, new uint[] { p2.Unk1, p2.Unk2 });
 
 			ANIMP3 p3 = new ANIMP3();
 			p3.UnkNib = 5;

@@ -262,13 +262,12 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk1Dec_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk1Dec.Text.Length > 0) {
+			uint U1;
+			// Non-numeric, negative or too large text is left in the box and not stored.
+			if (uint.TryParse(txtUnk1Dec.Text, out U1)) {
 				// Blocks the hex and binary assignments below from re-entering their handlers and
 				// looping back here.
 				m_P2Upd = true;
-				// Non-numeric or negative text throws here and leaves the flag raised, which then
-				// silences every handler.
-				uint U1 = uint.Parse(txtUnk1Dec.Text);
 
 				txtUnk1Hex.Text = U1.ToString("X8");
 				txtUnk1Bin.Text = Convert.ToString(U1, 2).PadLeft(32,'0');
@@ -302,9 +301,9 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk2Dec_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk2Dec.Text.Length > 0) {
+			uint U2;
+			if (uint.TryParse(txtUnk2Dec.Text, out U2)) {
 				m_P2Upd = true;
-				uint U2 = uint.Parse(txtUnk2Dec.Text);
 
 				txtUnk2Hex.Text = U2.ToString("X8");
 				txtUnk2Bin.Text = Convert.ToString(U2, 2).PadLeft(32,'0');
