@@ -597,11 +597,12 @@ namespace RalroNo.Plugins.TS2
 				// box rather than the previous item's image.
 				picPreview.Image = null;
 
-				// gid and iid stay 0 when no property set matches. The lookup that follows then
-				// searches group 0 and instance 0.
+				// gid and iid stay 0 when no property set in the item's group matches. The lookup
+				// that follows then searches group 0 and instance 0.
 				uint bodyTXMT = 0x02, iid = 0, gid = 0;
 				DatFile df = (DatFile)item.Tag;
-				DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, 0, 0, 0, TGIMethodFlags.TypeID));
+				uint itemGid = uint.Parse(item.SubItems[2].Text, System.Globalization.NumberStyles.HexNumber);
+				DatIndex di = df.Find(DatFindFileCriteria.ByTGIRCombo(0xEBCF3E27, itemGid, 0, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID));
 				if(di.Count>0)
 				{
 					foreach(DatIndexEntry ie in di)
@@ -1041,11 +1042,12 @@ namespace RalroNo.Plugins.TS2
 				df2.Load();
 				BasePSET pset = (BasePSET)df2.FileObject;
 				Property prop = pset.Properties.Find("name");
-				// A bucket name ending in "grey" forces the gray proxy. Because bucket is
-				// reassigned, the gray value also applies to later sets in this loop.
-				if(prop != null && name.EndsWith("grey"))
-					bucket = "00000005-0000-0000-0000-000000000000";
-				if(bucket == "00000005-0000-0000-0000-000000000000")
+				// A set whose own name ends in "grey" takes the gray proxy. The other sets in this
+				// loop keep the bucket.
+				string tone = bucket;
+				if(prop != null && ((string)prop.Data).EndsWith("grey"))
+					tone = "00000005-0000-0000-0000-000000000000";
+				if(tone == "00000005-0000-0000-0000-000000000000")
 				{
 					prop = pset.Properties.Find("flags");
 					if(prop != null)
@@ -1065,9 +1067,9 @@ namespace RalroNo.Plugins.TS2
 					pset.Properties.Add(new Property("family",family));
 				prop = pset.Properties.Find("hairtone");
 				if(prop != null)
-					prop.Data = bucket;
+					prop.Data = tone;
 				else
-					pset.Properties.Add(new Property("hairtone",bucket));
+					pset.Properties.Add(new Property("hairtone",tone));
 			}
 			// Saves the package once, after both property set types have been edited in memory.
 			df.Save();

@@ -217,6 +217,14 @@ namespace RalroNo.Tests
 		{
 			string dir = Build.TempDir();
 			DatNamespaceCollection spaces = OpenSkins(dir);
+			// An elder variant in the hair's group, and a set after it.
+			foreach (string name in new[] { "MyHairElder_grey", "MyHairTeen" })
+			{
+				BPSET variant = new BPSET();
+				variant.Properties.Add(new Property("name", name));
+				variant.Properties.Add(new Property("flags", 0u));
+				spaces[0].DatFiles[0].Add(variant, TGIEntry.Create(0xEBCF3E27, 1, (uint)name.Length, 0));
+			}
 			HairGeneticizer toner = new HairGeneticizer();
 			toner.AllNamespaces = spaces;
 			Assert.Equal(ToolResult.Success, toner.ConfigureTool());
@@ -240,13 +248,16 @@ namespace RalroNo.Tests
 			PropertyCollection hair = Props(back, 0x8C1580B5, 1), section = Props(back, 0xEBCF3E27, 1), other = Props(back, 0x8C1580B5, 2);
 			Assert.Equal(new object[] { Blond, "fam-new", "Blond" }, new[] { hair["proxy"].Data, hair["family"].Data, hair["name"].Data });
 			Assert.Equal(new object[] { Blond, "fam-new" }, new[] { section["hairtone"].Data, section["family"].Data });
+			PropertyCollection elder = Props(back, 0xEBCF3E27, 1, 16), teen = Props(back, 0xEBCF3E27, 1, 10);
+			Assert.Equal(new object[] { "00000005-0000-0000-0000-000000000000", 1u }, new[] { elder["hairtone"].Data, elder["flags"].Data });
+			Assert.Equal(new object[] { Blond, 0u }, new[] { teen["hairtone"].Data, teen["flags"].Data });
 			Assert.Equal(new object[] { "00000004-0000-0000-0000-000000000000", "fam-new", "Red" }, new[] { other["proxy"].Data, other["family"].Data, other["name"].Data });
 			back.Close();
 		}
 
-		static PropertyCollection Props(DatFile dat, uint tid, uint gid)
+		static PropertyCollection Props(DatFile dat, uint tid, uint gid, uint iid = 0)
 		{
-			DatIndexEntry ie = dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(tid, gid, 0, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID));
+			DatIndexEntry ie = dat.FindFirst(DatFindFileCriteria.ByTGIRCombo(tid, gid, iid, 0, TGIMethodFlags.TypeID | TGIMethodFlags.GroupID | (iid == 0 ? 0 : TGIMethodFlags.InstanceID)));
 			DatSubFile sub = dat.Files[ie.SubFileID];
 			sub.Load();
 			return ((BasePSET)sub.FileObject).Properties;
