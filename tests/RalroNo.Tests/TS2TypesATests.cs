@@ -52,6 +52,10 @@ namespace RalroNo.Tests
 			FACE face = new FACE();
 			face.Version = 3;
 			Assert.Equal(3u, Reload(0x46414345, face).Version);
+			// A copy keeps its own counts: an entry added to it is saved with it.
+			FACE copy = (FACE)face.Clone();
+			copy.Entries.Add(new FACEEntry());
+			Assert.Equal(1, Reload(0x46414345, copy).Entries.Count);
 
 			SIMI simi = new SIMI();
 			simi.Filename = "simi";
