@@ -173,9 +173,9 @@ namespace RalroNo.Types.TS2
 							prop.Data = node.InnerText; 
 							break;
 						case 0xABC78708://TYPE_float32
-							// Single.Parse here and ToString in Encode both use the current
-							// culture, so the decimal separator follows machine settings.
-							prop.Data = Single.Parse(node.InnerText);
+							// Single.Parse here and ToString in Encode both use the invariant
+							// culture, so the decimal separator is a point on every machine.
+							prop.Data = Single.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 							break;
 						case 0xCBA908E1://TYPE_boolean
 							string tv = node.InnerText.ToLower();
@@ -254,7 +254,7 @@ namespace RalroNo.Types.TS2
 						attr = xml.CreateAttribute("type");
 						attr.Value = "0xABC78708";
 						ele.Attributes.Append(attr);
-						ele.InnerText = prop.Data.ToString();
+						ele.InnerText = Convert.ToString(prop.Data, System.Globalization.CultureInfo.InvariantCulture);
 						xml.DocumentElement.AppendChild(ele);
 						break;
 					case 0xCBA908E1://TYPE_boolean

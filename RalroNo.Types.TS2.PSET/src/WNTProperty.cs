@@ -93,9 +93,9 @@ namespace RalroNo.Types.TS2
                     switch (m_dataType)
                     {
                         case 0x0B8BEA18: m_data = el.InnerText; break; //string
-                        // The float is parsed with the current culture, and Save formats it the
-                        // same way.
-                        case 0xABC78708: m_data = Single.Parse(el.InnerText); break; //float
+                        // The float is parsed with the invariant culture, and Save formats it the
+                        // same way, so the decimal separator is a point on every machine.
+                        case 0xABC78708: m_data = Single.Parse(el.InnerText, System.Globalization.CultureInfo.InvariantCulture); break; //float
                         case 0xCBA908E1: //bool
                             {
                                 String theData = el.InnerText.ToLower();
@@ -180,7 +180,7 @@ namespace RalroNo.Types.TS2
                             attrib = doc.CreateAttribute("type");
                             attrib.Value = "0xABC78708";
                             outputNode.Attributes.Append(attrib);
-                            outputNode.InnerText = m_data.ToString();
+                            outputNode.InnerText = Convert.ToString(m_data, System.Globalization.CultureInfo.InvariantCulture);
 
                             parent.AppendChild(outputNode);
                             break;

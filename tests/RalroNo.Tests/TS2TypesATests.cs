@@ -95,6 +95,23 @@ namespace RalroNo.Tests
 			Assert.Equal(3, wnt.Level.Data);
 			Assert.Equal("q", wnt.IntOper.Data);
 			Assert.Equal(false, wnt.EventDeprecated.Data);
+			// A float is read and written with a point on a machine whose culture uses a comma.
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				wnt.Load(System.Text.Encoding.ASCII.GetBytes(xml.Replace(">2<", ">2.5<")));
+				Assert.Equal(2.5f, wnt.Score.Data);
+				Assert.Contains(">2.5<", System.Text.Encoding.ASCII.GetString(wnt.Save()));
+				pset = new PSET();
+				pset.Load(System.Text.Encoding.ASCII.GetBytes("<cGZPropertySetString>" + Prop("scale", "0xABC78708", "2.5") + "</cGZPropertySetString>"));
+				Assert.Equal(2.5f, pset.Properties["scale"].Data);
+				Assert.Contains(">2.5<", System.Text.Encoding.ASCII.GetString(pset.Save()));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 
 			WANTTREE tree = new WANTTREE();
 			tree.Version = "8"; tree.ID = "1"; tree.Folder = "f";
