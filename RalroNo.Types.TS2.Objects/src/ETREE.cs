@@ -205,8 +205,8 @@ namespace RalroNo.Types.TS2
 		/// </remarks>
 		public bool IsNew
 		{
-			get { return !isLoaded; }
-			set { isLoaded = !value; }
+			get { return isNew; }
+			set { isNew = value; }
 		}
 
 		/// <summary>

@@ -131,6 +131,9 @@ namespace RalroNo.Tests
 			Assert.Equal(BlockType.Comment, tree.Nodes[0].BlockType);
 			Assert.Equal("note", tree.Nodes[0].Name);
 			SavesBack(tree, d);
+			// Marking the tree as new leaves it loaded.
+			tree.IsNew = true;
+			Assert.True(tree.IsLoaded);
 
 			d = B(N("wave"), A("snd"), (byte)0);
 			FWave fwav = (FWave)Open(0x46574156, "FWAV", d);
