@@ -199,6 +199,15 @@ namespace RalroNo.Types.TS2.WorldDB
 				// block's Load also starts at the signature bytes.
 				uint blockSig = System.BitConverter.ToUInt32 (rawData, 64);
 				IWDBBlock block = WDBClassFactory.Instance.CreateBlock (blockSig);
+				// An unknown signature stops decoding, as in RCOL: problem is set, poffset records
+				// where decoding stopped, and no block is kept.
+				if (block == null)
+				{
+					problem = true;
+					poffset = br.BaseStream.Position;
+					br.Close();
+					return;
+				}
 				WDBBlock bl = (WDBBlock) block;
 				// Only Array2DBlock gets the record's TGI, and it must have it before Load runs.
 				if (block.GetType() == typeof(Array2DBlock)) bl.FileTGI = FileTGI;

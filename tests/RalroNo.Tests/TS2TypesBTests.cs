@@ -320,6 +320,9 @@ namespace RalroNo.Tests
 			Assert.Equal("wrld", wdb.Filename);
 			Assert.Equal(40u, Assert.IsType<WorldDBBlock>(wdb.Block).Width);
 			SavesBack(wdb, d);
+			// A block signature that no class maps to loads with the problem flagged.
+			wdb = (WDB)Open(0x49FF7D76, "WorldDB", B(N("odd"), 0x12345678u, new byte[8]));
+			Assert.True(wdb.problem);
 
 			d = B(N("smap"), 0xCAC4FC40u, 1u, "names", 1, "Entry", (ushort)2, 3u);
 			SMAP smap = (SMAP)Open(0xCAC4FC40, "SMAP", d);
