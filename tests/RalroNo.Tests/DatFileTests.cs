@@ -46,6 +46,7 @@ namespace RalroNo.Tests
 			Assert.Equal(packed.TGI, dat.Directory[0].TGI);
 			Assert.Equal(Compressible, Bytes(dat, packed));
 			Assert.Same(dat, dat.Files[packed.SubFileID].ParentDatFile);
+			Assert.Same(dat.Files[packed.SubFileID], ((DatIndexEntry)packed.Clone()).GetSubFile());
 			dat.Close();
 		}
 
