@@ -543,7 +543,9 @@ namespace RalroNo.Types.TS2.SceneGraph
                 }
             }
 
-            // P7 config strings
+            // P7 entries followed by their config strings, in the order Load reads them
+            for (int p7Index = 0; p7Index < m_p7.Count; p7Index++)
+                m_p7[p7Index].Save(bw);
             for (int p7Index = 0; p7Index < m_p7.Count; p7Index++)
                 ZDSWrite(m_p7[p7Index].ConfigStr, bw);
 

@@ -1,3 +1,4 @@
+using System.IO;
 using RalroNo.Types.TS2.SceneGraph;
 using Xunit;
 
@@ -28,6 +29,35 @@ namespace RalroNo.Tests
 			// A block of an unknown kind saves the resource as it was loaded.
 			d = B(0, 1, 0x12345678u, new byte[8]);
 			SavesBack(Open(0xED534136, "LIFO", d), d);
+		}
+
+		static T Again<T>(T block) where T : RCOLBlock, new()
+		{
+			MemoryStream ms = new MemoryStream();
+			block.Save(new BinaryWriter(ms));
+			ms.Position = 0;
+			T back = new T();
+			back.Load(new BinaryReader(ms));
+			Assert.Equal(ms.Length, ms.Position);
+			return back;
+		}
+
+		[Fact]
+		public void AnimationBlockLoadsWhatItSaves()
+		{
+			ANIMBlock anim = new ANIMBlock();
+			anim.ObjectName = "obj";
+			anim.ObjectModifier = "";
+			ANIMP1 p1 = new ANIMP1();
+			p1.BlendObject = "blend";
+			anim.P1.Add(p1);
+			ANIMP7 p7 = new ANIMP7();
+			p7.Unk2 = 5;
+			p7.ConfigStr = "config";
+			anim.P7.Add(p7);
+			anim = Again(anim);
+			Assert.Equal(5, anim.P7[0].Unk2);
+			Assert.Equal("config", anim.P7[0].ConfigStr);
 		}
 	}
 }
