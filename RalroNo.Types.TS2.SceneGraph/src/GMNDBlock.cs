@@ -103,8 +103,9 @@ namespace RalroNo.Types.TS2.SceneGraph
                 bw.Write(m_unk3);
             }
 
+            // Each child is preceded by its type ID, as Load reads it.
             bw.Write(m_blocks.Count);
-            foreach (IRCOLBlock block in m_blocks) block.Save(bw);
+            foreach (RCOLBlock block in m_blocks) { bw.Write(block.BlockID); block.Save(bw); }
         }
     }
 }

@@ -43,7 +43,7 @@ namespace RalroNo.Tests
 		}
 
 		[Fact]
-		public void AnimationBlockLoadsWhatItSaves()
+		public void AnimationAndGeometryNodeBlocksLoadWhatTheySave()
 		{
 			ANIMBlock anim = new ANIMBlock();
 			anim.ObjectName = "obj";
@@ -58,6 +58,10 @@ namespace RalroNo.Tests
 			anim = Again(anim);
 			Assert.Equal(5, anim.P7[0].Unk2);
 			Assert.Equal("config", anim.P7[0].ConfigStr);
+
+			GMNDBlock node = new GMNDBlock();
+			node.Blocks.Add(new GMNDBlock());
+			Assert.IsType<GMNDBlock>(Again(node).Blocks[0]);
 		}
 	}
 }
