@@ -40,11 +40,9 @@ namespace RalroNo.Plugins.TS2
 		private int curEntry;
 		private int curLabel;
 		/// <summary>
-		/// labelList maps LabelID to label text, sorted by ID. labelArray holds the same IDs in
-		/// trcn.Labels order, so an index into it is also an index into trcn.Labels.
+		/// labelList maps LabelID to label text, sorted by ID.
 		/// </summary>
 		private System.Collections.SortedList labelList;
-		private System.Collections.ArrayList labelArray;
 
 		/// <summary>
 		/// flagTRCN is true only when PopulateViewer found a companion TRCN, and the label fields
@@ -439,12 +437,10 @@ namespace RalroNo.Plugins.TS2
 
 				trcn = (RalroNo.Types.TS2.TRCN)trcnFile.FileObject;
 				labelList = new System.Collections.SortedList();
-				labelArray = new System.Collections.ArrayList();
 				// Label i fills row i, so this expects no more labels than BCON entries.
 				for (int i = 0; i < trcn.Labels.Count; i++)
 				{
 					labelList.Add(trcn.Labels[i].LabelID, trcn.Labels[i].Label);
-					labelArray.Add(trcn.Labels[i].LabelID);
 				    lvConstants.Items[i].SubItems[2].Text = trcn.Labels[i].Label;
 				}
 				flagTRCN = true;
@@ -524,7 +520,6 @@ namespace RalroNo.Plugins.TS2
 				tempLabel.Max = 0x0064;
 
 				trcn.Labels.Add(tempLabel);
-				labelArray.Add(tempLabel.LabelID);
 				labelList.Add(tempLabel.LabelID, tempLabel.Label);
 				tempItem.SubItems.Add(tempLabel.Label);
 
@@ -537,13 +532,12 @@ namespace RalroNo.Plugins.TS2
 			if (lvConstants.SelectedIndices.Count > 0)
 			{
 				// Uses curEntry and curLabel from the last selection. The label leaves trcn.Labels
-				// and labelArray at its file position, and labelList by its LabelID.
+				// at its file position, and labelList by its LabelID.
 				bcon.Entries.Remove(bcon.Entries[curEntry]);
 				if (flagTRCN)
 				{
 					labelList.Remove(trcn.Labels[curLabel].LabelID);
 					trcn.Labels.Remove(trcn.Labels[curLabel]);
-					labelArray.RemoveAt(curLabel);
 				}
 				lvConstants.Items.RemoveAt(curEntry);
 				// Rows after the removed one shift up, so every row is renumbered and its value
