@@ -116,15 +116,13 @@ namespace RalroNo.Types.TS2
 		{
             // The cloned collections hold the same FACEEntry and FACEList objects as this
             // instance, so editing an item through either one affects both. The copy keeps its
-            // own counts in step with its own collections.
+            // own counts in step with its own collections. MemberwiseClone copies the version and
+            // counts.
             FACE copy = (FACE)MemberwiseClone();
 
-            copy.m_faceVersion = m_faceVersion;
-            copy.m_faceEntryCount = m_faceEntryCount;
             copy.m_faceEntries = (FACEEntryCollection)m_faceEntries.Clone();
             copy.m_faceEntries.CountChanged += new EventHandler(copy.entries_CountChanged);
             copy.m_faceEntries.ItemChanged += new EventHandler(copy.entries_ItemChanged);
-            copy.m_faceListCount = m_faceListCount;
             copy.m_faceLists = (FACEListCollection)m_faceLists.Clone();
             copy.m_faceLists.CountChanged += new EventHandler(copy.lists_CountChanged);
             copy.m_faceLists.ItemChanged += new EventHandler(copy.lists_ItemChanged);
