@@ -63,8 +63,8 @@ namespace RalroNo.Types.TS2
 		/// </summary>
 		public BHAVHeader()
 		{
-			// Sig 0 is not among the signatures BHAVInstruction.Load accepts, so it must be set
-			// before instruction data is read.
+			// Sig 0 is not among the signatures BHAVInstruction.Load and Save accept, so it must
+			// be set before instruction data is read or written.
 			m_Sig       = 0;
 			m_Cnt       = 0;
 			m_Type      = 0;

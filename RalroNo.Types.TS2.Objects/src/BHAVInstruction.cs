@@ -191,6 +191,10 @@ namespace RalroNo.Types.TS2
 			/// </param>
 		internal void Save(BinaryWriter bw, UInt16 Sig)
 		{
+			// Operands loaded under 0x8000 to 0x8002 hold 8 bytes, while the later records carry
+			// 16, so the rest are written as zeros.
+			if (Sig >= 32771 && m_Operands.Length < 16)
+				Array.Resize(ref m_Operands, 16);
 			switch (Sig)
 			{
 				case 32768:
@@ -232,6 +236,8 @@ namespace RalroNo.Types.TS2
 					bw.Write(m_Operands);
 					break;
 
+				default:
+					throw new NotSupportedException("No valid BHAVHeader signature detected.");
 			}
 		}
 

@@ -124,6 +124,14 @@ namespace RalroNo.Tests
 			e[0] = (byte)'B';
 			bhav.RawData = e;
 			Assert.Equal(e, bhav.Save());
+			// An instruction of signature 0x8000 carries 8 operands; saved under 0x8003 it carries 16.
+			bhav = Load<BHAV>(B(N("behaviour"), (ushort)0x8000, (ushort)2, (byte)0, (byte)0, (byte)0, (byte)0, 0,
+				(ushort)0x0102, (byte)1, (byte)2, new byte[8], (ushort)0x0103, (byte)1, (byte)2, new byte[8]));
+			bhav.Header.Sig = 0x8003;
+			Assert.Equal(0x0103, Load<BHAV>(bhav.Save()).Instructions[1].OpCode);
+			// A signature no record layout belongs to is refused, as it is on loading.
+			bhav.Header.Sig = 0;
+			Assert.Throws<NotSupportedException>(() => bhav.Save());
 
 			d = B(N("tree"), 0u, 0u, 0x54524545u, 0u, 0u, 100u, 50u, 1, 0x1234u,
 				BlockType.Comment, (ushort)10, (ushort)10, (ushort)1, (ushort)2, (ushort)5, 0u, 0u, "note", 0u);
