@@ -273,6 +273,8 @@ namespace RalroNo.Types.SC4
 			for (int i = 0; i < m_unkList.Count; i++) output.Write(m_unkList[i]);
 
 			output.Write(m_cityInfo.NeighborConnections);
+			// The connections and any trailing data were kept whole in the chunk by Decode.
+			if (m_unkChunk != null) output.Write(m_unkChunk);
 			rawData = outStream.ToArray();
 		}
 	}

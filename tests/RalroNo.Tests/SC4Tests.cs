@@ -138,6 +138,14 @@ namespace RalroNo.Tests
 			Assert.Equal("Beta", back.CityInfo.UnusedCityName);
 			Assert.Equal(500u, back.Populations2[0].Population);
 			Assert.Equal(data, back.Save());
+			// Neighbour connections and what follows them are kept whole.
+			byte[] more = new byte[data.Length + 8];
+			data.CopyTo(more, 0);
+			more[data.Length - 4] = 1;
+			more[data.Length] = 0x2A;
+			back = new RGVW();
+			back.Load(more);
+			Assert.Equal(more, back.Save());
 		}
 
 		/// <summary>The type factory and plug-in manager read build/config and load from build/types and build/plugins.</summary>
