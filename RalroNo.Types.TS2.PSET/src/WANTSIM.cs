@@ -465,7 +465,9 @@ namespace RalroNo.Types.TS2
 			else
 			{
 				// The six-section layout holds goals, levels, categories, comment, skills and
-				// careers, at positions 0 to 5.
+				// careers, at positions 0 to 5. It has no influence, so Encode writes it back in
+				// this layout.
+				m_Influence = null;
 				XmlNode node;
 				
 				// lifetimeGoals: object[]

@@ -130,6 +130,11 @@ namespace RalroNo.Tests
 			WANTSIM sim = new WANTSIM();
 			sim.Comment = "wants";
 			Assert.Equal("wants", Again(sim).Comment);
+			// A file without influence is saved back in its own six-section layout.
+			sim = new WANTSIM();
+			sim.Load(System.Text.Encoding.ASCII.GetBytes("<wantSimulator><lifetimeGoals /><levels /><categories /><!--six--><skills /><careers /></wantSimulator>"));
+			Assert.Equal("six", Again(sim).Comment);
+			Assert.DoesNotContain("influence", System.Text.Encoding.ASCII.GetString(sim.Save()));
 			// Key-binding text: comment lines, then "keys = id data \"name\"" lines.
 			TAB tab = new TAB();
 			tab.Load(System.Text.Encoding.ASCII.GetBytes("; camera\nctrl A = 7 x \"Pause\"\n"));
