@@ -45,8 +45,7 @@ namespace RalroNo.Types.TS2
         public Object Data
         {
             get { return m_data; }
-            // A null value throws on GetType. A Single is not matched, so assigning a float keeps
-            // the previous type code, which is 0 on a fresh instance.
+            // A null value throws on GetType.
             set
             {
                 m_data = value;
@@ -58,6 +57,7 @@ namespace RalroNo.Types.TS2
                     case "String": m_dataType = 0x0B8BEA18; break;
                     case "Boolean": m_dataType = 0xCBA908E1; break;
                     case "Int32": m_dataType = 0x0C264712; break;
+                    case "Single": m_dataType = 0xABC78708; break;
                     default: break; //keep the data we have, there's no good way to express the other types so it's not like we can change it
                 }
             }

@@ -95,6 +95,9 @@ namespace RalroNo.Tests
 			Assert.Equal(3, wnt.Level.Data);
 			Assert.Equal("q", wnt.IntOper.Data);
 			Assert.Equal(false, wnt.EventDeprecated.Data);
+			// A float given to an integer property is saved as a float.
+			wnt.Level.Data = 1.5f;
+			Assert.Equal(1.5f, Reload(0xED7D7B4D, wnt).Level.Data);
 			// A float is read and written with a point on a machine whose culture uses a comma.
 			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
 			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
