@@ -26,6 +26,9 @@ namespace RalroNo.Types.TS2
 			m_mobjtFilename = "";
 			m_mobjtHeader = new MOBJTHeader();
 			m_mobjtEntries = new MOBJTEntryCollection();
+
+			m_mobjtEntries.CountChanged += new EventHandler(entries_CountChanged);
+			m_mobjtEntries.ItemChanged += new EventHandler(entries_ItemChanged);
 		}
 
 		#endregion

@@ -208,6 +208,8 @@ namespace RalroNo.Tests
 			mobjt = Again(mobjt);
 			Assert.Equal(1, mobjt.Entries.Count);
 			Assert.Equal("chair", mobjt.Entries[0].Name);
+			mobjt.Entries.Add(new MOBJTEntry());
+			Assert.True(mobjt.IsDirty);
 
 			TMAP tmap = new TMAP();
 			tmap.Header.TypeHandler = 0x4B58975B;
