@@ -79,12 +79,16 @@ namespace RalroNo.Types.TS2
 
         public new object Clone()
         {
-            TMAP m = (TMAP)base.Clone();
+            // base.Clone builds a plain Unknown, which the cast to TMAP rejects. The copy gets its
+            // own header, and its own entry list whose count it keeps in that header.
+            TMAP m = (TMAP)MemberwiseClone();
 
             // cloning members
             m.m_tmapFilename = m_tmapFilename;
-			m.m_tmapHeader = m_tmapHeader;
+			m.m_tmapHeader = m_tmapHeader.Clone();
 			m.m_tmapEntries = (TMAPEntryCollection)m_tmapEntries.Clone();
+			m.m_tmapEntries.CountChanged += new EventHandler(m.entries_CountChanged);
+			m.m_tmapEntries.ItemChanged += new EventHandler(m.entries_ItemChanged);
 
             return m;
         }

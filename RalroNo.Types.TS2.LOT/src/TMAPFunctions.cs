@@ -199,6 +199,11 @@ namespace RalroNo.Types.TS2
 				bw.Write("");
 			bw.Write(m_NumTextures);
 		}
+		internal TMAPHeader Clone()
+		{
+			// Every field is a number or a string, so the copy shares nothing that can change.
+			return (TMAPHeader)MemberwiseClone();
+		}
 	}
 
 	public class TMAPEntry

@@ -223,6 +223,11 @@ namespace RalroNo.Tests
 			// The default (empty) group name still writes its zero length prefix.
 			tmap.Header.GroupName = "";
 			Assert.Equal("grass", Reload(0x4B58975B, tmap).Entries[0].TextureName);
+			// A copy has its own header, which counts the copy's own entries.
+			TMAP copy = (TMAP)tmap.Clone();
+			copy.Header.GroupName = "copy";
+			copy.Entries.Add(new TMAPEntry());
+			Assert.Equal(new object[] { "", 1, 2 }, new object[] { tmap.Header.GroupName, tmap.Header.NumTextures, copy.Header.NumTextures });
 
 			LOT lot = new LOT();
 			lot.Filename = "lot";
