@@ -208,6 +208,8 @@ namespace RalroNo.Types.Global
 				{
 					System.Diagnostics.Debug.WriteLine(err.Message);
 					System.Diagnostics.Debug.WriteLine(err.StackTrace);
+					// The save fails too, rather than writing the old bytes as if it had worked.
+					throw;
 				}
 			}
 		}

@@ -72,6 +72,9 @@ namespace RalroNo.Tests
 			sub.Load();
 			Assert.Equal("RalroNo.Types.Global.ImageWrapper", sub.FileObject.GetType().FullName);
 			Assert.Equal(3, ((Bitmap)sub.FileObject.GetType().GetProperty("WrappedImage").GetValue(sub.FileObject, null)).Height);
+			// An image that can't be encoded in its format fails the save, rather than saving the old bytes.
+			sub.FileObject.GetType().GetProperty("Format").SetValue(sub.FileObject, ImageFormat.Icon, null);
+			Assert.Throws<ArgumentException>(() => ((Unknown)sub.FileObject).Save());
 			dat.Close();
 		}
 
