@@ -162,6 +162,9 @@ namespace Melretra.Plugins
 			}
 			catch(Exception ex)
 			{
+				// A value too long for its field, a null or a write error reaches the caller,
+				// which would otherwise take the tag as saved.
+				throw;
 			}
 		}
 		private void AddTagBytes(string path)

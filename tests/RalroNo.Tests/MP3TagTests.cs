@@ -44,6 +44,8 @@ namespace RalroNo.Tests
 			Assert.Equal(new[] { "New Song", "New Band", "New Album", "2007", "new note" },
 				new[] { Field(again.SongTitle), Field(again.Artist), Field(again.Album), Field(again.Year), Field(again.Comment) });
 			Assert.Equal(428, new FileInfo(path).Length);
+			// A year too long for its field is refused, not taken as saved.
+			Assert.Throws<ArgumentException>(() => mp3.SetTagInfo(path, "Band", "Song", "Album", "20071", "note"));
 		}
 
 		[Fact]
