@@ -589,11 +589,14 @@ namespace RalroNo.Apps
 						break;
 					case "-mo":
 					case "/mo":
-						// Get the output merge file.
+						// Get the output merge file. A trailing -mo with no path leaves it unset.
 						i++;
-						curarg = args[i];
-						mergeout = curarg;
-						i++;
+						if(i < args.Length)
+						{
+							curarg = args[i];
+							mergeout = curarg;
+							i++;
+						}
 						break;
 					case "-o":
 					case "/o":

@@ -307,6 +307,9 @@ namespace RalroNo.Tests
 			rc = (int)Call(typeof(frmRalroNo), "CmdLineMerge", (object)new string[] { "-m", dir + "a.package", dir + "b.package", "-mo", dir + "out.package", "-o", dir + "merge.log" });
 			Assert.Equal(0, rc);
 			Assert.Contains("Merging complete.", File.ReadAllText(dir + "merge.log"));
+			// A last -mo with no path after it is no crash.
+			rc = (int)Call(typeof(frmRalroNo), "CmdLineMerge", (object)new string[] { "-o", dir + "merge.log", "-m", dir + "a.package", "-mo" });
+			Assert.Equal(0, rc);
 		}
 
 		[Fact]
