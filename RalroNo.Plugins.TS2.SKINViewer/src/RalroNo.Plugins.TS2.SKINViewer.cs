@@ -549,6 +549,11 @@ namespace RalroNo.Plugins.TS2
 				this.label6.Visible=false;
 				this.tb_rid.Visible=false;
 			}
+			else
+			{
+				this.label6.Visible=true;
+				this.tb_rid.Visible=true;
+			}
 			btn_insert.Enabled=false;
 			btn_del.Enabled=false;
 			btn_up.Enabled=false;
@@ -620,6 +625,10 @@ namespace RalroNo.Plugins.TS2
 		private void validatedEntry(object sender, System.EventArgs e) 
 		{
 			ListViewItem temp = listView1.FocusedItem;
+			// After a delete the list is refilled with no row focused or selected, so a box that
+			// loses focus then has no row to write to.
+			if(temp == null)
+				return;
 			
 			//first update the display
 			temp.SubItems[0].Text = tb_tid.Text;
@@ -629,7 +638,7 @@ namespace RalroNo.Plugins.TS2
 			temp.SubItems[4].Text = GetDesc(uint.Parse(tb_tid.Text, System.Globalization.NumberStyles.HexNumber));
 
 			//and then the underlying object
-			if(listView1.SelectedIndices != null)
+			if(listView1.SelectedIndices.Count > 0)
 			{
 				int index=listView1.SelectedIndices[0];
 				RIDXEntry row = skin.Entries[index];

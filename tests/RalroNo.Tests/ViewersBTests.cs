@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RalroNo.DBPF.IO;
+using RalroNo.Plugins;
 using RalroNo.Types.TS2;
 using Xunit;
 using static RalroNo.Tests.Build;
@@ -217,8 +218,16 @@ namespace RalroNo.Tests
 			row = new RIDXEntry();
 			row.TID = 0x53545223; row.IID = 0x101;
 			ridx.Entries.Add(row);
-			Control v = View("RalroNo.Plugins.TS2.SKINViewer", 0xAC506764u, 1u, ridx);
+			RIDX noResourceIds = new RIDX();
+			noResourceIds.Header.TypeHandler = 0xDEADBEEF;
+			noResourceIds.Header.ClassHandler = 1;
+			Control v = View("RalroNo.Plugins.TS2.SKINViewer", 0xAC506764u, 1u, ridx, 0xAC506764u, 2u, noResourceIds);
 			ListView rows = Find<ListView>(v, "listView1");
+			// The resource ID box is hidden for a file of class handler 1 only.
+			((IRalroNoViewer)v).SelectedFile = dat.Files[dat.Index[1].SubFileID];
+			Assert.False(Find<TextBox>(v, "tb_rid").Visible);
+			((IRalroNoViewer)v).SelectedFile = shown;
+			Assert.True(Find<TextBox>(v, "tb_rid").Visible);
 			Assert.Equal("4F424A44", rows.Items[0].Text);
 			Assert.Equal("00000007", rows.Items[0].SubItems[1].Text);
 			Assert.Equal("OBJD", rows.Items[0].SubItems[4].Text);
@@ -232,6 +241,18 @@ namespace RalroNo.Tests
 				Find<TextBox>(v, box).Text = text;
 				window.ActiveControl = Find<TextBox>(v, "tb_tid");
 			};
+			// A row added and deleted leaves no row focused or selected, and leaving a box then
+			// writes to no entry.
+			Find<Button>(v, "btn_add").PerformClick();
+			type(2, "tb_gid", "00000000");
+			Find<Button>(v, "btn_del").PerformClick();
+			window.ActiveControl = Find<TextBox>(v, "tb_gid");
+			window.ActiveControl = Find<TextBox>(v, "tb_tid");
+			rows.Items[0].Focused = true;
+			window.ActiveControl = Find<TextBox>(v, "tb_gid");
+			window.ActiveControl = Find<TextBox>(v, "tb_tid");
+			Assert.Equal(2, rows.Items.Count);
+
 			type(1, "tb_iid", "00000999");
 			AnswerOk();
 			Find<Button>(v, "btn_discard").PerformClick();
