@@ -509,9 +509,8 @@ namespace RalroNo.Plugins.TS2
 				uint[] tempList = new uint[labelList.Count];
 				labelList.Keys.CopyTo(tempList, 0);
 				// The new ID is one past the largest existing ID, because SortedList keys are
-				// ascending. With IDs 0, 1, 5 the new label gets 6. This needs at least one label
-				// to be present already.
-				tempLabel.LabelID = tempList[labelList.Count - 1] + 1;
+				// ascending. With IDs 0, 1, 5 the new label gets 6, and with no labels it gets 0.
+				tempLabel.LabelID = labelList.Count > 0 ? tempList[labelList.Count - 1] + 1 : 0;
 				tempLabel.Label = "";
 				tempLabel.UsedFlag = 0x00000001;
 				tempLabel.Default = 0x0000;

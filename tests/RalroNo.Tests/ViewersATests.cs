@@ -75,6 +75,12 @@ namespace RalroNo.Tests
 			glob.Load();
 			Assert.Equal("Invalid file type.", Assert.Throws<PluginException>(() => ((IRalroNoViewer)viewer).SelectedFile = glob).Message);
 			ns.CloseAll();
+			// A label list with no labels gets label 0 for an added constant.
+			ns = Package(0x42434F4Eu, B(N("consts"), (byte)1, (byte)0, (short)3), 0x5452434Eu, B(N("labels"), 0x5452434Eu, 0u, 0u, 0));
+			viewer = View(ns, 0x42434F4E, "RalroNo.Plugins.TS2.BCONViewer");
+			Find<Button>(viewer, "btnAdd").PerformClick();
+			Assert.Equal(2, Find<ListView>(viewer, "lvConstants").Items.Count);
+			ns.CloseAll();
 		}
 
 		[Fact]
