@@ -186,6 +186,13 @@ namespace RalroNo.Tests
 			((TextBox)Get(v2, "txtUnk1Dec")).Text = "12";
 			((TextBox)Get(v2, "txtUnk2Dec")).Text = "7";
 			Assert.Equal(new uint[] { 12, 7 }, new uint[] { p2.Unk1, p2.Unk2 });
+			// So is hex or binary text that is no such number, in both pairs of boxes.
+			((TextBox)Get(v2, "txtUnk1Hex")).Text = "G";
+			((TextBox)Get(v2, "txtUnk1Bin")).Text = "2";
+			((TextBox)Get(v2, "txtUnk2Hex")).Text = "123456789";
+			((TextBox)Get(v2, "txtUnk2Bin")).Text = new string('1', 33);
+			((TextBox)Get(v2, "txtUnk1Bin")).Text = "101";
+			Assert.Equal(new uint[] { 5, 7 }, new uint[] { p2.Unk1, p2.Unk2 });
 
 			ANIMP3 p3 = new ANIMP3();
 			p3.UnkNib = 5;

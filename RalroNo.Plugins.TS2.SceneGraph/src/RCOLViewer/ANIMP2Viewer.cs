@@ -280,10 +280,11 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk1Hex_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk1Hex.Text.Length > 0) {
-				// Hex text is turned into decimal text, which fires txtUnk1Dec_TextChanged to
-				// refresh binary and store the value.
-				uint U1 = uint.Parse(txtUnk1Hex.Text, System.Globalization.NumberStyles.HexNumber);
+			uint U1;
+			// Hex text is turned into decimal text, which fires txtUnk1Dec_TextChanged to
+			// refresh binary and store the value. Text that is no hex number, or one above
+			// FFFFFFFF, is left in the box and not stored.
+			if (uint.TryParse(txtUnk1Hex.Text, System.Globalization.NumberStyles.HexNumber, null, out U1)) {
 				txtUnk1Dec.Text = U1.ToString();
 			}
 		}
@@ -292,9 +293,15 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 			if (m_P2Upd) return;
 
 			if (txtUnk1Bin.Text.Length > 0) {
-				// More than 32 digits, or any digit other than 0 or 1, throws.
-				uint U1 = Convert.ToUInt32(txtUnk1Bin.Text, 2);
-				txtUnk1Dec.Text = U1.ToString();
+				// A value above 32 bits, a sign, or any digit other than 0 or 1 throws, and such
+				// text is left in the box and not stored.
+				try {
+					uint U1 = Convert.ToUInt32(txtUnk1Bin.Text, 2);
+					txtUnk1Dec.Text = U1.ToString();
+				} catch (FormatException) {
+				} catch (OverflowException) {
+				} catch (ArgumentException) {
+				}
 			}
 		}
 
@@ -316,10 +323,10 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk2Hex_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk2Hex.Text.Length > 0) {
-				// AllowHexSpecifier is already part of HexNumber, so this parses the same as the
-				// Unk1 hex box.
-				uint U2 = uint.Parse( txtUnk2Hex.Text , NumberStyles.HexNumber | NumberStyles.AllowHexSpecifier );
+			uint U2;
+			// AllowHexSpecifier is already part of HexNumber, so this parses the same as the
+			// Unk1 hex box.
+			if (uint.TryParse( txtUnk2Hex.Text , NumberStyles.HexNumber | NumberStyles.AllowHexSpecifier, null, out U2 )) {
 				txtUnk2Dec.Text = U2.ToString();
 			}
 		}
@@ -328,8 +335,13 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 			if (m_P2Upd) return;
 
 			if (txtUnk2Bin.Text.Length > 0) {
-				uint U2 = Convert.ToUInt32(txtUnk2Bin.Text, 2);
-				txtUnk2Dec.Text = U2.ToString();
+				try {
+					uint U2 = Convert.ToUInt32(txtUnk2Bin.Text, 2);
+					txtUnk2Dec.Text = U2.ToString();
+				} catch (FormatException) {
+				} catch (OverflowException) {
+				} catch (ArgumentException) {
+				}
 			}
 		}
 
