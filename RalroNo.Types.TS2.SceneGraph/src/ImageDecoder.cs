@@ -142,7 +142,9 @@ namespace RalroNo.Types.TS2.SceneGraph
 						case 0: ImageDecoder.WritePixel(pb, ofs, color1, alpha[y,x]); break;
 						case 1: ImageDecoder.WritePixel(pb, ofs, color2, alpha[y,x]); break;
 						case 2: ImageDecoder.WritePixel(pb, ofs, color3, alpha[y,x]); break;
-						case 3: ImageDecoder.WritePixel(pb, ofs, color4, alpha[y,x]); break;
+						// In DXT1's three-colour mode, which sets color3's top byte, index 3 is
+						// transparent.
+						case 3: ImageDecoder.WritePixel(pb, ofs, color4, (color3 >> 24) != 0 ? (byte)0 : alpha[y,x]); break;
 					}
 				}		
 			}

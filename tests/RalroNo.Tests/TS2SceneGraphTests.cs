@@ -26,6 +26,11 @@ namespace RalroNo.Tests
 			rcol = (RCOL)Open(0x1C4A276C, "TXTR", d);
 			Assert.Equal(0, ((TXTRBlock)rcol.Blocks[0]).GetImage(0, 0).GetPixel(3, 3).A);
 			SavesBack(rcol, d);
+			// A DXT1 block whose first colour is below its second has three colours, and index 3 is transparent.
+			d = B(0, 1, 0x1C4A276Cu, "cImageData", 0x1C4A276Cu, 8u, "cSGResource", 0u, 2u, "tex", 4u, 4u, 4u, 1u, 0f, 1u, 0u,
+				(byte)0, 8, new byte[] { 0, 0, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF }, 0u, 0u, 0u, 0u);
+			rcol = (RCOL)Open(0x1C4A276C, "TXTR", d);
+			Assert.Equal(0, ((TXTRBlock)rcol.Blocks[0]).GetImage(0, 0).GetPixel(3, 3).A);
 			// A block of an unknown kind saves the resource as it was loaded.
 			d = B(0, 1, 0x12345678u, new byte[8]);
 			SavesBack(Open(0xED534136, "LIFO", d), d);
