@@ -292,17 +292,27 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk1Bin_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk1Bin.Text.Length > 0) {
-				// A value above 32 bits, a sign, or any digit other than 0 or 1 throws, and such
-				// text is left in the box and not stored.
-				try {
-					uint U1 = Convert.ToUInt32(txtUnk1Bin.Text, 2);
-					txtUnk1Dec.Text = U1.ToString();
-				} catch (FormatException) {
-				} catch (OverflowException) {
-				} catch (ArgumentException) {
-				}
+			uint U1;
+			// Text that is no binary number of 32 bits is left in the box and not stored.
+			if (TryParseBinary(txtUnk1Bin.Text, out U1)) {
+				txtUnk1Dec.Text = U1.ToString();
 			}
+		}
+
+		/// <summary>
+		/// Convert.ToUInt32 with base 2 has no TryParse form. It throws for empty text, a sign, a
+		/// digit other than 0 or 1, or a value above 32 bits, and this then returns false.
+		/// </summary>
+		private static bool TryParseBinary(string text, out uint value) {
+			value = 0;
+			try {
+				value = Convert.ToUInt32(text, 2);
+				return true;
+			} catch (FormatException) {
+			} catch (OverflowException) {
+			} catch (ArgumentException) {
+			}
+			return false;
 		}
 
 		private void txtUnk2Dec_TextChanged(object sender, System.EventArgs e) {
@@ -334,14 +344,9 @@ namespace RalroNo.Plugins.TS2.SceneGraph.RCOLViewer
 		private void txtUnk2Bin_TextChanged(object sender, System.EventArgs e) {
 			if (m_P2Upd) return;
 
-			if (txtUnk2Bin.Text.Length > 0) {
-				try {
-					uint U2 = Convert.ToUInt32(txtUnk2Bin.Text, 2);
-					txtUnk2Dec.Text = U2.ToString();
-				} catch (FormatException) {
-				} catch (OverflowException) {
-				} catch (ArgumentException) {
-				}
+			uint U2;
+			if (TryParseBinary(txtUnk2Bin.Text, out U2)) {
+				txtUnk2Dec.Text = U2.ToString();
 			}
 		}
 
