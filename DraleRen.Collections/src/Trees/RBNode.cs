@@ -1,10 +1,5 @@
 namespace DraleRen.Collections.Trees
 {
-	public enum RBColor{
-		Red,
-		Black
-	}
-	
 	public class RBNode : BSTNode
 	{
 		public RBColor color;
