@@ -84,7 +84,6 @@ namespace RalroNo.Types.TS2
             TMAP m = (TMAP)MemberwiseClone();
 
             // cloning members
-            m.m_tmapFilename = m_tmapFilename;
 			m.m_tmapHeader = m_tmapHeader.Clone();
 			m.m_tmapEntries = (TMAPEntryCollection)m_tmapEntries.Clone();
 			m.m_tmapEntries.CountChanged += new EventHandler(m.entries_CountChanged);
